@@ -1,0 +1,422 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace JuegoElectrico
+{
+    class Cargador
+    {
+        Microsoft.Xna.Framework.Content.ContentManager laContent;
+        Juego ElJuego;
+
+        //Efectos
+        Effect EF_Pista, EF_Pista_Brillo, EF_Pista2, EF_Pista3, EF_Pista4;
+        Effect EF_Sala_Suelo, EF_Sala_Pared;
+        Effect EF_PS_TextCB;
+
+        //Parches
+        bool P_EF_Pista_Brillo = false;
+        bool P_EF_Pista2 = false;
+        bool P_EF_Pista3 = false;
+        bool P_EF_Pista4 = false;
+
+        public Cargador(Juego laJuego, Microsoft.Xna.Framework.Content.ContentManager elContent)
+        {
+            ElJuego = laJuego;
+            laContent = elContent;
+
+            EF_Pista = laContent.Load<Effect>("Efectos/Ef_Pista");
+            EF_Pista_Brillo = laContent.Load<Effect>("Efectos/Ef_Pista");
+            EF_Pista2 = laContent.Load<Effect>("Efectos/Ef_Pista2");
+            EF_Pista3 = laContent.Load<Effect>("Efectos/Ef_Pista3");
+            EF_Pista4 = laContent.Load<Effect>("Efectos/Ef_Pista4");
+
+            EF_Sala_Suelo = laContent.Load<Effect>("Efectos/Ef_SalaSuelo");
+            EF_Sala_Pared = laContent.Load<Effect>("Efectos/Ef_SalaPared");
+
+            EF_PS_TextCB = laContent.Load<Effect>("Efectos/Ef_PS_TextCB");
+
+        }
+
+        public void Dibujar_Suelo(Objeto3D unObjeto, CamaraBase laCamara)
+        {
+            //Dibujo de modelos 3D con un Efecto
+            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            {
+                //Modificación de Parámetros
+                EF_Sala_Suelo.Parameters["World"].SetValue(unObjeto.MundoObjeto);
+                EF_Sala_Suelo.Parameters["View"].SetValue(laCamara.vista);
+                EF_Sala_Suelo.Parameters["Projection"].SetValue(laCamara.proyeccion);
+                EF_Sala_Suelo.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
+                EF_Sala_Suelo.Parameters["LuzAmbiental"].SetValue(new Vector4(1.0f, 1.0f, 1.0f, 1.0f));
+                //Fin Modificación Parámetros
+
+                //Dibujar
+                foreach (ModelMeshPart partesMalla in malla.MeshParts)
+                {
+                    //Asigno los vértices a dibujar
+                    ElJuego.GraphicsDevice.SetVertexBuffer(partesMalla.VertexBuffer, partesMalla.VertexOffset);
+                    ElJuego.GraphicsDevice.Indices = partesMalla.IndexBuffer;
+                    //asignar el effecto a la parte de la malla actual
+                    for (int i = 0; i < EF_Sala_Suelo.CurrentTechnique.Passes.Count; i++)
+                    {
+                        EF_Sala_Suelo.CurrentTechnique.Passes[i].Apply();
+                        ElJuego.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0,
+                            partesMalla.NumVertices, partesMalla.StartIndex, partesMalla.PrimitiveCount);
+                    }
+                }
+            }
+        }
+
+        public void Dibujar_Pared(Objeto3D unObjeto, CamaraBase laCamara,
+            List<LucesD> lasLuces, Vector4 laLuzAmbiente)
+        {
+            //Dibujo de modelos 3D con un Efecto
+            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            {
+                //Modificación de Parámetros
+                EF_Sala_Pared.Parameters["World"].SetValue(unObjeto.MundoObjeto);
+                EF_Sala_Pared.Parameters["View"].SetValue(laCamara.vista);
+                EF_Sala_Pared.Parameters["Projection"].SetValue(laCamara.proyeccion);
+                EF_Sala_Pared.Parameters["Camara_Direccion"].SetValue(laCamara.Eye - laCamara.Target);
+                EF_Sala_Pared.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
+                EF_Sala_Pared.Parameters["LuzAmbiental"].SetValue(laLuzAmbiente);
+                EF_Sala_Pared.Parameters["NumeroLuces"].SetValue(lasLuces.Count);
+                Vector3[] Direcciones = new Vector3[lasLuces.Count];
+                Vector4[] Diffuses = new Vector4[lasLuces.Count];
+                Vector4[] Speculars = new Vector4[lasLuces.Count];
+                float[] SpecularP = new float[lasLuces.Count];
+                for (int i = 0; i < lasLuces.Count; i++)
+                {
+                    Direcciones[i] = lasLuces[i].Dir;
+                    Diffuses[i] = lasLuces[i].Diffuse;
+                    Speculars[i] = lasLuces[i].Specular;
+                    SpecularP[i] = lasLuces[i].SpecularP;
+                }
+                EF_Sala_Pared.Parameters["LuzDireccion"].SetValue(Direcciones);
+                EF_Sala_Pared.Parameters["LuzColorDiffuse"].SetValue(Diffuses);
+                EF_Sala_Pared.Parameters["LuzColorSpecular"].SetValue(Speculars);
+                EF_Sala_Pared.Parameters["LuzSpecularPotencia"].SetValue(SpecularP);
+                //Fin Modificación Parámetros
+                
+                //Dibujar
+                foreach (ModelMeshPart partesMalla in malla.MeshParts)
+                {
+                    //Asigno los vértices a dibujar
+                    ElJuego.GraphicsDevice.SetVertexBuffer(partesMalla.VertexBuffer, partesMalla.VertexOffset);
+                    ElJuego.GraphicsDevice.Indices = partesMalla.IndexBuffer;
+                    //asignar el effecto a la parte de la malla actual
+                    for (int i = 0; i < EF_Sala_Pared.CurrentTechnique.Passes.Count; i++)
+                    {
+                        EF_Sala_Pared.CurrentTechnique.Passes[i].Apply();
+                        ElJuego.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0,
+                            partesMalla.NumVertices, partesMalla.StartIndex, partesMalla.PrimitiveCount);
+                    }
+                }
+            }
+        }
+
+        public void Dibujar_Cilindro(Objeto3D unObjeto, CamaraBase laCamara, Vector3 laLuz)
+        {
+            //Dibujo de modelos 3D con un Efecto
+            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            {
+                foreach (BasicEffect elEF in malla.Effects)
+                {                    
+                    elEF.World = unObjeto.MundoObjeto;
+                    elEF.View = laCamara.vista;
+                    elEF.Projection = laCamara.proyeccion;
+                    // Coloco la Luz                    
+                    elEF.LightingEnabled = true;
+                    elEF.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
+                    elEF.DiffuseColor = laLuz;
+                    elEF.SpecularColor = new Vector3(0.4f, 0.4f, 0.4f);
+                    elEF.DirectionalLight0.Enabled = true;
+                    Vector3 lightDirection = new Vector3(0f, -1f, -0.5f);
+                    lightDirection.Normalize();
+                    elEF.DirectionalLight0.Direction = lightDirection;
+                    elEF.DirectionalLight0.DiffuseColor = new Vector3(0.8f, 0.8f, 0.8f);
+                    elEF.DirectionalLight0.SpecularColor = new Vector3(1f, 1f, 1f);
+                    //Le pongo textura
+                    elEF.TextureEnabled = true;
+                    elEF.Texture = unObjeto.laTextura;
+                }
+                malla.Draw();
+            }
+        }
+
+        public void Dibujar_Sol(Objeto3D unObjeto, CamaraBase laCamara, Vector3 laLuz)
+        {
+            //Dibujo de modelos 3D con un Efecto
+            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            {
+                foreach (BasicEffect elEF in malla.Effects)
+                {
+                    elEF.World = unObjeto.MundoObjeto;
+                    elEF.View = laCamara.vista;
+                    elEF.Projection = laCamara.proyeccion;
+                    // Coloco la Luz                    
+                    elEF.AmbientLightColor = new Vector3(1f, 1f, 1f);
+                    elEF.DiffuseColor = laLuz;
+                    //Le pongo textura
+                    elEF.TextureEnabled = true;
+                    elEF.Texture = unObjeto.laTextura;                    
+                }
+                malla.Draw();
+            }
+        }
+
+        public void Dibujar_Baliza(Objeto3D unObjeto, CamaraBase laCamara, Vector3 laLuz)
+        {
+            //Dibujo de modelos 3D con un Efecto
+            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            {
+                if (malla.Name != "Transparente")
+                {
+                    foreach (BasicEffect elEF in malla.Effects)
+                    {
+                        elEF.World = unObjeto.MundoObjeto;
+                        elEF.View = laCamara.vista;
+                        elEF.Projection = laCamara.proyeccion;
+                        elEF.AmbientLightColor = new Vector3(1f, 1f, 1f);
+                        elEF.DiffuseColor = laLuz;
+                        //Le pongo textura
+                        elEF.TextureEnabled = true;
+                        elEF.Texture = unObjeto.laTextura;
+                    }
+                    malla.Draw();
+                }
+            }
+        }
+
+        public void Dibujar_BalizaT(Objeto3D unObjeto, CamaraBase laCamara, Vector3 laLuz)
+        {
+            //Dibujo de modelos 3D con un Efecto
+            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            {
+                if (malla.Name == "Transparente")
+                {
+                    foreach (BasicEffect elEF in malla.Effects)
+                    {
+                        elEF.World = unObjeto.MundoObjeto;
+                        elEF.View = laCamara.vista;
+                        elEF.Projection = laCamara.proyeccion;
+                        elEF.AmbientLightColor = new Vector3(1f, 1f, 1f);
+                        elEF.DiffuseColor = laLuz;
+                        //Le pongo textura
+                        elEF.TextureEnabled = true;
+                        elEF.Texture = unObjeto.laTextura;
+                    }
+                    malla.Draw();
+                }
+            }
+        }
+
+        public void Dibujar_Brillo(Objeto3D unObjeto, CamaraBase laCamara, Vector3 laLuz, float laT)
+        {
+            //Dibujo de modelos 3D con un Efecto
+            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            {
+                foreach (BasicEffect elEF in malla.Effects)
+                {
+                    elEF.World = unObjeto.MundoObjeto;
+                    elEF.View = laCamara.vista;
+                    elEF.Projection = laCamara.proyeccion;
+                    elEF.AmbientLightColor = new Vector3(1f, 1f, 1f);
+                    elEF.DiffuseColor = laLuz;
+                    elEF.Alpha = laT;                    
+                }
+                malla.Draw();
+            }
+        }        
+
+        public void Dibujar_Pista2(Objeto3D unObjeto, CamaraBase laCamara)
+        {
+            //Dibujo de modelos 3D con un Efecto
+            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            {
+                //Modificación de Parámetros
+                EF_Pista.Parameters["World"].SetValue(unObjeto.MundoObjeto);
+                EF_Pista.Parameters["View"].SetValue(laCamara.vista);
+                EF_Pista.Parameters["Projection"].SetValue(laCamara.proyeccion);
+                EF_Pista.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
+                EF_Pista.Parameters["LuzAmbiental"].SetValue(new Vector4(1.0f, 1.0f, 1.0f, 1.0f));
+                //Fin Modificación Parámetros
+
+                //Dibujar
+                foreach (ModelMeshPart partesMalla in malla.MeshParts)
+                {
+                    //Asigno los vértices a dibujar
+                    ElJuego.GraphicsDevice.SetVertexBuffer(partesMalla.VertexBuffer, partesMalla.VertexOffset);
+                    ElJuego.GraphicsDevice.Indices = partesMalla.IndexBuffer;
+                    //asignar el effecto a la parte de la malla actual
+                    for (int i = 0; i < EF_Pista.CurrentTechnique.Passes.Count; i++)
+                    {
+                        EF_Pista.CurrentTechnique.Passes[i].Apply();
+                        ElJuego.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0,
+                            partesMalla.NumVertices, partesMalla.StartIndex, partesMalla.PrimitiveCount);
+                    }
+                }
+            }
+        }
+
+        public void Dibujar_Pista(Objeto3D unObjeto, CamaraBase laCamara, TipoPista cual)
+        {
+            Effect elEF;
+            switch (cual)
+            {
+                case TipoPista.Brillo:
+                    elEF = EF_Pista_Brillo;
+                    if(!P_EF_Pista_Brillo)
+                    {
+                        EF_Pista_Brillo.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
+                        P_EF_Pista_Brillo= true; 
+                    }
+                    break;
+                case TipoPista.Pista2:
+                    elEF = EF_Pista2;
+                    if (!P_EF_Pista2)
+                    {
+                        EF_Pista2.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
+                        P_EF_Pista2 = true;
+                    }
+                    break;
+                case TipoPista.Pista4:
+                    elEF = EF_Pista4;
+                    if (!P_EF_Pista4)
+                    {
+                        EF_Pista4.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
+                        P_EF_Pista4 = true;
+                    }
+                    break;
+                case TipoPista.Pista3:
+                    elEF = EF_Pista3;
+                    if (!P_EF_Pista3)
+                    {
+                        EF_Pista3.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
+                        P_EF_Pista3 = true;
+                    }
+                    break;
+                default:
+                    elEF = EF_Pista_Brillo;
+                    break;
+            }
+            //Dibujo de modelos 3D con un Efecto
+            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            {
+                elEF.Parameters["World"].SetValue(unObjeto.MundoObjeto);
+                elEF.Parameters["View"].SetValue(laCamara.vista);
+                elEF.Parameters["Projection"].SetValue(laCamara.proyeccion);
+                elEF.Parameters["LuzAmbiental"].SetValue(new Vector4(1.0f, 1.0f, 1.0f, 1.0f));
+
+                foreach (ModelMeshPart parteMalla in malla.MeshParts)
+                {
+                    parteMalla.Effect = elEF;
+                }
+                //dibujar
+                malla.Draw();
+            }
+        }
+
+        public void Dibujar_Color(Objeto3D unObjeto, CamaraBase laCamara, Vector3 laLuz)
+        {
+            //Dibujo de modelos 3D con un Efecto
+            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            {
+                foreach (BasicEffect elEF in malla.Effects)
+                {
+                    elEF.World = unObjeto.MundoObjeto;
+                    elEF.View = laCamara.vista;
+                    elEF.Projection = laCamara.proyeccion;
+                    // Coloco la Luz
+                    elEF.LightingEnabled = true;
+                    elEF.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
+                    elEF.DiffuseColor = laLuz;
+                    elEF.SpecularColor = new Vector3(0.4f, 0.4f, 0.4f);
+                    elEF.DirectionalLight0.Enabled = true;
+                    Vector3 lightDirection = new Vector3(0f, -1f, -0.5f);
+                    lightDirection.Normalize();
+                    elEF.DirectionalLight0.Direction = lightDirection;
+                    elEF.DirectionalLight0.DiffuseColor = new Vector3(0.8f, 0.8f, 0.8f);
+                    elEF.DirectionalLight0.SpecularColor = new Vector3(1f, 1f, 1f);
+                }
+                malla.Draw();
+            }
+        }
+
+        public void Dibujar_Texto(Objeto3D unObjeto, CamaraBase laCamara, List<LucesD> lasLuces)
+        {
+            //Dibujo de modelos 3D con un Efecto
+            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            {
+                //Modificación de Parámetros
+                EF_PS_TextCB.Parameters["World"].SetValue(unObjeto.elModelo.Bones[malla.Name].Transform);
+                EF_PS_TextCB.Parameters["View"].SetValue(laCamara.vista);
+                EF_PS_TextCB.Parameters["Projection"].SetValue(laCamara.proyeccion);
+                EF_PS_TextCB.Parameters["Camara_Direccion"].SetValue(laCamara.Eye - laCamara.Target);
+                EF_PS_TextCB.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
+                EF_PS_TextCB.Parameters["TexturaBrillo"].SetValue(unObjeto.laTextBrillo);
+                EF_PS_TextCB.Parameters["NumeroLuces"].SetValue(lasLuces.Count);
+                Vector3[] Direcciones = new Vector3[lasLuces.Count];
+                Vector4[] Diffuses = new Vector4[lasLuces.Count];
+                Vector4[] Speculars = new Vector4[lasLuces.Count];
+                float[] SpecularP = new float[lasLuces.Count];
+                for (int i = 0; i < lasLuces.Count; i++)
+                {
+                    Direcciones[i] = lasLuces[i].Dir;
+                    Diffuses[i] = lasLuces[i].Diffuse;
+                    Speculars[i] = lasLuces[i].Specular;
+                    SpecularP[i] = lasLuces[i].SpecularP;
+                }
+                EF_PS_TextCB.Parameters["LuzDireccion"].SetValue(Direcciones);
+                EF_PS_TextCB.Parameters["LuzColorDiffuse"].SetValue(Diffuses);
+                EF_PS_TextCB.Parameters["LuzColorSpecular"].SetValue(Speculars);
+                EF_PS_TextCB.Parameters["LuzSpecularPotencia"].SetValue(SpecularP);
+                //Fin Modificación Parámetros
+
+                //Dibujar
+                foreach (ModelMeshPart partesMalla in malla.MeshParts)
+                {
+                    //Asigno los vértices a dibujar
+                    ElJuego.GraphicsDevice.SetVertexBuffer(partesMalla.VertexBuffer, partesMalla.VertexOffset);
+                    ElJuego.GraphicsDevice.Indices = partesMalla.IndexBuffer;
+                    //asignar el effecto a la parte de la malla actual
+                    for (int i = 0; i < EF_PS_TextCB.CurrentTechnique.Passes.Count; i++)
+                    {
+                        EF_PS_TextCB.CurrentTechnique.Passes[i].Apply();
+                        ElJuego.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0,
+                            partesMalla.NumVertices, partesMalla.StartIndex, partesMalla.PrimitiveCount);
+                    }
+                }
+            }
+        }
+
+        public void Dibujar_Vertical(Objeto3D unObjeto, CamaraBase laCamara, Vector3 laLuz)
+        {
+            //Dibujo de modelos 3D con un Efecto
+            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            {
+                foreach (BasicEffect elEF in malla.Effects)
+                {
+                    elEF.World = unObjeto.MundoObjeto;
+                    elEF.View = laCamara.ObtenerVista();
+                    elEF.Projection = laCamara.ObtenerProyeccion();
+                    // Coloco la Luz
+                    elEF.LightingEnabled = true;
+                    elEF.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
+                    elEF.DiffuseColor = laLuz;
+                    Vector3 lightDirection = new Vector3(0f, -1f, 0f);
+                    lightDirection.Normalize();
+                    elEF.DirectionalLight0.Direction = lightDirection;
+                    elEF.DirectionalLight0.SpecularColor = new Vector3(1f, 1f, 1f);
+                    //Le pongo textura
+                    elEF.TextureEnabled = true;
+                    elEF.Texture = unObjeto.laTextura;
+                }
+                malla.Draw();
+            }
+        }
+    }
+}

@@ -1,0 +1,99 @@
+using System;
+using Microsoft.Xna.Framework;
+
+namespace JuegoElectrico
+{
+    class Cronometro
+    {
+        TimeSpan inicio;
+        TimeSpan acumulado = TimeSpan.Zero;
+        bool detenido = false;
+        public Cronometro()
+        {
+            inicio = lll11l.ll1ll;
+        }
+        public Cronometro(TimeSpan tiempoInicial)
+        {
+            inicio = lll11l.ll1ll;
+            acumulado = tiempoInicial;
+        }
+        public TimeSpan Transcurrido()
+        {
+            if (detenido)
+                return acumulado;
+            else
+                return lll11l.ll1ll.Subtract(inicio).Add(acumulado);
+        }
+        public void Detener()
+        {
+            if (!detenido)
+            {
+                acumulado += lll11l.ll1ll.Subtract(inicio);
+                detenido = true;
+            }
+        }
+        public void Reanudar()
+        {
+            detenido = false;
+            inicio = lll11l.ll1ll;
+        }
+        public String Texto()
+        {
+            String texto;
+            texto = "";
+            if (Transcurrido().Hours > 0)
+                texto = Transcurrido().Hours + ":";
+
+            if (Transcurrido().Minutes >= 10)
+                texto = texto + Transcurrido().Minutes;
+            else
+                texto = texto + "0" + Transcurrido().Minutes;
+            texto = texto + ":";
+            if (Transcurrido().Seconds >= 10)
+                texto = texto + Transcurrido().Seconds;
+            else
+                texto = texto + "0" + Transcurrido().Seconds;
+            texto = texto + ".";
+
+            if (Transcurrido().Milliseconds >= 100)
+                texto = texto + Transcurrido().Milliseconds;
+            else if (Transcurrido().Milliseconds >= 10)
+                texto = texto + "0" + Transcurrido().Milliseconds;
+            else
+                texto = texto + "00" + Transcurrido().Milliseconds;
+
+
+            return texto;
+
+        }
+        public static String Texto(TimeSpan tiempo)
+        {
+            String texto;
+            texto = "";
+            if (tiempo.Hours > 0)
+                texto = tiempo.Hours + ":";
+
+            if (tiempo.Minutes >= 10)
+                texto = texto + tiempo.Minutes;
+            else
+                texto = texto + "0" + tiempo.Minutes;
+            texto = texto + ":";
+            if (tiempo.Seconds >= 10)
+                texto = texto + tiempo.Seconds;
+            else
+                texto = texto + "0" + tiempo.Seconds;
+            texto = texto + ".";
+
+            if (tiempo.Milliseconds >= 100)
+                texto = texto + tiempo.Milliseconds;
+            else if (tiempo.Milliseconds >= 10)
+                texto = texto + "0" + tiempo.Milliseconds;
+            else
+                texto = texto + "00" + tiempo.Milliseconds;
+
+
+            return texto;
+
+        }
+    }
+}

@@ -1,0 +1,114 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Input.Touch;
+using Microsoft.Xna.Framework.Media;
+
+namespace JuegoElectrico
+{
+    class Coche : llIlII
+    {
+        public Matrix RuedaDelanteraDerecha;
+        public Matrix RuedaDelanteraIzquierda;
+        public Matrix RuedaTraseraDerecha;
+        public Matrix RuedaTraseraIzquierda;
+        public Matrix Interior;
+        public Coche(Model modelo, Texture2D textura) : base(modelo, textura, Matrix.Identity)
+        {
+            Illll = modelo;
+            RuedaDelanteraDerecha = Illll.Bones["Rueda-DD"].Transform;
+            RuedaDelanteraIzquierda = Illll.Bones["Rueda-DI"].Transform;
+            RuedaTraseraDerecha = Illll.Bones["Rueda-TD"].Transform;
+            RuedaTraseraIzquierda = Illll.Bones["Rueda-TI"].Transform;
+            Interior = Illll.Bones["Interior"].Transform;
+        }
+        public Coche(Model modelo, Texture2D textura, Texture2D texturaBrillo) : base(modelo, textura, texturaBrillo, Matrix.Identity)
+        {
+            Illll = modelo;
+            RuedaDelanteraDerecha = Illll.Bones["Rueda-DD"].Transform;
+            RuedaDelanteraIzquierda = Illll.Bones["Rueda-DI"].Transform;
+            RuedaTraseraDerecha = Illll.Bones["Rueda-TD"].Transform;
+            RuedaTraseraIzquierda = Illll.Bones["Rueda-TI"].Transform;
+            Interior = Illll.Bones["Interior"].Transform;
+        }
+        public void AplicarTransformaciones(Matrix mundo, Matrix giroRuedas)
+        {
+            Illll.Root.Transform = mundo;
+            Illll.Bones["Rueda-DD"].Transform = giroRuedas * RuedaDelanteraDerecha * mundo;
+            Illll.Bones["Rueda-DI"].Transform = giroRuedas * RuedaDelanteraIzquierda * mundo;
+            Illll.Bones["Rueda-TD"].Transform = giroRuedas * RuedaTraseraDerecha * mundo;
+            Illll.Bones["Rueda-TI"].Transform = giroRuedas * RuedaTraseraIzquierda * mundo;
+            Illll.Bones["Interior"].Transform = Interior * mundo;
+        }
+        public static String NombreModelo(llIlIl tipo)
+        {
+            switch (tipo)
+            {
+                case llIlIl.lIIlI:
+                case llIlIl.lIIl1:
+                case llIlIl.lIIIl:
+                    return "Model/Mod_Coche01";
+                case llIlIl.lIIII:
+                case llIlIl.lIII1:
+                case llIlIl.lII1l:
+                    return "Model/Mod_Coche02";
+                case llIlIl.lII1I:
+                case llIlIl.lII11:
+                case llIlIl.lI1ll:
+                    return "Model/Mod_Coche03";
+                default:
+                    return "Model/Mod_Coche01";
+            }
+        }
+        public static String NombreTextura(llIlIl tipo)
+        {
+            switch (tipo)
+            {
+                case llIlIl.lIIlI:
+                    return "Model/Tex_Coche01-2";
+                case llIlIl.lIIl1:
+                    return "Model/Tex_Coche01-1";
+                case llIlIl.lIIIl:
+                    return "Model/Tex_Coche01-3";
+                case llIlIl.lIII1:
+                    return "Model/Tex_Coche02-1";
+                case llIlIl.lIIII:
+                    return "Model/Tex_Coche02-2";
+                case llIlIl.lII1l:
+                    return "Model/Tex_Coche02-3";
+                case llIlIl.lII1I:
+                    return "Model/Tex_Coche03-1";
+                case llIlIl.lII11:
+                    return "Model/Tex_Coche03-2";
+                case llIlIl.lI1ll:
+                    return "Model/Tex_Coche03-3";
+                default:
+                    return "Model/Tex_Coche01-2";
+            }
+        }
+        public static String NombreTexturaBrillo(llIlIl tipo)
+        {
+            switch (tipo)
+            {
+                case llIlIl.lIIlI:
+                case llIlIl.lIIl1:
+                case llIlIl.lIIIl:
+                    return "Model/Tex_Coche01Brillo";
+                case llIlIl.lIIII:
+                case llIlIl.lIII1:
+                case llIlIl.lII1l:
+                    return "Model/Tex_Coche02Brillo";
+                case llIlIl.lII1I:
+                case llIlIl.lII11:
+                case llIlIl.lI1ll:
+                    return "Model/Tex_Coche03Brillo";
+                default:
+                    return "Model/Tex_Coche01Brillo";
+            }
+        }
+    }
+}

@@ -1,0 +1,166 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+using Microsoft.Xna.Framework.Net;
+using Microsoft.Xna.Framework.Storage;
+
+namespace JuegoElectrico
+{
+    class PantallaInicio : Microsoft.Xna.Framework.DrawableGameComponent
+    {
+        lllll juego;
+        SpriteFont fuente;
+        Texture2D fondo;
+        SpriteBatch spriteBatch;
+        ContentManager contenido;
+        float escalaTexto;
+        int brillo;
+        bool bajando;
+        IAsyncResult resultadoSelector;
+        SignedInGamer jugador;
+        PlayerIndex indiceJugador;
+        int estado;
+        lll11I mensaje;
+        public PantallaInicio(Game juegoBase) : base(juegoBase)
+        {
+            juego = (lllll)juegoBase;
+            DrawOrder = 1;
+            Visible = true;
+            Enabled = true;
+            estado = 0;
+        }
+        public override void Initialize()
+        {
+            contenido = new ContentManager((IServiceProvider)juego.Services);
+            contenido.RootDirectory = "Content";
+            brillo = 256;
+            bajando = true;
+            escalaTexto = 1;
+            juego.ll1Il = null;
+            base.Initialize();
+        }
+        protected override void LoadContent()
+        {
+            fuente = contenido.Load<SpriteFont>("Fuentes/Normal24");
+            fondo = contenido.Load<Texture2D>("Graficos/PantStart");
+            spriteBatch = new SpriteBatch(GraphicsDevice);
+        }
+        public override void Update(GameTime gameTime)
+        {
+            if (mensaje != null)
+            {
+                int respuesta = mensaje.lIl11();
+                if (respuesta == 1)
+                {
+                    juego.ll1l1 = lllIl.l1IlI;
+                    mensaje = null;
+                }
+                else if (respuesta == 2)
+                {
+                    estado = 0;
+                    jugador = null;
+                    mensaje = null;
+                }
+            }
+            else
+            {
+                int indice = lllII1.lIlIl();
+                try
+                {
+                    switch (estado)
+                    {
+                        case 0: // avanzar al estado 1 cuando se identifique un jugador
+                            if (indice >= 0)
+                            {
+                                indiceJugador = (PlayerIndex)indice;
+                                jugador = Gamer.SignedInGamers[indiceJugador];
+                                estado++;
+                            }
+                            break;
+                        case 1: // comenzar la verificación del dispositivo reconocido
+                            if (jugador != null && !jugador.IsGuest)
+                            {
+                                resultadoSelector = StorageDevice.BeginShowSelector(indiceJugador, null, null);
+                                juego.ll1I1 = true;
+                            }
+                            else
+                            {
+                                resultadoSelector = StorageDevice.BeginShowSelector(null, null);
+                                juego.ll1I1 = false;
+                            }
+                            estado++;
+                            break;
+                        case 2: // obtener resultado de verificación del dispositivo y actuar
+                            if (resultadoSelector.IsCompleted)
+                            {
+                                juego.ll1Il = StorageDevice.EndShowSelector(resultadoSelector);
+                                if (juego.ll1Il != null && juego.ll1Il.IsConnected)
+                                {
+                                    juego.ll1l1 = lllIl.l1IlI;
+                                    lllII1.lIlll(lll1ll.IlIl1, indiceJugador);
+                                }
+                                else
+                                {
+                                    lllII1.lIlll(lll1ll.IlIl1, indiceJugador);
+                                    mensaje = new lll11I(contenido,
+                                        lll1lI.lIlll(lll1Il.II11I),
+                                        lll1lI.lIlll(lll1Il.l111I),
+                                        lll1lI.lIlll(lll1Il.lII1I));
+                                }
+                            }
+                            break;
+                    }
+                }
+                catch
+                {
+                    estado = 0;
+                }
+                if (bajando)
+                {
+                    brillo -= 4;
+                    escalaTexto -= 0.004f;
+                }
+                else
+                {
+                    brillo += 4;
+                    escalaTexto += 0.004f;
+                }
+                if (brillo >= 256)
+                {
+                    brillo = 256;
+                    bajando = true;
+                }
+                else if (brillo <= 50)
+                {
+                    brillo = 50;
+                    bajando = false;
+                }
+            }
+            base.Update(gameTime);
+        }
+        public override void Draw(GameTime gameTime)
+        {
+            GraphicsDevice.Clear(Color.Black);
+            spriteBatch.Begin();
+            spriteBatch.Draw(fondo, new Vector2(0, 0), Color.White);
+            spriteBatch.DrawString(fuente, lll1lI.lIlll(lll1Il.lIl1l), new Vector2(639, 361), Color.Black, 0, fuente.MeasureString(lll1lI.lIlll(lll1Il.lIl1l)) / 2, escalaTexto, SpriteEffects.None, 1);
+            spriteBatch.DrawString(fuente, lll1lI.lIlll(lll1Il.lIl1l), new Vector2(640, 360), new Color(256, 0, 0, 256), 0, fuente.MeasureString(lll1lI.lIlll(lll1Il.lIl1l)) / 2, escalaTexto, SpriteEffects.None, 1);
+            if (mensaje != null) mensaje.lIIll(spriteBatch);
+            spriteBatch.End();
+        }
+        protected override void UnloadContent()
+        {
+            contenido.Unload();
+            base.UnloadContent();
+        }
+        public void Descargar()
+        {
+            UnloadContent();
+        }
+    }
+}

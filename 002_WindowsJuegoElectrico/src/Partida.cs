@@ -1,0 +1,790 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Input;
+
+namespace JuegoElectrico
+{
+   
+    class Partida : DrawableGameComponent
+    {
+        public Game1 juegoActual;
+        private SpriteBatch coleccionSprite;
+        public ContentManager contenedor;
+        bool pantallaDividida = false;
+        int numeroVueltas = 0;
+        int numeroVueltasJ1;
+        int numeroVueltasJ2;
+        int primera_posicion;
+        int indice_meta;
+
+
+        Camara camara;
+        Camara camaraJug1;
+        Camara camaraJug2;
+        Model model_figura01;
+        Model model_figura02;
+        Model model_figura03;
+        Model model_figura04;
+        Model model_figura05;
+        Model model_figura06;
+        Model model_figura07;
+        Model model_figura08;
+        Model model_coche01;
+        Model model_coche02;
+        Model model_SalaSuelo;
+        Model model_SalaPared;
+        Texture2D textura_coche01;
+        Texture2D textura_suelo;
+        SpriteFont fuente;
+
+        List<Pista> circuito;
+        Coche coche1;
+        Coche coche2;
+
+        Effect efecto;
+        EffectParameter parametroWorld;
+        EffectParameter parametroVista;
+        EffectParameter parametroProje;
+        EffectParameter parametroLuzColor;
+        EffectParameter parametroLuzDireccion;
+        EffectParameter parametroLuzAmbiente;
+
+        Modelo3D model_SalaPared2;
+        Modelo3D model_SalaSuelo2;
+        Modelo3D model_SalaPersiana;
+        Modelo3D model_SalaPoste;
+        Modelo3D model_SalaTecho;
+        List<Luz3D> luces1;
+        List<Luz3D> luces2;
+        IA ia_coche;
+        ModelCoche coche01model;
+
+        EstadoPartida estado = EstadoPartida.Inicio;
+        bool fla_pausa;
+        Cronometro cuentaAtras;
+
+        public Partida(Game jueg) : base(jueg)
+        {
+            juegoActual = (Game1)jueg;
+            this.contenedor = new ContentManager(juegoActual.Services, "Content");
+
+            circuito = juegoActual.circuitoUsar;
+            this.pantallaDividida = juegoActual.partidaOpciones.pantallaDividida;
+            this.numeroVueltas = juegoActual.partidaOpciones.numeroVueltas;
+        }
+        public override void Initialize()
+        {
+            
+            camara = new Camara(new Vector3(0, 16, 10), juegoActual.graphics.GraphicsDevice.Viewport.AspectRatio);
+
+            camaraJug1 = new Camara(new Vector3(0, 8, 5), juegoActual.graphics.GraphicsDevice.Viewport.Width / (juegoActual.graphics.GraphicsDevice.Viewport.Height / 2), 25);
+            camaraJug2 = new Camara(new Vector3(0, 8, 5), juegoActual.graphics.GraphicsDevice.Viewport.Width / (juegoActual.graphics.GraphicsDevice.Viewport.Height / 2), 25);
+
+            int indice_coche = 0;
+            while ((indice_coche < circuito.Count) && !(circuito[indice_coche].tipo == TipoPista.Meta))
+            {
+                indice_coche++;
+            }
+            coche1 = new Coche(circuito[indice_coche], 7.0f, 1);
+            coche2 = new Coche(circuito[indice_coche], 7.0f, 2);
+            indice_meta = indice_coche;
+            coche1.ReinicioEnPista();
+            coche2.ReinicioEnPista();
+
+            numeroVueltasJ1 = 0;
+            numeroVueltasJ2 = 0;
+            primera_posicion = 0;
+            
+            ia_coche = new IA(2);
+
+
+            luces1 = new List<Luz3D>();
+            luces1.Add(new Luz3D(new Vector3(0, -1f, -0.5f), new Vector4(0.8f, 0.8f, 0.8f, 1), new Vector4(0.5f, 0.5f, 0.5f, 1), 32));
+            luces1.Add(new Luz3D(new Vector3(0.5f, -1f, 0), new Vector4(0.8f, 0.8f, 0.8f, 1), new Vector4(0.5f, 0.5f, 0.5f, 1),32));
+            luces1.Add(new Luz3D(new Vector3(-0.5f, -1f, 0), new Vector4(0.8f, 0.8f, 0.8f, 1), new Vector4(0.5f, 0.5f, 0.5f, 1),32));
+            
+
+            luces2 = new List<Luz3D>();
+            luces2.Add(new Luz3D(new Vector3(0, 1f, 0), new Vector4(0.8f, 0.8f, 0.8f, 1)));
+
+            fla_pausa = false;
+
+            cuentaAtras = new Cronometro();
+
+            camara.Actualizar_Vista(coche1.PosicionActual());
+            camaraJug1.Actualizar_Vista(coche1.PosicionActual());
+            camaraJug2.Actualizar_Vista(coche2.PosicionActual());
+
+            base.Initialize();
+
+        }
+        protected override void LoadContent()
+        {
+            coleccionSprite = new SpriteBatch(GraphicsDevice);
+
+            model_figura01 = contenedor.Load<Model>("Model/Pista01");
+            model_figura02 = contenedor.Load<Model>("Model/Pista02");
+            model_figura03 = contenedor.Load<Model>("Model/Pista03");
+            model_figura04 = contenedor.Load<Model>("Model/Pista04");
+            model_figura05 = contenedor.Load<Model>("Model/Pista05");
+            model_figura06 = contenedor.Load<Model>("Model/Pista06");
+            model_figura07 = contenedor.Load<Model>("Model/Pista07");
+            model_figura08 = contenedor.Load<Model>("Model/Pista08");
+            model_coche01 = contenedor.Load<Model>("Model/CochesN01");
+            model_coche02 = contenedor.Load<Model>("Model/Coche03");
+            model_SalaSuelo = contenedor.Load<Model>("Model/Sala-Suelo");
+            model_SalaPared = contenedor.Load<Model>("Model/Sala-Pared");
+            textura_coche01 = contenedor.Load<Texture2D>("Model/untitled-coche");
+            textura_suelo = contenedor.Load<Texture2D>("Model/Tex_Suelo");
+
+            
+
+
+
+            efecto = contenedor.Load<Effect>("Efectos/Effect2");
+            parametroWorld = efecto.Parameters["world"];
+            parametroVista = efecto.Parameters["view"];
+            parametroProje = efecto.Parameters["projection"];
+            parametroLuzColor = efecto.Parameters["lightColor"];
+            parametroLuzDireccion = efecto.Parameters["lightDirection"];
+            parametroLuzAmbiente = efecto.Parameters["ambientColor"];
+
+
+            fuente = contenedor.Load<SpriteFont>("Fuentes/Normal24");
+
+            
+            model_SalaPared2 = new Modelo3D(contenedor.Load<Model>("Model/Sala-Pared"), contenedor.Load<Texture2D>("Model/Tex_Pared1"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
+            model_SalaSuelo2 = new Modelo3D(contenedor.Load<Model>("Model/Sala-Suelo"), contenedor.Load<Texture2D>("Model/Tex_Suelo"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
+            model_SalaPersiana = new Modelo3D(contenedor.Load<Model>("Model/Sala-Persiana"), contenedor.Load<Texture2D>("Model/Tex_Pers"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
+            model_SalaPoste = new Modelo3D(contenedor.Load<Model>("Model/Sala-Poste"), contenedor.Load<Texture2D>("Model/Tex_Poste"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
+            model_SalaTecho = new Modelo3D(contenedor.Load<Model>("Model/Sala-Techo"), contenedor.Load<Texture2D>("Model/Tex_Techo"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
+            
+            coche01model = new ModelCoche(model_coche01);
+
+
+        }
+        public override void Update(GameTime gameTime)
+        {
+            if (TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.Start))
+            {
+                fla_pausa = !fla_pausa;
+                if (fla_pausa) cuentaAtras.Pausa();
+                else cuentaAtras.Reanudar();
+
+            }
+
+            if(!fla_pausa)
+            {
+                if (estado == EstadoPartida.Inicio)
+                {
+                    if (cuentaAtras.Tiempo().TotalSeconds >= 3)
+                    {
+                        estado = EstadoPartida.CuentaAtras;
+                        cuentaAtras = new Cronometro();
+                    }
+                }
+                if( estado == EstadoPartida.CuentaAtras)
+                {
+                    if (cuentaAtras.Tiempo().TotalSeconds >= 3)
+                        estado = EstadoPartida.Carrera;
+                }
+                else if (estado == EstadoPartida.Carrera || estado == EstadoPartida.Final)
+                {
+
+                    if (TecladoyMando.Pulsada(Keys.Escape) || TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.Back))
+                    {
+                        juegoActual.estadoJuego = EstadoJuego.PartidaFin;
+                    }
+                    if(TecladoyMando.Precionada(Keys.T) || TecladoyMando.Precionada(JugadorNumero.Jugador1, Buttons.DPadUp))
+                    {
+                        camara.Arriba(gameTime);
+                        camaraJug1.Arriba(gameTime);
+                    }
+                    if (TecladoyMando.Precionada(Keys.G) || TecladoyMando.Precionada(JugadorNumero.Jugador1, Buttons.DPadDown))
+                    {
+                        camara.Abajo(gameTime);
+                        camaraJug1.Abajo(gameTime);
+                    }
+                    if (TecladoyMando.Precionada(Keys.T) || TecladoyMando.Precionada(JugadorNumero.Jugador2, Buttons.DPadUp))
+                    {
+                        camaraJug2.Arriba(gameTime);
+                    }
+                    if (TecladoyMando.Precionada(Keys.G) || TecladoyMando.Precionada(JugadorNumero.Jugador2, Buttons.DPadDown))
+                    {
+                        camaraJug2.Abajo(gameTime);
+                    }
+
+                    if (TecladoyMando.Precionada(Keys.Y))
+                        camara.GirarArriba(gameTime);
+                    if (TecladoyMando.Precionada(Keys.H) && coche2.fueraDePistaTiempo>2)
+                        camara.GirarAbajo(gameTime);
+
+                    camara.Mover(TecladoyMando.PadIzquierdo(JugadorNumero.Jugador1), gameTime);
+                    camara.Girar(TecladoyMando.PadDerecho(JugadorNumero.Jugador1), gameTime);
+
+                    coche1.Frenar(TecladoyMando.GatilloIzquierdo(JugadorNumero.Jugador1));
+                    coche2.Frenar(TecladoyMando.GatilloIzquierdo(JugadorNumero.Jugador2));
+                    if (Correr.Avanza(coche1, circuito, gameTime.ElapsedGameTime.TotalSeconds, TecladoyMando.GatilloDerecho(JugadorNumero.Jugador1)) == true)
+                        this.numeroVueltasJ1++;
+                    if (ia_coche.Avanza(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds))
+                        this.numeroVueltasJ2++;
+                    if(coche1.fueraDePista>0 && coche1.fueraDePistaTiempo>1.5 )
+                        coche1.ReinicioEnPista();
+                    if (coche2.fueraDePista > 0 && coche2.fueraDePistaTiempo>1.5)
+                       coche2.ReinicioEnPista();
+
+                    camara.Actualizar_Vista(coche1.PosicionActual());
+                    camaraJug1.Actualizar_Vista(coche1.PosicionActual());
+                    camaraJug2.Actualizar_Vista(coche2.PosicionActual());
+                    if (estado != EstadoPartida.Final)
+                    {
+                        if (numeroVueltasJ1 > numeroVueltasJ2)
+                            primera_posicion = 1;
+                        else if (numeroVueltasJ1 < numeroVueltasJ2)
+                            primera_posicion = 2;
+                        else
+                        {
+                            if (circuito.IndexOf(coche1.idPista) == circuito.IndexOf(coche2.idPista))
+                            {
+                                float dist1 = coche1.idPista.DistanciaDePista(coche1.carrril, coche1.invertirDireccion) - coche1.distancia;
+                                float dist2 = coche2.idPista.DistanciaDePista(coche2.carrril, coche2.invertirDireccion) - coche2.distancia;
+                                if (dist1 > dist2)
+                                    primera_posicion = 2;
+                                else if (dist1 < dist2)
+                                    primera_posicion = 1;
+                                else
+                                    primera_posicion = 0;
+                            }
+                            else
+                            {
+                                int indice1 = circuito.IndexOf(coche1.idPista);
+                                int indice2 = circuito.IndexOf(coche2.idPista);
+                                if (indice1 > indice_meta) indice1 -= indice_meta;
+                                else indice1 = (indice1 + circuito.Count - 1 - indice_meta);
+                                if (indice2 > indice_meta) indice2 -= indice_meta;
+                                else indice2 = (indice2 + circuito.Count - 1 - indice_meta);
+                                if (indice1 > indice2)
+                                    primera_posicion = 1;
+                                else
+                                    primera_posicion = 2;
+
+                            }
+                        }
+                    }
+
+                    if(numeroVueltas>0 && ((numeroVueltasJ1>numeroVueltas) || (numeroVueltasJ2 > numeroVueltas))) 
+                    {
+                        estado = EstadoPartida.Final;
+                    }
+                }
+            }
+            base.Update(gameTime);
+        }
+        public override void Draw(GameTime gameTime)
+        {
+          
+            Viewport viewDefecto = GraphicsDevice.Viewport;
+            Viewport viewJugador1 = GraphicsDevice.Viewport;
+            Viewport viewJugador2 = GraphicsDevice.Viewport;
+
+            viewJugador1.Height = viewJugador1.Height / 2-1;
+            viewJugador2.Height = viewJugador2.Height / 2-1;
+            viewJugador2.Y = viewJugador1.Height + 1;
+
+            camaraJug1.aspectRatio = viewJugador1.AspectRatio;
+            camaraJug2.aspectRatio = viewJugador2.AspectRatio;
+            GraphicsDevice.Clear(Color.Black);
+            
+            int indice = 0;
+            Camara camaraActual;
+            Model modeloActual;
+
+            do {
+                if (!pantallaDividida)
+                    camaraActual = camara;
+                else if (indice == 0)
+                {
+                    camaraActual = camaraJug1;
+                    GraphicsDevice.Viewport = viewJugador1;
+                }
+                else
+                {
+                    camaraActual = camaraJug2;
+                    GraphicsDevice.Viewport = viewJugador2;
+                }
+
+                if(circuito!=null)
+                foreach(Pista pist in circuito)
+                {
+                    if (pist.tipo == TipoPista.Recta)
+                        modeloActual = model_figura01;
+                    else if (pist.tipo == TipoPista.Meta)
+                        modeloActual = model_figura08;
+                    else if (pist.tipo == TipoPista.Curva)
+                    {
+                         if (pist.anguloCurva == 90)
+                            modeloActual = model_figura02;
+                        else if (pist.anguloCurva == 45)
+                            modeloActual = model_figura04;
+                        else if (pist.anguloCurva == -90)
+                            modeloActual = model_figura05;
+                        else
+                            modeloActual = model_figura06;
+
+                    }
+                    else
+                        modeloActual = model_figura03;
+               
+                    DibujarModelo_Basico(modeloActual, pist.MatrixWorld(),camaraActual);
+                    
+                }
+
+                coche01model.NuevaPosicion(Matrix.CreateRotationX(-MathHelper.PiOver2) * coche1.MatrixRotacion() * coche1.MatrixPosicion(), coche1.MatrixRuedas());
+                DibujarModelo_Basico2(model_coche01, camaraActual);
+                DibujarModelo_Basico(model_coche02,  Matrix.CreateRotationX(-MathHelper.PiOver2) * coche2.MatrixRotacion() * coche2.MatrixPosicion(), camaraActual);
+
+
+                DibujarModelo_Propio3(model_SalaSuelo2, camaraActual, luces1);
+                DibujarModelo_Propio3(model_SalaPared2, camaraActual, luces1);
+                DibujarModelo_Propio3(model_SalaPersiana, camaraActual, luces1);
+                DibujarModelo_Propio3(model_SalaPoste, camaraActual, luces1);
+                DibujarModelo_Propio3(model_SalaTecho, camaraActual, luces2);
+
+
+                indice++;
+           } while (pantallaDividida && indice<2);
+
+
+            GraphicsDevice.Viewport = viewDefecto;
+            coleccionSprite.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.LinearClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
+
+            int primero = 2;
+            int segundo = 2;
+
+            if (primera_posicion <= 1) primero = 1;
+            if (primera_posicion != 1) segundo = 1;
+            coleccionSprite.DrawString(fuente, primero + "º", new Vector2(66f, 86f), Color.Black);
+            coleccionSprite.DrawString(fuente, primero + "º", new Vector2(65f, 85f), Color.Yellow);
+            coleccionSprite.DrawString(fuente, "Jugador 1", new Vector2(101f, 71f), Color.Black);
+            coleccionSprite.DrawString(fuente, "Jugador 1", new Vector2(100f, 70f), Color.Yellow);
+
+            coleccionSprite.DrawString(fuente, "Vuelta: " + Math.Min(numeroVueltasJ1, numeroVueltas) + "/" + numeroVueltas, new Vector2(101f, 101f), Color.Black);
+            coleccionSprite.DrawString(fuente, "Vuelta: " + Math.Min(numeroVueltasJ1, numeroVueltas) + "/" + numeroVueltas, new Vector2(100f, 100f), Color.Yellow);
+
+            Vector2 posicion2_1;
+            Vector2 posicion2_2;
+            Vector2 posicion2_3;
+            if (!pantallaDividida)
+            {
+                posicion2_1 = new Vector2(965f, 85f);
+		        posicion2_2 = new Vector2(1000f, 70f);
+                posicion2_3 = new Vector2(1000f, 100f);
+            }
+            else
+            {
+                posicion2_1 = new Vector2(65f, 386f);
+		        posicion2_2 = new Vector2(100f, 370f);
+                posicion2_3 = new Vector2(100f, 400f);
+            }
+            coleccionSprite.DrawString(fuente, segundo + "º", posicion2_1 + Vector2.One, Color.Black);
+            coleccionSprite.DrawString(fuente, segundo + "º", posicion2_1, Color.Yellow);
+            coleccionSprite.DrawString(fuente, "Jugador 2", posicion2_2 + Vector2.One, Color.Black);
+            coleccionSprite.DrawString(fuente, "Jugador 2", posicion2_2, Color.Yellow);
+            
+            coleccionSprite.DrawString(fuente, "Vuelta: " + Math.Min(numeroVueltasJ2, numeroVueltas) + "/" + numeroVueltas, posicion2_3 + Vector2.One, Color.Black);
+            coleccionSprite.DrawString(fuente, "Vuelta: " + Math.Min(numeroVueltasJ2, numeroVueltas) + "/" + numeroVueltas, posicion2_3, Color.Yellow);
+
+
+            if (fla_pausa)
+                coleccionSprite.DrawString(fuente, "PAUSA", new Vector2(600, 300), Color.Red);
+            
+
+            if (estado == EstadoPartida.CuentaAtras)
+            {
+
+                if (!pantallaDividida)
+                {
+                    coleccionSprite.DrawString(fuente, "" + (3 - (int)cuentaAtras.Tiempo().TotalSeconds), new Vector2(600, 150), Color.Red);
+                }
+                else
+                {
+                    coleccionSprite.DrawString(fuente, "" + (3 - (int)cuentaAtras.Tiempo().TotalSeconds), new Vector2(600, 100), Color.Red);
+                    coleccionSprite.DrawString(fuente, "" + (3 - (int)cuentaAtras.Tiempo().TotalSeconds), new Vector2(600, 400), Color.Red);
+                }
+            }
+
+            if (estado == EstadoPartida.Final)
+            {
+                if (!pantallaDividida)
+                {
+                    if (primero == 1)
+                        coleccionSprite.DrawString(fuente, "Victoria", new Vector2(600, 200), Color.Red);
+                    else
+                        coleccionSprite.DrawString(fuente, "Derrota", new Vector2(600, 200), Color.Red);
+                }
+                else
+                {
+
+                    if (primero == 1)
+                        coleccionSprite.DrawString(fuente, "Victoria", new Vector2(600, 150), Color.Red);
+                    else
+                        coleccionSprite.DrawString(fuente, "Derrota", new Vector2(600, 150), Color.Red);
+
+                    if (primero == 2)
+                        coleccionSprite.DrawString(fuente, "Victoria", new Vector2(600, 400), Color.Red);
+                    else
+                        coleccionSprite.DrawString(fuente, "Derrota", new Vector2(600, 400), Color.Red);
+                }
+            }
+            coleccionSprite.End();
+            
+        }
+        public void DibujarModelo_Basico(Model modelo, Matrix posicion)
+        {
+            Matrix[] listaTransformaciones = new Matrix[modelo.Bones.Count];
+            modelo.CopyAbsoluteBoneTransformsTo(listaTransformaciones);
+            foreach(ModelMesh mesh in modelo.Meshes)
+            {
+                foreach(BasicEffect efecto in mesh.Effects)
+                {
+                    efecto.World = posicion;
+                    efecto.View = camara.View();
+                    efecto.Projection = camara.Projection();
+
+                    efecto.LightingEnabled = true;
+                    efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
+                    Vector3 dir01 = new Vector3(0, -1, 0);
+                    dir01.Normalize();
+                    efecto.DirectionalLight0.Direction = dir01;
+                    efecto.DirectionalLight0.SpecularColor = new Vector3(1, 1, 1);
+
+                }
+                mesh.Draw();
+            }
+        }
+
+        public void DibujarModelo_Basico(Model modelo, Matrix posicion, Camara camara)
+        {
+            Matrix[] listaTransformaciones = new Matrix[modelo.Bones.Count];
+            modelo.CopyAbsoluteBoneTransformsTo(listaTransformaciones);
+            foreach (ModelMesh mesh in modelo.Meshes)
+            {
+                foreach (BasicEffect efecto in mesh.Effects)
+                {
+                    efecto.World = posicion;
+                    efecto.View = camara.View();
+                    efecto.Projection = camara.Projection();
+
+                    efecto.LightingEnabled = true;
+                    efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
+                    Vector3 dir01 = new Vector3(0, -1, 0);
+                    dir01.Normalize();
+                    efecto.DirectionalLight0.Direction = dir01;
+                    efecto.DirectionalLight0.SpecularColor = new Vector3(1, 1, 1);
+
+                }
+                mesh.Draw();
+            }
+        }
+        public void DibujarModelo_Basico2(Model modelo, Matrix posicion, Camara camara)
+        {
+            Matrix[] listaTransformaciones = new Matrix[modelo.Bones.Count];
+            modelo.CopyAbsoluteBoneTransformsTo(listaTransformaciones);
+            foreach (ModelMesh mesh in modelo.Meshes)
+            {
+                foreach (BasicEffect efecto in mesh.Effects)
+                {
+                    efecto.World = posicion;
+                    efecto.View = camara.View();
+                    efecto.Projection = camara.Projection();
+
+                    efecto.LightingEnabled = true;
+                    efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
+                    Vector3 dir01 = new Vector3(0, -1, -0.5f);
+                    dir01.Normalize();
+                    efecto.DirectionalLight0.Direction = dir01;
+                    efecto.DirectionalLight0.DiffuseColor = new Vector3(0.8f, 0.8f, 0.8f);
+                    efecto.DirectionalLight0.SpecularColor = new Vector3(1, 1, 1);
+
+                    efecto.DirectionalLight1.Enabled = true;
+                    dir01 = new Vector3(0.5f, -1, 0);
+                    dir01.Normalize();
+                    efecto.DirectionalLight1.Direction = dir01;
+                    efecto.DirectionalLight1.DiffuseColor = new Vector3(0.5f, 0.5f, 0.5f);
+
+                    efecto.DirectionalLight2.Enabled = true;
+                    dir01 = new Vector3(-0.5f, -1, 0);
+                    dir01.Normalize();
+                    efecto.DirectionalLight2.Direction = dir01;
+                    efecto.DirectionalLight2.DiffuseColor = new Vector3(0.5f, 0.5f, 0.5f);
+
+                }
+                mesh.Draw();
+            }
+        }
+
+        public void DibujarModelo_Basico2(Model modelo, Camara camara)
+        {
+            foreach (ModelMesh mesh in modelo.Meshes)
+            {
+                foreach (BasicEffect efecto in mesh.Effects)
+                {
+                    efecto.World = modelo.Bones[mesh.Name].Transform;
+                    efecto.View = camara.View();
+                    efecto.Projection = camara.Projection();
+
+                    efecto.LightingEnabled = true;
+                    efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
+                    Vector3 dir01 = new Vector3(0, -1, -0.5f);
+                    dir01.Normalize();
+                    efecto.DirectionalLight0.Direction = dir01;
+                    efecto.DirectionalLight0.DiffuseColor = new Vector3(0.8f, 0.8f, 0.8f);
+                    efecto.DirectionalLight0.SpecularColor = new Vector3(1, 1, 1);
+
+                    efecto.DirectionalLight1.Enabled = true;
+                    dir01 = new Vector3(0.5f, -1, 0);
+                    dir01.Normalize();
+                    efecto.DirectionalLight1.Direction = dir01;
+                    efecto.DirectionalLight1.DiffuseColor = new Vector3(0.5f, 0.5f, 0.5f);
+
+                    efecto.DirectionalLight2.Enabled = true;
+                    dir01 = new Vector3(-0.5f, -1, 0);
+                    dir01.Normalize();
+                    efecto.DirectionalLight2.Direction = dir01;
+                    efecto.DirectionalLight2.DiffuseColor = new Vector3(0.5f, 0.5f, 0.5f);
+
+                }
+                mesh.Draw();
+            }
+        }
+
+        public void DibujarModelo_Basico2(ModelMesh modelo, Matrix posicion, Camara camara)
+        {
+            foreach (BasicEffect efecto in modelo.Effects)
+            {
+                efecto.World = posicion;
+                efecto.View = camara.View();
+                efecto.Projection = camara.Projection();
+
+                efecto.LightingEnabled = true;
+                efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
+                Vector3 dir01 = new Vector3(0, -1, -0.5f);
+                dir01.Normalize();
+                efecto.DirectionalLight0.Direction = dir01;
+                efecto.DirectionalLight0.DiffuseColor = new Vector3(0.8f, 0.8f, 0.8f);
+                efecto.DirectionalLight0.SpecularColor = new Vector3(1, 1, 1);
+
+                efecto.DirectionalLight1.Enabled = true;
+                dir01 = new Vector3(0.5f, -1, 0);
+                dir01.Normalize();
+                efecto.DirectionalLight1.Direction = dir01;
+                efecto.DirectionalLight1.DiffuseColor = new Vector3(0.5f, 0.5f, 0.5f);
+
+                efecto.DirectionalLight2.Enabled = true;
+                dir01 = new Vector3(-0.5f, -1, 0);
+                dir01.Normalize();
+                efecto.DirectionalLight2.Direction = dir01;
+                efecto.DirectionalLight2.DiffuseColor = new Vector3(0.5f, 0.5f, 0.5f);
+
+            }
+            modelo.Draw();
+        }
+        public void DibujarModelo_Avanzado(Model modelo, Matrix posicion)
+        {
+            Effect efectoActual = contenedor.Load<Effect>("Efectos/Effect1");
+            EffectParameter param_Mundo = efectoActual.Parameters["World"];
+            EffectParameter param_Vista = efectoActual.Parameters["View"];
+            EffectParameter param_Proyec = efectoActual.Parameters["Projection"];
+            EffectParameter param_Position = efectoActual.Parameters["cameraPosition"];
+
+            param_Mundo.SetValue(posicion);
+            param_Vista.SetValue(camara.View());
+            param_Proyec.SetValue(camara.Projection());
+            param_Position.SetValue(camara.posicion);
+
+            ModelMesh mesh = modelo.Meshes[0];
+
+            ModelMeshPart parteModelo = mesh.MeshParts[0];
+            juegoActual.graphics.GraphicsDevice.SetVertexBuffer(parteModelo.VertexBuffer, parteModelo.VertexOffset);
+            juegoActual.graphics.GraphicsDevice.Indices = parteModelo.IndexBuffer;
+
+            Effect efecto = efectoActual;
+            for(int i = 0; i < efecto.CurrentTechnique.Passes.Count; i++)
+            {
+                efecto.CurrentTechnique.Passes[i].Apply();
+                juegoActual.graphics.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, parteModelo.NumVertices, parteModelo.StartIndex, parteModelo.PrimitiveCount);
+
+            }
+        }
+        public void DibujarModelo_Avanzado2(Model modelo, Matrix posicion)
+        {
+            parametroWorld.SetValue(posicion);
+            parametroVista.SetValue(camara.View());
+            parametroProje.SetValue(camara.Projection());
+
+            Color c = new Color(1,1,1,1);
+            parametroLuzColor.SetValue(c.ToVector4());
+            Vector3 dir01 = new Vector3(-1, -1, -1);
+            dir01.Normalize();
+            parametroLuzDireccion.SetValue(dir01);
+            c = new Color(0f, 0f, 0f, 1f);
+            parametroLuzAmbiente.SetValue(c.ToVector4());
+
+            foreach (ModelMesh mesh in modelo.Meshes)
+            {
+                foreach(ModelMeshPart parteModelo in mesh.MeshParts)
+                {
+
+                    juegoActual.graphics.GraphicsDevice.SetVertexBuffer(parteModelo.VertexBuffer, parteModelo.VertexOffset);
+                    juegoActual.graphics.GraphicsDevice.Indices = parteModelo.IndexBuffer;
+
+                    for (int i = 0; i < efecto.CurrentTechnique.Passes.Count; i++)
+                    {
+                        efecto.CurrentTechnique.Passes[i].Apply();
+                        juegoActual.graphics.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, parteModelo.NumVertices, parteModelo.StartIndex, parteModelo.PrimitiveCount);
+
+                    }
+                }
+            }
+        }
+
+        public void DibujarModelo_Propio(Model modelo, Matrix posicion, Texture2D textura)
+        {
+            Effect efecto2 = contenedor.Load<Effect>("Efectos/Propio");
+            EffectParameter param_Mundo = efecto2.Parameters["World"];
+            EffectParameter param_Vistas = efecto2.Parameters["Vista"];
+            EffectParameter param_Proyec = efecto2.Parameters["Proje"];
+            EffectParameter param_Textura = efecto2.Parameters["modelTextura"];
+            EffectParameter param_LuzDir = efecto2.Parameters["LuzDireccion"];
+            param_Mundo.SetValue(posicion);
+            param_Vistas.SetValue(camara.View());
+            param_Proyec.SetValue(camara.Projection());
+            param_Textura.SetValue(textura);
+            Vector3 luz = new Vector3(0, -1, 1);
+            luz.Normalize();
+            param_LuzDir.SetValue(luz);
+
+            foreach (ModelMesh mesh in modelo.Meshes)
+            {
+                foreach (ModelMeshPart parteModelo in mesh.MeshParts)
+                {
+
+                    juegoActual.graphics.GraphicsDevice.SetVertexBuffer(parteModelo.VertexBuffer, parteModelo.VertexOffset);
+                    juegoActual.graphics.GraphicsDevice.Indices = parteModelo.IndexBuffer;
+
+                    for (int i = 0; i < efecto2.CurrentTechnique.Passes.Count; i++)
+                    {
+                        efecto2.CurrentTechnique.Passes[i].Apply();
+                        juegoActual.graphics.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, parteModelo.NumVertices, parteModelo.StartIndex, parteModelo.PrimitiveCount);
+
+                    }
+                }
+            }
+        }
+
+        public void DibujarModelo_Propio3(Modelo3D mod3D, Camara camara, List<Luz3D> luces)
+        {
+            Effect efecto3 = contenedor.Load<Effect>("Efectos/STor02");
+            EffectParameter param_World = efecto3.Parameters["World"];
+            EffectParameter param_Vistas = efecto3.Parameters["View"];
+            EffectParameter param_Proyec = efecto3.Parameters["Projection"];
+            EffectParameter param_Camara = efecto3.Parameters["Camara_Direccion"];
+            EffectParameter param_Camara2 = efecto3.Parameters["Camara_Posicion"];
+
+            EffectParameter param_Textura = efecto3.Parameters["ModelTextura"];
+
+
+            EffectParameter param_NumeroLuces = efecto3.Parameters["NumeroLuces"];
+            EffectParameter param_LuzDireccion;
+            EffectParameter param_LuzColorDiffuse;
+            EffectParameter param_LuzColorSpecular;
+            EffectParameter param_LuzSpecularPotencia;
+            EffectParameter param_LuzPixelShader;
+            EffectParameter param_LuzTipo;
+            EffectParameter param_LuzPosicion;
+            EffectParameter param_LuzDegradado;
+
+            Vector3[] luDir = new Vector3[luces.Count];
+            Vector4[] luDiff = new Vector4[luces.Count];
+            Vector4[] luSpec = new Vector4[luces.Count];
+            float[] luSpecPo = new float[luces.Count];
+            bool[] luPix = new bool[luces.Count];
+            int[] luTipo = new int[luces.Count];
+            Vector3[] luPos = new Vector3[luces.Count];
+            float[] luDeg = new float[luces.Count];
+
+            for (int i = 0; i < luces.Count; i++)
+            {
+                luDir[i] = luces[i].direccion;
+                luDiff[i] = luces[i].colorDiffuse;
+                luSpec[i] = luces[i].colorSpecular;
+                luSpecPo[i] = luces[i].potenciaSpecular;
+                luPix[i] = luces[i].pixelShader;
+                luTipo[i] = luces[i].tipo;
+                luPos[i] = luces[i].posicion;
+                luDeg[i] = luces[i].degradado;
+
+            }
+
+            param_NumeroLuces.SetValue(luces.Count);
+
+            param_LuzDireccion = efecto3.Parameters["LuzDireccion"];
+            param_LuzColorDiffuse = efecto3.Parameters["LuzColorDiffuse"];
+            param_LuzColorSpecular = efecto3.Parameters["LuzColorSpecular"];
+            param_LuzSpecularPotencia = efecto3.Parameters["LuzSpecularPotencia"];
+            param_LuzPixelShader = efecto3.Parameters["LuzPixelShader"];
+            param_LuzTipo = efecto3.Parameters["LuzTipo"];
+            param_LuzPosicion = efecto3.Parameters["LuzPosicion"];
+            param_LuzDegradado = efecto3.Parameters["LuzDegradado"];
+
+            param_LuzDireccion.SetValue(luDir);
+            param_LuzColorDiffuse.SetValue(luDiff);
+            param_LuzColorSpecular.SetValue(luSpec);
+            param_LuzSpecularPotencia.SetValue(luSpecPo);
+            param_LuzPixelShader.SetValue(luPix);
+            param_LuzTipo.SetValue(luTipo);
+            param_LuzPosicion.SetValue(luPos);
+            param_LuzDegradado.SetValue(luDeg);
+
+            param_World.SetValue(mod3D.posicion);
+            param_Vistas.SetValue(camara.View());
+            param_Proyec.SetValue(camara.Projection());
+            param_Camara.SetValue(camara.vista-camara.posicion);
+            param_Camara2.SetValue(camara.posicion);
+
+            param_Textura.SetValue(mod3D.textura);
+
+            foreach (ModelMesh mesh in mod3D.modelo.Meshes)
+            {
+                foreach (ModelMeshPart parteModelo in mesh.MeshParts)
+                {
+
+                    juegoActual.graphics.GraphicsDevice.SetVertexBuffer(parteModelo.VertexBuffer, parteModelo.VertexOffset);
+                    juegoActual.graphics.GraphicsDevice.Indices = parteModelo.IndexBuffer;
+
+                    for (int i = 0; i < efecto3.CurrentTechnique.Passes.Count; i++)
+                    {
+                        efecto3.CurrentTechnique.Passes[i].Apply();
+                        juegoActual.graphics.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, parteModelo.NumVertices, parteModelo.StartIndex, parteModelo.PrimitiveCount);
+
+                    }
+                }
+            }
+        }
+
+
+        protected override void UnloadContent()
+        {
+            contenedor.Unload();
+            base.UnloadContent();
+        }
+        public void Finalizar()
+        {
+            UnloadContent();
+        }
+    }
+}

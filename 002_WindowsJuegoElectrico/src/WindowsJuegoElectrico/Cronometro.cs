@@ -1,0 +1,37 @@
+using System;
+
+namespace JuegoElectrico
+{
+    class Cronometro
+    {
+        private TimeSpan tiempo_inicial;
+        private TimeSpan incremento = TimeSpan.Zero;
+        private bool enPausa = false;
+        public Cronometro()
+        {
+            tiempo_inicial = TiempoActual.tiempo;
+        }
+        public Cronometro(TimeSpan increment)
+        {
+            tiempo_inicial = TiempoActual.tiempo;
+            incremento = increment;
+        }
+        public TimeSpan Tiempo()
+        {
+            if (enPausa)
+                return incremento;
+            else
+                return TiempoActual.tiempo.Subtract(tiempo_inicial).Add(incremento);
+        }
+        public void Pausa()
+        {
+            incremento += TiempoActual.tiempo.Subtract(tiempo_inicial);
+            enPausa = true;
+        }
+        public void Reanudar()
+        {
+            enPausa = false;
+            tiempo_inicial = TiempoActual.tiempo;
+        }
+    }
+}
