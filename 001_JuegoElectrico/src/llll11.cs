@@ -36,6 +36,9 @@ namespace JuegoElectrico
             duracion = segundos;
             inicio = lll11l.ll1ll;
         }
+        public void Empezar() { Iniciar(); }
+        public void Terminar() { Detener(); }
+        public bool EnProceso() { return EstaActivo(); }
         public void Detener()
         {
             cronometro = null;

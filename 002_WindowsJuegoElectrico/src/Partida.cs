@@ -11,9 +11,11 @@ namespace JuegoElectrico
    
     class Partida : DrawableGameComponent
     {
-        public Game1 juegoActual;
+        public Principal juegoActual;
         private SpriteBatch coleccionSprite;
         public ContentManager contenedor;
+        public ContentManager Principal { get { return contenedor; } }
+        public int Resultado;
         bool pantallaDividida = false;
         int numeroVueltas = 0;
         int numeroVueltasJ1;
@@ -41,9 +43,10 @@ namespace JuegoElectrico
         Texture2D textura_suelo;
         SpriteFont fuente;
 
-        List<Pista> circuito;
-        Coche coche1;
-        Coche coche2;
+        List<llllll> circuito;
+        List<DatosCircuito.Elementos> elementos;
+        llIIl coche1;
+        llIIl coche2;
 
         Effect efecto;
         EffectParameter parametroWorld;
@@ -53,15 +56,15 @@ namespace JuegoElectrico
         EffectParameter parametroLuzDireccion;
         EffectParameter parametroLuzAmbiente;
 
-        Modelo3D model_SalaPared2;
-        Modelo3D model_SalaSuelo2;
-        Modelo3D model_SalaPersiana;
-        Modelo3D model_SalaPoste;
-        Modelo3D model_SalaTecho;
-        List<Luz3D> luces1;
-        List<Luz3D> luces2;
-        IA ia_coche;
-        ModelCoche coche01model;
+        ModelEjem model_SalaPared2;
+        ModelEjem model_SalaSuelo2;
+        ModelEjem model_SalaPersiana;
+        ModelEjem model_SalaPoste;
+        ModelEjem model_SalaTecho;
+        List<OpcionEfecto> luces1;
+        List<OpcionEfecto> luces2;
+        Score ia_coche;
+        Coche coche01model;
 
         EstadoPartida estado = EstadoPartida.Inicio;
         bool fla_pausa;
@@ -69,55 +72,55 @@ namespace JuegoElectrico
 
         public Partida(Game jueg) : base(jueg)
         {
-            juegoActual = (Game1)jueg;
+            juegoActual = (Principal)jueg;
             this.contenedor = new ContentManager(juegoActual.Services, "Content");
 
-            circuito = juegoActual.circuitoUsar;
-            this.pantallaDividida = juegoActual.partidaOpciones.pantallaDividida;
-            this.numeroVueltas = juegoActual.partidaOpciones.numeroVueltas;
+            this.pantallaDividida = juegoActual.Args.l1lI1;
+            this.numeroVueltas = juegoActual.Args.l1l1l;
         }
         public override void Initialize()
         {
-            
-            camara = new Camara(new Vector3(0, 16, 10), juegoActual.graphics.GraphicsDevice.Viewport.AspectRatio);
+            circuito = juegoActual.CargadorHilos.ll1II;
+            elementos = juegoActual.CargadorHilos.ll1I1;
+            camara = new Camara(new Vector3(0, 16, 10), juegoActual.Graphic.GraphicsDevice.Viewport.AspectRatio);
 
-            camaraJug1 = new Camara(new Vector3(0, 8, 5), juegoActual.graphics.GraphicsDevice.Viewport.Width / (juegoActual.graphics.GraphicsDevice.Viewport.Height / 2), 25);
-            camaraJug2 = new Camara(new Vector3(0, 8, 5), juegoActual.graphics.GraphicsDevice.Viewport.Width / (juegoActual.graphics.GraphicsDevice.Viewport.Height / 2), 25);
+            camaraJug1 = new Camara(new Vector3(0, 8, 5), juegoActual.Graphic.GraphicsDevice.Viewport.Width / (juegoActual.Graphic.GraphicsDevice.Viewport.Height / 2), 25);
+            camaraJug2 = new Camara(new Vector3(0, 8, 5), juegoActual.Graphic.GraphicsDevice.Viewport.Width / (juegoActual.Graphic.GraphicsDevice.Viewport.Height / 2), 25);
 
             int indice_coche = 0;
-            while ((indice_coche < circuito.Count) && !(circuito[indice_coche].tipo == TipoPista.Meta))
+            while ((indice_coche < circuito.Count) && !(circuito[indice_coche].ll1ll == lllllI.l11l1))
             {
                 indice_coche++;
             }
-            coche1 = new Coche(circuito[indice_coche], 7.0f, 1);
-            coche2 = new Coche(circuito[indice_coche], 7.0f, 2);
+            coche1 = new llIIl(circuito[indice_coche], 7.0f, 1, false, (llIlIl)juegoActual.Args.l1IIl);
+            coche2 = new llIIl(circuito[indice_coche], 7.0f, 2, false, (llIlIl)juegoActual.Args.l1III);
             indice_meta = indice_coche;
-            coche1.ReinicioEnPista();
-            coche2.ReinicioEnPista();
+            coche1.l1l11();
+            coche2.l1l11();
 
             numeroVueltasJ1 = 0;
             numeroVueltasJ2 = 0;
             primera_posicion = 0;
             
-            ia_coche = new IA(2);
+            ia_coche = new Score(juegoActual.Args.l1IlI);
 
 
-            luces1 = new List<Luz3D>();
-            luces1.Add(new Luz3D(new Vector3(0, -1f, -0.5f), new Vector4(0.8f, 0.8f, 0.8f, 1), new Vector4(0.5f, 0.5f, 0.5f, 1), 32));
-            luces1.Add(new Luz3D(new Vector3(0.5f, -1f, 0), new Vector4(0.8f, 0.8f, 0.8f, 1), new Vector4(0.5f, 0.5f, 0.5f, 1),32));
-            luces1.Add(new Luz3D(new Vector3(-0.5f, -1f, 0), new Vector4(0.8f, 0.8f, 0.8f, 1), new Vector4(0.5f, 0.5f, 0.5f, 1),32));
+            luces1 = new List<OpcionEfecto>();
+            luces1.Add(new OpcionEfecto(new Vector3(0, -1f, -0.5f), new Vector4(0.8f, 0.8f, 0.8f, 1), new Vector4(0.5f, 0.5f, 0.5f, 1), 32));
+            luces1.Add(new OpcionEfecto(new Vector3(0.5f, -1f, 0), new Vector4(0.8f, 0.8f, 0.8f, 1), new Vector4(0.5f, 0.5f, 0.5f, 1),32));
+            luces1.Add(new OpcionEfecto(new Vector3(-0.5f, -1f, 0), new Vector4(0.8f, 0.8f, 0.8f, 1), new Vector4(0.5f, 0.5f, 0.5f, 1),32));
             
 
-            luces2 = new List<Luz3D>();
-            luces2.Add(new Luz3D(new Vector3(0, 1f, 0), new Vector4(0.8f, 0.8f, 0.8f, 1)));
+            luces2 = new List<OpcionEfecto>();
+            luces2.Add(new OpcionEfecto(new Vector3(0, 1f, 0), new Vector4(0.8f, 0.8f, 0.8f, 1)));
 
             fla_pausa = false;
 
             cuentaAtras = new Cronometro();
 
-            camara.Actualizar_Vista(coche1.PosicionActual());
-            camaraJug1.Actualizar_Vista(coche1.PosicionActual());
-            camaraJug2.Actualizar_Vista(coche2.PosicionActual());
+            camara.l1I1l(coche1.l1III());
+            camaraJug1.l1I1l(coche1.l1III());
+            camaraJug2.l1I1l(coche2.l1III());
 
             base.Initialize();
 
@@ -134,11 +137,11 @@ namespace JuegoElectrico
             model_figura06 = contenedor.Load<Model>("Model/Pista06");
             model_figura07 = contenedor.Load<Model>("Model/Pista07");
             model_figura08 = contenedor.Load<Model>("Model/Pista08");
-            model_coche01 = contenedor.Load<Model>("Model/CochesN01");
-            model_coche02 = contenedor.Load<Model>("Model/Coche03");
+            model_coche01 = contenedor.Load<Model>(Coche.NombreModelo((llIlIl)juegoActual.Args.l1IIl));
+            model_coche02 = contenedor.Load<Model>(Coche.NombreModelo((llIlIl)juegoActual.Args.l1III));
             model_SalaSuelo = contenedor.Load<Model>("Model/Sala-Suelo");
             model_SalaPared = contenedor.Load<Model>("Model/Sala-Pared");
-            textura_coche01 = contenedor.Load<Texture2D>("Model/untitled-coche");
+            textura_coche01 = contenedor.Load<Texture2D>(Coche.NombreTextura((llIlIl)juegoActual.Args.l1IIl));
             textura_suelo = contenedor.Load<Texture2D>("Model/Tex_Suelo");
 
             
@@ -157,22 +160,22 @@ namespace JuegoElectrico
             fuente = contenedor.Load<SpriteFont>("Fuentes/Normal24");
 
             
-            model_SalaPared2 = new Modelo3D(contenedor.Load<Model>("Model/Sala-Pared"), contenedor.Load<Texture2D>("Model/Tex_Pared1"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaSuelo2 = new Modelo3D(contenedor.Load<Model>("Model/Sala-Suelo"), contenedor.Load<Texture2D>("Model/Tex_Suelo"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaPersiana = new Modelo3D(contenedor.Load<Model>("Model/Sala-Persiana"), contenedor.Load<Texture2D>("Model/Tex_Pers"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaPoste = new Modelo3D(contenedor.Load<Model>("Model/Sala-Poste"), contenedor.Load<Texture2D>("Model/Tex_Poste"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaTecho = new Modelo3D(contenedor.Load<Model>("Model/Sala-Techo"), contenedor.Load<Texture2D>("Model/Tex_Techo"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
+            model_SalaPared2 = new ModelEjem(contenedor.Load<Model>("Model/Sala-Pared"), contenedor.Load<Texture2D>("Model/Tex_Pared1"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
+            model_SalaSuelo2 = new ModelEjem(contenedor.Load<Model>("Model/Sala-Suelo"), contenedor.Load<Texture2D>("Model/Tex_Suelo"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
+            model_SalaPersiana = new ModelEjem(contenedor.Load<Model>("Model/Sala-Persiana"), contenedor.Load<Texture2D>("Model/Tex_Pers"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
+            model_SalaPoste = new ModelEjem(contenedor.Load<Model>("Model/Sala-Poste"), contenedor.Load<Texture2D>("Model/Tex_Poste"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
+            model_SalaTecho = new ModelEjem(contenedor.Load<Model>("Model/Sala-Techo"), contenedor.Load<Texture2D>("Model/Tex_Techo"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
             
-            coche01model = new ModelCoche(model_coche01);
+            coche01model = new Coche(model_coche01, textura_coche01);
 
 
         }
         public override void Update(GameTime gameTime)
         {
-            if (TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.Start))
+            if (EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.Start))
             {
                 fla_pausa = !fla_pausa;
-                if (fla_pausa) cuentaAtras.Pausa();
+                if (fla_pausa) cuentaAtras.Detener();
                 else cuentaAtras.Reanudar();
 
             }
@@ -181,7 +184,7 @@ namespace JuegoElectrico
             {
                 if (estado == EstadoPartida.Inicio)
                 {
-                    if (cuentaAtras.Tiempo().TotalSeconds >= 3)
+                    if (cuentaAtras.Transcurrido().TotalSeconds >= 3)
                     {
                         estado = EstadoPartida.CuentaAtras;
                         cuentaAtras = new Cronometro();
@@ -189,57 +192,66 @@ namespace JuegoElectrico
                 }
                 if( estado == EstadoPartida.CuentaAtras)
                 {
-                    if (cuentaAtras.Tiempo().TotalSeconds >= 3)
+                    if (cuentaAtras.Transcurrido().TotalSeconds >= 3)
                         estado = EstadoPartida.Carrera;
                 }
                 else if (estado == EstadoPartida.Carrera || estado == EstadoPartida.Final)
                 {
 
-                    if (TecladoyMando.Pulsada(Keys.Escape) || TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.Back))
+                    if (EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.Back))
                     {
-                        juegoActual.estadoJuego = EstadoJuego.PartidaFin;
+                        Resultado = 0;
+                        juegoActual.Estado = EstadosPrincipales.SalirCorrer;
                     }
-                    if(TecladoyMando.Precionada(Keys.T) || TecladoyMando.Precionada(JugadorNumero.Jugador1, Buttons.DPadUp))
+                    if(EntradaMando.Pulsado(Keys.T) || EntradaMando.Pulsado(lll1ll.IlIl1, Buttons.DPadUp))
                     {
-                        camara.Arriba(gameTime);
-                        camaraJug1.Arriba(gameTime);
+                        camara.lI1l1(gameTime);
+                        camaraJug1.lI1l1(gameTime);
                     }
-                    if (TecladoyMando.Precionada(Keys.G) || TecladoyMando.Precionada(JugadorNumero.Jugador1, Buttons.DPadDown))
+                    if (EntradaMando.Pulsado(Keys.G) || EntradaMando.Pulsado(lll1ll.IlIl1, Buttons.DPadDown))
                     {
-                        camara.Abajo(gameTime);
-                        camaraJug1.Abajo(gameTime);
+                        camara.lI1II(gameTime);
+                        camaraJug1.lI1II(gameTime);
                     }
-                    if (TecladoyMando.Precionada(Keys.T) || TecladoyMando.Precionada(JugadorNumero.Jugador2, Buttons.DPadUp))
+                    if (EntradaMando.Pulsado(Keys.T) || EntradaMando.Pulsado(lll1ll.IlIIl, Buttons.DPadUp))
                     {
-                        camaraJug2.Arriba(gameTime);
+                        camaraJug2.lI1l1(gameTime);
                     }
-                    if (TecladoyMando.Precionada(Keys.G) || TecladoyMando.Precionada(JugadorNumero.Jugador2, Buttons.DPadDown))
+                    if (EntradaMando.Pulsado(Keys.G) || EntradaMando.Pulsado(lll1ll.IlIIl, Buttons.DPadDown))
                     {
-                        camaraJug2.Abajo(gameTime);
+                        camaraJug2.lI1II(gameTime);
                     }
 
-                    if (TecladoyMando.Precionada(Keys.Y))
-                        camara.GirarArriba(gameTime);
-                    if (TecladoyMando.Precionada(Keys.H) && coche2.fueraDePistaTiempo>2)
-                        camara.GirarAbajo(gameTime);
+                    if (EntradaMando.Pulsado(Keys.Y))
+                        camara.lI11l(gameTime);
+                    if (EntradaMando.Pulsado(Keys.H) && coche2.lIlII>2)
+                        camara.lI111(gameTime);
 
-                    camara.Mover(TecladoyMando.PadIzquierdo(JugadorNumero.Jugador1), gameTime);
-                    camara.Girar(TecladoyMando.PadDerecho(JugadorNumero.Jugador1), gameTime);
+                    camara.l1llI(EntradaMando.StickIzquierdo(lll1ll.IlIl1), gameTime);
+                    camara.l1lII(EntradaMando.StickDerecho(lll1ll.IlIl1), gameTime);
 
-                    coche1.Frenar(TecladoyMando.GatilloIzquierdo(JugadorNumero.Jugador1));
-                    coche2.Frenar(TecladoyMando.GatilloIzquierdo(JugadorNumero.Jugador2));
-                    if (Correr.Avanza(coche1, circuito, gameTime.ElapsedGameTime.TotalSeconds, TecladoyMando.GatilloDerecho(JugadorNumero.Jugador1)) == true)
+                    coche1.l1II1(EntradaMando.GatilloIzquierdo(lll1ll.IlIl1));
+                    coche2.l1II1(EntradaMando.GatilloIzquierdo(lll1ll.IlIIl));
+                    if (FisicaCoche.Actualizar(coche1, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(lll1ll.IlIl1)) == true)
                         this.numeroVueltasJ1++;
-                    if (ia_coche.Avanza(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds))
+                    if (pantallaDividida ? FisicaCoche.Actualizar(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(lll1ll.IlIIl)) : ia_coche.ScoreBajar(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds))
                         this.numeroVueltasJ2++;
-                    if(coche1.fueraDePista>0 && coche1.fueraDePistaTiempo>1.5 )
-                        coche1.ReinicioEnPista();
-                    if (coche2.fueraDePista > 0 && coche2.fueraDePistaTiempo>1.5)
-                       coche2.ReinicioEnPista();
+                    if (Poligono.SeSolapan(lll111.l1lII(coche1), lll111.l1lII(coche2)))
+                        lll111.ColisionDeCoches(coche1, coche2, circuito);
+                    lll111.lII1l(coche1, coche2);
+                    foreach (DatosCircuito.Elementos elemento in elementos)
+                    {
+                        lll111.lI1l1(coche1, elemento);
+                        lll111.lI1l1(coche2, elemento);
+                    }
+                    if(coche1.lIllI>0 && coche1.lIlII>1.5 )
+                        coche1.l1l11();
+                    if (coche2.lIllI > 0 && coche2.lIlII>1.5)
+                       coche2.l1l11();
 
-                    camara.Actualizar_Vista(coche1.PosicionActual());
-                    camaraJug1.Actualizar_Vista(coche1.PosicionActual());
-                    camaraJug2.Actualizar_Vista(coche2.PosicionActual());
+                    camara.l1I1l(coche1.l1III());
+                    camaraJug1.l1I1l(coche1.l1III());
+                    camaraJug2.l1I1l(coche2.l1III());
                     if (estado != EstadoPartida.Final)
                     {
                         if (numeroVueltasJ1 > numeroVueltasJ2)
@@ -248,10 +260,10 @@ namespace JuegoElectrico
                             primera_posicion = 2;
                         else
                         {
-                            if (circuito.IndexOf(coche1.idPista) == circuito.IndexOf(coche2.idPista))
+                            if (circuito.IndexOf(coche1.ll1ll) == circuito.IndexOf(coche2.ll1ll))
                             {
-                                float dist1 = coche1.idPista.DistanciaDePista(coche1.carrril, coche1.invertirDireccion) - coche1.distancia;
-                                float dist2 = coche2.idPista.DistanciaDePista(coche2.carrril, coche2.invertirDireccion) - coche2.distancia;
+                                float dist1 = coche1.ll1ll.lI1l1(coche1.ll1II, coche1.lIlI1) - coche1.ll1l1;
+                                float dist2 = coche2.ll1ll.lI1l1(coche2.ll1II, coche2.lIlI1) - coche2.ll1l1;
                                 if (dist1 > dist2)
                                     primera_posicion = 2;
                                 else if (dist1 < dist2)
@@ -261,8 +273,8 @@ namespace JuegoElectrico
                             }
                             else
                             {
-                                int indice1 = circuito.IndexOf(coche1.idPista);
-                                int indice2 = circuito.IndexOf(coche2.idPista);
+                                int indice1 = circuito.IndexOf(coche1.ll1ll);
+                                int indice2 = circuito.IndexOf(coche2.ll1ll);
                                 if (indice1 > indice_meta) indice1 -= indice_meta;
                                 else indice1 = (indice1 + circuito.Count - 1 - indice_meta);
                                 if (indice2 > indice_meta) indice2 -= indice_meta;
@@ -295,8 +307,8 @@ namespace JuegoElectrico
             viewJugador2.Height = viewJugador2.Height / 2-1;
             viewJugador2.Y = viewJugador1.Height + 1;
 
-            camaraJug1.aspectRatio = viewJugador1.AspectRatio;
-            camaraJug2.aspectRatio = viewJugador2.AspectRatio;
+            camaraJug1.ll11l = viewJugador1.AspectRatio;
+            camaraJug2.ll11l = viewJugador2.AspectRatio;
             GraphicsDevice.Clear(Color.Black);
             
             int indice = 0;
@@ -318,19 +330,19 @@ namespace JuegoElectrico
                 }
 
                 if(circuito!=null)
-                foreach(Pista pist in circuito)
+                foreach(llllll pist in circuito)
                 {
-                    if (pist.tipo == TipoPista.Recta)
+                    if (pist.ll1ll == lllllI.l1I11)
                         modeloActual = model_figura01;
-                    else if (pist.tipo == TipoPista.Meta)
+                    else if (pist.ll1ll == lllllI.l11l1)
                         modeloActual = model_figura08;
-                    else if (pist.tipo == TipoPista.Curva)
+                    else if (pist.ll1ll == lllllI.l11ll)
                     {
-                         if (pist.anguloCurva == 90)
+                         if (pist.ll1Il == 90)
                             modeloActual = model_figura02;
-                        else if (pist.anguloCurva == 45)
+                        else if (pist.ll1Il == 45)
                             modeloActual = model_figura04;
-                        else if (pist.anguloCurva == -90)
+                        else if (pist.ll1Il == -90)
                             modeloActual = model_figura05;
                         else
                             modeloActual = model_figura06;
@@ -339,13 +351,13 @@ namespace JuegoElectrico
                     else
                         modeloActual = model_figura03;
                
-                    DibujarModelo_Basico(modeloActual, pist.MatrixWorld(),camaraActual);
+                    DibujarModelo_Basico(modeloActual, pist.lI11l(),camaraActual);
                     
                 }
 
-                coche01model.NuevaPosicion(Matrix.CreateRotationX(-MathHelper.PiOver2) * coche1.MatrixRotacion() * coche1.MatrixPosicion(), coche1.MatrixRuedas());
+                coche01model.AplicarTransformaciones(Matrix.CreateRotationX(-MathHelper.PiOver2) * coche1.l1lII() * coche1.l1lI1(), Matrix.CreateRotationX(coche1.lI1II));
                 DibujarModelo_Basico2(model_coche01, camaraActual);
-                DibujarModelo_Basico(model_coche02,  Matrix.CreateRotationX(-MathHelper.PiOver2) * coche2.MatrixRotacion() * coche2.MatrixPosicion(), camaraActual);
+                DibujarModelo_Basico(model_coche02,  Matrix.CreateRotationX(-MathHelper.PiOver2) * coche2.l1lII() * coche2.l1lI1(), camaraActual);
 
 
                 DibujarModelo_Propio3(model_SalaSuelo2, camaraActual, luces1);
@@ -408,12 +420,12 @@ namespace JuegoElectrico
 
                 if (!pantallaDividida)
                 {
-                    coleccionSprite.DrawString(fuente, "" + (3 - (int)cuentaAtras.Tiempo().TotalSeconds), new Vector2(600, 150), Color.Red);
+                    coleccionSprite.DrawString(fuente, "" + (3 - (int)cuentaAtras.Transcurrido().TotalSeconds), new Vector2(600, 150), Color.Red);
                 }
                 else
                 {
-                    coleccionSprite.DrawString(fuente, "" + (3 - (int)cuentaAtras.Tiempo().TotalSeconds), new Vector2(600, 100), Color.Red);
-                    coleccionSprite.DrawString(fuente, "" + (3 - (int)cuentaAtras.Tiempo().TotalSeconds), new Vector2(600, 400), Color.Red);
+                    coleccionSprite.DrawString(fuente, "" + (3 - (int)cuentaAtras.Transcurrido().TotalSeconds), new Vector2(600, 100), Color.Red);
+                    coleccionSprite.DrawString(fuente, "" + (3 - (int)cuentaAtras.Transcurrido().TotalSeconds), new Vector2(600, 400), Color.Red);
                 }
             }
 
@@ -452,8 +464,8 @@ namespace JuegoElectrico
                 foreach(BasicEffect efecto in mesh.Effects)
                 {
                     efecto.World = posicion;
-                    efecto.View = camara.View();
-                    efecto.Projection = camara.Projection();
+                    efecto.View = camara.l1III();
+                    efecto.Projection = camara.l1II1();
 
                     efecto.LightingEnabled = true;
                     efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -476,8 +488,8 @@ namespace JuegoElectrico
                 foreach (BasicEffect efecto in mesh.Effects)
                 {
                     efecto.World = posicion;
-                    efecto.View = camara.View();
-                    efecto.Projection = camara.Projection();
+                    efecto.View = camara.l1III();
+                    efecto.Projection = camara.l1II1();
 
                     efecto.LightingEnabled = true;
                     efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -499,8 +511,8 @@ namespace JuegoElectrico
                 foreach (BasicEffect efecto in mesh.Effects)
                 {
                     efecto.World = posicion;
-                    efecto.View = camara.View();
-                    efecto.Projection = camara.Projection();
+                    efecto.View = camara.l1III();
+                    efecto.Projection = camara.l1II1();
 
                     efecto.LightingEnabled = true;
                     efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -534,8 +546,8 @@ namespace JuegoElectrico
                 foreach (BasicEffect efecto in mesh.Effects)
                 {
                     efecto.World = modelo.Bones[mesh.Name].Transform;
-                    efecto.View = camara.View();
-                    efecto.Projection = camara.Projection();
+                    efecto.View = camara.l1III();
+                    efecto.Projection = camara.l1II1();
 
                     efecto.LightingEnabled = true;
                     efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -567,8 +579,8 @@ namespace JuegoElectrico
             foreach (BasicEffect efecto in modelo.Effects)
             {
                 efecto.World = posicion;
-                efecto.View = camara.View();
-                efecto.Projection = camara.Projection();
+                efecto.View = camara.l1III();
+                efecto.Projection = camara.l1II1();
 
                 efecto.LightingEnabled = true;
                 efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -602,29 +614,29 @@ namespace JuegoElectrico
             EffectParameter param_Position = efectoActual.Parameters["cameraPosition"];
 
             param_Mundo.SetValue(posicion);
-            param_Vista.SetValue(camara.View());
-            param_Proyec.SetValue(camara.Projection());
-            param_Position.SetValue(camara.posicion);
+            param_Vista.SetValue(camara.l1III());
+            param_Proyec.SetValue(camara.l1II1());
+            param_Position.SetValue(camara.ll1ll);
 
             ModelMesh mesh = modelo.Meshes[0];
 
             ModelMeshPart parteModelo = mesh.MeshParts[0];
-            juegoActual.graphics.GraphicsDevice.SetVertexBuffer(parteModelo.VertexBuffer, parteModelo.VertexOffset);
-            juegoActual.graphics.GraphicsDevice.Indices = parteModelo.IndexBuffer;
+            juegoActual.Graphic.GraphicsDevice.SetVertexBuffer(parteModelo.VertexBuffer, parteModelo.VertexOffset);
+            juegoActual.Graphic.GraphicsDevice.Indices = parteModelo.IndexBuffer;
 
             Effect efecto = efectoActual;
             for(int i = 0; i < efecto.CurrentTechnique.Passes.Count; i++)
             {
                 efecto.CurrentTechnique.Passes[i].Apply();
-                juegoActual.graphics.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, parteModelo.NumVertices, parteModelo.StartIndex, parteModelo.PrimitiveCount);
+                juegoActual.Graphic.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, parteModelo.NumVertices, parteModelo.StartIndex, parteModelo.PrimitiveCount);
 
             }
         }
         public void DibujarModelo_Avanzado2(Model modelo, Matrix posicion)
         {
             parametroWorld.SetValue(posicion);
-            parametroVista.SetValue(camara.View());
-            parametroProje.SetValue(camara.Projection());
+            parametroVista.SetValue(camara.l1III());
+            parametroProje.SetValue(camara.l1II1());
 
             Color c = new Color(1,1,1,1);
             parametroLuzColor.SetValue(c.ToVector4());
@@ -639,13 +651,13 @@ namespace JuegoElectrico
                 foreach(ModelMeshPart parteModelo in mesh.MeshParts)
                 {
 
-                    juegoActual.graphics.GraphicsDevice.SetVertexBuffer(parteModelo.VertexBuffer, parteModelo.VertexOffset);
-                    juegoActual.graphics.GraphicsDevice.Indices = parteModelo.IndexBuffer;
+                    juegoActual.Graphic.GraphicsDevice.SetVertexBuffer(parteModelo.VertexBuffer, parteModelo.VertexOffset);
+                    juegoActual.Graphic.GraphicsDevice.Indices = parteModelo.IndexBuffer;
 
                     for (int i = 0; i < efecto.CurrentTechnique.Passes.Count; i++)
                     {
                         efecto.CurrentTechnique.Passes[i].Apply();
-                        juegoActual.graphics.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, parteModelo.NumVertices, parteModelo.StartIndex, parteModelo.PrimitiveCount);
+                        juegoActual.Graphic.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, parteModelo.NumVertices, parteModelo.StartIndex, parteModelo.PrimitiveCount);
 
                     }
                 }
@@ -661,8 +673,8 @@ namespace JuegoElectrico
             EffectParameter param_Textura = efecto2.Parameters["modelTextura"];
             EffectParameter param_LuzDir = efecto2.Parameters["LuzDireccion"];
             param_Mundo.SetValue(posicion);
-            param_Vistas.SetValue(camara.View());
-            param_Proyec.SetValue(camara.Projection());
+            param_Vistas.SetValue(camara.l1III());
+            param_Proyec.SetValue(camara.l1II1());
             param_Textura.SetValue(textura);
             Vector3 luz = new Vector3(0, -1, 1);
             luz.Normalize();
@@ -673,20 +685,20 @@ namespace JuegoElectrico
                 foreach (ModelMeshPart parteModelo in mesh.MeshParts)
                 {
 
-                    juegoActual.graphics.GraphicsDevice.SetVertexBuffer(parteModelo.VertexBuffer, parteModelo.VertexOffset);
-                    juegoActual.graphics.GraphicsDevice.Indices = parteModelo.IndexBuffer;
+                    juegoActual.Graphic.GraphicsDevice.SetVertexBuffer(parteModelo.VertexBuffer, parteModelo.VertexOffset);
+                    juegoActual.Graphic.GraphicsDevice.Indices = parteModelo.IndexBuffer;
 
                     for (int i = 0; i < efecto2.CurrentTechnique.Passes.Count; i++)
                     {
                         efecto2.CurrentTechnique.Passes[i].Apply();
-                        juegoActual.graphics.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, parteModelo.NumVertices, parteModelo.StartIndex, parteModelo.PrimitiveCount);
+                        juegoActual.Graphic.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, parteModelo.NumVertices, parteModelo.StartIndex, parteModelo.PrimitiveCount);
 
                     }
                 }
             }
         }
 
-        public void DibujarModelo_Propio3(Modelo3D mod3D, Camara camara, List<Luz3D> luces)
+        public void DibujarModelo_Propio3(ModelEjem mod3D, Camara camara, List<OpcionEfecto> luces)
         {
             Effect efecto3 = contenedor.Load<Effect>("Efectos/STor02");
             EffectParameter param_World = efecto3.Parameters["World"];
@@ -719,14 +731,14 @@ namespace JuegoElectrico
 
             for (int i = 0; i < luces.Count; i++)
             {
-                luDir[i] = luces[i].direccion;
-                luDiff[i] = luces[i].colorDiffuse;
-                luSpec[i] = luces[i].colorSpecular;
-                luSpecPo[i] = luces[i].potenciaSpecular;
-                luPix[i] = luces[i].pixelShader;
-                luTipo[i] = luces[i].tipo;
-                luPos[i] = luces[i].posicion;
-                luDeg[i] = luces[i].degradado;
+                luDir[i] = luces[i].posicionLuzDefault;
+                luDiff[i] = luces[i].ColorLuz;
+                luSpec[i] = luces[i].ColorSombra;
+                luSpecPo[i] = luces[i].IntensidadSombra;
+                luPix[i] = luces[i].ModificaLuz;
+                luTipo[i] = luces[i].Subdivision;
+                luPos[i] = luces[i].PosicionCamara;
+                luDeg[i] = luces[i].DistanciaMaxima;
 
             }
 
@@ -745,31 +757,31 @@ namespace JuegoElectrico
             param_LuzColorDiffuse.SetValue(luDiff);
             param_LuzColorSpecular.SetValue(luSpec);
             param_LuzSpecularPotencia.SetValue(luSpecPo);
-            param_LuzPixelShader.SetValue(luPix);
+            for (int i = 0; i < luces.Count; i++) param_LuzPixelShader.Elements[i].SetValue(luPix[i]);
             param_LuzTipo.SetValue(luTipo);
             param_LuzPosicion.SetValue(luPos);
             param_LuzDegradado.SetValue(luDeg);
 
-            param_World.SetValue(mod3D.posicion);
-            param_Vistas.SetValue(camara.View());
-            param_Proyec.SetValue(camara.Projection());
-            param_Camara.SetValue(camara.vista-camara.posicion);
-            param_Camara2.SetValue(camara.posicion);
+            param_World.SetValue(mod3D.transform);
+            param_Vistas.SetValue(camara.l1III());
+            param_Proyec.SetValue(camara.l1II1());
+            param_Camara.SetValue(camara.ll1lI-camara.ll1ll);
+            param_Camara2.SetValue(camara.ll1ll);
 
-            param_Textura.SetValue(mod3D.textura);
+            param_Textura.SetValue(mod3D.Texture);
 
-            foreach (ModelMesh mesh in mod3D.modelo.Meshes)
+            foreach (ModelMesh mesh in mod3D.Mod.Meshes)
             {
                 foreach (ModelMeshPart parteModelo in mesh.MeshParts)
                 {
 
-                    juegoActual.graphics.GraphicsDevice.SetVertexBuffer(parteModelo.VertexBuffer, parteModelo.VertexOffset);
-                    juegoActual.graphics.GraphicsDevice.Indices = parteModelo.IndexBuffer;
+                    juegoActual.Graphic.GraphicsDevice.SetVertexBuffer(parteModelo.VertexBuffer, parteModelo.VertexOffset);
+                    juegoActual.Graphic.GraphicsDevice.Indices = parteModelo.IndexBuffer;
 
                     for (int i = 0; i < efecto3.CurrentTechnique.Passes.Count; i++)
                     {
                         efecto3.CurrentTechnique.Passes[i].Apply();
-                        juegoActual.graphics.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, parteModelo.NumVertices, parteModelo.StartIndex, parteModelo.PrimitiveCount);
+                        juegoActual.Graphic.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, parteModelo.NumVertices, parteModelo.StartIndex, parteModelo.PrimitiveCount);
 
                     }
                 }
@@ -782,7 +794,7 @@ namespace JuegoElectrico
             contenedor.Unload();
             base.UnloadContent();
         }
-        public void Finalizar()
+        public void Terminar()
         {
             UnloadContent();
         }

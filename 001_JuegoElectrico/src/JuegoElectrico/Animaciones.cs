@@ -19,6 +19,9 @@ namespace JuegoElectrico
         String textoAceptar, textoVolver;
         string[] lineas;
         public int Codigo;
+        public ref int ll11I => ref Codigo;
+        public int lIl11() { return LeerRespuesta(); }
+        public void lIIll(SpriteBatch spriteBatch) { Dibujar(spriteBatch); }
 
         public VentanaMensaje(ContentManager content, string mensaje, string aceptar, string volver)
         {

@@ -8,64 +8,84 @@ using Microsoft.Xna.Framework.Media;
 
 namespace JuegoElectrico
 {
-    public enum Recorte : int
+    public enum lll1I1 : int
     {
-        BotonA, BotonB, Recorte2, Recorte3, Recorte4, Recorte5, Recorte6, Recorte7, Recorte8, Recorte9,
-        Recorte10, Recorte11, Recorte12, Recorte13, Recorte14, Recorte15, Recorte16, Recorte17, Recorte18, Recorte19,
-        Recorte20, Recorte21, Recorte22, Recorte23, Recorte24, Recorte25, Recorte26, Recorte27, Recorte28, Recorte29,
-        Recorte30, Recorte31, Recorte32, Recorte33, Recorte34, Recorte35, Recorte36, Recorte37, Recorte38, Recorte39,
-        Recorte40, Recorte41, Recorte42, Recorte43, Recorte44, Recorte45, Recorte46, Recorte47, Recorte48, Recorte49,
-        Recorte50, Recorte51, Recorte52, Recorte53, Recorte54, Recorte55, Recorte56, Recorte57
+        lIlll, lIllI, lIll1, lIlIl, lIlII, lIlI1, lIl1l, lIl1I, lIl11, lIIll,
+        lIIlI, lIIl1, lIIIl, lIIII, lIII1, lII1l, lII1I, lII11, lI1ll, lI1lI,
+        lI1l1, lI1Il, lI1II, lI1I1, lI11l, lI11I, lI111, l1lll, l1llI, l1ll1,
+        l1lIl, l1lII, l1lI1, l1l1l, l1l1I, l1l11, l1Ill, l1IlI, l1Il1, l1IIl,
+        l1III, l1II1, l1I1l, l1I1I, l1I11, l11ll, l11lI, l11l1, l11Il, l11II,
+        l11I1, l111l, l111I, l1111, Illll, IlllI, Illl1, IllIl,
+        // Nombres de UiRect.RectSimple (mismo orden) y de Principal
+        BotonEncendido = lIlll, BotonApagado = lIllI, BotonModoApagado = lIll1, BotonModoEncendido = lIlIl, BotonImprimir = lIlII, BotonImprimirModo = lIlI1,
+        BotonRueda = lIl1l, BotonRuedaModo = lIl1I, BotonReproducir = lIl11, BotonReproducirModo = lIIll, BotonCanvas = lIIlI, BotonCanvasModo = lIIl1,
+        BotonDispara = lIIIl, CubitoPuertaDerecha = lIIII, PuntoRojo = lIII1, PuntoVerde = lII1l, Laboratorio = lII1I, Lab = lII11,
+        Circuito = lI1ll, Mod = lI1lI, BotonAyuda = lI1l1, BotonAyudaMod = lI1Il, BotonAyudaOff = lI1II, Black = lI1I1,
+        SleepingPanda = lI11l, Panda = lI11I, Square = lI111, Square1x1 = l1lll, Square1x6 = l1llI, Square6x1 = l1ll1,
+        Square6x6 = l1lIl, Square7x6 = l1lII, valvulaMod = l1lI1, Portada = l1l1l, Titulo = l1l1I, BotonMenu1 = l1l11,
+        BotonMenu2 = l1Ill, Marco = l1IlI, ElementoPila = l1Il1, ElementoPruebaRuido = l1IIl, ElementoPruebaVoltaje = l1III, ElementoCondensador = l1II1,
+        ElementoResistencia = l1I1l, ElementoBobina = l1I1I, ElementoCable = l1I11, ElementoInterruptor = l11ll, ElementoVacio = l11lI, Flecha = l11l1,
+        PixelBlanco = l11Il, PixelNegro = l11II, Fondo = l11I1, Icono1 = l111l, Icono2 = l111I, Icono3 = l1111,
+        Icono4 = Illll, Cuadro1 = IlllI, Cuadro2 = Illl1, Cuadro3 = IllIl,
+        A = lIlll, BotonA = lIlll, BotonB = lIllI
     }
-    public enum Textura : int
+    public enum lll1Il : int
     {
-        Textura0, Textura1, Textura2, Textura3, Textura4, Textura5, Textura6, Textura7, Textura8, Textura9,
-        Textura10, Textura11, Textura12, Textura13, Textura14, Textura15, Textura16, Textura17, Textura18, Textura19,
-        Textura20, Textura21, Textura22, Textura23, Textura24, Textura25, Textura26, Textura27, Textura28, Textura29,
-        Textura30, Textura31, Textura32, Textura33, Textura34, Textura35, Textura36, Textura37, Textura38, Textura39,
-        Textura40, Textura41, Textura42, Textura43, Textura44, Textura45, Textura46, Textura47, Textura48, Textura49,
-        Textura50, Textura51, Textura52, Textura53, Textura54, Textura55, Textura56, Textura57, Textura58, Textura59,
-        Textura60, Textura61, Textura62, Textura63, Textura64, Textura65, Textura66, Textura67, Textura68, Textura69,
-        Textura70, Textura71, Textura72, Textura73, Textura74, Textura75, Textura76, Textura77, Textura78, Textura79,
-        Textura80, Textura81, Textura82, Textura83, Textura84, Textura85, Textura86, Textura87, Textura88, Textura89,
-        Textura90, Textura91, Textura92, Textura93, Textura94, Textura95, Textura96, Textura97, Textura98, Textura99,
-        Textura100, Textura101, Textura102, Textura103, Textura104, Textura105, Textura106
+        lIlIl, lIlII, lIlI1, lIl1l, lIl1I, lIl11, lIIll, lIIlI, lIIl1, lIIIl,
+        lIIII, lIII1, lII1l, lII1I, lII11, lI1ll, lI1lI, lI1l1, lI1Il, lI1II,
+        lI1I1, lI11l, lI11I, lI111, l1lll, l1llI, l1ll1, l1lIl, l1lII, l1lI1,
+        l1l1l, l1l1I, l1l11, l1Ill, l1IlI, l1Il1, l1IIl, l1III, l1II1, l1I1l,
+        l1I1I, l1I11, l11ll, l11lI, l11l1, l11Il, l11II, l11I1, l111l, l111I,
+        l1111, Illll, IlllI, Illl1, IllIl, IllII, IllI1, Ill1l, Ill1I, Ill11,
+        IlIll, IlIlI, IlIl1, IlIIl, IlIII, IlII1, IlI1l, IlI1I, IlI11, Il1ll,
+        Il1lI, Il1l1, Il1Il, Il1II, Il1I1, Il11l, Il11I, Il111, IIlll, IIllI,
+        IIll1, IIlIl, IIlII, IIlI1, IIl1l, IIl1I, IIl11, IIIll, IIIlI, IIIl1,
+        IIIIl, IIIII, IIII1, III1l, III1I, III11, II1ll, II1lI, II1l1, II1Il,
+        II1II, II1I1, II11l, II11I, II111, I1lll, I1llI,
+        Acelerar, Frenar, Girar, Turbo, PulsaContinuar
     }
-    public enum Jugador : int
+    public enum lll1ll : int
     {
-        Uno, Dos, Tres, Cuatro,
+        IlIl1, IlIIl, IlIII, IlII1,
+        Uno = IlIl1, Dos = IlIIl, Tres = IlIII, Cuatro = IlII1, Jugador1 = IlIl1, Jugador2 = IlIIl
     }
-    public enum Lado : int
+    public enum lllI11 : int
     {
-        Lado0, Lado1,
+        IlIll, IlIlI,
+        Izquierdo = IlIll, Derecho = IlIlI
     }
-    public enum Direccion : int
+    public enum lllI1I : int
     {
-        Direccion0, Direccion1, Direccion2, Direccion3, Direccion4, Direccion5, Direccion6, Direccion7
+        IlllI, Illl1, IllIl, IllII, IllI1, Ill1l, Ill1I, Ill11,
+        Arriba = IlllI, ArribaDerecha = Illl1, Derecha = IllIl, AbajoDerecha = IllII, Abajo = IllI1, AbajoIzquierda = Ill1l, Izquierda = Ill1I, ArribaIzquierda = Ill11
     }
-    public enum Componente : short
+    public enum EstadosPrincipales : short
     {
-        Componente0, Componente1, Componente2, Componente3, Componente4, Componente5, Componente6, Componente7, Componente8, Componente9,
-        Componente10, Componente11, Componente12, Componente13, Componente14, Componente15, Componente16, Componente17, Componente18, Componente19,
-        Componente20
+        Cargando, Inicio, Presentando, SalirPresentacion, Menu, EnMenu, SalirMenu, CargandoOpciones, TerminandoCargaOpciones, Opciones,
+        SalirOpciones, Correr, CargandoCorrer, Corriendo, SalirCorrer, ReiniciarCorrer, Editor, TerminarEditor, Editando, SalirEditor,
+        Componente20, l1IlI = SalirMenu, l1II1 = SalirOpciones, l11I1 = SalirEditor
     }
-    public enum Opcion : int
+    public enum lllll1 : int
     {
-        Opcion0, Opcion1, Opcion2, Opcion3, Opcion4, Opcion5, Opcion6, Opcion7, Opcion8, Opcion9
+        l11Il, l11II, l11I1, l111l, l111I, l1111, Illll, IlllI, Illl1, IllIl,
+        todofalla = l11Il, sobrecarga = l11II, Seguro = l11I1, normal = l111l, brillante = l111I, tenue = l1111, estable = Illll, apagado = IlllI, parpadeo = Illl1, minimo = IllIl
     }
-    public enum Etapa : int
+    public enum lllllI : int
     {
-        Etapa0, Etapa1, Etapa2, Etapa3
+        l1I11, l11ll, l11lI, l11l1
     }
-    public enum Accion : int
+    public enum lllI1 : int
     {
-        Accion0, Accion1, Accion2, Accion3, Accion4, Accion5, Accion6,
+        IIlI1I, IIlI11, IIl1ll, IIl1lI, IIl1l1, IIl1Il, IIl1II,
     }
-    public enum Sonido : int
+    public enum llllIl : int
     {
-        Sonido0, Sonido1, Sonido2, Sonido3, Sonido4, Sonido5, Sonido6, Sonido7, Sonido8, Sonido9,
-        Sonido10, Sonido11, Sonido12, Sonido13, Sonido14, Sonido15, Sonido16, Sonido17, Sonido18, Sonido19,
-        Sonido20, Sonido21, Sonido22, Sonido23, Sonido24, Sonido25, Sonido26, Sonido27, Sonido28, Sonido29,
-        Sonido30, Sonido31
+        ll1ll, ll1lI, ll1l1, ll1Il, ll1II, ll1I1, ll11l, ll11I, ll111, lIlll,
+        lIllI, lIll1, lIlIl, lIlII, lIlI1, lIl1l, lIl1I, lIl11, lIIll, lIIlI,
+        lIIl1, lIIIl, lIIII, lIII1, lII1l, lII1I, lII11, lI1ll, lI1lI, lI1l1,
+        lI1Il, lI1II,
+        Item00 = ll1ll, Item01 = ll1lI, Item02 = ll1l1, Item03 = ll1Il, Item04 = ll1II, Item05 = ll1I1, Item06 = ll11l, Item07 = ll11I, Item08 = ll111, Item09 = lIlll, Item10 = lIllI,
+        Item11 = lIll1, Item12 = lIlIl, Item13 = lIlII, Item14 = lIlI1, Item15 = lIl1l, Item16 = lIl1I, Item17 = lIl11, Item18 = lIIll, Item19 = lIIlI, Item20 = lIIl1, Item21 = lIIIl,
+        Item22 = lIIII, Item23 = lIII1, Item24 = lII1l, Item25 = lII1I, Item26 = lII11, Item27 = lI1ll, Item28 = lI1lI, Item29 = lI1l1, Item30 = lI1Il, Item31 = lI1II
     }
 }

@@ -262,12 +262,12 @@ namespace JuegoElectrico
             }
         }
 
-        public void Dibujar_Pista(Objeto3D unObjeto, CamaraBase laCamara, TipoPista cual)
+        public void Dibujar_Pista(Objeto3D unObjeto, CamaraBase laCamara, TipoEfectoPista cual)
         {
             Effect elEF;
             switch (cual)
             {
-                case TipoPista.Brillo:
+                case TipoEfectoPista.Brillo:
                     elEF = EF_Pista_Brillo;
                     if(!P_EF_Pista_Brillo)
                     {
@@ -275,7 +275,7 @@ namespace JuegoElectrico
                         P_EF_Pista_Brillo= true; 
                     }
                     break;
-                case TipoPista.Pista2:
+                case TipoEfectoPista.Pista2:
                     elEF = EF_Pista2;
                     if (!P_EF_Pista2)
                     {
@@ -283,7 +283,7 @@ namespace JuegoElectrico
                         P_EF_Pista2 = true;
                     }
                     break;
-                case TipoPista.Pista4:
+                case TipoEfectoPista.Pista4:
                     elEF = EF_Pista4;
                     if (!P_EF_Pista4)
                     {
@@ -291,7 +291,7 @@ namespace JuegoElectrico
                         P_EF_Pista4 = true;
                     }
                     break;
-                case TipoPista.Pista3:
+                case TipoEfectoPista.Pista3:
                     elEF = EF_Pista3;
                     if (!P_EF_Pista3)
                     {
@@ -419,4 +419,6 @@ namespace JuegoElectrico
             }
         }
     }
+    // Efecto con que se dibuja una pieza de pista en Dibujar_Pista
+    enum TipoEfectoPista { Brillo, Pista2, Pista3, Pista4 }
 }

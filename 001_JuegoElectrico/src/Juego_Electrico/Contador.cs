@@ -9,8 +9,8 @@ namespace JuegoElectrico
     {
         public static void Tiempo(TimeSpan elTiempo)
         {
-            TiempoJuego = elTiempo;
+            ll1ll = elTiempo;
         }
-        public static TimeSpan TiempoJuego = TimeSpan.Zero;
+        public static TimeSpan ll1ll = TimeSpan.Zero;
     }
 }

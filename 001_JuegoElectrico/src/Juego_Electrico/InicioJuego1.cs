@@ -62,13 +62,13 @@ namespace JuegoElectrico
                 esInicio1 = false;
             }
             //Cuando finaliza el tiempo del cliplogo, se lleva a la pantalla de Inicio.
-            if (contarInicioJuego1.TiempoDeEjecucion().TotalSeconds > 6.5 || TouchKeys.IsKeyPressed(Keys.Escape) || TouchKeys.IsButtonPressed(Buttons.A))
+            if (contarInicioJuego1.Transcurrido().TotalSeconds > 6.5 || TouchKeys.RecienPresionado(Keys.Escape) || TouchKeys.AlgunMandoPulsa(Buttons.A))
             {
-                miJuego.EstadoPantalla = EstadosPantalla.InicioJuego2;
+                miJuego.Estado = EstadosPrincipales.SalirPresentacion;
             }
 
             // Verificar sumar o restar al valor de transparencia.
-            if (valorTransparencia < 255 && contarInicioJuego1.TiempoDeEjecucion().TotalSeconds > 0.5 && contarInicioJuego1.TiempoDeEjecucion().TotalSeconds < 5)
+            if (valorTransparencia < 255 && contarInicioJuego1.Transcurrido().TotalSeconds > 0.5 && contarInicioJuego1.Transcurrido().TotalSeconds < 5)
             {
                 // Sumar
                 valorTransparencia += 5;
@@ -78,9 +78,9 @@ namespace JuegoElectrico
 
 
                 // Creamos el color en base a la cantidad de transparencia.
-                colorTransparencia = new Color(valorTransparencia, valorTransparencia, valorTransparencia, 255);
+                colorTransparencia = new Color(valorTransparencia, valorTransparencia, valorTransparencia, (byte)255);
             }
-            if (valorTransparencia > 0 && contarInicioJuego1.TiempoDeEjecucion().TotalSeconds > 5)
+            if (valorTransparencia > 0 && contarInicioJuego1.Transcurrido().TotalSeconds > 5)
             {
                 // Restar
                 valorTransparencia -= 5;
@@ -89,7 +89,7 @@ namespace JuegoElectrico
                     valorTransparencia = 0;
 
                 // Creamos el color en base a la cantidad de transparencia.
-                colorTransparencia = new Color(valorTransparencia, valorTransparencia, valorTransparencia, 255);
+                colorTransparencia = new Color(valorTransparencia, valorTransparencia, valorTransparencia, (byte)255);
             }
 
             base.Update(gameTime);

@@ -24,6 +24,43 @@ namespace JuegoElectrico
         public Vector3 Velocity;
         public float BodyRoll = 0, BodyPitch = 0, BodyBounce = 0;
 
+        // Nombres con que llaman al coche FisicaCoche, lll111, llllll y Score (llIIl, Simulador)
+        public ref TrackPiece ll1ll => ref Piece;
+        public ref TrackPiece ll1lI => ref StartPiece;
+        public ref float ll1l1 => ref Progress;
+        public ref float ll1Il => ref StartProgress;
+        public ref int ll1II => ref Lane;
+        public ref int lIllI => ref State;
+        public ref Vector3 lIll1 => ref CrashPosition;
+        public ref Vector3 lIlIl => ref CrashVelocity;
+        public ref double lIlII => ref StateTime;
+        public ref bool lIlI1 => ref Reversed;
+        public ref float lIl1l => ref Heading;
+        public ref float lIl1I => ref TrackHeading;
+        public ref float lIl11 => ref CrashHeading;
+        public ref float lIIl1 => ref EnginePower;
+        public ref float lIIII => ref TopSpeed;
+        public ref float lII1l => ref Grip;
+        public ref float lI1ll => ref EngineForce;
+        public ref float lI1lI => ref BrakeForce;
+        public ref float lI1II => ref BodyRoll;
+        public ref Vector3 lI1I1 => ref Velocity;
+        public ref float lI11l => ref BodyPitch;
+        public ref float lI11I => ref BodyBounce;
+        public ref float cantPilinas => ref EngineForce;
+        public ref float nFuente => ref TrackHeading;
+        public ref float nFuenteInvertida => ref CrashHeading;
+        public float IdivisorIni = 0, IdivisorElementos = 1;
+        public Matrix l1lII() { return GetRotationMatrix(); }
+        public Matrix l1lI1() { return GetTranslationMatrix(); }
+        public void l1l11() { Reset(); }
+        public Vector3 l1III() { return GetTrackPosition(); }
+        public void l1II1(float cantidad) { SetBrake(cantidad); }
+        public CarModel l1I1I() { return GetModel(); }
+        public CarModel Dificultad() { return GetModel(); }
+        public float l1I11() { return GetDisplayHeading(); }
+        public void SCutOFFtemp(float temblor) { Skid = temblor; }
+
         public Car(TrackPiece piece, float progress, int lane, bool reversed, CarType type)
         {
             Piece = piece; StartPiece = piece; Progress = progress; StartProgress = progress;
@@ -77,7 +114,7 @@ namespace JuegoElectrico
         public Matrix GetTranslationMatrix()
         {
             if (State == 0)
-                return Matrix.CreateTranslation(Piece.GetPosition(this, Reversed));
+                return Matrix.CreateTranslation(Piece.lIlII(this, Reversed));
             else
             {
                 Vector3 pos = CrashPosition;
@@ -100,8 +137,8 @@ namespace JuegoElectrico
             Acceleration = 0; CrashTime = 0;
             Skid = 0;
             SkidOffset = Vector2.Zero;
-            Vector3 target = Piece.GetPosition(this, Reversed);
-            Vector3 target2 = Piece.GetPosition(new Car(Piece,
+            Vector3 target = Piece.lIlII(this, Reversed);
+            Vector3 target2 = Piece.lIlII(new Car(Piece,
                 Progress + 0.1f, Lane, Reversed, CarType.Standard1), Reversed);
             if (target2 != target)
             {
@@ -128,7 +165,7 @@ namespace JuegoElectrico
                     else
                         Heading -= (float)Math.PI / 2;
                 }
-                Heading = AngleHelper.NormalizeAngle(Heading);
+                Heading = lllIlI.l1l1l(Heading);
                 TrackHeading = Heading;
                 CrashHeading = Heading;
                 LastHeading = Heading;
@@ -137,7 +174,7 @@ namespace JuegoElectrico
 
         public Vector3 GetTrackPosition()
         {
-            return Piece.GetPosition(this, Reversed);
+            return Piece.lIlII(this, Reversed);
         }
 
         public void SetBrake(float amount)
@@ -171,8 +208,11 @@ namespace JuegoElectrico
             if (State == 0)
                 return TrackHeading;
             else
-                return CrashHeading - AngleHelper.Difference(CrashHeading, TrackHeading) / 2;
+                return CrashHeading - lllIlI.l1Ill(CrashHeading, TrackHeading) / 2;
         }
+
+        public static int l11ll(CarType type) { return GetPowerRating(type); }
+        public static int l11l1(CarType type) { return GetWeightRating(type); }
 
         public static int GetPowerRating(CarType type)
         {

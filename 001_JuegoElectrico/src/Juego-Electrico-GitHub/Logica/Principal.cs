@@ -20,9 +20,9 @@ namespace JuegoElectrico
         public bool JuegoEmpezado;
         Presentacion Presentacion;
         Configurar Opciones;
-        Correr Correr;
-        Editor Editor;
-        Menu Menu;
+        Partida Correr;
+        lllII Editor;
+        PantallaInicio Menu;
         public Cargando Cargando;
         string[] Archivos;
         int Terminado;
@@ -50,6 +50,21 @@ namespace JuegoElectrico
         int FramesAcumulados;
         double AcumuladoSegundos;
         bool Depurar = false;
+        // Nombres con que llaman al juego las pantallas (lllll)
+        public ref GraphicsDeviceManager ll1ll => ref Graphic;
+        public ref EstadosPrincipales ll1l1 => ref Estado;
+        public ref StorageDevice ll1Il => ref device;
+        public ref bool ll1I1 => ref DeviceSignedIn;
+        public ref StorageDevice ll11l => ref device2;
+        public ref string ll11I => ref ContainerName1;
+        public ref string ll111 => ref FileName;
+        public ref Argumentos lIlll => ref Args;
+        public ref bool lIllI => ref JuegoEmpezado;
+        public ref Texture2D lIIII => ref Botones;
+        public ref Cue lIII1 => ref Cancion;
+        public ref float lII1l => ref VolFinal;
+        public ref CargadorHilos lII11 => ref CargadorHilos;
+        public ref DatosCircuito.ParConfig lI1l1 => ref ParConfig;
 
         public Principal()
         {
@@ -66,7 +81,7 @@ namespace JuegoElectrico
         protected override void Initialize()
         {            
             Traductor.Inicializar(Content);
-            Traductor.Cambiar(Traductor.Idiomas.Esp);
+            Traductor.Cambiar(Traductor.lll1l1.lIll1);
             Args = new Argumentos(false, 4);
             JuegoEmpezado = false;
             TodosArchivos = false;
@@ -92,7 +107,7 @@ namespace JuegoElectrico
         protected override void Update(GameTime gameTime)
         {
             UserInput.Update();
-            Cronometro.Update(gameTime.TotalGameTime);
+            Contador.Tiempo(gameTime.TotalGameTime);
             if (UserInput.Jugadores[0] != null)
             {                
                 if (DeviceSignedIn && Microsoft.Xna.Framework.GamerServices.Gamer.SignedInGamers[UserInput.Jugadores[0].PlayerIndex] == null)
@@ -211,13 +226,13 @@ namespace JuegoElectrico
 
                     case EstadosPrincipales.SalirPresentacion:
                         Components.Remove(Presentacion);
-                        Presentacion.Salir();
+                        Presentacion.PonFin();
                         Presentacion = null;
                         Estado = EstadosPrincipales.Menu;
                         break;
 
                     case EstadosPrincipales.Menu:
-                        Menu = new Menu(this);
+                        Menu = new PantallaInicio(this);
                         Components.Add(Menu);
                         Estado = EstadosPrincipales.EnMenu;
                         break;
@@ -227,7 +242,7 @@ namespace JuegoElectrico
 
                     case EstadosPrincipales.SalirMenu:
                         Components.Remove(Menu);
-                        Menu.Salir();
+                        Menu.Descargar();
                         Menu = null;
                         if (device != null && device.IsConnected)
                         {
@@ -283,7 +298,6 @@ namespace JuegoElectrico
                         Opciones.Terminar();
                         Opciones = null;
                         CargadorHilos = null;
-                        if (Carga.IsAlive) Carga.Abort();
                         Carga = null;
                         break;
 
@@ -291,12 +305,12 @@ namespace JuegoElectrico
                     case EstadosPrincipales.Correr:
                         IniciarCargaElementos(1);
                         TodosArchivos = true;
-                        Correr = new Correr(this);
+                        Correr = new Partida(this);
                         Estado = EstadosPrincipales.CargandoCorrer;
                         if(Args.Modo < 0)
                             CargadorHilos = new CargadorHilos(Correr.Principal, Archivos, NumTexturas, CargadorHilos.Lista.CorrerCircuito, Args.Circuitos, Args.Circuito, GraphicsDevice);
                         else
-                            CargadorHilos = new CargadorHilos(Correr.Principal, Archivos, NumTexturas, CargadorHilos.Lista.Correr, Args.Circuitos, null, GraphicsDevice);
+                            CargadorHilos = new CargadorHilos(Correr.Principal, Archivos, NumTexturas, CargadorHilos.Lista.Correr, Args.Circuitos, Args.Circuito, GraphicsDevice);
                         Carga = new Thread(new ThreadStart(CargadorHilos.Procesar));
                         Carga.Start();
                         break;
@@ -356,7 +370,6 @@ namespace JuegoElectrico
                             JuegoEmpezado = true;
                         }
                         CargadorHilos = null;
-                        if (Carga.IsAlive) Carga.Abort();
                         Carga = null;
                         break;
 
@@ -369,12 +382,12 @@ namespace JuegoElectrico
 
                     case EstadosPrincipales.Editor:
                         IniciarCargaElementos(2);
-                        Editor = new Editor(this);
+                        Editor = new lllII(this);
                         Estado = EstadosPrincipales.TerminarEditor;
                         if(Args.Modo == -1)
-                            CargadorHilos = new CargadorHilos(Editor.Principal, Archivos, NumTexturas, CargadorHilos.Lista.Editor, null, null, GraphicsDevice);
+                            CargadorHilos = new CargadorHilos(Editor.l1ll1, Archivos, NumTexturas, CargadorHilos.Lista.Editor, null, null, GraphicsDevice);
                         else
-                            CargadorHilos = new CargadorHilos(Editor.Principal, Archivos, NumTexturas, CargadorHilos.Lista.EditorCircuito, Args.Circuitos, Args.Circuito, GraphicsDevice);
+                            CargadorHilos = new CargadorHilos(Editor.l1ll1, Archivos, NumTexturas, CargadorHilos.Lista.EditorCircuito, Args.Circuitos, Args.Circuito, GraphicsDevice);
                         Carga = new Thread(new ThreadStart(CargadorHilos.Procesar));
                         Carga.Start();
                         break;
@@ -401,7 +414,7 @@ namespace JuegoElectrico
 
                     case EstadosPrincipales.SalirEditor:
                         Components.Remove(Editor);
-                        Editor.Terminar();
+                        Editor.Detener();
                         Editor = null;
                         Estado = EstadosPrincipales.CargandoOpciones;
                         break;
@@ -463,7 +476,7 @@ namespace JuegoElectrico
                 if (!Cargando.EnProceso())
                 {
                     Batch.DrawString(Fuente2, Traductor.Texto(Cadena.PulsaContinuar), new Vector2(640 - Fuente2.MeasureString(Traductor.Texto(Cadena.PulsaContinuar)).X / 2, 600), Color.Orange);
-                    if (Traductor.Idioma == Traductor.Idiomas.Fran)
+                    if (Traductor.Idioma == Traductor.lll1l1.Fran)
                         Batch.Draw(Botones, new Vector2(580, 608), new Rectangle?(Iconos.ObtRectangBoton(Boton.A)), Color.White);
                     else
                         Batch.Draw(Botones, new Vector2(605, 608), new Rectangle?(Iconos.ObtRectangBoton(Boton.A)), Color.White);

@@ -187,7 +187,7 @@ namespace JuegoElectrico
                     llllll abc = a as llllll;
                     llllll bcd = b as llllll;
 
-                    return abc.ID.CompareTo(bcd.ID);
+                    return Ill1lI(abc, bcd);
                 }));
 
                 l1Il1 = new Matrix[l1IlI.Count];

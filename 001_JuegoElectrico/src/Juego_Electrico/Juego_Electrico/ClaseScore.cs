@@ -33,7 +33,7 @@ namespace JuegoElectrico
                 float lVoltaje;
                 estadoCircuito lbrillarobajar;
                 int lRpos = 2;
-                lVoltaje = Resistencia.voltaje1R(lResistencias, lSimuladorD, 1, out lbrillarobajar);
+                lVoltaje = llllll.l1lIl(lResistencias, lSimuladorD, 1, out lbrillarobajar);
                 lFactorBateria = FactorBateria(lSimuladorD, lbrillarobajar);
                 if (Math.Abs(Calculo_series.Calculadora(lSimuladorD.nFuente, lSimuladorD.nFuenteInvertida)) > 0.1f)
                 {
@@ -44,7 +44,7 @@ namespace JuegoElectrico
                 ModificadoDelFBateria.Add(new Vector2(lFactorBateria, lVoltaje));
                 while (lSimuladorD.cantPilinas * 5 > lVoltaje)
                 {
-                    lVoltaje = Resistencia.voltaje1R(lResistencias, lSimuladorD, lRpos, out lbrillarobajar);
+                    lVoltaje = llllll.l1lIl(lResistencias, lSimuladorD, lRpos, out lbrillarobajar);
                     lFactorBateria = FactorBateria(lSimuladorD, lbrillarobajar);
                     if (Math.Abs(Calculo_series.Calculadora(lSimuladorD.nFuente, lSimuladorD.nFuenteInvertida)) > 0.1f)
                     {
@@ -122,7 +122,7 @@ namespace JuegoElectrico
                 voltajeAnt = ModificadoDelFBateria[0].Y;
             }
             lSimuladorD.SCutOFFtemp(Shake);
-            return FacbatrialxS.LeftBateriaScore(lSimuladorD, lResistencias, GameT, FactordeBajada);
+            return FisicaCoche.Actualizar(lSimuladorD, lResistencias, GameT, FactordeBajada);
         }
 
         private float NoDivision(float IpilaIni, float IpilaActual)      //Retorna cobra Pilas

@@ -59,6 +59,20 @@ namespace JuegoElectrico
         public int DuplicacionDeElemeto;
         public int IDDuplicado;
 
+        // Nombres con que lo leen el menú, el editor y la carrera (Argumentos)
+        public ref bool l1lI1 => ref modoAvanzado;
+        public ref int l1l1l => ref jugadorID;
+        public ref string l1l1I => ref nombreArchivo;
+        public ref string Circuito => ref nombreArchivo;
+        public ref StorageContainer l1l11 => ref contenedorCarcAcrhivos;
+        public ref StorageContainer Circuitos => ref contenedorCarcAcrhivos;
+        public ref int l1Ill => ref cantFuentes;
+        public ref int Modo => ref cantFuentes;
+        public ref int l1IlI => ref cantResistencias;
+        public ref bool l1Il1 => ref archivoCargado;
+        public ref int l1IIl => ref DuplicacionDeElemeto;
+        public ref int l1III => ref IDDuplicado;
+
         /// <summary>
         /// Constructor del circuito que carga un nuevo archivo.
         /// </summary>

@@ -59,6 +59,9 @@ namespace JuegoElectrico
         int[] circuitProgress;
 
         public int ll1Il = 0;
+        public ContentManager Principal => ll1l1;
+        public int Boton => ll1Il;
+        public void Terminar() { III1I(); }
         int pulse = 0;
         bool pulseGrowing = true;
         int storageStep = -1;

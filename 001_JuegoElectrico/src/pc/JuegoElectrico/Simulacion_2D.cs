@@ -6,9 +6,12 @@ using DatosCircuito;
 
 namespace JuegoElectrico
 {
-    partial class Simulacion_2D : Microsoft.Xna.Framework.DrawableGameComponent
+    partial class lllII : Microsoft.Xna.Framework.DrawableGameComponent
     {
         //-----------------------------CUADRADO DE SELECCION ALREDEDOR DE UN PUNTO----------------------
+        private Poligono IlI1Il(Vector2 centro, float mitad) { return CrearCuadrado(centro, mitad); }
+        private bool IlI11I() { return TerminalesCoinciden(); }
+        private static int Il1ll1(Elementos primero, Elementos segundo) { return CompararProfundidad(primero, segundo); }
         private Poligono CrearCuadrado(Vector2 centro, float mitad)
         {
             List<Vector2> vertices = new List<Vector2>();
@@ -22,15 +25,15 @@ namespace JuegoElectrico
         //-----------------------------COMPRUEBA SI LAS TERMINALES COINCIDEN EN X Y Z------------------
         private bool TerminalesCoinciden()
         {
-            Vector3 puntoA = l1Ill[0].ObtenerPosicionPunto(new PuntoConexion(l1Ill[0], 0f, 1, false, TipoConexion.Terminal), false);
-            Vector3 puntoB = l1IIl.ObtenerPosicionPunto(new PuntoConexion(l1IIl, 0f, 2, true, TipoConexion.Terminal), true);
+            Vector3 puntoA = l1Ill[0].lIlII(new llIIl(l1Ill[0], 0f, 1, false, llIlIl.lIIlI), false);
+            Vector3 puntoB = l1IIl.lIlII(new llIIl(l1IIl, 0f, 2, true, llIlIl.lIIlI), true);
             Vector3 diferencia = puntoA - puntoB;
             l11ll = Math.Abs(diferencia.X) < 0.01f && Math.Abs(diferencia.Z) < 0.01f;
 
             if (l11ll)
             {
-                puntoA = l1Ill[0].ObtenerPosicionPunto(new PuntoConexion(l1Ill[0], 0f, 2, false, TipoConexion.Terminal), false);
-                puntoB = l1IIl.ObtenerPosicionPunto(new PuntoConexion(l1IIl, 0f, 1, true, TipoConexion.Terminal), true);
+                puntoA = l1Ill[0].lIlII(new llIIl(l1Ill[0], 0f, 2, false, llIlIl.lIIlI), false);
+                puntoB = l1IIl.lIlII(new llIIl(l1IIl, 0f, 1, true, llIlIl.lIIlI), true);
                 diferencia = puntoA - puntoB;
                 l11ll = Math.Abs(diferencia.X) < 0.01f && Math.Abs(diferencia.Z) < 0.01f;
             }

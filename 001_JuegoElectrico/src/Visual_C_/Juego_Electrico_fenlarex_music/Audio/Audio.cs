@@ -17,6 +17,18 @@ namespace JuegoElectrico
         public static short MusicVolume = 10;
         public static short EffectsVolume = 10;
         public static bool InitDone = false;
+        public static ref short VolumenSonidos => ref EffectsVolume;
+        public static ref short ll1ll => ref MusicVolume;
+        public static ref short ll1lI => ref EffectsVolume;
+        public static ref SoundBank ll1II => ref SoundBank;
+        public static void ll11I() { MusicUp(); }
+        public static void lIlll() { MusicDown(); }
+        public static void lIl1l() { EffectUp(); }
+        public static void lIl11() { EffectDown(); }
+        public static ref bool Inicializado => ref InitDone;
+        public static AudioEngine Motor => AudioEngine;
+        public static void CargarSonidos() { Init(); }
+        public static void ActualizarVolumenCanciones(int efectos, int musica) { SetVolumen(efectos, musica); }
 
         public static void Init()
         {

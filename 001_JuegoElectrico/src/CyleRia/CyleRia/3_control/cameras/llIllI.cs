@@ -17,6 +17,13 @@ namespace JuegoElectrico
         public Matrix lIlll;             // matriz de visión
         private float distanciaExtra = 0;
         private int modoVista = 0;
+        // Nombres con que la leen Cargador (CamaraBase) y las pantallas de 002 (Camara)
+        public ref Vector3 Eye => ref ll1ll;
+        public ref Vector3 Target => ref ll1lI;
+        public ref Matrix vista => ref lIlll;
+        public ref Matrix proyeccion => ref ll111;
+        public Matrix ObtenerVista() { return l1III(); }
+        public Matrix ObtenerProyeccion() { return l1II1(); }
         public llIllI(Vector3 posicion, float relacionAspecto)
         {
             ll1ll = posicion;

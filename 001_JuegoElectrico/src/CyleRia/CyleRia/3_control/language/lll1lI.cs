@@ -12,8 +12,13 @@ namespace JuegoElectrico
         {
             lIll1 = 0,
             lIlIl = 1,
+            Fran = 2,
         }
         public static lll1l1 ll1ll = lll1l1.lIll1;
+        public static ref lll1l1 Idioma => ref ll1ll;
+        public static void Inicializar(ContentManager contenido) { ll1Il(contenido); }
+        public static void Cambiar(lll1l1 nuevoIdioma) { ll11I(nuevoIdioma); }
+        public static string Texto(lll1Il texto) { return lIlll(texto); }
         public static string ll1l1()
         {
             if (ll1ll == lll1l1.lIll1) return lIlll(lll1Il.lIlIl);

@@ -17,8 +17,8 @@ namespace JuegoElectrico
                 Vector3 posicionAnterior;
                 posicionAnterior = coche.ll1ll.lIlII(coche, coche.lIlI1);
 
-                if ((acelerador > 0) && (coche.lI1ll == 0) && (acelerador < llI1I.l1ll1(coche)))
-                    acelerador = llI1I.l1ll1(coche);
+                if ((acelerador > 0) && (coche.lI1ll == 0) && (acelerador < llI1I.FacatorBateriaItem(coche)))
+                    acelerador = llI1I.FacatorBateriaItem(coche);
 
                 float fuerza = coche.lIIl1 * acelerador;
                 float rozamiento = coche.lI1lI;
@@ -234,7 +234,7 @@ namespace JuegoElectrico
                 coche.lI11I = coche.lI1ll;
             return vueltaCompleta;
         }
-        private static float AnguloDe(Vector2 vector)
+        internal static float AnguloDe(Vector2 vector)
         {
             float angulo;
             angulo = 0;

@@ -9,6 +9,10 @@ namespace JuegoElectrico
     class Poligono
     {
         public List<Vector2> Vertices;
+        public ref List<Vector2> ll1ll => ref Vertices;
+        public static bool ll1l1(Poligono primero, Poligono segundo) { return SeSolapan(primero, segundo); }
+        public static bool lIlll(Poligono primero, Poligono segundo) { return BordesSeCortan(primero, segundo); }
+        public static bool lIIl1(Poligono poligono, Vector2 punto) { return ContienePunto(poligono, punto); }
 
         public Poligono(List<Vector2> vertices)
         {

@@ -24,6 +24,8 @@ namespace JuegoElectrico
             else
                 return lll11l.ll1ll.Subtract(inicio).Add(acumulado);
         }
+        public TimeSpan ll1II() { return Transcurrido(); }
+        public TimeSpan tiempotranscurrido() { return Transcurrido(); }
         public void Detener()
         {
             if (!detenido)

@@ -11,8 +11,10 @@ namespace JuegoElectrico
     /// <summary>
     /// This is a game component that implements IUpdateable.
     /// </summary>
-    partial class DibujaEfecto : Microsoft.Xna.Framework.DrawableGameComponent
+    partial class lllII : Microsoft.Xna.Framework.DrawableGameComponent
     {
+        int IIll1I(int a) { return TrueArcsegh(a); }
+        int IIlIll(int a) { return Arcsegh(a); }
         int TrueArcsegh(int a)
         {
             if (a == 0)

@@ -9,5 +9,8 @@ namespace JuegoElectrico
         public List<EntradaCable> Cables;
         public List<DatosCircuito.Elementos> E;
         public short[] Ma;
+        [XmlIgnore] public ref List<EntradaCable> IIl1I1 => ref Cables;
+        [XmlIgnore] public ref List<DatosCircuito.Elementos> IIl11l => ref E;
+        [XmlIgnore] public ref short[] IIl11I => ref Ma;
     }
 }

@@ -9,6 +9,8 @@ namespace JuegoElectrico
         public class EstadoMando
         {
             public Microsoft.Xna.Framework.PlayerIndex Mando = PlayerIndex.One;
+            public ref PlayerIndex Illll => ref Mando;
+            public ref PlayerIndex PlayerIndex => ref Mando;
             public GamePadState Viejo;
             public GamePadState Actual;
             public Buttons botonPulsado;
@@ -26,6 +28,28 @@ namespace JuegoElectrico
         static Jugador jugadorBuscado;
 
         public static EstadoMando[] EstadosJug = new EstadoMando[ 4 ];
+        // Nombres con que llaman a la entrada las demás clases (lllII1, UserInput, TecladoyMando)
+        public static ref EstadoMando[] ll1I1 => ref EstadosJug;
+        public static ref EstadoMando[] Jugadores => ref EstadosJug;
+        public static void lIlll(Jugador jugador, PlayerIndex indice) { DefinirJugador(jugador, indice); }
+        public static int lIlIl() { return BuscaMandoInicio(); }
+        public static void Update() { Actualiza(); }
+        public static bool lIIII(Keys tecla) { return RecienPresionado(tecla); }
+        public static bool lIIII(Jugador jugador, Buttons boton) { return RecienPresionado(jugador, boton); }
+        public static bool lIIII(Jugador jugador, SelectorStick stick, EnumeradorStick direccion, float senc) { return RecienPresionado(jugador, stick, direccion, senc); }
+        public static bool lI1Il(Keys tecla) { return Pulsado(tecla); }
+        public static bool lI1Il(Jugador jugador, Buttons boton) { return Pulsado(jugador, boton); }
+        public static bool lI1Il(Jugador jugador, SelectorStick stick, EnumeradorStick direccion, float senc) { return Pulsado(jugador, stick, direccion, senc); }
+        public static void l1ll1(Jugador jugador, Buttons boton) { IgnoraHastaSoltar(jugador, boton); }
+        public static bool l1lI1(Keys tecla) { return PresionadoRepetido(tecla); }
+        public static bool l1lI1(Jugador jugador, Buttons boton) { return PresionadoRepetido(jugador, boton); }
+        public static bool l1lI1(Jugador jugador, SelectorStick stick, EnumeradorStick direccion, double veloc) { return PresionadoRepetido(jugador, stick, direccion, veloc); }
+        public static bool l1lI1(Jugador jugador, SelectorStick stick, EnumeradorStick direccion) { return PresionadoRepetido(jugador, stick, direccion); }
+        public static bool Il1lI1(Jugador jugador, SelectorStick stick, EnumeradorStick direccion, double veloc) { return PresionadoRepetidoHorizontal(jugador, stick, direccion, veloc); }
+        public static Vector2 l1IIl(Jugador jugador) { return StickDerecho(jugador); }
+        public static Vector2 l1II1(Jugador jugador) { return StickIzquierdo(jugador); }
+        public static float l1I1I(Jugador jugador) { return GatilloDerecho(jugador); }
+        public static float l11ll(Jugador jugador) { return GatilloIzquierdo(jugador); }
 
         static bool buscarbotonnuevo = false;
 

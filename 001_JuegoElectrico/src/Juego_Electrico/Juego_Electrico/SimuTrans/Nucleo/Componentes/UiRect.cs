@@ -5,6 +5,9 @@ namespace JuegoElectrico
 {
     class UiRect
     {
+        public static Rectangle ll1ll( lll1I1 recorte ) { return RectSimple( recorte ); }
+        public static Rectangle Obtener( lll1I1 recorte ) { return RectSimple( recorte ); }
+        public static Rectangle ObtRectangBoton( lll1I1 recorte ) { return RectSimple( recorte ); }
         public static Rectangle RectSimple( TiposGraficosSimple tiposgraficos )
         {
             switch ( tiposgraficos )
@@ -187,35 +190,37 @@ namespace JuegoElectrico
                     return Rectangle.Empty;
             }
         }
-        public static Rectangle RectElem( Elementos elem )
+        public static Rectangle ll1l1( llIlIl elem ) { return RectElem( elem ); }
+        public static Rectangle ll111( int pos ) { return UCilindro( pos ); }
+        public static Rectangle RectElem( llIlIl elem )
         {
             switch ( elem )
             {
-                case Elementos.Pila:
+                case llIlIl.lIIlI:
                     return RectSimple( TiposGraficosSimple.ElementoPila );
 
-                case Elementos.PruebaRuido:
+                case llIlIl.lIIl1:
                     return RectSimple( TiposGraficosSimple.ElementoPruebaRuido );
 
-                case Elementos.PruebaVoltaje:
+                case llIlIl.lIIIl:
                     return RectSimple( TiposGraficosSimple.ElementoPruebaVoltaje );
 
-                case Elementos.Resistencia:
+                case llIlIl.lIII1:
                     return RectSimple( TiposGraficosSimple.ElementoResistencia );
 
-                case Elementos.Condensador:
+                case llIlIl.lIIII:
                     return RectSimple( TiposGraficosSimple.ElementoCondensador );
 
-                case Elementos.BobinaConNucleo:
+                case llIlIl.lII1l:
                     return RectSimple( TiposGraficosSimple.ElementoBobina );
 
-                case Elementos.Cable:
+                case llIlIl.lII1I:
                     return RectSimple( TiposGraficosSimple.ElementoCable );
 
-                case Elementos.InterruptorAbierto:
+                case llIlIl.lII11:
                     return RectSimple( TiposGraficosSimple.ElementoInterruptor );
 
-                case Elementos.Vacio:
+                case llIlIl.lI1ll:
                     return RectSimple( TiposGraficosSimple.ElementoVacio );
 
                 default:

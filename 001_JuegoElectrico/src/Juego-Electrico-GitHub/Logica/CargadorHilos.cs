@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Storage;
+
+namespace JuegoElectrico
+{
+    // Carga en un hilo aparte los archivos de una pantalla y el circuito que se va a usar
+    public class CargadorHilos
+    {
+        public enum Lista { Opciones, Correr, CorrerCircuito, Editor, EditorCircuito }
+
+        public Dictionary<string, Texture2D> ll1ll = new Dictionary<string, Texture2D>();
+        public Dictionary<string, Model> ll1lI = new Dictionary<string, Model>();
+        public List<llllll> ll1II;
+        public List<DatosCircuito.Elementos> ll1I1;
+        public short[] ll11l;
+        public Texture2D[] ll11I;
+        public bool Completo;
+        public bool Procesado;
+
+        // Superficies del suelo en el orden de sus celdas (como en el catálogo de materiales del editor)
+        static readonly string[] Superficies = {
+            "Hierba", "Hierba2", "Hierba3", "Hierba4", "Hierba5", "Hierba6", "Hierba7", "Hierba8", "Hierba9", "Hierba10", "Hierba11",
+            "Tierra", "Tierra3", "Tierra4", "Hierba_Tierra", "Hierba_Tierra2", "Hierba_Tierra3", "Hierba_Tierra4", "Hierba_Tierra5",
+            "Arena", "Arena2", "Arena3", "Arena4", "Arena5", "Arena6", "Arena7", "Arena8", "Cem1", "Cem2", "Cem3", "Cem4", "Cem5" };
+
+        ContentManager Contenido;
+        string[] Archivos;
+        int NumTexturas;
+        Lista Tipo;
+        StorageContainer Circuitos;
+        string Circuito;
+        GraphicsDevice Dispositivo;
+
+        public CargadorHilos(ContentManager contenido, string[] archivos, int numTexturas, Lista lista, StorageContainer circuitos, string circuito, GraphicsDevice gd)
+        {
+            Contenido = contenido;
+            Archivos = archivos;
+            NumTexturas = numTexturas;
+            Tipo = lista;
+            Circuitos = circuitos;
+            Circuito = circuito;
+            Dispositivo = gd;
+        }
+
+        public void Procesar()
+        {
+            try
+            {
+                for (int n = 0; n < Archivos.Length; n++)
+                {
+                    if (n < NumTexturas) ll1ll[Archivos[n]] = Contenido.Load<Texture2D>(Archivos[n]);
+                    else ll1lI[Archivos[n]] = Contenido.Load<Model>(Archivos[n]);
+                }
+                if (Tipo == Lista.CorrerCircuito || Tipo == Lista.EditorCircuito)
+                {
+                    llI11 guardado;
+                    using (System.IO.Stream datos = Circuitos.OpenFile(Circuito, System.IO.FileMode.Open))
+                        guardado = (llI11)new XmlSerializer(typeof(llI11)).Deserialize(datos);
+                    ll1II = guardado.Cables;
+                    ll1I1 = guardado.E;
+                    ll11l = guardado.Ma;
+                }
+                else if (Tipo == Lista.Correr)
+                {
+                    DatosCircuito.CircuitoDatos datos = Contenido.Load<DatosCircuito.CircuitoDatos>(Circuito);
+                    ll1II = new List<llllll>();
+                    foreach (DatosCircuito.PistasDatos pista in datos.pistas)
+                        ll1II.Add(new llllll((lllllI)pista.tipo, pista.angulo, pista.posicion, pista.anguloCurva, pista.longitud));
+                    ll1I1 = new List<DatosCircuito.Elementos>(datos.elementos);
+                    ll11l = datos.suelo;
+                }
+                if (ll1II != null && (ll1II.Count == 0 || ll1I1 == null || ll11l == null || ll11l.Length != 960))
+                    throw new InvalidOperationException("Circuito incompleto: " + Circuito);
+                if (Tipo == Lista.Correr || Tipo == Lista.CorrerCircuito)
+                {
+                    llIlII[] superficies = new llIlII[Superficies.Length];
+                    for (int n = 0; n < Superficies.Length; n++)
+                        superficies[n] = new llIlII(ll1lI["Model/Mod_Base"], ll1ll["Model/Tex_Base" + Superficies[n]], Matrix.Identity);
+                    ll11I = GeneradorMateriales.GenerarMateriales(ll11l, Dispositivo, superficies);
+                }
+            }
+            catch (Exception error)
+            {
+                Console.Error.WriteLine("CargadorHilos: " + error.Message);
+                Procesado = true;
+            }
+            Completo = true;
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace JuegoElectrico
+{
+    enum EstadoPartida { Inicio, CuentaAtras, Carrera, Final };
+}

@@ -1,0 +1,123 @@
+using System.Collections.Generic;
+using JuegoElectrico;
+using Microsoft.Xna.Framework;
+using Xunit;
+using llIIl = JuegoElectrico.Car;
+using lllIl1 = JuegoElectrico.Poligono;
+using lllIIl = JuegoElectrico.Segmento;
+
+// Reglas de las piezas que no necesitan la ventana del juego: coche y pista, choques, conductor
+// de la CPU, desbloqueos y geometría.
+public class ReglasTests
+{
+    // Una recta completa hacia -Z seguida de una curva de 90º a la izquierda y otra recta
+    static List<llllll> Tramo()
+    {
+        return new List<llllll>
+        {
+            new llllll(lllllI.l1I11, 0, Vector3.Zero, 0, 10),
+            new llllll(lllllI.l11ll, 0, new Vector3(0, 0, -10), 90, 10),
+            new llllll(lllllI.l1I11, 90, new Vector3(-10, 0, -10), 0, 10),
+        };
+    }
+
+    static llIIl CocheEn(List<llllll> piezas, int pieza, float recorrido, int carril)
+    {
+        llIIl coche = new llIIl(piezas[pieza], recorrido, carril, false, llIlIl.lIIlI);
+        coche.l1l11();
+        return coche;
+    }
+
+    // Avanza el coche con el acelerador dado hasta que sale de la pista o llega a la última pieza
+    static void Conducir(llIIl coche, List<llllll> piezas, float acelerador)
+    {
+        for (int paso = 0; paso < 600 && coche.lIllI == 0 && coche.ll1ll != piezas[2]; paso++)
+            FisicaCoche.Actualizar(coche, piezas, 1 / 60.0, acelerador);
+    }
+
+    [Fact]
+    public void ElCocheAceleraPasaALaSiguientePiezaYSeSaleEnUnaCurvaDemasiadoRapida()
+    {
+        List<llllll> piezas = Tramo();
+        llIIl rapido = CocheEn(piezas, 0, 0, 1);
+        FisicaCoche.Actualizar(rapido, piezas, 1 / 60.0, 1);
+        float velocidad = rapido.lI1ll;
+        FisicaCoche.Actualizar(rapido, piezas, 1 / 60.0, 1);
+        Assert.True(rapido.lI1ll > velocidad && velocidad > 0);
+
+        rapido.lI1ll = 120;
+        Conducir(rapido, piezas, 1);
+        Assert.NotEqual(0, rapido.lIllI);
+        Assert.Same(piezas[1], rapido.ll1ll);
+
+        llIIl lento = CocheEn(piezas, 0, 0, 1);
+        Conducir(lento, piezas, 0.2f);
+        Assert.Equal(0, lento.lIllI);
+        Assert.Same(piezas[2], lento.ll1ll);
+    }
+
+    [Fact]
+    public void DosCochesQueSeTocanChocan()
+    {
+        List<llllll> piezas = Tramo();
+        llIIl delante = CocheEn(piezas, 0, 3, 1);
+        llIIl detras = CocheEn(piezas, 0, 1, 1);
+        detras.lI1ll = 40;
+        Assert.True(lll111.ColisionDeCoches(detras, delante, piezas) > 0);
+
+        llIIl otroCarril = CocheEn(piezas, 0, 3, 2);
+        Assert.Equal(0, lll111.ColisionDeCoches(detras, otroCarril, piezas));
+    }
+
+    [Fact]
+    public void LaCpuLevantaElPieAnteUnaCurvaCerrada()
+    {
+        List<llllll> piezas = new List<llllll>
+        {
+            new llllll(lllllI.l1I11, 0, Vector3.Zero, 0, 10),
+            new llllll(lllllI.l1I11, 0, new Vector3(0, 0, -10), 0, 10),
+            new llllll(lllllI.l1I11, 0, new Vector3(0, 0, -20), 0, 10),
+            new llllll(lllllI.l1I11, 0, new Vector3(0, 0, -30), 0, 10),
+            new llllll(lllllI.l11ll, 0, new Vector3(0, 0, -40), 90, 10),
+            new llllll(lllllI.l1I11, 90, new Vector3(-10, 0, -40), 0, 10),
+        };
+        Assert.True(Acelerador(piezas, 0) > Acelerador(piezas, 3));
+    }
+
+    // Lo que pide la CPU tras unos instantes a 60 por hora desde el principio de la pieza dada
+    static float Acelerador(List<llllll> piezas, int pieza)
+    {
+        llIIl coche = CocheEn(piezas, pieza, 8, 1);
+        coche.lI1ll = 60;
+        Score cpu = new Score(2);
+        for (int paso = 0; paso < 5; paso++)
+            cpu.ScoreBajar(coche, piezas, 1 / 60.0);
+        return cpu.FactordeBajada;
+    }
+
+    [Fact]
+    public void UnElementoSoloSeDesbloqueaConElResultadoQuePideSuRegla()
+    {
+        int[] resultados = { 0, 0, 0, 1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1 };
+        UnlockTable tabla = new UnlockTable(resultados);
+        Assert.True(tabla.l1ll1(llllIl.ll1ll));
+        Assert.False(tabla.l1ll1(llllIl.ll1lI));
+        resultados[3] = 2;
+        Assert.True(tabla.l1ll1(llllIl.ll1lI));
+        Assert.True(tabla.l1lII(0));
+        Assert.False(tabla.l1lII(3));
+    }
+
+    [Fact]
+    public void PoligonosQueSeSolapanYSegmentosQueSeCruzan()
+    {
+        Poligono a = new Poligono(new List<Vector2> { new Vector2(0, 0), new Vector2(0, 2), new Vector2(2, 2), new Vector2(2, 0) });
+        Poligono b = new Poligono(new List<Vector2> { new Vector2(1, 1), new Vector2(1, 3), new Vector2(3, 3), new Vector2(3, 1) });
+        Poligono c = new Poligono(new List<Vector2> { new Vector2(5, 5), new Vector2(5, 6), new Vector2(6, 6), new Vector2(6, 5) });
+        Assert.True(lllIl1.ll1l1(a, b));
+        Assert.False(lllIl1.ll1l1(a, c));
+        Assert.True(lllIl1.lIIl1(a, new Vector2(1, 1)));
+        Assert.True(lllIIl.ll1II(new Segmento(new Vector2(0, 0), new Vector2(2, 2)), new Segmento(new Vector2(0, 2), new Vector2(2, 0))));
+        Assert.False(lllIIl.ll1II(new Segmento(new Vector2(0, 0), new Vector2(1, 0)), new Segmento(new Vector2(0, 1), new Vector2(1, 1))));
+    }
+}
