@@ -10,11 +10,16 @@ namespace JuegoElectrico
         {
             using (lllll juego = new lllll())
             {
-                MandoTeclado.Conectar(juego);
-                // XNA elige el multimuestreo que admite la pantalla; MonoGame pide 32 muestras y falla donde no las hay
-                juego.Graphic.PreparingDeviceSettings += (o, e) => e.GraphicsDeviceInformation.PresentationParameters.MultiSampleCount = 4;
+                Preparar(juego);
                 juego.Run();
             }
+        }
+        // Lo que el inicio añade al juego antes de correrlo: el mando de teclado donde no hay mando, y el
+        // multimuestreo que la pantalla admite (XNA lo elige; MonoGame pide 32 muestras y falla donde no las hay)
+        internal static void Preparar(lllll juego)
+        {
+            MandoTeclado.Conectar(juego);
+            juego.Graphic.PreparingDeviceSettings += (o, e) => e.GraphicsDeviceInformation.PresentationParameters.MultiSampleCount = 4;
         }
     }
 #endif

@@ -1,0 +1,164 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Microsoft.Xna.Framework.Content;
+using System.Reflection;
+using System.Xml.Serialization;
+using JuegoElectrico;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Storage;
+using Xunit;
+using llI11 = JuegoElectrico.CircuitoGuardado;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// El juego tal como lo une el programa, cuadro a cuadro en la pantalla que da Xvfb. Hay un solo juego
+// para todas las pruebas: MonoGame no vuelve a abrir OpenAL ni SDL en el mismo proceso tras cerrarlos.
+public class PrincipalTests : IDisposable
+{
+    static Principal unico;
+    readonly string raiz = Path.Combine(Path.GetTempPath(), "ERC-" + Guid.NewGuid().ToString("N"));
+    readonly Principal juego;
+
+    public PrincipalTests()
+    {
+        Environment.SetEnvironmentVariable("JUEGOELECTRICO_SAVE_ROOT", raiz);
+        juego = Juego();
+        if (juego.Estado == EstadosPrincipales.Opciones) SalirDeOpciones(-1);
+        HastaQue(juego, () => juego.Estado == EstadosPrincipales.EnMenu);
+    }
+
+    internal static Principal Juego()
+    {
+        if (unico == null)
+        {
+            unico = new Principal();
+            Program.Preparar(unico);
+        }
+        return unico;
+    }
+
+    public void Dispose()
+    {
+        if (Directory.Exists(raiz)) Directory.Delete(raiz, true);
+    }
+
+    // Un cuadro como los del bucle de MonoGame, que además atiende lo que los hilos de carga piden a la tarjeta
+    static readonly Action AtenderHilos = (Action)Delegate.CreateDelegate(typeof(Action),
+        typeof(Game).Assembly.GetType("Microsoft.Xna.Framework.Threading").GetMethod("Run", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic));
+
+    internal static void HastaQue(Game juego, Func<bool> condicion, int cuadros = 3000)
+    {
+        for (int n = 0; n < cuadros && !condicion(); n++)
+        {
+            juego.RunOneFrame();
+            AtenderHilos();
+        }
+        Assert.True(condicion());
+    }
+
+    T Pantalla<T>() { return juego.Components.OfType<T>().Single(); }
+
+    // Lo que hace la pantalla de inicio al pulsar Start: elige el dispositivo y sale
+    void ElegirDispositivo()
+    {
+        juego.device = StorageDevice.EndShowSelector(StorageDevice.BeginShowSelector(null, null));
+        EntradaMando.DefinirJugador(lll1ll.IlIl1, PlayerIndex.One);
+        juego.Estado = EstadosPrincipales.SalirMenu;
+    }
+
+    void SalirDeOpciones(int boton)
+    {
+        Pantalla<lll11>().ll1Il = boton;
+        juego.Estado = EstadosPrincipales.SalirOpciones;
+    }
+
+    [Fact]
+    public void LaPresentacionAcabaYElMenuLlevaAlEditorAlInicioYFuera()
+    {
+        Assert.Single(juego.Components.OfType<PantallaInicio>());
+
+        ElegirDispositivo();
+        HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
+        juego.Args.Modo = -1; // nuevo circuito, como lo deja el menú
+        SalirDeOpciones(4);
+        HastaQue(juego, () => juego.Estado == EstadosPrincipales.Editando);
+
+        juego.Estado = EstadosPrincipales.SalirEditor;
+        HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
+        SalirDeOpciones(-1);
+        HastaQue(juego, () => juego.Estado == EstadosPrincipales.EnMenu);
+
+        ElegirDispositivo();
+        HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
+        bool saliendo = false;
+        EventHandler<ExitingEventArgs> alSalir = (o, e) => { saliendo = true; e.Cancel = true; };
+        juego.Exiting += alSalir;
+        SalirDeOpciones(3);
+        HastaQue(juego, () => saliendo, 5);
+        juego.Exiting -= alSalir;
+        juego.Estado = EstadosPrincipales.Menu;
+    }
+
+    [Fact]
+    public void LaConfiguracionSeLeeTrasElInicioYSinElla()
+    {
+        DatosCircuito.ParConfig guardada = new DatosCircuito.ParConfig { idi = 1, volm = 3, vole = 4, circ = new int[24] };
+        Directory.CreateDirectory(Path.Combine(raiz, juego.FileName));
+        using (Stream datos = File.Create(Path.Combine(raiz, juego.FileName, "config.sav")))
+            new XmlSerializer(typeof(DatosCircuito.ParConfig)).Serialize(datos, guardada);
+        ElegirDispositivo();
+        HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
+        Assert.Equal(3, juego.ParConfig.volm);
+        Assert.Equal(3, Audio.MusicVolume);
+        Assert.Equal(4, Audio.EffectsVolume);
+
+        File.WriteAllText(Path.Combine(raiz, juego.FileName, "config.sav"), "<ParConfig><volm>");
+        SalirDeOpciones(-1);
+        HastaQue(juego, () => juego.Estado == EstadosPrincipales.EnMenu);
+        ElegirDispositivo();
+        HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
+        Assert.Equal(10, juego.ParConfig.volm);
+        Assert.Equal(-1, juego.ParConfig.circ[3]);
+    }
+
+    CargadorHilos Cargar(CargadorHilos.Lista lista, string[] archivos, int texturas, StorageContainer circuitos, string circuito)
+    {
+        CargadorHilos cargador = new CargadorHilos(new ContentManager(juego.Services, "Content"), archivos, texturas, lista, circuitos, circuito, juego.GraphicsDevice);
+        new Thread(cargador.Procesar).Start();
+        HastaQue(juego, () => cargador.Completo);
+        return cargador;
+    }
+
+    [Fact]
+    public void ElCargadorDaLasPiezasElementosYSueloDeUnCircuitoPropioYDeUnoGuardado()
+    {
+        string[] superficies = Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Content", "Model"), "Tex_Base*.xnb")
+            .Select(f => "Model/" + Path.GetFileNameWithoutExtension(f)).Append("Model/Mod_Base").ToArray();
+        CargadorHilos propio = Cargar(CargadorHilos.Lista.Correr, superficies, 32, null, "Circuitos/cir01");
+        Assert.False(propio.Procesado);
+        Assert.Single(propio.ll1II, p => p.ll1ll == lllllI.l11l1);
+        Assert.Equal(960, propio.ll11l.Length);
+        Assert.Equal(2, propio.ll11I.Length);
+
+        StorageDevice dispositivo = StorageDevice.EndShowSelector(StorageDevice.BeginShowSelector(null, null));
+        StorageContainer circuitos = dispositivo.EndOpenContainer(dispositivo.BeginOpenContainer(juego.ContainerName1, null, null));
+        llI11 guardado = new llI11 { Cables = propio.ll1II, E = new List<DatosCircuito.Elementos> { new DatosCircuito.Elementos { tipo = 27, posicion = new Vector3(30, 0, 20) } }, Ma = new short[960] };
+        guardado.Ma[41] = 5;
+        using (Stream datos = circuitos.CreateFile("Mio"))
+            new XmlSerializer(typeof(llI11)).Serialize(datos, guardado);
+        CargadorHilos leido = Cargar(CargadorHilos.Lista.EditorCircuito, new string[0], 0, circuitos, "Mio");
+        Assert.False(leido.Procesado);
+        Assert.Equal(guardado.Cables.Select(p => (p.ll1ll, p.ll1lI, p.ll1l1, p.ll1Il, p.ll1II)), leido.ll1II.Select(p => (p.ll1ll, p.ll1lI, p.ll1l1, p.ll1Il, p.ll1II)));
+        Assert.Equal(27, leido.ll1I1.Single().tipo);
+        Assert.Equal(5, leido.ll11l[41]);
+
+        Assert.True(Cargar(CargadorHilos.Lista.CorrerCircuito, new string[0], 0, circuitos, "NoExiste").Procesado);
+        using (Stream datos = circuitos.CreateFile("Roto"))
+            datos.Write(new byte[] { 60, 88, 62 });
+        Assert.True(Cargar(CargadorHilos.Lista.EditorCircuito, new string[0], 0, circuitos, "Roto").Procesado);
+        circuitos.Dispose();
+    }
+}
