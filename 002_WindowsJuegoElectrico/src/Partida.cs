@@ -69,6 +69,8 @@ namespace JuegoElectrico
         EstadoPartida estado = EstadoPartida.Inicio;
         bool fla_pausa;
         Cronometro cuentaAtras;
+        Cronometro tiempoCarrera;
+        llll1I guardarResultado;
 
         public Partida(Game jueg) : base(jueg)
         {
@@ -179,6 +181,15 @@ namespace JuegoElectrico
                 else cuentaAtras.Reanudar();
 
             }
+            if (fla_pausa && (EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.Back)))
+            {
+                Resultado = 0;
+                juegoActual.Estado = EstadosPrincipales.SalirCorrer;
+            }
+            if (fla_pausa && EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.Y))
+                juegoActual.Estado = EstadosPrincipales.ReiniciarCorrer;
+            if (guardarResultado != null && guardarResultado.ll1Il(juegoActual) != 0)
+                guardarResultado = null;
 
             if(!fla_pausa)
             {
@@ -193,7 +204,10 @@ namespace JuegoElectrico
                 if( estado == EstadoPartida.CuentaAtras)
                 {
                     if (cuentaAtras.Transcurrido().TotalSeconds >= 3)
+                    {
                         estado = EstadoPartida.Carrera;
+                        tiempoCarrera = new Cronometro();
+                    }
                 }
                 else if (estado == EstadoPartida.Carrera || estado == EstadoPartida.Final)
                 {
@@ -201,6 +215,11 @@ namespace JuegoElectrico
                     if (EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.Back))
                     {
                         Resultado = 0;
+                        juegoActual.Estado = EstadosPrincipales.SalirCorrer;
+                    }
+                    if (estado == EstadoPartida.Final && (EntradaMando.RecienPresionado(Keys.Enter) || EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.A) || EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.Y)))
+                    {
+                        Resultado = EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.Y) ? 1 : 2;
                         juegoActual.Estado = EstadosPrincipales.SalirCorrer;
                     }
                     if(EntradaMando.Pulsado(Keys.T) || EntradaMando.Pulsado(lll1ll.IlIl1, Buttons.DPadUp))
@@ -291,6 +310,9 @@ namespace JuegoElectrico
                     if(numeroVueltas>0 && ((numeroVueltasJ1>numeroVueltas) || (numeroVueltasJ2 > numeroVueltas))) 
                     {
                         estado = EstadoPartida.Final;
+                        tiempoCarrera.Detener();
+                        if (!juegoActual.Args.l1Il1 && juegoActual.Args.l1Ill >= 0 && primera_posicion == 1)
+                            GuardarReto(juegoActual.ParConfig.circ, juegoActual.Args.l1Ill, juegoActual.Args.l1IlI);
                     }
                 }
             }
@@ -412,7 +434,12 @@ namespace JuegoElectrico
 
 
             if (fla_pausa)
+            {
                 coleccionSprite.DrawString(fuente, "PAUSA", new Vector2(600, 300), Color.Red);
+                coleccionSprite.DrawString(fuente, "Start: " + lll1lI.lIlll(lll1Il.l1111) + "   Y: " + lll1lI.lIlll(lll1Il.Illll) + "   Back: " + lll1lI.lIlll(lll1Il.IlllI), new Vector2(330, 340), Color.Yellow);
+            }
+            if (tiempoCarrera != null)
+                coleccionSprite.DrawString(fuente, tiempoCarrera.Texto(), new Vector2(580, 20), Color.Yellow);
             
 
             if (estado == EstadoPartida.CuentaAtras)
@@ -451,9 +478,18 @@ namespace JuegoElectrico
                     else
                         coleccionSprite.DrawString(fuente, "Derrota", new Vector2(600, 400), Color.Red);
                 }
+                coleccionSprite.DrawString(fuente, "A: " + lll1lI.lIlll(lll1Il.Ill1l) + "   Y: " + lll1lI.lIlll(lll1Il.IllI1), new Vector2(420, 650), Color.Yellow);
             }
             coleccionSprite.End();
             
+        }
+        // El reto ganado da la medalla de la dificultad elegida y lo que ésta desbloquea (X 1: circuito Y)
+        void GuardarReto(int[] resultados, int circuito, int medalla)
+        {
+            foreach (Point desbloqueo in lllIll.GetNewUnlocks(circuito, medalla, resultados[circuito]))
+                if (desbloqueo.X == 1 && resultados[desbloqueo.Y - 1] < 0) resultados[desbloqueo.Y - 1] = 0;
+            resultados[circuito] = Math.Max(resultados[circuito], medalla);
+            guardarResultado = new llll1I();
         }
         public void DibujarModelo_Basico(Model modelo, Matrix posicion)
         {

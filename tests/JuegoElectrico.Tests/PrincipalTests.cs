@@ -16,7 +16,7 @@ using llI11 = JuegoElectrico.CircuitoGuardado;
 
 // El juego tal como lo une el programa, cuadro a cuadro en la pantalla que da Xvfb. Hay un solo juego
 // para todas las pruebas: MonoGame no vuelve a abrir OpenAL ni SDL en el mismo proceso tras cerrarlos.
-public class PrincipalTests : IDisposable
+public partial class PrincipalTests : IDisposable
 {
     static Principal unico;
     readonly string raiz = Path.Combine(Path.GetTempPath(), "ERC-" + Guid.NewGuid().ToString("N"));
