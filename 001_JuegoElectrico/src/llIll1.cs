@@ -10,14 +10,14 @@ using Microsoft.Xna.Framework.Media;
 
 namespace JuegoElectrico
 {
-    class Coche : llIlII
+    class llIll1 : llIlII
     {
         public Matrix RuedaDelanteraDerecha;
         public Matrix RuedaDelanteraIzquierda;
         public Matrix RuedaTraseraDerecha;
         public Matrix RuedaTraseraIzquierda;
         public Matrix Interior;
-        public Coche(Model modelo, Texture2D textura) : base(modelo, textura, Matrix.Identity)
+        public llIll1(Model modelo, Texture2D textura) : base(modelo, textura, Matrix.Identity)
         {
             Illll = modelo;
             RuedaDelanteraDerecha = Illll.Bones["Rueda-DD"].Transform;
@@ -26,7 +26,7 @@ namespace JuegoElectrico
             RuedaTraseraIzquierda = Illll.Bones["Rueda-TI"].Transform;
             Interior = Illll.Bones["Interior"].Transform;
         }
-        public Coche(Model modelo, Texture2D textura, Texture2D texturaBrillo) : base(modelo, textura, texturaBrillo, Matrix.Identity)
+        public llIll1(Model modelo, Texture2D textura, Texture2D texturaBrillo) : base(modelo, textura, texturaBrillo, Matrix.Identity)
         {
             Illll = modelo;
             RuedaDelanteraDerecha = Illll.Bones["Rueda-DD"].Transform;

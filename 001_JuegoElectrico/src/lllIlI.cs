@@ -22,6 +22,8 @@ namespace JuegoElectrico
         {
             return l1Ill(a, b);
         }
+        public static float NormalizarAnguloRadianesCeroMedio(float angulo) { return l1l1l(angulo); }
+        public static float DiferenciaEntreAnguloRadianes(float a, float b) { return l1Ill(a, b); }
         // ángulo de orientación de un vector del plano XZ
         public static float l1III(Vector2 vector)
         {

@@ -64,7 +64,7 @@ namespace JuegoElectrico
         List<OpcionEfecto> luces1;
         List<OpcionEfecto> luces2;
         Score ia_coche;
-        Coche coche01model;
+        llIll1 coche01model;
 
         EstadoPartida estado = EstadoPartida.Inicio;
         bool fla_pausa;
@@ -137,11 +137,11 @@ namespace JuegoElectrico
             model_figura06 = contenedor.Load<Model>("Model/Pista06");
             model_figura07 = contenedor.Load<Model>("Model/Pista07");
             model_figura08 = contenedor.Load<Model>("Model/Pista08");
-            model_coche01 = contenedor.Load<Model>(Coche.NombreModelo((llIlIl)juegoActual.Args.l1IIl));
-            model_coche02 = contenedor.Load<Model>(Coche.NombreModelo((llIlIl)juegoActual.Args.l1III));
+            model_coche01 = contenedor.Load<Model>(llIll1.NombreModelo((llIlIl)juegoActual.Args.l1IIl));
+            model_coche02 = contenedor.Load<Model>(llIll1.NombreModelo((llIlIl)juegoActual.Args.l1III));
             model_SalaSuelo = contenedor.Load<Model>("Model/Sala-Suelo");
             model_SalaPared = contenedor.Load<Model>("Model/Sala-Pared");
-            textura_coche01 = contenedor.Load<Texture2D>(Coche.NombreTextura((llIlIl)juegoActual.Args.l1IIl));
+            textura_coche01 = contenedor.Load<Texture2D>(llIll1.NombreTextura((llIlIl)juegoActual.Args.l1IIl));
             textura_suelo = contenedor.Load<Texture2D>("Model/Tex_Suelo");
 
             
@@ -166,7 +166,7 @@ namespace JuegoElectrico
             model_SalaPoste = new ModelEjem(contenedor.Load<Model>("Model/Sala-Poste"), contenedor.Load<Texture2D>("Model/Tex_Poste"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
             model_SalaTecho = new ModelEjem(contenedor.Load<Model>("Model/Sala-Techo"), contenedor.Load<Texture2D>("Model/Tex_Techo"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
             
-            coche01model = new Coche(model_coche01, textura_coche01);
+            coche01model = new llIll1(model_coche01, textura_coche01);
 
 
         }
@@ -798,5 +798,6 @@ namespace JuegoElectrico
         {
             UnloadContent();
         }
+        public void Finalizar() { Terminar(); }
     }
 }

@@ -42,7 +42,8 @@ namespace JuegoElectrico
         IIll1, IIlIl, IIlII, IIlI1, IIl1l, IIl1I, IIl11, IIIll, IIIlI, IIIl1,
         IIIIl, IIIII, IIII1, III1l, III1I, III11, II1ll, II1lI, II1l1, II1Il,
         II1II, II1I1, II11l, II11I, II111, I1lll, I1llI,
-        Acelerar, Frenar, Girar, Turbo, PulsaContinuar
+        Acelerar, Frenar, Girar, Turbo, PulsaContinuar,
+        Español = lIlIl, Ingles = lIlII, Cargando = Ill11
     }
     public enum lll1ll : int
     {
@@ -72,7 +73,8 @@ namespace JuegoElectrico
     }
     public enum lllllI : int
     {
-        l1I11, l11ll, l11lI, l11l1
+        l1I11, l11ll, l11lI, l11l1,
+        Recta = l1I11, Curva = l11ll, Cruce = l11lI, Meta = l11l1
     }
     public enum lllI1 : int
     {

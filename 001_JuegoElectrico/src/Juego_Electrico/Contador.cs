@@ -12,5 +12,7 @@ namespace JuegoElectrico
             ll1ll = elTiempo;
         }
         public static TimeSpan ll1ll = TimeSpan.Zero;
+        public static ref TimeSpan tiempo => ref ll1ll;
+        public static void Actualizar(TimeSpan elTiempo) { Tiempo(elTiempo); }
     }
 }

@@ -142,4 +142,23 @@ namespace JuegoElectrico
             return metaPasada;
         }
     }
+
+    // El coche de la física de 002 (Correr, IA, Pista, Editor); la partida usa llIIl.
+    public class Coche
+    {
+        public Pista idPista;
+        public float distancia, velocidad, fuerza_motor, frenada, peso, giro, giro_desviacion, indice_derrape, indice_agarre, indice_salidaRecta, inclinacionY, rotacion_rueda;
+        public int carrril, fueraDePista;
+        public bool invertirDireccion;
+        public Vector3 fueraDePistaPosicion;
+        public double fueraDePistaTiempo;
+
+        public Coche(Pista pista, float dist, int carril, bool invertir = false)
+        {
+            idPista = pista;
+            distancia = dist;
+            carrril = carril;
+            invertirDireccion = invertir;
+        }
+    }
 }

@@ -2,16 +2,16 @@ using System;
 
 namespace JuegoElectrico
 {
-    class Cronometro
+    class Temporizador
     {
         private TimeSpan tiempo_inicial;
         private TimeSpan incremento = TimeSpan.Zero;
         private bool enPausa = false;
-        public Cronometro()
+        public Temporizador()
         {
             tiempo_inicial = TiempoActual.tiempo;
         }
-        public Cronometro(TimeSpan increment)
+        public Temporizador(TimeSpan increment)
         {
             tiempo_inicial = TiempoActual.tiempo;
             incremento = increment;

@@ -24,7 +24,7 @@ namespace JuegoElectrico
         public PartidaOpciones partidaOpciones;
 
         Introduccion introduccion;
-        Menu menuPrincipal;
+        lll11 menuPrincipal;
         Partida partida;
         Editor editor;
 
@@ -142,13 +142,13 @@ namespace JuegoElectrico
                 //MENU PRINCIPAL
                 case EstadoJuego.MenuCargar:
                     CargarNombresTexturas(0);
-                    menuPrincipal = new Menu(this);
+                    menuPrincipal = new lll11(this);
                     estadoJuego = EstadoJuego.MenuInicio;
                     break;
                 case EstadoJuego.MenuInicio:
                     if (cargando)
                     {
-                        CargarTexturas(menuPrincipal.contenedor);
+                        CargarTexturas(menuPrincipal.ll1l1);
                     }
                     else
                     {
@@ -159,17 +159,17 @@ namespace JuegoElectrico
                 case EstadoJuego.Menu:
                     break;
                 case EstadoJuego.MenuFin:
-                    if (menuPrincipal.opcion == 3)
+                    if (menuPrincipal.ll1Il == 3)
                         this.Exit();
-                    else if (menuPrincipal.opcion == 0)
+                    else if (menuPrincipal.ll1Il == 0)
                         estadoJuego = EstadoJuego.PartidaCargar;
-                    else if (menuPrincipal.opcion == 4)
+                    else if (menuPrincipal.ll1Il == 4)
                         estadoJuego = EstadoJuego.EditorCargar;
-                    else if (menuPrincipal.opcion == -1)
+                    else if (menuPrincipal.ll1Il == -1)
                         estadoJuego = EstadoJuego.ElegirPerfilInicio;
 
                     Components.Remove(menuPrincipal);
-                    menuPrincipal.Finalizar();
+                    menuPrincipal.III1I();
                     menuPrincipal = null;
                     break;
                 //PARTIDA
@@ -315,4 +315,6 @@ namespace JuegoElectrico
             iconoCarga_rotacion += 0.07f;
         }
     }
+
+    public enum EstadoJuego { Inicio, IntroduccionInicio, Introduccion, IntroduccionFin, ElegirPerfilInicio, MenuCargar, MenuInicio, Menu, MenuFin, PartidaCargar, PartidaInicio, Partida, PartidaFin, PartidaFinyCarga, EditorCargar, EditorInicio, Editor, EditorFin }
 }

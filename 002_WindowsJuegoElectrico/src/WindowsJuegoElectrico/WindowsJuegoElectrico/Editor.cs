@@ -679,7 +679,7 @@ namespace JuegoElectrico
             efecto_World.SetValue(posicion);
             efecto_View.SetValue(camara.View());
             efecto_Proje.SetValue(camara.Projection());
-            efecto_Vista.SetValue(camara.vista - camara.posicion);
+            efecto_Vista.SetValue(camara.ll1lI - camara.posicion);
             efecto_Posicion.SetValue(camara.posicion);
             efecto_Texture.SetValue(textura_pared);
 
@@ -707,7 +707,7 @@ namespace JuegoElectrico
             propio.Parameters["View"].SetValue(camara.View());
             propio.Parameters["Projection"].SetValue(camara.Projection());
 
-            propio.Parameters["Camara_Direccion"].SetValue(camara.vista - camara.posicion);
+            propio.Parameters["Camara_Direccion"].SetValue(camara.ll1lI - camara.posicion);
             propio.Parameters["Camara_Posicion"].SetValue(camara.posicion);
 
             propio.Parameters["ModelTextura"].SetValue(mod3D.textura);
@@ -736,7 +736,7 @@ namespace JuegoElectrico
             propio.Parameters["LuzColorDiffuse"].SetValue(colorD);
             propio.Parameters["LuzColorSpecular"].SetValue(colorS);
             propio.Parameters["LuzSpecularPotencia"].SetValue(spotcla);
-            propio.Parameters["LuzPixelShader"].SetValue(pixel);
+            for (int i = 0; i < luces.Count; i++) propio.Parameters["LuzPixelShader"].Elements[i].SetValue(pixel[i]);
             propio.Parameters["LuzTipo"].SetValue(tipo);
             propio.Parameters["LuzPosicion"].SetValue(posicion);
             propio.Parameters["LuzDegradado"].SetValue(degrad);
@@ -783,7 +783,7 @@ namespace JuegoElectrico
             efecto_World.SetValue(posicion);
             efecto_View.SetValue(camara.View());
             efecto_Proje.SetValue(camara.Projection());
-            efecto_Vista.SetValue(camara.vista - camara.posicion);
+            efecto_Vista.SetValue(camara.ll1lI - camara.posicion);
             efecto_Posicion.SetValue(camara.posicion);
             efecto_Texture.SetValue(textura_pared);
             efecto_NumeroLuces.SetValue(3);
@@ -791,7 +791,7 @@ namespace JuegoElectrico
             efecto_LuzColorD.SetValue(new Vector4[] { new Vector4(0.8f, 0.8f, 0.8f, 1), new Vector4(0.8f, 0.8f, 0.8f, 1), new Vector4(0.5f, 0.5f, 0.5f, 1) });
             efecto_LuzColorS.SetValue(new Vector4[] { new Vector4(0, 0, 0, 1), new Vector4(0, 0, 0, 1), new Vector4(0, 0, 0, 1) });
             efecto_LuzSPotencia.SetValue(new float[] { 32, 0, 0 });
-            efecto_LuzPixelShader.SetValue(new bool[] { false, false, false });
+            for (int i = 0; i < 3; i++) efecto_LuzPixelShader.Elements[i].SetValue(false);
             efecto_LuzTipo.SetValue(new int[] { 1, 1, 1 });
             efecto_LuzPosicion.SetValue(new Vector3[] { new Vector3(95, 95, 70), new Vector3(40, 95, 70), new Vector3(0,0,0) });
             efecto_LuzDegradado.SetValue(new float[] { 200, 150, 0 });

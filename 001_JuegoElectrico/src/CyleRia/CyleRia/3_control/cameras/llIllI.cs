@@ -24,6 +24,22 @@ namespace JuegoElectrico
         public ref Matrix proyeccion => ref ll111;
         public Matrix ObtenerVista() { return l1III(); }
         public Matrix ObtenerProyeccion() { return l1II1(); }
+        public ref Vector3 posicion => ref ll1ll;
+        public ref float rotacionVertical => ref ll1Il;
+        public Matrix View() { return l1III(); }
+        public Matrix Projection() { return l1II1(); }
+        public void Adelante(GameTime tiempo) { lIl11(tiempo); }
+        public void Atras(GameTime tiempo) { lIIlI(tiempo); }
+        public void Izquierda(GameTime tiempo) { lIIIl(tiempo); }
+        public void Derecha(GameTime tiempo) { lIII1(tiempo); }
+        public void GirarIzquierda(GameTime tiempo) { lII1I(tiempo); }
+        public void GirarDerecha(GameTime tiempo) { lI1ll(tiempo); }
+        public void Arriba(GameTime tiempo) { lI1l1(tiempo); }
+        public void Abajo(GameTime tiempo) { lI1II(tiempo); }
+        public void GirarArriba(GameTime tiempo) { lI11l(tiempo); }
+        public void GirarAbajo(GameTime tiempo) { lI111(tiempo); }
+        public void Mover(Vector2 movimiento, GameTime tiempo) { l1llI(movimiento, tiempo); }
+        public void Girar(Vector2 giro, GameTime tiempo) { l1lII(giro, tiempo); }
         public llIllI(Vector3 posicion, float relacionAspecto)
         {
             ll1ll = posicion;

@@ -26,6 +26,8 @@ namespace JuegoElectrico
         }
         public TimeSpan ll1II() { return Transcurrido(); }
         public TimeSpan tiempotranscurrido() { return Transcurrido(); }
+        public TimeSpan Tiempo() { return Transcurrido(); }
+        public void Pausa() { Detener(); }
         public void Detener()
         {
             if (!detenido)

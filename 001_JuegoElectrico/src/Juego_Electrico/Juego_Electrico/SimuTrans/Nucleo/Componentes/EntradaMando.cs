@@ -50,6 +50,15 @@ namespace JuegoElectrico
         public static Vector2 l1II1(Jugador jugador) { return StickIzquierdo(jugador); }
         public static float l1I1I(Jugador jugador) { return GatilloDerecho(jugador); }
         public static float l11ll(Jugador jugador) { return GatilloIzquierdo(jugador); }
+        public static void IniciarMando(Jugador jugador, PlayerIndex indice) { DefinirJugador(jugador, indice); }
+        public static void Actualizar() { Actualiza(); }
+        public static bool PulsadoEnCualquierMando(Buttons boton) { return AlgunMandoPulsa(boton); }
+        public static bool Pulsada(Keys tecla) { return RecienPresionado(tecla); }
+        public static bool Pulsada(Jugador jugador, Buttons boton) { return RecienPresionado(jugador, boton); }
+        public static bool Precionada(Keys tecla) { return Pulsado(tecla); }
+        public static bool Precionada(Jugador jugador, Buttons boton) { return Pulsado(jugador, boton); }
+        public static Vector2 PadDerecho(Jugador jugador) { return StickDerecho(jugador); }
+        public static Vector2 PadIzquierdo(Jugador jugador) { return StickIzquierdo(jugador); }
 
         static bool buscarbotonnuevo = false;
 
