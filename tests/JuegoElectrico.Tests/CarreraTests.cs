@@ -19,7 +19,7 @@ public partial class PrincipalTests
         HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
         // Lo que deja el menú para un reto de una vuelta en el primer circuito
         juego.Args.l1lI1 = false; juego.Args.l1Il1 = false; juego.Args.l1Ill = 0; juego.Args.l1l1l = 1;
-        juego.Args.l1IIl = 0; juego.Args.l1III = 1; juego.Args.l1IlI = 1;
+        juego.Args.l1IIl = 0; juego.Args.l1III = 1; juego.Args.l1IlI = 1; juego.Args.l1l1I = "Circuitos/cir01";
         SalirDeOpciones(0);
         HastaQue(juego, () => juego.Estado == EstadosPrincipales.CargandoCorrer && !juego.Cargando.EnProceso(), 6000);
         // Pulsar A en la pantalla de los controles
