@@ -31,17 +31,18 @@ static partial class Generador
         foreach (var n in Nombres("Mod_Persiana Sala-Persiana")) Modelo(n, Cuerpo(-20, 99, 10, 20, 99.5f, 40));
         Modelo("Mod_Rodapie", Cuerpo(-150, 99.5f, 0, 150, 100, 2));
         Modelo("Sala-Poste", Cuerpo(-1, -1, 0, 1, 1, 60));
+        // The editor's furniture (drawn where its model puts it): against the back wall, behind the board.
+        Modelo("Mod_Baul", Cuerpo(-122, 90, 0, -114, 95, 4));
+        Modelo("Mod_IntBaul", Cuerpo(-121.5f, 90.5f, 0, -114.5f, 94.5f, 3.8f));
+        Modelo("Mod_CajaCarton2", Cuerpo(110, 91, 0, 116, 97, 4));
+        Modelo("Mod_EquipoMusica", Cuerpo(60, 94, 0, 72, 99, 6));
+        Modelo("Mod_Estanteria", Cuerpo(-60, 96, 0, -40, 99, 20));
         Modelo("Sala-Techo", Cuerpo(-150, -100, 60, 150, 100, 61));
         foreach (var n in Nombres("Mod_Cubo Mod_Esfera cube")) Modelo(n, Cuerpo(-0.5f, -0.5f, -0.5f, 0.5f, 0.5f, 0.5f));
 
         // Scenery (editor elements).
         Modelo("Mod_Arbol", Cuerpo(-1.5f, -1.5f, 0, 1.5f, 1.5f, 6));
         Modelo("Mod_Bandera", Cuerpo(-0.2f, -0.2f, 0, 0.2f, 0.2f, 5));
-        Modelo("Mod_Baul", Cuerpo(-2, -1.2f, 0, 2, 1.2f, 2));
-        Modelo("Mod_IntBaul", Cuerpo(-1.8f, -1, 0, 1.8f, 1, 1.8f));
-        Modelo("Mod_CajaCarton2", Cuerpo(-1.5f, -1.5f, 0, 1.5f, 1.5f, 2));
-        Modelo("Mod_EquipoMusica", Cuerpo(-3, -1.5f, 0, 3, 1.5f, 3));
-        Modelo("Mod_Estanteria", Cuerpo(-5, -1, 0, 5, 1, 10));
         foreach (var n in Nombres("Mod_Grada Mod_Grada02 Mod_Grada03")) Modelo(n, Cuerpo(-5, -2.5f, 0, 5, 2.5f, 4));
         Modelo("Mod_Letrero", Cuerpo(-3, -0.2f, 0, 3, 0.2f, 3));
         Modelo("Mod_Meta", Cuerpo(-6, -0.5f, 0, 6, 0.5f, 6));

@@ -50,7 +50,7 @@ namespace JuegoElectrico
             if (l1l1I == lllI1.IIlI1I || l1l1I == lllI1.IIlI11)
             {
                 llIlII I1l1lI = I1lIIl(l1IIl);
-                I1l1lI.MundoObjeto = Matrix.CreateTranslation(0, 0.05f, 0) * l1IIl.lI11l();
+                I1l1lI.MundoObjeto = l1IIl.lI11l() * Matrix.CreateTranslation(0, 0.05f, 0);
                 I1lIl.Dibujar_Color(I1l1lI, l1l11, l11lI ? new Vector3(1, 0.2f, 0.2f) : new Vector3(0.2f, 1, 0.2f));
             }
 
@@ -88,7 +88,7 @@ namespace JuegoElectrico
                 for (int I1l1l1 = 0; I1l1l1 + 1 < I1l11l.Length; I1l1l1 += 2)
                 {
                     l1llI.DrawString(l1lIl, I1l11l[I1l1l1], new Vector2(60, 535 + 25 * (I1l1l1 / 2)), Color.Yellow);
-                    l1llI.DrawString(l1lIl, I1l11l[I1l1l1 + 1], new Vector2(160, 535 + 25 * (I1l1l1 / 2)), Color.White);
+                    l1llI.DrawString(l1lIl, I1l11l[I1l1l1 + 1], new Vector2(200, 535 + 25 * (I1l1l1 / 2)), Color.White);
                 }
             }
 
@@ -182,7 +182,7 @@ namespace JuegoElectrico
                     l1llI.Draw(I1lI1, new Rectangle(I1l11l.Right, I1l11l.Y, 4, I1l11l.Height), Color.Yellow);
                 }
             }
-            l1llI.DrawString(l1lIl, "A " + lll1lI.lIlll(lll1Il.lIIl1) + "    B " + lll1lI.lIlll(lll1Il.lII1I), new Vector2(200, 580), Color.White);
+            l1llI.DrawString(l1lIl, "A " + lll1lI.lIlll((lll1Il)92) + "    B " + lll1lI.lIlll(lll1Il.lII1I), new Vector2(200, 580), Color.White);
         }
     }
 }
