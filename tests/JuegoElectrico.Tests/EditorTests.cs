@@ -67,25 +67,46 @@ public class EditorTests : IDisposable
         foreach (char c in texto) escrito.Invoke(null, new object[] { null, new TextInputEventArgs(c) });
     }
 
-    void Guardar(string nombre)
+    // Menú de pausa: "Guardar circuito"; con un nombre, lo escribe en el teclado de la Guía cuando se abre
+    void Guardar(string nombre = null)
     {
+        if (Campo<bool>("l11Il")) Pulsar(Buttons.Start);
         Pulsar(Buttons.Start);
         Pulsar(Buttons.DPadDown);
         Pulsar(Buttons.A);
+        if (nombre == null) return;
         PrincipalTests.HastaQue(juego, () => Guide.IsVisible, 50);
-        Escribir(new string('\b', 20) + nombre + "\r");
+        Escribir(new string('\b', 30) + nombre + "\r");
+        PrincipalTests.HastaQue(juego, () => Mensaje() != null, 50);
+    }
+
+    T Campo<T>(string nombre) { return (T)typeof(lllII).GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor); }
+
+    // El texto de la ventana de mensaje que muestra el editor (o null si no hay ninguna)
+    string Mensaje()
+    {
+        object ventana = Campo<object>("I1IlI");
+        return ventana == null ? null : string.Concat((string[])ventana.GetType().GetField("lineas", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ventana)).Replace(" ", "");
+    }
+    static string Texto(int id) { return lll1lI.lIlll((lll1Il)id).Replace(" ", ""); }
+
+    // Un óvalo cerrado de ocho piezas: la primera y la segunda como las dejen las pulsaciones de X dadas
+    void Ovalo(int xPrimera, int xSegunda)
+    {
+        for (int i = 0; i < xPrimera; i++) Pulsar(Buttons.X);
+        Pulsar(Buttons.A);
+        for (int i = 0; i < xSegunda; i++) Pulsar(Buttons.X);
+        Pulsar(Buttons.A);
+        for (int i = 0; i < 2; i++) { Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.A); }
+        Pulsar(Buttons.A); Pulsar(Buttons.A);
+        for (int i = 0; i < 2; i++) { Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.A); }
+        Pulsar(Buttons.A);                                                      // "¿cerrar el circuito?": sí
     }
 
     [Fact]
     public void UnCircuitoCerradoPiezaAPiezaSeGuardaYSeVuelveACargarIgual()
     {
-        Pulsar(Buttons.X); Pulsar(Buttons.A);                                   // cruce
-        Pulsar(Buttons.X); Pulsar(Buttons.X); Pulsar(Buttons.A);                // meta
-        for (int i = 0; i < 2; i++) { Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.A); }
-        Pulsar(Buttons.A); Pulsar(Buttons.A);                                   // dos rectas
-        Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.A);
-        Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.A);  // cierra: "¿cerrar el circuito?"
-        Pulsar(Buttons.A);
+        Ovalo(1, 2);                                                            // cruce, meta, curvas y rectas
 
         Pulsar(Buttons.Y);                                                      // decorado
         Pulsar(Buttons.X); Pulsar(Buttons.A);                                   // catálogo: elemento 0
@@ -94,7 +115,6 @@ public class EditorTests : IDisposable
         Pulsar(Buttons.Y);                                                      // suelo
         Pulsar(Buttons.A);
         Guardar("Ovalo1");
-        PrincipalTests.HastaQue(juego, () => File.Exists(Path.Combine(raiz, juego.ContainerName1, "Ovalo1")), 100);
 
         StorageDevice dispositivo = StorageDevice.EndShowSelector(StorageDevice.BeginShowSelector(null, null));
         StorageContainer circuitos = dispositivo.EndOpenContainer(dispositivo.BeginOpenContainer(juego.ContainerName1, null, null));
@@ -106,5 +126,75 @@ public class EditorTests : IDisposable
         Assert.Equal(new[] { lllllI.l11lI, lllllI.l11l1, lllllI.l11ll, lllllI.l11ll, lllllI.l1I11, lllllI.l1I11, lllllI.l11ll, lllllI.l11ll }, leido.ll1II.Select(p => p.ll1ll));
         Assert.Equal(new[] { 40f, 70f }, leido.ll1I1.Select(e => (float)Math.Round(e.posicion.X)).OrderBy(x => x));
         Assert.Equal(1, leido.ll11l[12 * 40 + 34]);
+    }
+
+    [Fact]
+    public void UnaPiezaFueraDelTableroSeRechazaYUnCierreSinDosRectasCompletasSeDeshace()
+    {
+        Pulsar(Buttons.LeftShoulder);                                           // la primera mira hacia la izquierda
+        for (int i = 0; i < 11; i++) Pulsar(Buttons.A);
+        Assert.Equal(10, Campo<System.Collections.Generic.List<llllll>>("l1Ill").Count);
+        Assert.True(Campo<bool>("l11lI"));
+
+        for (int i = 0; i < 10; i++) Pulsar(Buttons.B);
+        for (int i = 0; i < 4; i++) { Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.A); }
+        Assert.Equal(Texto(78), Mensaje());
+        Assert.Equal(3, Campo<System.Collections.Generic.List<llllll>>("l1Ill").Count);
+        Pulsar(Buttons.A);
+        Assert.Null(Mensaje());
+    }
+
+    [Fact]
+    public void GuardarPideCircuitoCerradoMetaCrucesImparesYUnNombreValido()
+    {
+        Guardar();
+        Assert.Equal(Texto(74), Mensaje());
+        Pulsar(Buttons.A); Pulsar(Buttons.Start);
+        Ovalo(1, 0);                                                            // un cruce y ninguna meta
+        Guardar();
+        Assert.Equal(Texto(75), Mensaje());
+        Pulsar(Buttons.A); Pulsar(Buttons.Start);
+        Pulsar(Buttons.X);                                                      // revisar: el cruce pasa a meta, sin cruces
+        Guardar();
+        Assert.Equal(Texto(76), Mensaje());
+        Pulsar(Buttons.A); Pulsar(Buttons.Start);
+        Pulsar(Buttons.A); Pulsar(Buttons.X);                                   // la segunda pieza, recta completa, pasa a cruce
+        foreach ((string nombre, int texto) in new[] { ("", 69), ("Con espacios", 69), (new string('a', 21), 70) })
+        {
+            Guardar(nombre);
+            Assert.Equal(Texto(texto), Mensaje());
+            Pulsar(Buttons.A);
+            PrincipalTests.HastaQue(juego, () => Guide.IsVisible, 50);     // vuelve a pedir el nombre
+            Escribir("\u001b");
+            PrincipalTests.HastaQue(juego, () => Campo<int>("I1Ill") == -1, 50);
+        }
+        Guardar("Bueno1");
+        Assert.Equal(Texto(73), Mensaje());
+        Assert.True(File.Exists(Path.Combine(raiz, juego.ContainerName1, "Bueno1")));
+        Pulsar(Buttons.A);
+        Guardar("Bueno1");
+        Assert.Equal(Texto(72), Mensaje());
+    }
+
+    [Fact]
+    public void ElDecoradoRechazaLosBloqueadosLosSolapesYPasarDeTrescientos()
+    {
+        Ovalo(1, 2);
+        Pulsar(Buttons.Y);
+        Pulsar(Buttons.X); Pulsar(Buttons.DPadRight); Pulsar(Buttons.A);       // el elemento 1 está bloqueado
+        Assert.Equal(lllI1.IIl1l1, Campo<lllI1>("l1l1I"));
+        Pulsar(Buttons.DPadLeft); Pulsar(Buttons.A);
+        Assert.Equal(lllI1.IIl1lI, Campo<lllI1>("l1l1I"));
+        System.Collections.Generic.List<DatosCircuito.Elementos> elementos = Campo<System.Collections.Generic.List<DatosCircuito.Elementos>>("l1III");
+        Pulsar(Buttons.A);                                                      // encima de la pista
+        Assert.Empty(elementos);
+        Pulsar(4, Vector2.UnitX); Pulsar(Buttons.A);
+        Pulsar(Buttons.A);                                                      // encima del que acaba de poner
+        Assert.Single(elementos);
+        for (int i = 0; i < 298; i++) elementos.Add(new DatosCircuito.Elementos { posicion = new Vector3(-90, 0, 55) });
+        Pulsar(2, Vector2.UnitX); Pulsar(Buttons.A);
+        Assert.Equal(300, elementos.Count);
+        Pulsar(2, Vector2.UnitX); Pulsar(Buttons.A);
+        Assert.Equal(300, elementos.Count);
     }
 }
