@@ -1,0 +1,151 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Xml.Serialization;
+using JuegoElectrico;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+using llI11 = JuegoElectrico.CircuitoGuardado;
+
+// Lo que el juego guarda (config.sav y circuitos) y su sonido, llevados con el teclado y el mando de
+// teclado por los menús del juego único de PrincipalTests.
+public class GuardadoTests : IDisposable
+{
+    readonly string raiz = Path.Combine(Path.GetTempPath(), "ERC-" + Guid.NewGuid().ToString("N"));
+    readonly Principal juego;
+
+    public GuardadoTests()
+    {
+        Environment.SetEnvironmentVariable("JUEGOELECTRICO_SAVE_ROOT", raiz);
+        juego = PrincipalTests.Juego();
+        if (juego.Estado == EstadosPrincipales.Opciones)
+        {
+            juego.Components.OfType<lll11>().Single().ll1Il = -1;
+            juego.Estado = EstadosPrincipales.SalirOpciones;
+        }
+        PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.EnMenu);
+    }
+
+    public void Dispose()
+    {
+        Guide.SetTrialModeForTests(true);
+        if (Directory.Exists(raiz)) Directory.Delete(raiz, true);
+    }
+
+    [DllImport("libSDL2-2.0.so.0")] static extern IntPtr SDL_GetKeyboardState(out int n);
+    [DllImport("libSDL2-2.0.so.0")] static extern void SDL_JoystickUpdate();
+    [DllImport("libSDL2-2.0.so.0")] static extern int SDL_GetScancodeFromKey(int tecla);
+    static readonly List<Keys> teclas = (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
+    // Una tecla pulsada un cuadro y suelta otro, como la lee el juego (Enter, Escape, flechas, espacio) y como la sigue
+    // el mando de teclado (letras y números, en el estado de teclado de SDL)
+    void Pulsar(params Keys[] lista)
+    {
+        foreach (Keys tecla in lista)
+            foreach (bool abajo in new[] { true, false })
+            {
+                if (abajo) teclas.Add(tecla); else teclas.Remove(tecla);
+                char letra = tecla >= Keys.A && tecla <= Keys.Z ? (char)('a' + (tecla - Keys.A)) : tecla >= Keys.D0 && tecla <= Keys.D9 ? (char)('0' + (tecla - Keys.D0)) : '\0';
+                if (letra != '\0') Marshal.WriteByte(SDL_GetKeyboardState(out _), SDL_GetScancodeFromKey(letra), abajo ? (byte)1 : (byte)0);
+                SDL_JoystickUpdate();
+                PrincipalTests.HastaQue(juego, () => true);
+                juego.RunOneFrame();
+            }
+    }
+
+    void AOpciones()
+    {
+        Pulsar(Keys.P);
+        PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
+    }
+
+    static float Volumen(string categoria)
+    {
+        return ((float[])typeof(AudioCategory).GetField("_volume", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Audio.AudioEngine.GetCategory(categoria)))[0];
+    }
+
+    [Fact]
+    public void EnSonidoSuenaLaMusicaElVolumenBajaSeGuardaYVuelveAlEmpezarOtraVez()
+    {
+        AOpciones();
+        Pulsar(Keys.Right, Keys.Right, Keys.Enter, Keys.D3);
+        PrincipalTests.HastaQue(juego, () => juego.Cancion != null && juego.Cancion.IsPlaying);
+        Pulsar(Keys.D1, Keys.D1, Keys.D1);
+        Assert.Equal(7, Audio.MusicVolume);
+        Assert.Equal((0.7f, 1f), (Volumen("Music"), Volumen("Fx")));
+        Pulsar(Keys.Escape);
+        Assert.Null(juego.Cancion);
+        string config = Path.Combine(raiz, juego.FileName, "config.sav");
+        PrincipalTests.HastaQue(juego, () => File.Exists(config) && new FileInfo(config).Length > 0);
+
+        Pulsar(Keys.Escape);
+        PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.EnMenu);
+        Audio.SetVolumen(10, 10);
+        AOpciones();
+        Assert.Equal((7, 0.7f), (Audio.MusicVolume, Volumen("Music")));
+    }
+
+    [Fact]
+    public void LosVolumenesQuedanEntre0Y10YCadaUnoVaASuCategoria()
+    {
+        Audio.SetVolumen(15, -3);
+        Assert.Equal((10, 0, 1f, 0f), (Audio.EffectsVolume, Audio.MusicVolume, Volumen("Fx"), Volumen("Music")));
+        Audio.EffectUp();
+        Audio.MusicUp();
+        Assert.Equal((10, 1, 1f, 0.1f), (Audio.EffectsVolume, Audio.MusicVolume, Volumen("Fx"), Volumen("Music")));
+        Audio.SetVolumen(0, 10);
+        Audio.EffectDown();
+        Audio.MusicUp();
+        Assert.Equal((0, 10, 0f, 1f), (Audio.EffectsVolume, Audio.MusicVolume, Volumen("Fx"), Volumen("Music")));
+        Assert.Equal(7f, Volumen("Menu"));
+        Audio.SetVolumen(10, 10);
+    }
+
+    void GuardarCircuitos()
+    {
+        DatosCircuito.CircuitoDatos cir01 = juego.Content.Load<DatosCircuito.CircuitoDatos>("Circuitos/cir01");
+        llI11 mio = new llI11 { Cables = cir01.pistas.Select(p => new llllll((lllllI)p.tipo, p.angulo, p.posicion, p.anguloCurva, p.longitud)).ToList(), E = new List<DatosCircuito.Elementos>(), Ma = new short[960] };
+        Directory.CreateDirectory(Path.Combine(raiz, juego.ContainerName1));
+        using (Stream datos = File.Create(Path.Combine(raiz, juego.ContainerName1, "Mio")))
+            new XmlSerializer(typeof(llI11)).Serialize(datos, mio);
+        File.WriteAllText(Path.Combine(raiz, juego.ContainerName1, "Roto"), "<X>");
+    }
+
+    [Fact]
+    public void UnCircuitoGuardadoSeListaSeAbreEnElEditorYSeBorraTrasConfirmarlo()
+    {
+        Guide.SetTrialModeForTests(false);
+        GuardarCircuitos();
+        AOpciones();
+        Pulsar(Keys.Left, Keys.Left, Keys.Enter, Keys.Right, Keys.Enter, Keys.Enter);
+        PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Editando);
+        Assert.Equal(("Mio", -9009), (juego.Args.Circuito, juego.Args.Modo));
+
+        juego.Estado = EstadosPrincipales.SalirEditor;
+        PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
+        Pulsar(Keys.Left, Keys.Left, Keys.Enter, Keys.Right, Keys.Enter, Keys.Down, Keys.Enter);
+        PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
+        Assert.Equal("Roto", juego.Args.Circuito);
+
+        Pulsar(Keys.Left, Keys.Left, Keys.Enter, Keys.Right, Keys.Enter, Keys.C, Keys.Space);
+        Assert.Equal(new[] { "Roto" }, Directory.GetFiles(Path.Combine(raiz, juego.ContainerName1)).Select(Path.GetFileName));
+    }
+
+    [Fact]
+    public void EnPruebaLosCircuitosGuardadosDanElAvisoDeCompraYPagadoSeListan()
+    {
+        AOpciones();
+        Pulsar(Keys.Enter, Keys.Enter, Keys.Right, Keys.Enter, Keys.V, Keys.Space, Keys.Space);
+        Assert.False(Directory.Exists(Path.Combine(raiz, juego.ContainerName1)));
+
+        Guide.SetTrialModeForTests(false);
+        Pulsar(Keys.V);
+        PrincipalTests.HastaQue(juego, () => Directory.Exists(Path.Combine(raiz, juego.ContainerName1)));
+    }
+}
