@@ -36,6 +36,7 @@ public class GuardadoTests : IDisposable
     {
         Guide.SetTrialModeForTests(true);
         if (Directory.Exists(raiz)) Directory.Delete(raiz, true);
+        File.Delete(raiz);
     }
 
     [DllImport("libSDL2-2.0.so.0")] static extern IntPtr SDL_GetKeyboardState(out int n);
@@ -68,6 +69,22 @@ public class GuardadoTests : IDisposable
     static float Volumen(string categoria)
     {
         return ((float[])typeof(AudioCategory).GetField("_volume", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Audio.AudioEngine.GetCategory(categoria)))[0];
+    }
+
+    static int Sonando(string categoria)
+    {
+        return (int)typeof(AudioCategory).GetMethod("GetPlayingInstanceCount", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Audio.AudioEngine.GetCategory(categoria), null);
+    }
+
+    [Fact]
+    public void SinDispositivoElInicioLoAvisaYSigueConLaConfiguracionPorDefecto()
+    {
+        File.WriteAllText(raiz, "");
+        Pulsar(Keys.P);
+        Assert.Equal(EstadosPrincipales.EnMenu, juego.Estado);
+        Pulsar(Keys.Space);
+        PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
+        Assert.Equal((null, 10), (juego.device, juego.ParConfig.volm));
     }
 
     [Fact]
@@ -125,10 +142,11 @@ public class GuardadoTests : IDisposable
         AOpciones();
         Pulsar(Keys.Left, Keys.Left, Keys.Enter, Keys.Right, Keys.Enter, Keys.Enter);
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Editando);
-        Assert.Equal(("Mio", -9009), (juego.Args.Circuito, juego.Args.Modo));
+        Assert.Equal(("Mio", -9009, 1), (juego.Args.Circuito, juego.Args.Modo, Sonando("Music")));
 
         juego.Estado = EstadosPrincipales.SalirEditor;
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
+        Assert.Equal(0, Sonando("Music"));
         Pulsar(Keys.Left, Keys.Left, Keys.Enter, Keys.Right, Keys.Enter, Keys.Down, Keys.Enter);
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
         Assert.Equal("Roto", juego.Args.Circuito);
