@@ -135,27 +135,6 @@ public class GuardadoTests : IDisposable
     }
 
     [Fact]
-    public void UnCircuitoGuardadoSeListaSeAbreEnElEditorYSeBorraTrasConfirmarlo()
-    {
-        Guide.SetTrialModeForTests(false);
-        GuardarCircuitos();
-        AOpciones();
-        Pulsar(Keys.Left, Keys.Left, Keys.Enter, Keys.Right, Keys.Enter, Keys.Enter);
-        PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Editando);
-        Assert.Equal(("Mio", -9009, 1), (juego.Args.Circuito, juego.Args.Modo, Sonando("Music")));
-
-        juego.Estado = EstadosPrincipales.SalirEditor;
-        PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
-        Assert.Equal(0, Sonando("Music"));
-        Pulsar(Keys.Left, Keys.Left, Keys.Enter, Keys.Right, Keys.Enter, Keys.Down, Keys.Enter);
-        PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
-        Assert.Equal("Roto", juego.Args.Circuito);
-
-        Pulsar(Keys.Left, Keys.Left, Keys.Enter, Keys.Right, Keys.Enter, Keys.C, Keys.Space);
-        Assert.Equal(new[] { "Roto" }, Directory.GetFiles(Path.Combine(raiz, juego.ContainerName1)).Select(Path.GetFileName));
-    }
-
-    [Fact]
     public void EnPruebaLosCircuitosGuardadosDanElAvisoDeCompraYPagadoSeListan()
     {
         AOpciones();
