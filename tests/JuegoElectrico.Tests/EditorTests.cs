@@ -24,9 +24,7 @@ public class EditorTests : IDisposable
         juego = PrincipalTests.Juego();
         if (juego.Estado == EstadosPrincipales.Opciones) SalirDeOpciones(-1);
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.EnMenu);
-        juego.device = StorageDevice.EndShowSelector(StorageDevice.BeginShowSelector(null, null));
-        EntradaMando.DefinirJugador(lll1ll.IlIl1, PlayerIndex.One);
-        juego.Estado = EstadosPrincipales.SalirMenu;
+        PrincipalTests.ElegirDispositivo(juego);
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
         juego.Args.Modo = -1;
         SalirDeOpciones(4);
@@ -43,11 +41,7 @@ public class EditorTests : IDisposable
         if (Directory.Exists(raiz)) Directory.Delete(raiz, true);
     }
 
-    void SalirDeOpciones(int boton)
-    {
-        juego.Components.OfType<lll11>().Single().ll1Il = boton;
-        juego.Estado = EstadosPrincipales.SalirOpciones;
-    }
+    void SalirDeOpciones(int boton) { PrincipalTests.SalirDeOpciones(juego, boton); }
 
     // Un cuadro del editor con estos botones recién pulsados (y el stick izquierdo durante esos segundos), y otro con todo suelto
     void Pulsar(float segundos, Vector2 stick, params Buttons[] botones)

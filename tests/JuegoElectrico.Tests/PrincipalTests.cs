@@ -59,21 +59,21 @@ public partial class PrincipalTests : IDisposable
         Assert.True(condicion());
     }
 
-    T Pantalla<T>() { return juego.Components.OfType<T>().Single(); }
-
     // Lo que hace la pantalla de inicio al pulsar Start: elige el dispositivo y sale
-    void ElegirDispositivo()
+    internal static void ElegirDispositivo(Principal juego)
     {
         juego.device = StorageDevice.EndShowSelector(StorageDevice.BeginShowSelector(null, null));
         EntradaMando.DefinirJugador(lll1ll.IlIl1, PlayerIndex.One);
         juego.Estado = EstadosPrincipales.SalirMenu;
     }
+    void ElegirDispositivo() { ElegirDispositivo(juego); }
 
-    void SalirDeOpciones(int boton)
+    internal static void SalirDeOpciones(Principal juego, int boton)
     {
-        Pantalla<lll11>().ll1Il = boton;
+        juego.Components.OfType<lll11>().Single().ll1Il = boton;
         juego.Estado = EstadosPrincipales.SalirOpciones;
     }
+    void SalirDeOpciones(int boton) { SalirDeOpciones(juego, boton); }
 
     [Fact]
     public void LaPresentacionAcabaYElMenuLlevaAlEditorAlInicioYFuera()
