@@ -309,10 +309,13 @@ namespace JuegoElectrico
 
                     if(numeroVueltas>0 && ((numeroVueltasJ1>numeroVueltas) || (numeroVueltasJ2 > numeroVueltas))) 
                     {
+                        if (estado != EstadoPartida.Final)
+                        {
+                            tiempoCarrera.Detener();
+                            if (!juegoActual.Args.l1Il1 && juegoActual.Args.l1Ill >= 0 && primera_posicion == 1)
+                                GuardarReto(juegoActual.ParConfig.circ, juegoActual.Args.l1Ill, juegoActual.Args.l1IlI);
+                        }
                         estado = EstadoPartida.Final;
-                        tiempoCarrera.Detener();
-                        if (!juegoActual.Args.l1Il1 && juegoActual.Args.l1Ill >= 0 && primera_posicion == 1)
-                            GuardarReto(juegoActual.ParConfig.circ, juegoActual.Args.l1Ill, juegoActual.Args.l1IlI);
                     }
                 }
             }

@@ -43,16 +43,7 @@ public class EditorTests : IDisposable
 
     void SalirDeOpciones(int boton) { PrincipalTests.SalirDeOpciones(juego, boton); }
 
-    // Un cuadro del editor con estos botones recién pulsados (y el stick izquierdo durante esos segundos), y otro con todo suelto
-    void Pulsar(float segundos, Vector2 stick, params Buttons[] botones)
-    {
-        EntradaMando.EstadosJug[0].Viejo = new GamePadState();
-        EntradaMando.EstadosJug[0].Actual = new GamePadState(stick, Vector2.Zero, 0, 0, botones);
-        editor.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(segundos)));
-        EntradaMando.EstadosJug[0].Viejo = EntradaMando.EstadosJug[0].Actual = new GamePadState();
-        editor.Update(new GameTime());
-        juego.RunOneFrame();
-    }
+    void Pulsar(float segundos, Vector2 stick, params Buttons[] botones) { PrincipalTests.Pulsar(juego, editor, segundos, stick, botones); }
     void Pulsar(params Buttons[] botones) { Pulsar(0, Vector2.Zero, botones); }
 
     static void Escribir(string texto)

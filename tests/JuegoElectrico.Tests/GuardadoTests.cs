@@ -48,16 +48,18 @@ public class GuardadoTests : IDisposable
     // el mando de teclado (letras y números, en el estado de teclado de SDL)
     void Pulsar(params Keys[] lista)
     {
-        foreach (Keys tecla in lista)
-            foreach (bool abajo in new[] { true, false })
-            {
-                if (abajo) teclas.Add(tecla); else teclas.Remove(tecla);
-                char letra = tecla >= Keys.A && tecla <= Keys.Z ? (char)('a' + (tecla - Keys.A)) : tecla >= Keys.D0 && tecla <= Keys.D9 ? (char)('0' + (tecla - Keys.D0)) : '\0';
-                if (letra != '\0') Marshal.WriteByte(SDL_GetKeyboardState(out _), SDL_GetScancodeFromKey(letra), abajo ? (byte)1 : (byte)0);
-                SDL_JoystickUpdate();
-                PrincipalTests.HastaQue(juego, () => true);
-                juego.RunOneFrame();
-            }
+        PrincipalTests.EnElHilo(() =>
+        {
+            foreach (Keys tecla in lista)
+                foreach (bool abajo in new[] { true, false })
+                {
+                    if (abajo) teclas.Add(tecla); else teclas.Remove(tecla);
+                    char letra = tecla >= Keys.A && tecla <= Keys.Z ? (char)('a' + (tecla - Keys.A)) : tecla >= Keys.D0 && tecla <= Keys.D9 ? (char)('0' + (tecla - Keys.D0)) : '\0';
+                    if (letra != '\0') Marshal.WriteByte(SDL_GetKeyboardState(out _), SDL_GetScancodeFromKey(letra), abajo ? (byte)1 : (byte)0);
+                    SDL_JoystickUpdate();
+                    juego.RunOneFrame();
+                }
+        });
     }
 
     void AOpciones()
@@ -132,6 +134,54 @@ public class GuardadoTests : IDisposable
         using (Stream datos = File.Create(Path.Combine(raiz, juego.ContainerName1, "Mio")))
             new XmlSerializer(typeof(llI11)).Serialize(datos, mio);
         File.WriteAllText(Path.Combine(raiz, juego.ContainerName1, "Roto"), "<X>");
+    }
+
+    // Editor → Mis circuitos, hasta que la lista se lee del dispositivo (un paso por cuadro)
+    void MisCircuitos()
+    {
+        Pulsar(Keys.Left, Keys.Left, Keys.Enter, Keys.Right, Keys.Enter);
+        lll11 menu = juego.Components.OfType<lll11>().Single();
+        PrincipalTests.HastaQue(juego, () => (int)typeof(lll11).GetField("storageStep", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu) == -1);
+    }
+
+    [Fact]
+    public void UnCircuitoGuardadoSeListaSeAbreEnElEditorYSeBorraTrasConfirmarlo()
+    {
+        Guide.SetTrialModeForTests(false);
+        GuardarCircuitos();
+        AOpciones();
+        MisCircuitos();
+        Pulsar(Keys.Enter);
+        PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Editando);
+        Assert.Equal(("Mio", -9009, 1), (juego.Args.Circuito, juego.Args.Modo, Sonando("Music")));
+
+        juego.Estado = EstadosPrincipales.SalirEditor;
+        PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
+        Assert.Equal(0, Sonando("Music"));
+        MisCircuitos();
+        Pulsar(Keys.Down, Keys.Enter);
+        PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
+        Assert.Equal("Roto", juego.Args.Circuito);
+
+        MisCircuitos();
+        Pulsar(Keys.C, Keys.Space);
+        Assert.Equal(new[] { "Roto" }, Directory.GetFiles(Path.Combine(raiz, juego.ContainerName1)).Select(Path.GetFileName));
+    }
+
+    [Fact]
+    public void EnPruebaElCuartoCircuitoAunqueEsteAbiertoDaElAvisoDeCompraYElTerceroSeCorre()
+    {
+        Directory.CreateDirectory(Path.Combine(raiz, juego.FileName));
+        using (Stream datos = File.Create(Path.Combine(raiz, juego.FileName, "config.sav")))
+            new XmlSerializer(typeof(DatosCircuito.ParConfig)).Serialize(datos, new DatosCircuito.ParConfig { volm = 10, vole = 10, circ = new int[24] });
+        AOpciones();
+        juego.Args.l1l1I = null;
+        Pulsar(Keys.Enter, Keys.Enter, Keys.Enter, Keys.Right, Keys.Right, Keys.Right, Keys.Enter);
+        Assert.NotNull(typeof(lll11).GetField("messageBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(juego.Components.OfType<lll11>().Single()));
+        Assert.Null(juego.Args.l1l1I);
+
+        Pulsar(Keys.Space, Keys.Space, Keys.Left, Keys.Enter);
+        Assert.Equal("Circuitos/cir03", juego.Args.l1l1I);
     }
 
     [Fact]

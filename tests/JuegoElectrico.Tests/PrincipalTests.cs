@@ -3,11 +3,15 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Collections.Concurrent;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
 using Microsoft.Xna.Framework.Content;
 using System.Reflection;
 using System.Xml.Serialization;
 using JuegoElectrico;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Storage;
 using Xunit;
 using llI11 = JuegoElectrico.CircuitoGuardado;
@@ -32,12 +36,44 @@ public partial class PrincipalTests : IDisposable
 
     internal static Principal Juego()
     {
-        if (unico == null)
+        EnElHilo(() =>
         {
+            if (unico != null) return;
             unico = new Principal();
             Program.Preparar(unico);
-        }
+            // El multimuestreo x4 de llvmpipe (Mesa 22) hacía caer el proceso de pruebas de vez en cuando, dentro del
+            // código de sombreado que Mesa compila; las pruebas dibujan sin él
+            unico.Graphic.PreparingDeviceSettings += (o, e) => e.GraphicsDeviceInformation.PresentationParameters.MultiSampleCount = 0;
+        });
         return unico;
+    }
+
+    // La ventana, la tarjeta y SDL se usan desde un solo hilo, como en el juego; xUnit puede pasar de un hilo a
+    // otro entre pruebas, así que todo lo que las toca va a este hilo, que es además el de la interfaz para MonoGame.
+    static readonly BlockingCollection<Action> pendientes = new BlockingCollection<Action>();
+    static readonly Thread hiloJuego = Arrancar();
+
+    static Thread Arrancar()
+    {
+        Thread hilo = new Thread(() =>
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(Game).Assembly.GetType("Microsoft.Xna.Framework.Threading").TypeHandle);
+            foreach (Action accion in pendientes.GetConsumingEnumerable()) accion();
+        }, 16 << 20) { IsBackground = true };
+        hilo.Start();
+        return hilo;
+    }
+
+    internal static void EnElHilo(Action accion)
+    {
+        if (Thread.CurrentThread == hiloJuego) { accion(); return; }
+        ExceptionDispatchInfo error = null;
+        using (ManualResetEventSlim hecho = new ManualResetEventSlim())
+        {
+            pendientes.Add(() => { try { accion(); } catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); } hecho.Set(); });
+            hecho.Wait();
+        }
+        error?.Throw();
     }
 
     public void Dispose()
@@ -51,12 +87,32 @@ public partial class PrincipalTests : IDisposable
 
     internal static void HastaQue(Game juego, Func<bool> condicion, int cuadros = 3000)
     {
-        for (int n = 0; n < cuadros && !condicion(); n++)
+        bool cumplida = false;
+        EnElHilo(() =>
         {
+            for (int n = 0; n < cuadros && !condicion(); n++)
+            {
+                juego.RunOneFrame();
+                AtenderHilos();
+            }
+            cumplida = condicion();
+        });
+        Assert.True(cumplida);
+    }
+
+    // Un cuadro de la pantalla con estos botones del jugador 1 recién pulsados (y el stick izquierdo durante esos
+    // segundos), y otro con todo suelto
+    internal static void Pulsar(Game juego, IUpdateable pantalla, float segundos, Vector2 stick, params Buttons[] botones)
+    {
+        EnElHilo(() =>
+        {
+            EntradaMando.EstadosJug[0].Viejo = new GamePadState();
+            EntradaMando.EstadosJug[0].Actual = new GamePadState(stick, Vector2.Zero, 0, 0, botones);
+            pantalla.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(segundos)));
+            EntradaMando.EstadosJug[0].Viejo = EntradaMando.EstadosJug[0].Actual = new GamePadState();
+            pantalla.Update(new GameTime());
             juego.RunOneFrame();
-            AtenderHilos();
-        }
-        Assert.True(condicion());
+        });
     }
 
     // Lo que hace la pantalla de inicio al pulsar Start: elige el dispositivo y sale

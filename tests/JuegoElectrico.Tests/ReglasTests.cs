@@ -56,6 +56,29 @@ public class ReglasTests
         Assert.Same(piezas[2], lento.ll1ll);
     }
 
+    // La vuelta se cuenta al dejar la meta, no al pasar el cruce, que lleva al coche al otro carril
+    [Fact]
+    public void LaVueltaSeCuentaAlDejarLaMetaYElCruceCambiaDeCarril()
+    {
+        List<llllll> piezas = new List<llllll>
+        {
+            new llllll(lllllI.l11l1, 0, Vector3.Zero, 0, 10),
+            new llllll(lllllI.l1I11, 0, new Vector3(0, 0, -10), 0, 10),
+            new llllll(lllllI.l11lI, 0, new Vector3(0, 0, -20), 0, 10),
+            new llllll(lllllI.l1I11, 0, new Vector3(0, 0, -30), 0, 10),
+        };
+        llIIl coche = CocheEn(piezas, 1, 0, 1);
+        List<(int, int, bool)> recorrido = new List<(int, int, bool)>();
+        for (int paso = 0; paso < 6000 && recorrido.Count < 8; paso++)
+        {
+            llllll antes = coche.ll1ll;
+            bool vuelta = FisicaCoche.Actualizar(coche, piezas, 1 / 60.0, 0.3f);
+            if (coche.ll1ll != antes || vuelta) recorrido.Add((piezas.IndexOf(coche.ll1ll), coche.ll1II, vuelta));
+        }
+        Assert.Equal(0, coche.lIllI);
+        Assert.Equal(new[] { (2, 1, false), (3, 2, false), (0, 2, false), (1, 2, true), (2, 2, false), (3, 1, false), (0, 1, false), (1, 1, true) }, recorrido);
+    }
+
     [Fact]
     public void DosCochesQueSeTocanChocan()
     {

@@ -1,0 +1,89 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Serialization;
+using JuegoElectrico;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+using llIIl = JuegoElectrico.Car;
+
+// La carrera tal como la arranca Principal tras el menú: un reto de una vuelta en el tercer circuito
+public partial class PrincipalTests
+{
+    static T Campo<T>(object objeto, string nombre)
+    {
+        return (T)objeto.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(objeto);
+    }
+
+    static void Poner(object objeto, string nombre, object valor)
+    {
+        objeto.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(objeto, valor);
+    }
+
+    // La pantalla de los controles tras la carga, y A en ella
+    Partida EnCarrera()
+    {
+        HastaQue(juego, () => juego.Estado == EstadosPrincipales.CargandoCorrer && !juego.Cargando.EnProceso(), 6000);
+        Poner(juego, "TodosArchivos", false);
+        HastaQue(juego, () => juego.Estado == EstadosPrincipales.Corriendo);
+        return juego.Components.OfType<Partida>().Single();
+    }
+
+    [Fact]
+    public void LaCpuGanaUnRetoDeUnaVueltaQueNoSeApuntaYOtraVezGanadoApuntaLaMedallaDesbloqueaYGuarda()
+    {
+        ElegirDispositivo();
+        HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
+        // Lo que deja el menú para un reto de una vuelta, un jugador y dificultad 1 en el tercer circuito
+        juego.Args.l1lI1 = false; juego.Args.l1Il1 = false; juego.Args.l1Ill = 2; juego.Args.l1l1l = 1;
+        juego.Args.l1IIl = 0; juego.Args.l1III = 1; juego.Args.l1IlI = 1; juego.Args.l1l1I = "Circuitos/cir03";
+        SalirDeOpciones(0);
+        Partida carrera = EnCarrera();
+        HastaQue(juego, () => Campo<EstadoPartida>(carrera, "estado") == EstadoPartida.Carrera, 600);
+
+        // En pausa la CPU no avanza; al seguir, sí
+        llIIl cpu = Campo<llIIl>(carrera, "coche2");
+        Pulsar(juego, carrera, 0, Vector2.Zero, Buttons.Start);
+        float recorrido = cpu.ll1l1;
+        int cuadros = 0;
+        HastaQue(juego, () => ++cuadros > 30);
+        Assert.Equal(recorrido, cpu.ll1l1);
+        Pulsar(juego, carrera, 0, Vector2.Zero, Buttons.Start);
+        HastaQue(juego, () => cpu.ll1l1 != recorrido, 30);
+
+        // El coche que se sale vuelve a la pista pasado segundo y medio
+        llIIl jugador = Campo<llIIl>(carrera, "coche1");
+        Stopwatch fuera = Stopwatch.StartNew();
+        jugador.lIllI = 2;
+        HastaQue(juego, () => jugador.lIllI == 0, 600);
+        Assert.True(fuera.Elapsed.TotalSeconds >= 1.5);
+
+        HastaQue(juego, () => Campo<EstadoPartida>(carrera, "estado") == EstadoPartida.Final, 20000);
+        Assert.Equal(2, Campo<int>(carrera, "primera_posicion"));
+        Assert.Equal(new[] { 0, -1 }, juego.ParConfig.circ.Skip(2).Take(2));
+
+        // Y en los resultados: la misma carrera otra vez, que el jugador gana por vueltas
+        Pulsar(juego, carrera, 0, Vector2.Zero, Buttons.Y);
+        Assert.Equal(1, carrera.Resultado);
+        carrera = EnCarrera();
+        HastaQue(juego, () => Campo<EstadoPartida>(carrera, "estado") == EstadoPartida.Carrera, 600);
+        Poner(carrera, "numeroVueltasJ1", 2);
+        HastaQue(juego, () => Campo<EstadoPartida>(carrera, "estado") == EstadoPartida.Final, 5);
+        Assert.Equal(1, Campo<int>(carrera, "primera_posicion"));
+        Assert.Equal(new[] { 1, 0 }, juego.ParConfig.circ.Skip(2).Take(2));
+        string config = Path.Combine(raiz, juego.FileName, "config.sav");
+        HastaQue(juego, () => File.Exists(config) && new FileInfo(config).Length > 0);
+        using (Stream datos = File.OpenRead(config))
+            Assert.Equal(new[] { 1, 0 }, ((DatosCircuito.ParConfig)new XmlSerializer(typeof(DatosCircuito.ParConfig)).Deserialize(datos)).circ.Skip(2).Take(2));
+
+        // A en los resultados: el menú vuelve a la elección de circuito, en el tercero
+        Pulsar(juego, carrera, 0, Vector2.Zero, Buttons.A);
+        Assert.Equal(2, carrera.Resultado);
+        HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
+        lll11 menu = juego.Components.OfType<lll11>().Single();
+        Assert.Equal(("CircuitSelect", 3), (Campo<object>(menu, "screen").ToString(), menu.ll1Il));
+    }
+}
