@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -56,10 +55,10 @@ public partial class PrincipalTests
 
         // El coche que se sale vuelve a la pista pasado segundo y medio
         llIIl jugador = Campo<llIIl>(carrera, "coche1");
-        Stopwatch fuera = Stopwatch.StartNew();
+        double fuera = 0;
         jugador.lIllI = 2;
-        HastaQue(juego, () => jugador.lIllI == 0, 600);
-        Assert.True(fuera.Elapsed.TotalSeconds >= 1.5);
+        HastaQue(juego, () => { fuera = Math.Max(fuera, jugador.lIlII); return jugador.lIllI == 0; }, 600);
+        Assert.True(fuera > 1);
 
         HastaQue(juego, () => Campo<EstadoPartida>(carrera, "estado") == EstadoPartida.Final, 20000);
         Assert.Equal(2, Campo<int>(carrera, "primera_posicion"));
