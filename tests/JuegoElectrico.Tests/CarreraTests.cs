@@ -12,7 +12,7 @@ using llIIl = JuegoElectrico.Car;
 // La carrera tal como la arranca Principal tras el menú: un reto de una vuelta en el tercer circuito
 public partial class PrincipalTests
 {
-    static T Campo<T>(object objeto, string nombre)
+    internal static T Campo<T>(object objeto, string nombre)
     {
         return (T)objeto.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(objeto);
     }

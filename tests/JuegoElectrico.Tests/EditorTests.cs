@@ -65,13 +65,13 @@ public class EditorTests : IDisposable
         PrincipalTests.HastaQue(juego, () => Mensaje() != null, 50);
     }
 
-    T Campo<T>(string nombre) { return (T)typeof(lllII).GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor); }
+    T Campo<T>(string nombre) { return PrincipalTests.Campo<T>(editor, nombre); }
 
     // El texto de la ventana de mensaje que muestra el editor (o null si no hay ninguna)
     string Mensaje()
     {
         object ventana = Campo<object>("I1IlI");
-        return ventana == null ? null : string.Concat((string[])ventana.GetType().GetField("lineas", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ventana)).Replace(" ", "");
+        return ventana == null ? null : string.Concat(PrincipalTests.Campo<string[]>(ventana, "lineas")).Replace(" ", "");
     }
     static string Texto(int id) { return lll1lI.lIlll((lll1Il)id).Replace(" ", ""); }
 

@@ -141,7 +141,7 @@ public class GuardadoTests : IDisposable
     {
         Pulsar(Keys.Left, Keys.Left, Keys.Enter, Keys.Right, Keys.Enter);
         lll11 menu = juego.Components.OfType<lll11>().Single();
-        PrincipalTests.HastaQue(juego, () => (int)typeof(lll11).GetField("storageStep", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu) == -1);
+        PrincipalTests.HastaQue(juego, () => PrincipalTests.Campo<int>(menu, "storageStep") == -1);
     }
 
     [Fact]
@@ -177,7 +177,7 @@ public class GuardadoTests : IDisposable
         AOpciones();
         juego.Args.l1l1I = null;
         Pulsar(Keys.Enter, Keys.Enter, Keys.Enter, Keys.Right, Keys.Right, Keys.Right, Keys.Enter);
-        Assert.NotNull(typeof(lll11).GetField("messageBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(juego.Components.OfType<lll11>().Single()));
+        Assert.NotNull(PrincipalTests.Campo<object>(juego.Components.OfType<lll11>().Single(), "messageBox"));
         Assert.Null(juego.Args.l1l1I);
 
         Pulsar(Keys.Space, Keys.Space, Keys.Left, Keys.Enter);

@@ -10,12 +10,18 @@ using lllIIl = JuegoElectrico.Segmento;
 // de la CPU, desbloqueos y geometría.
 public class ReglasTests
 {
+    // La pieza n-ésima de una fila de piezas de 10 hacia -Z
+    static llllll EnFila(lllllI tipo, int n)
+    {
+        return new llllll(tipo, 0, new Vector3(0, 0, -10 * n), 0, 10);
+    }
+
     // Una recta completa hacia -Z seguida de una curva de 90º a la izquierda y otra recta
     static List<llllll> Tramo()
     {
         return new List<llllll>
         {
-            new llllll(lllllI.l1I11, 0, Vector3.Zero, 0, 10),
+            EnFila(lllllI.l1I11, 0),
             new llllll(lllllI.l11ll, 0, new Vector3(0, 0, -10), 90, 10),
             new llllll(lllllI.l1I11, 90, new Vector3(-10, 0, -10), 0, 10),
         };
@@ -62,10 +68,7 @@ public class ReglasTests
     {
         List<llllll> piezas = new List<llllll>
         {
-            new llllll(lllllI.l11l1, 0, Vector3.Zero, 0, 10),
-            new llllll(lllllI.l1I11, 0, new Vector3(0, 0, -10), 0, 10),
-            new llllll(lllllI.l11lI, 0, new Vector3(0, 0, -20), 0, 10),
-            new llllll(lllllI.l1I11, 0, new Vector3(0, 0, -30), 0, 10),
+            EnFila(lllllI.l11l1, 0), EnFila(lllllI.l1I11, 1), EnFila(lllllI.l11lI, 2), EnFila(lllllI.l1I11, 3),
         };
         llIIl coche = CocheEn(piezas, 1, 0, 1);
         List<(int, int, bool)> recorrido = new List<(int, int, bool)>();
@@ -97,10 +100,7 @@ public class ReglasTests
     {
         List<llllll> piezas = new List<llllll>
         {
-            new llllll(lllllI.l1I11, 0, Vector3.Zero, 0, 10),
-            new llllll(lllllI.l1I11, 0, new Vector3(0, 0, -10), 0, 10),
-            new llllll(lllllI.l1I11, 0, new Vector3(0, 0, -20), 0, 10),
-            new llllll(lllllI.l1I11, 0, new Vector3(0, 0, -30), 0, 10),
+            EnFila(lllllI.l1I11, 0), EnFila(lllllI.l1I11, 1), EnFila(lllllI.l1I11, 2), EnFila(lllllI.l1I11, 3),
             new llllll(lllllI.l11ll, 0, new Vector3(0, 0, -40), 90, 10),
             new llllll(lllllI.l1I11, 90, new Vector3(-10, 0, -40), 0, 10),
         };
