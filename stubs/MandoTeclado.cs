@@ -76,6 +76,7 @@ namespace JuegoElectrico
                     if (SDL_IsGameController(i)) return false;
 
                 actualizar = Actualizar;
+                game.Disposed += (s, e) => Array.Clear(mandos);   // SDL_Quit (game disposal) removes the pads
                 for (int p = 0; p < mandos.Length; p++)
                 {
                     codigosBotones[p] = Array.ConvertAll(Botones[p], b => Scancode(b.tecla));
@@ -112,7 +113,6 @@ namespace JuegoElectrico
                         return p > 0;
                     }
                 }
-                game.Disposed += (s, e) => Array.Clear(mandos);   // SDL_Quit (game disposal) removes the pads
                 return true;
             }
             catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
