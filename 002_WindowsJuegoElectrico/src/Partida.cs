@@ -439,7 +439,8 @@ namespace JuegoElectrico
             if (fla_pausa)
             {
                 coleccionSprite.DrawString(fuente, "PAUSA", new Vector2(600, 300), Color.Red);
-                coleccionSprite.DrawString(fuente, "Start: " + lll1lI.lIlll(lll1Il.l1111) + "   Y: " + lll1lI.lIlll(lll1Il.Illll) + "   Back: " + lll1lI.lIlll(lll1Il.IlllI), new Vector2(330, 340), Color.Yellow);
+                string ayudaPausa = "Start: " + lll1lI.lIlll(lll1Il.l1111) + "   Y: " + lll1lI.lIlll(lll1Il.Illll) + "   Back: " + lll1lI.lIlll(lll1Il.IlllI);
+                coleccionSprite.DrawString(fuente, ayudaPausa, new Vector2(640 - fuente.MeasureString(ayudaPausa).X / 2, 340), Color.Yellow);
             }
             if (tiempoCarrera != null)
                 coleccionSprite.DrawString(fuente, tiempoCarrera.Texto(), new Vector2(580, 20), Color.Yellow);

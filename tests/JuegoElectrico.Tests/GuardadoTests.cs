@@ -45,8 +45,10 @@ public class GuardadoTests : IDisposable
     static readonly List<Keys> teclas = (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
     // Una tecla pulsada un cuadro y suelta otro, como la lee el juego (Enter, Escape, flechas, espacio) y como la sigue
-    // el mando de teclado (letras y números, en el estado de teclado de SDL)
-    void Pulsar(params Keys[] lista)
+    // el mando de teclado (letras y números, en el estado de teclado de SDL); con cuadros, pulsada esos cuadros, como dura
+    // una pulsación en un mando
+    void Pulsar(params Keys[] lista) { Pulsar(1, lista); }
+    void Pulsar(int cuadros, params Keys[] lista)
     {
         PrincipalTests.EnElHilo(() =>
         {
@@ -56,8 +58,11 @@ public class GuardadoTests : IDisposable
                     if (abajo) teclas.Add(tecla); else teclas.Remove(tecla);
                     char letra = tecla >= Keys.A && tecla <= Keys.Z ? (char)('a' + (tecla - Keys.A)) : tecla >= Keys.D0 && tecla <= Keys.D9 ? (char)('0' + (tecla - Keys.D0)) : '\0';
                     if (letra != '\0') Marshal.WriteByte(SDL_GetKeyboardState(out _), SDL_GetScancodeFromKey(letra), abajo ? (byte)1 : (byte)0);
-                    SDL_JoystickUpdate();
-                    juego.RunOneFrame();
+                    for (int n = 0; n < (abajo ? cuadros : 1); n++)
+                    {
+                        SDL_JoystickUpdate();
+                        juego.RunOneFrame();
+                    }
                 }
         });
     }
@@ -83,6 +88,8 @@ public class GuardadoTests : IDisposable
     {
         File.WriteAllText(raiz, "");
         Pulsar(Keys.P);
+        PantallaInicio inicio = juego.Components.OfType<PantallaInicio>().Single();
+        PrincipalTests.HastaQue(juego, () => PrincipalTests.Campo<VentanaMensaje>(inicio, "mensaje") != null);
         Assert.Equal(EstadosPrincipales.EnMenu, juego.Estado);
         Pulsar(Keys.Space);
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
@@ -176,11 +183,15 @@ public class GuardadoTests : IDisposable
             new XmlSerializer(typeof(DatosCircuito.ParConfig)).Serialize(datos, new DatosCircuito.ParConfig { volm = 10, vole = 10, circ = new int[24] });
         AOpciones();
         juego.Args.l1l1I = null;
-        Pulsar(Keys.Enter, Keys.Enter, Keys.Enter, Keys.Right, Keys.Right, Keys.Right, Keys.Enter);
-        Assert.NotNull(PrincipalTests.Campo<object>(juego.Components.OfType<lll11>().Single(), "messageBox"));
+        lll11 menu = juego.Components.OfType<lll11>().Single();
+        Pulsar(Keys.Enter, Keys.Enter, Keys.Enter, Keys.Right, Keys.Right, Keys.Right);
+        Pulsar(6, Keys.Z);                                                      // A en el mando: el aviso sigue al soltarla
+        Assert.Equal(10, PrincipalTests.Campo<VentanaMensaje>(menu, "messageBox")?.Codigo);
         Assert.Null(juego.Args.l1l1I);
 
-        Pulsar(Keys.Space, Keys.Space, Keys.Left, Keys.Enter);
+        Pulsar(6, Keys.Z);                                                      // "Comprar juego": nadie ha entrado
+        Assert.Equal(12, PrincipalTests.Campo<VentanaMensaje>(menu, "messageBox")?.Codigo);
+        Pulsar(Keys.Space, Keys.Left, Keys.Enter);
         Assert.Equal("Circuitos/cir03", juego.Args.l1l1I);
     }
 

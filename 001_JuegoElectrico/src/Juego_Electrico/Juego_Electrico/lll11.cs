@@ -141,6 +141,7 @@ namespace JuegoElectrico
                                 else
                                 {
                                     messageBox = new lll11I(ll1l1, lll1lI.lIlll(lll1Il.I1llI), lll1lI.lIlll(lll1Il.l111I), "", 12);
+                                    lllII1.l1ll1(lll1ll.IlIl1, Buttons.A);
                                 }
                             }
                             else messageBox = null;
@@ -397,6 +398,7 @@ namespace JuegoElectrico
                             else if (Guide.IsTrialMode && ll1Il >= 4)
                             {
                                 messageBox = new lll11I(ll1l1, lll1lI.lIlll(lll1Il.II111), lll1lI.lIlll(lll1Il.I1lll), lll1lI.lIlll(lll1Il.lII1I), 10);
+                                lllII1.l1ll1(lll1ll.IlIl1, Buttons.A);
                             }
                             break;
                         case MenuScreen.CarSelect:
