@@ -106,9 +106,26 @@ namespace JuegoElectrico {
             materialDer.SetData(0, new Rectangle(0, 0, resolucion, resolucion), der0, 0, resolucion * resolucion);
             materialDer.SetData(1, new Rectangle(0, 0, resolucion / 2, resolucion / 2), der1, 0, resolucion / 2 * resolucion / 2);
             materialDer.SetData(2, new Rectangle(0, 0, resolucion / 4, resolucion / 4), der2, 0, resolucion / 4 * resolucion / 4);
+            // los mip maps menores, cada uno a la mitad del anterior
+            for (int nivel = 3, lado = resolucion / 8; nivel < materialIzq.LevelCount; nivel++, lado /= 2) {
+                izq2 = Reducir(izq2, lado);
+                der2 = Reducir(der2, lado);
+                materialIzq.SetData(nivel, null, izq2, 0, lado * lado);
+                materialDer.SetData(nivel, null, der2, 0, lado * lado);
+            }
             materiales[0] = materialIzq;
             materiales[1] = materialDer;
             return materiales;
+        }
+        static Color[] Reducir(Color[] previo, int lado) { // cada píxel, la media de cuatro del nivel anterior
+            Color[] reducido = new Color[lado * lado];
+            for (int fy = 0; fy < lado; fy++) {
+                for (int fx = 0; fx < lado; fx++) {
+                    int origen = fy * 2 * lado * 2 + fx * 2;
+                    reducido[fy * lado + fx] = new Color((previo[origen].ToVector4() + previo[origen + 1].ToVector4() + previo[origen + lado * 2].ToVector4() + previo[origen + lado * 2 + 1].ToVector4()) / 4);
+                }
+            }
+            return reducido;
         }
     }
 }

@@ -156,6 +156,7 @@ namespace JuegoElectrico
         protected override void UnloadContent()
         {
             contenido.Unload();
+            spriteBatch.Dispose();
             base.UnloadContent();
         }
         public void Descargar()

@@ -179,6 +179,8 @@ namespace JuegoElectrico
                 fla_pausa = !fla_pausa;
                 if (fla_pausa) cuentaAtras.Detener();
                 else cuentaAtras.Reanudar();
+                if (estado == EstadoPartida.Carrera && fla_pausa) tiempoCarrera.Detener();
+                else if (estado == EstadoPartida.Carrera) tiempoCarrera.Reanudar();
 
             }
             if (fla_pausa && (EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.Back)))
@@ -295,9 +297,9 @@ namespace JuegoElectrico
                                 int indice1 = circuito.IndexOf(coche1.ll1ll);
                                 int indice2 = circuito.IndexOf(coche2.ll1ll);
                                 if (indice1 > indice_meta) indice1 -= indice_meta;
-                                else indice1 = (indice1 + circuito.Count - 1 - indice_meta);
+                                else indice1 = (indice1 + circuito.Count - indice_meta);
                                 if (indice2 > indice_meta) indice2 -= indice_meta;
-                                else indice2 = (indice2 + circuito.Count - 1 - indice_meta);
+                                else indice2 = (indice2 + circuito.Count - indice_meta);
                                 if (indice1 > indice2)
                                     primera_posicion = 1;
                                 else

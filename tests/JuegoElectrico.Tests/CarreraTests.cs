@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -43,13 +44,14 @@ public partial class PrincipalTests
         Partida carrera = EnCarrera();
         HastaQue(juego, () => Campo<EstadoPartida>(carrera, "estado") == EstadoPartida.Carrera, 600);
 
-        // En pausa la CPU no avanza; al seguir, sí
+        // En pausa la CPU no avanza ni corre el tiempo de carrera; al seguir, sí
         llIIl cpu = Campo<llIIl>(carrera, "coche2");
         Pulsar(juego, carrera, 0, Vector2.Zero, Buttons.Start);
         float recorrido = cpu.ll1l1;
+        TimeSpan tiempo = Campo<Cronometro>(carrera, "tiempoCarrera").Transcurrido();
         int cuadros = 0;
         HastaQue(juego, () => ++cuadros > 30);
-        Assert.Equal(recorrido, cpu.ll1l1);
+        Assert.Equal((recorrido, tiempo), (cpu.ll1l1, Campo<Cronometro>(carrera, "tiempoCarrera").Transcurrido()));
         Pulsar(juego, carrera, 0, Vector2.Zero, Buttons.Start);
         HastaQue(juego, () => cpu.ll1l1 != recorrido, 30);
 
@@ -59,6 +61,21 @@ public partial class PrincipalTests
         jugador.lIllI = 2;
         HastaQue(juego, () => { fuera = Math.Max(fuera, jugador.lIlII); return jugador.lIllI == 0; }, 600);
         Assert.True(fuera > 1);
+
+        // Con las mismas vueltas, el coche en la meta va delante del que está en la pieza anterior
+        List<llllll> circuito = Campo<List<llllll>>(carrera, "circuito");
+        int meta = Campo<int>(carrera, "indice_meta");
+        foreach ((llIIl coche, int pieza) in new[] { (jugador, meta), (cpu, (meta + circuito.Count - 1) % circuito.Count) })
+        {
+            coche.ll1ll = circuito[pieza];
+            coche.ll1l1 = 1;
+            coche.l1l11();
+        }
+        Poner(carrera, "numeroVueltasJ1", 1);
+        Poner(carrera, "numeroVueltasJ2", 1);
+        cuadros = 0;
+        HastaQue(juego, () => ++cuadros > 1);
+        Assert.Equal(1, Campo<int>(carrera, "primera_posicion"));
 
         HastaQue(juego, () => Campo<EstadoPartida>(carrera, "estado") == EstadoPartida.Final, 20000);
         Assert.Equal(2, Campo<int>(carrera, "primera_posicion"));

@@ -129,7 +129,7 @@ public class GuardadoTests : IDisposable
         Audio.EffectDown();
         Audio.MusicUp();
         Assert.Equal((0, 10, 0f, 1f), (Audio.EffectsVolume, Audio.MusicVolume, Volumen("Fx"), Volumen("Music")));
-        Assert.Equal(7f, Volumen("Menu"));
+        Assert.Equal(0.7f, Volumen("Menu"));
         Audio.SetVolumen(10, 10);
     }
 
@@ -147,6 +147,10 @@ public class GuardadoTests : IDisposable
     void MisCircuitos()
     {
         Pulsar(Keys.Left, Keys.Left, Keys.Enter, Keys.Right, Keys.Enter);
+        ListaLeida();
+    }
+    void ListaLeida()
+    {
         lll11 menu = juego.Components.OfType<lll11>().Single();
         PrincipalTests.HastaQue(juego, () => PrincipalTests.Campo<int>(menu, "storageStep") == -1);
     }
@@ -173,6 +177,23 @@ public class GuardadoTests : IDisposable
         MisCircuitos();
         Pulsar(Keys.C, Keys.Space);
         Assert.Equal(new[] { "Roto" }, Directory.GetFiles(Path.Combine(raiz, juego.ContainerName1)).Select(Path.GetFileName));
+
+        // Carrera libre → Y: la lista; con el circuito que dejó el editor (-9009), al volver de ella o al fallar
+        // un borrado, la elección queda en el primer circuito y se puede correr
+        lll11 menu = juego.Components.OfType<lll11>().Single();
+        ListaLeida();
+        Pulsar(Keys.Escape, Keys.Escape, Keys.Enter, Keys.Enter, Keys.Right, Keys.Enter, Keys.V);
+        ListaLeida();
+        Pulsar(Keys.Escape);
+        Assert.Equal(1, menu.ll1Il);
+        Pulsar(Keys.V);
+        ListaLeida();
+        Pulsar(Keys.C);
+        File.Delete(Path.Combine(raiz, juego.ContainerName1, "Roto"));
+        Pulsar(Keys.Space);
+        Assert.Equal(("CircuitSelect", 1), (PrincipalTests.Campo<object>(menu, "screen").ToString(), menu.ll1Il));
+        Pulsar(Keys.Enter);
+        Assert.Equal("Circuitos/cir01", juego.Args.l1l1I);
     }
 
     [Fact]

@@ -198,6 +198,10 @@ public partial class PrincipalTests : IDisposable
         Assert.Single(propio.ll1II, p => p.ll1ll == lllllI.l11l1);
         Assert.Equal(960, propio.ll11l.Length);
         Assert.Equal(2, propio.ll11I.Length);
+        // El suelo tiene todos sus mip maps: el de un píxel lleva algo del suelo
+        Color[] ultimo = new Color[1];
+        EnElHilo(() => propio.ll11I[0].GetData(propio.ll11I[0].LevelCount - 1, null, ultimo, 0, 1));
+        Assert.NotEqual(0, ultimo[0].A);
 
         StorageDevice dispositivo = StorageDevice.EndShowSelector(StorageDevice.BeginShowSelector(null, null));
         StorageContainer circuitos = dispositivo.EndOpenContainer(dispositivo.BeginOpenContainer(juego.ContainerName1, null, null));

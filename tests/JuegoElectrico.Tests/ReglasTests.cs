@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using JuegoElectrico;
 using Microsoft.Xna.Framework;
 using Xunit;
@@ -105,6 +106,11 @@ public class ReglasTests
             new llllll(lllllI.l1I11, 90, new Vector3(-10, 0, -40), 0, 10),
         };
         Assert.True(Acelerador(piezas, 0) > Acelerador(piezas, 3));
+
+        // En un anillo de curvas en el mismo sentido la CPU también mira adelante y acaba
+        List<llllll> anillo = new List<llllll>();
+        for (int n = 0; n < 8; n++) anillo.Add(new llllll(lllllI.l11ll, 45 * n, Vector3.Zero, 45, 10));
+        Assert.True(Task.Run(() => Acelerador(anillo, 0)).Wait(10000));
     }
 
     // Lo que pide la CPU tras unos instantes a 60 por hora desde el principio de la pieza dada
@@ -129,6 +135,16 @@ public class ReglasTests
         Assert.True(tabla.l1ll1(llllIl.ll1lI));
         Assert.True(tabla.l1lII(0));
         Assert.False(tabla.l1lII(3));
+
+        // Lo que una carrera anuncia como desbloqueado lo está con ese resultado (X 2: elemento Y, X 3: pieza Y)
+        for (int circuito = 0; circuito < 24; circuito++)
+            for (int resultado = 1; resultado <= 3; resultado++)
+            {
+                int[] tras = new int[24];
+                tras[circuito] = resultado;
+                foreach (Point nuevo in UnlockTable.GetNewUnlocks(circuito, resultado, resultado - 1))
+                    Assert.True(nuevo.X == 1 || (nuevo.X == 2 ? new UnlockTable(tras).l1ll1((llllIl)nuevo.Y) : new UnlockTable(tras).l1lII(nuevo.Y)), circuito + ": " + nuevo);
+            }
     }
 
     [Fact]
@@ -142,5 +158,7 @@ public class ReglasTests
         Assert.True(lllIl1.lIIl1(a, new Vector2(1, 1)));
         Assert.True(lllIIl.ll1II(new Segmento(new Vector2(0, 0), new Vector2(2, 2)), new Segmento(new Vector2(0, 2), new Vector2(2, 0))));
         Assert.False(lllIIl.ll1II(new Segmento(new Vector2(0, 0), new Vector2(1, 0)), new Segmento(new Vector2(0, 1), new Vector2(1, 1))));
+        // La casilla del suelo que pinta el editor: el borde de una casilla negativa es de esa casilla
+        Assert.Equal(new Point(19, 11), GridMath.WorldToCell(GridMath.CellToWorld(new Point(19, 11))));
     }
 }

@@ -34,6 +34,7 @@ namespace JuegoElectrico
                             l1lll.lIlll.l1l11.Dispose();
                             l1lll.lIlll.l1l11 = null;
                             I1Ill = -1;
+                            result = 0; // la respuesta ya se atendió: el mensaje de error queda a la vista
                         }
                     }
                     else if (result == 2)

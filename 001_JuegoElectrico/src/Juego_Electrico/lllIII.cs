@@ -43,9 +43,9 @@ namespace JuegoElectrico
             Point point = Point.Zero;
             point.X = 20 + (int)(position.X / 5);
             point.Y = 12 + (int)(position.Z / 5);
-            if (position.X < 0)
+            if (position.X < 0 && position.X % 5 != 0)
                 point.X--;
-            if (position.Z < 0)
+            if (position.Z < 0 && position.Z % 5 != 0)
                 point.Y--;
             if (point.X >= 40)
                 point.X = 39;

@@ -88,7 +88,7 @@ namespace JuegoElectrico
                     if (Results[5] > 1) return true;
                     return false;
                 case UnlockableItem.Item25:
-                    if (Results[17] > 1) return true;
+                    if (Results[17] > 0) return true;
                     return false;
                 case UnlockableItem.Item26:
                     if (Results[20] > 0) return true;

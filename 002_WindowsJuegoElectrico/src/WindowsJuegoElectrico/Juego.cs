@@ -140,6 +140,7 @@ namespace JuegoElectrico
                     estadoJuego = EstadoJuego.MenuCargar;
                     break;
                 //MENU PRINCIPAL
+                case EstadoJuego.ElegirPerfilInicio:
                 case EstadoJuego.MenuCargar:
                     CargarNombresTexturas(0);
                     menuPrincipal = new lll11(this);
@@ -249,11 +250,11 @@ namespace JuegoElectrico
                 spriteBatch.DrawString(fuente, cargarTexto, new Vector2(200, 500), Color.White);
 
                 spriteBatch.Draw(tex_iconoCarga, new Vector2(1000, 500), null, Color.White, 0,
-                new Vector2(tex_iconoCarga.Height / 2, tex_iconoCarga.Width / 2), 1, SpriteEffects.None, 0);
+                new Vector2(tex_iconoCarga.Width / 2, tex_iconoCarga.Height / 2), 1, SpriteEffects.None, 0);
                 spriteBatch.Draw(tex_iconoCarga2, new Vector2(1000, 500), null, Color.White, iconoCarga_rotacion,
-                new Vector2(tex_iconoCarga2.Height / 2, tex_iconoCarga2.Width / 2), 1, SpriteEffects.None, 0);
+                new Vector2(tex_iconoCarga2.Width / 2, tex_iconoCarga2.Height / 2), 1, SpriteEffects.None, 0);
                 spriteBatch.Draw(tex_iconoCarga3, new Vector2(1000, 500), null, Color.White, iconoCarga_rotacion * 1.3f,
-                new Vector2(tex_iconoCarga3.Height / 2, tex_iconoCarga3.Width / 2), 1, SpriteEffects.None, 0);
+                new Vector2(tex_iconoCarga3.Width / 2, tex_iconoCarga3.Height / 2), 1, SpriteEffects.None, 0);
 
                 spriteBatch.End();
             }

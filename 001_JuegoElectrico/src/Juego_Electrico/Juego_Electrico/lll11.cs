@@ -171,6 +171,7 @@ namespace JuegoElectrico
                             {
                                 screen = MenuScreen.CircuitSelect;
                                 ll1Il = game.lIlll.l1Ill + 1;
+                                if (!(ll1Il > 0)) ll1Il = 1;
                             }
                             else
                             {
@@ -601,6 +602,7 @@ namespace JuegoElectrico
                             {
                                 screen = MenuScreen.CircuitSelect;
                                 ll1Il = game.lIlll.l1Ill + 1;
+                                if (!(ll1Il > 0)) ll1Il = 1;
                             }
                             else
                             {

@@ -132,16 +132,16 @@ namespace JuegoElectrico
             camara.Mover(TecladoyMando.PadIzquierdo(JugadorNumero.Jugador1), gameTime);
             if (circuito.Count == 0)
             {
-                if (TecladoyMando.Precionada(Microsoft.Xna.Framework.Input.Keys.Up) ||
+                if (TecladoyMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Up) ||
                     TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.RightThumbstickUp))
                     construir.posicion.Z -= 10;
-                if (TecladoyMando.Precionada(Microsoft.Xna.Framework.Input.Keys.Down) ||
+                if (TecladoyMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Down) ||
                     TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.RightThumbstickDown))
                     construir.posicion.Z += 10;
-                if (TecladoyMando.Precionada(Microsoft.Xna.Framework.Input.Keys.Left) ||
+                if (TecladoyMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Left) ||
                     TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.RightThumbstickLeft))
                     construir.posicion.X -= 10;
-                if (TecladoyMando.Precionada(Microsoft.Xna.Framework.Input.Keys.Right) ||
+                if (TecladoyMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Right) ||
                     TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.RightThumbstickRight))
                     construir.posicion.X += 10;
 
@@ -681,7 +681,7 @@ namespace JuegoElectrico
             efecto_Proje.SetValue(camara.Projection());
             efecto_Vista.SetValue(camara.ll1lI - camara.posicion);
             efecto_Posicion.SetValue(camara.posicion);
-            efecto_Texture.SetValue(textura_pared);
+            efecto_Texture.SetValue(textura);
 
             foreach (ModelMesh mesh in modelo.Meshes)
             {
@@ -785,7 +785,7 @@ namespace JuegoElectrico
             efecto_Proje.SetValue(camara.Projection());
             efecto_Vista.SetValue(camara.ll1lI - camara.posicion);
             efecto_Posicion.SetValue(camara.posicion);
-            efecto_Texture.SetValue(textura_pared);
+            efecto_Texture.SetValue(textura);
             efecto_NumeroLuces.SetValue(3);
             efecto_LuzDireccion.SetValue(new Vector3[] { new Vector3(0, -1, -0.5f), new Vector3(-0.5f, -1, 0), new Vector3(0.5f, -1, 0) });
             efecto_LuzColorD.SetValue(new Vector4[] { new Vector4(0.8f, 0.8f, 0.8f, 1), new Vector4(0.8f, 0.8f, 0.8f, 1), new Vector4(0.5f, 0.5f, 0.5f, 1) });

@@ -36,7 +36,7 @@ namespace JuegoElectrico
             WaveBank = new WaveBank(AudioEngine, "Content/Audio/Banco Wave.xwb");
             SoundBank = new SoundBank(AudioEngine, "Content/Audio/Banco Sonido.xsb");
 
-            AudioEngine.GetCategory("Menu").SetVolume(7f);
+            AudioEngine.GetCategory("Menu").SetVolume(0.7f);
          
             InitDone = true;
         }

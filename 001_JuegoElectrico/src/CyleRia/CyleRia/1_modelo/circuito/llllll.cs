@@ -287,7 +287,7 @@ namespace JuegoElectrico
             // sentido de la vía
             while (contadas < numPiezas)
             {
-                if (piezas[indice].ll1ll == lllllI.l11ll && (anguloCurva == 0 || (piezas[indice].ll1Il > 0 && derecha) || (piezas[indice].ll1Il < 0 && !derecha)))
+                if (piezas[indice].ll1ll == lllllI.l11ll && anguloCurva < 360 && (anguloCurva == 0 || (piezas[indice].ll1Il > 0 && derecha) || (piezas[indice].ll1Il < 0 && !derecha)))
                 {
                     if (piezas[indice].ll1Il > 0) derecha = true;
                     else derecha = false;

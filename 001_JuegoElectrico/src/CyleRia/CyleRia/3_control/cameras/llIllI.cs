@@ -208,6 +208,8 @@ namespace JuegoElectrico
             else if (ll1ll.X < destino.X) movimiento.X = (float)Math.Min(maximo, destino.X - ll1ll.X);
             if (ll1ll.Z > destino.Z) movimiento.Y = (float)Math.Min(maximo, ll1ll.Z - destino.Z);
             else if (ll1ll.Z < destino.Z) movimiento.Y = -(float)Math.Min(maximo, destino.Z - ll1ll.Z);
+            // l1llI mueve según la orientación: se pasa el movimiento del mundo a ejes de la cámara
+            movimiento = new Vector2((float)Math.Cos(ll1l1) * movimiento.X - (float)Math.Sin(ll1l1) * movimiento.Y, (float)Math.Sin(ll1l1) * movimiento.X + (float)Math.Cos(ll1l1) * movimiento.Y);
             l1llI(movimiento, tiempo);
         }
     }

@@ -94,7 +94,7 @@ namespace JuegoElectrico
             if ((cocheA.lIllI == 0) && (cocheB.lIllI == 0))
             {
                 if ((cocheA.ll1II == cocheB.ll1II) && ((cocheA.ll1ll.ll1ll != lllllI.l11lI) || (cocheB.ll1ll.ll1ll == lllllI.l11lI)))
-                    choqueFuerte = ((cocheB.ll1ll.ll1ll != lllllI.l11lI) || (cocheB.ll1ll.ll1ll == lllllI.l11lI));
+                    choqueFuerte = ((cocheB.ll1ll.ll1ll != lllllI.l11lI) || (cocheA.ll1ll.ll1ll == lllllI.l11lI));
                 else
                     choqueFuerte = false;
             }

@@ -428,7 +428,8 @@ namespace JuegoElectrico
             if (EstadosJug[(int)jugador] == null)
                 return false;
             else
-                if (RecienPresionado(jugador, stick, direccion, 0.3f))
+                if (RecienPresionado(jugador, stick, direccion, 0.3f)
+                    || (EstadosJug[(int)jugador].direccion != direccion && Pulsado(jugador, stick, direccion, 0.3f)))
                 {
                     EstadosJug[(int)jugador].direccion = direccion;
                     EstadosJug[(int)jugador].stick = stick;
@@ -441,7 +442,6 @@ namespace JuegoElectrico
                         return false;
                     else
                     {
-                        EstadosJug[(int)jugador].direccion = direccion;
                         if (!EstadosJug[(int)jugador].frenodeseguridad && EstadosJug[(int)jugador].stick == stick
                             && EstadosJug[(int)jugador].direccion == direccion && EstadosJug[(int)jugador].Cronometro.tiempotranscurrido().TotalSeconds >= 0.5)
                         {
@@ -467,7 +467,8 @@ namespace JuegoElectrico
             if (EstadosJug[(int)jugador] == null)
                 return false;
             else
-                if (RecienPresionadoHorizontal(jugador, stick, direccion, 0.3f))
+                if (RecienPresionadoHorizontal(jugador, stick, direccion, 0.3f)
+                    || (EstadosJug[(int)jugador].direccion != direccion && PulsadoHorizontal(jugador, stick, direccion, 0.3f)))
                 {
                     EstadosJug[(int)jugador].direccion = direccion;
                     EstadosJug[(int)jugador].stick = stick;
@@ -480,7 +481,6 @@ namespace JuegoElectrico
                         return false;
                     else
                     {
-                        EstadosJug[(int)jugador].direccion = direccion;
                         if (!EstadosJug[(int)jugador].frenodeseguridad && EstadosJug[(int)jugador].stick == stick
                             && EstadosJug[(int)jugador].direccion == direccion && EstadosJug[(int)jugador].Cronometro.tiempotranscurrido().TotalSeconds >= 0.5)
                         {
