@@ -8,7 +8,7 @@ namespace JuegoElectrico
         /// </summary>
         static void Main(string[] args)
         {
-            using (lllll juego = new lllll())
+            using (Principal juego = new Principal())
             {
                 Preparar(juego);
                 juego.Run();
@@ -16,7 +16,7 @@ namespace JuegoElectrico
         }
         // Lo que el inicio añade al juego antes de correrlo: el mando de teclado donde no hay mando, y el
         // multimuestreo que la pantalla admite (XNA lo elige; MonoGame pide 32 muestras y falla donde no las hay)
-        internal static void Preparar(lllll juego)
+        internal static void Preparar(Principal juego)
         {
             MandoTeclado.Conectar(juego);
             juego.Graphic.PreparingDeviceSettings += (o, e) => e.GraphicsDeviceInformation.PresentationParameters.MultiSampleCount = 4;

@@ -11,7 +11,7 @@ namespace JuegoElectrico {
         public static Texture2D[] GenerarMateriales( // Materiales por circuitos
             short[] celdas, // -1 determina la cantidad de niveles, 0 superficie vacía.
             GraphicsDevice dispositivo,
-            llIlII[] superficies // Superficies.
+            ModelEjem[] superficies // Superficies.
             ) {
             int resolucion = 2048; // Resolución del material
             // determinar la cantidad de niveles

@@ -10,14 +10,14 @@ using Microsoft.Xna.Framework.Media;
 
 namespace JuegoElectrico
 {
-    class llIll1 : llIlII
+    class CocheModelo : ModelEjem
     {
         public Matrix RuedaDelanteraDerecha;
         public Matrix RuedaDelanteraIzquierda;
         public Matrix RuedaTraseraDerecha;
         public Matrix RuedaTraseraIzquierda;
         public Matrix Interior;
-        public llIll1(Model modelo, Texture2D textura) : base(modelo, textura, Matrix.Identity)
+        public CocheModelo(Model modelo, Texture2D textura) : base(modelo, textura, Matrix.Identity)
         {
             Illll = modelo;
             RuedaDelanteraDerecha = Illll.Bones["Rueda-DD"].Transform;
@@ -26,7 +26,7 @@ namespace JuegoElectrico
             RuedaTraseraIzquierda = Illll.Bones["Rueda-TI"].Transform;
             Interior = Illll.Bones["Interior"].Transform;
         }
-        public llIll1(Model modelo, Texture2D textura, Texture2D texturaBrillo) : base(modelo, textura, texturaBrillo, Matrix.Identity)
+        public CocheModelo(Model modelo, Texture2D textura, Texture2D texturaBrillo) : base(modelo, textura, texturaBrillo, Matrix.Identity)
         {
             Illll = modelo;
             RuedaDelanteraDerecha = Illll.Bones["Rueda-DD"].Transform;
@@ -44,67 +44,67 @@ namespace JuegoElectrico
             Illll.Bones["Rueda-TI"].Transform = giroRuedas * RuedaTraseraIzquierda * mundo;
             Illll.Bones["Interior"].Transform = Interior * mundo;
         }
-        public static String NombreModelo(llIlIl tipo)
+        public static String NombreModelo(CarType tipo)
         {
             switch (tipo)
             {
-                case llIlIl.lIIlI:
-                case llIlIl.lIIl1:
-                case llIlIl.lIIIl:
+                case CarType.lIIlI:
+                case CarType.lIIl1:
+                case CarType.lIIIl:
                     return "Model/Mod_Coche01";
-                case llIlIl.lIIII:
-                case llIlIl.lIII1:
-                case llIlIl.lII1l:
+                case CarType.lIIII:
+                case CarType.lIII1:
+                case CarType.lII1l:
                     return "Model/Mod_Coche02";
-                case llIlIl.lII1I:
-                case llIlIl.lII11:
-                case llIlIl.lI1ll:
+                case CarType.lII1I:
+                case CarType.lII11:
+                case CarType.lI1ll:
                     return "Model/Mod_Coche03";
                 default:
                     return "Model/Mod_Coche01";
             }
         }
-        public static String NombreTextura(llIlIl tipo)
+        public static String NombreTextura(CarType tipo)
         {
             switch (tipo)
             {
-                case llIlIl.lIIlI:
+                case CarType.lIIlI:
                     return "Model/Tex_Coche01-2";
-                case llIlIl.lIIl1:
+                case CarType.lIIl1:
                     return "Model/Tex_Coche01-1";
-                case llIlIl.lIIIl:
+                case CarType.lIIIl:
                     return "Model/Tex_Coche01-3";
-                case llIlIl.lIII1:
+                case CarType.lIII1:
                     return "Model/Tex_Coche02-1";
-                case llIlIl.lIIII:
+                case CarType.lIIII:
                     return "Model/Tex_Coche02-2";
-                case llIlIl.lII1l:
+                case CarType.lII1l:
                     return "Model/Tex_Coche02-3";
-                case llIlIl.lII1I:
+                case CarType.lII1I:
                     return "Model/Tex_Coche03-1";
-                case llIlIl.lII11:
+                case CarType.lII11:
                     return "Model/Tex_Coche03-2";
-                case llIlIl.lI1ll:
+                case CarType.lI1ll:
                     return "Model/Tex_Coche03-3";
                 default:
                     return "Model/Tex_Coche01-2";
             }
         }
-        public static String NombreTexturaBrillo(llIlIl tipo)
+        public static String NombreTexturaBrillo(CarType tipo)
         {
             switch (tipo)
             {
-                case llIlIl.lIIlI:
-                case llIlIl.lIIl1:
-                case llIlIl.lIIIl:
+                case CarType.lIIlI:
+                case CarType.lIIl1:
+                case CarType.lIIIl:
                     return "Model/Tex_Coche01Brillo";
-                case llIlIl.lIIII:
-                case llIlIl.lIII1:
-                case llIlIl.lII1l:
+                case CarType.lIIII:
+                case CarType.lIII1:
+                case CarType.lII1l:
                     return "Model/Tex_Coche02Brillo";
-                case llIlIl.lII1I:
-                case llIlIl.lII11:
-                case llIlIl.lI1ll:
+                case CarType.lII1I:
+                case CarType.lII11:
+                case CarType.lI1ll:
                     return "Model/Tex_Coche03Brillo";
                 default:
                     return "Model/Tex_Coche01Brillo";

@@ -13,7 +13,7 @@ namespace JuegoElectrico
 {
     class PantallaInicio : Microsoft.Xna.Framework.DrawableGameComponent
     {
-        lllll juego;
+        Principal juego;
         SpriteFont fuente;
         Texture2D fondo;
         SpriteBatch spriteBatch;
@@ -25,10 +25,10 @@ namespace JuegoElectrico
         SignedInGamer jugador;
         PlayerIndex indiceJugador;
         int estado;
-        lll11I mensaje;
+        VentanaMensaje mensaje;
         public PantallaInicio(Game juegoBase) : base(juegoBase)
         {
-            juego = (lllll)juegoBase;
+            juego = (Principal)juegoBase;
             DrawOrder = 1;
             Visible = true;
             Enabled = true;
@@ -57,7 +57,7 @@ namespace JuegoElectrico
                 int respuesta = mensaje.lIl11();
                 if (respuesta == 1)
                 {
-                    juego.ll1l1 = lllIl.l1IlI;
+                    juego.ll1l1 = EstadosPrincipales.l1IlI;
                     mensaje = null;
                 }
                 else if (respuesta == 2)
@@ -69,7 +69,7 @@ namespace JuegoElectrico
             }
             else
             {
-                int indice = lllII1.lIlIl();
+                int indice = EntradaMando.lIlIl();
                 try
                 {
                     switch (estado)
@@ -101,16 +101,16 @@ namespace JuegoElectrico
                                 juego.ll1Il = StorageDevice.EndShowSelector(resultadoSelector);
                                 if (juego.ll1Il != null && juego.ll1Il.IsConnected)
                                 {
-                                    juego.ll1l1 = lllIl.l1IlI;
-                                    lllII1.lIlll(lll1ll.IlIl1, indiceJugador);
+                                    juego.ll1l1 = EstadosPrincipales.l1IlI;
+                                    EntradaMando.lIlll(Jugador.IlIl1, indiceJugador);
                                 }
                                 else
                                 {
-                                    lllII1.lIlll(lll1ll.IlIl1, indiceJugador);
-                                    mensaje = new lll11I(contenido,
-                                        lll1lI.lIlll(lll1Il.II11I),
-                                        lll1lI.lIlll(lll1Il.l111I),
-                                        lll1lI.lIlll(lll1Il.lII1I));
+                                    EntradaMando.lIlll(Jugador.IlIl1, indiceJugador);
+                                    mensaje = new VentanaMensaje(contenido,
+                                        Traductor.lIlll(Cadena.II11I),
+                                        Traductor.lIlll(Cadena.l111I),
+                                        Traductor.lIlll(Cadena.lII1I));
                                 }
                             }
                             break;
@@ -148,8 +148,8 @@ namespace JuegoElectrico
             GraphicsDevice.Clear(Color.Black);
             spriteBatch.Begin();
             spriteBatch.Draw(fondo, new Vector2(0, 0), Color.White);
-            spriteBatch.DrawString(fuente, lll1lI.lIlll(lll1Il.lIl1l), new Vector2(639, 361), Color.Black, 0, fuente.MeasureString(lll1lI.lIlll(lll1Il.lIl1l)) / 2, escalaTexto, SpriteEffects.None, 1);
-            spriteBatch.DrawString(fuente, lll1lI.lIlll(lll1Il.lIl1l), new Vector2(640, 360), new Color(256, 0, 0, 256), 0, fuente.MeasureString(lll1lI.lIlll(lll1Il.lIl1l)) / 2, escalaTexto, SpriteEffects.None, 1);
+            spriteBatch.DrawString(fuente, Traductor.lIlll(Cadena.lIl1l), new Vector2(639, 361), Color.Black, 0, fuente.MeasureString(Traductor.lIlll(Cadena.lIl1l)) / 2, escalaTexto, SpriteEffects.None, 1);
+            spriteBatch.DrawString(fuente, Traductor.lIlll(Cadena.lIl1l), new Vector2(640, 360), new Color(256, 0, 0, 256), 0, fuente.MeasureString(Traductor.lIlll(Cadena.lIl1l)) / 2, escalaTexto, SpriteEffects.None, 1);
             if (mensaje != null) mensaje.lIIll(spriteBatch);
             spriteBatch.End();
         }

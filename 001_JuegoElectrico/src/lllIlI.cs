@@ -4,7 +4,7 @@ using Microsoft.Xna.Framework;
 namespace JuegoElectrico
 {
     // Cálculos de ángulos (también llamado AngleHelper, MatFun y Calculo_series)
-    static class lllIlI
+    static class AngleHelper
     {
         // ángulo llevado a (-π, π]
         public static float l1l1l(float angulo)

@@ -13,7 +13,7 @@ namespace JuegoElectrico
     {
         Texture2D textura;
         SpriteFont fuente;
-        llll1l cronometro;
+        Cronometro cronometro;
         double duracion;
         float giro;
         TimeSpan inicio;
@@ -24,17 +24,17 @@ namespace JuegoElectrico
         }
         public void Iniciar()
         {
-            cronometro = new llll1l();
+            cronometro = new Cronometro();
             giro = 0;
             duracion = 0;
-            inicio = lll11l.ll1ll;
+            inicio = Contador.ll1ll;
         }
         public void Iniciar(double segundos)
         {
-            cronometro = new llll1l();
+            cronometro = new Cronometro();
             giro = 0;
             duracion = segundos;
-            inicio = lll11l.ll1ll;
+            inicio = Contador.ll1ll;
         }
         public void Empezar() { Iniciar(); }
         public void Terminar() { Detener(); }
@@ -54,17 +54,17 @@ namespace JuegoElectrico
                 String texto;
                 if (duracion == 0 || cronometro.ll1II().TotalSeconds < duracion)
                 {
-                    texto = lll1lI.lIlll(lll1Il.Ill11) + "...";
+                    texto = Traductor.lIlll(Cadena.Ill11) + "...";
                     spriteBatch.DrawString(fuente, texto,
                         new Vector2(989-fuente.MeasureString(texto).X, 599), Color.Black);
                     spriteBatch.DrawString(fuente, texto,
                         new Vector2(990-fuente.MeasureString(texto).X, 600), Color.White);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(lll1II.ll1ll(lll1I1.IlllI)),
-                        Color.White, 0, new Vector2(lll1II.ll1ll(lll1I1.IlllI).Height / 2, lll1II.ll1ll(lll1I1.IlllI).Width / 2), 1, SpriteEffects.None, 0);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(lll1II.ll1ll(lll1I1.Illl1)),
-                        Color.White, giro, new Vector2(lll1II.ll1ll(lll1I1.Illl1).Height / 2, lll1II.ll1ll(lll1I1.Illl1).Width / 2), 1, SpriteEffects.None, 0);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(lll1II.ll1ll(lll1I1.IllIl)),
-                        Color.White, giro * 1.3f, new Vector2(lll1II.ll1ll(lll1I1.IllIl).Height / 2, lll1II.ll1ll(lll1I1.IllIl).Width / 2), 1, SpriteEffects.None, 0);
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.ll1ll(Recorte.IlllI)),
+                        Color.White, 0, new Vector2(UiRect.ll1ll(Recorte.IlllI).Height / 2, UiRect.ll1ll(Recorte.IlllI).Width / 2), 1, SpriteEffects.None, 0);
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.ll1ll(Recorte.Illl1)),
+                        Color.White, giro, new Vector2(UiRect.ll1ll(Recorte.Illl1).Height / 2, UiRect.ll1ll(Recorte.Illl1).Width / 2), 1, SpriteEffects.None, 0);
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.ll1ll(Recorte.IllIl)),
+                        Color.White, giro * 1.3f, new Vector2(UiRect.ll1ll(Recorte.IllIl).Height / 2, UiRect.ll1ll(Recorte.IllIl).Width / 2), 1, SpriteEffects.None, 0);
                     giro += 0.052333336f;
                 }
                 else if (duracion > 0)
@@ -78,19 +78,19 @@ namespace JuegoElectrico
                 String texto;
                 if (duracion == 0 || cronometro.ll1II().TotalSeconds < duracion)
                 {
-                    texto = lll1lI.lIlll(lll1Il.lIlI1) + "...";
+                    texto = Traductor.lIlll(Cadena.lIlI1) + "...";
                     spriteBatch.DrawString(fuente, texto,
                         new Vector2(989-fuente.MeasureString(texto).X, 599), Color.Black);
                     spriteBatch.DrawString(fuente, texto,
                         new Vector2(990-fuente.MeasureString(texto).X, 600), Color.White);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(lll1II.ll1ll(lll1I1.IlllI)),
-                        Color.White, 0, new Vector2(lll1II.ll1ll(lll1I1.IlllI).Height / 2, lll1II.ll1ll(lll1I1.IlllI).Width / 2), 1, SpriteEffects.None, 0);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(lll1II.ll1ll(lll1I1.Illl1)),
-                        Color.White, giro, new Vector2(lll1II.ll1ll(lll1I1.Illl1).Height / 2, lll1II.ll1ll(lll1I1.Illl1).Width / 2), 1, SpriteEffects.None, 0);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(lll1II.ll1ll(lll1I1.IllIl)),
-                        Color.White, giro * 1.3f, new Vector2(lll1II.ll1ll(lll1I1.IllIl).Height / 2, lll1II.ll1ll(lll1I1.IllIl).Width / 2), 1, SpriteEffects.None, 0);
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.ll1ll(Recorte.IlllI)),
+                        Color.White, 0, new Vector2(UiRect.ll1ll(Recorte.IlllI).Height / 2, UiRect.ll1ll(Recorte.IlllI).Width / 2), 1, SpriteEffects.None, 0);
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.ll1ll(Recorte.Illl1)),
+                        Color.White, giro, new Vector2(UiRect.ll1ll(Recorte.Illl1).Height / 2, UiRect.ll1ll(Recorte.Illl1).Width / 2), 1, SpriteEffects.None, 0);
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.ll1ll(Recorte.IllIl)),
+                        Color.White, giro * 1.3f, new Vector2(UiRect.ll1ll(Recorte.IllIl).Height / 2, UiRect.ll1ll(Recorte.IllIl).Width / 2), 1, SpriteEffects.None, 0);
                     giro += 0.052333336f;
-                    inicio = lll11l.ll1ll;
+                    inicio = Contador.ll1ll;
                 }
                 else if (duracion > 0)
                     cronometro = null;

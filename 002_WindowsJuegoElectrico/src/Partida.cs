@@ -43,10 +43,10 @@ namespace JuegoElectrico
         Texture2D textura_suelo;
         SpriteFont fuente;
 
-        List<llllll> circuito;
+        List<PiezaPista> circuito;
         List<DatosCircuito.Elementos> elementos;
-        llIIl coche1;
-        llIIl coche2;
+        Car coche1;
+        Car coche2;
 
         Effect efecto;
         EffectParameter parametroWorld;
@@ -64,13 +64,13 @@ namespace JuegoElectrico
         List<OpcionEfecto> luces1;
         List<OpcionEfecto> luces2;
         Score ia_coche;
-        llIll1 coche01model;
+        CocheModelo coche01model;
 
         EstadoPartida estado = EstadoPartida.Inicio;
         bool fla_pausa;
         Cronometro cuentaAtras;
         Cronometro tiempoCarrera;
-        llll1I guardarResultado;
+        GuardadoConfiguracion guardarResultado;
 
         public Partida(Game jueg) : base(jueg)
         {
@@ -90,12 +90,12 @@ namespace JuegoElectrico
             camaraJug2 = new Camara(new Vector3(0, 8, 5), juegoActual.Graphic.GraphicsDevice.Viewport.Width / (juegoActual.Graphic.GraphicsDevice.Viewport.Height / 2), 25);
 
             int indice_coche = 0;
-            while ((indice_coche < circuito.Count) && !(circuito[indice_coche].ll1ll == lllllI.l11l1))
+            while ((indice_coche < circuito.Count) && !(circuito[indice_coche].ll1ll == TipoPista.l11l1))
             {
                 indice_coche++;
             }
-            coche1 = new llIIl(circuito[indice_coche], 7.0f, 1, false, (llIlIl)juegoActual.Args.l1IIl);
-            coche2 = new llIIl(circuito[indice_coche], 7.0f, 2, false, (llIlIl)juegoActual.Args.l1III);
+            coche1 = new Car(circuito[indice_coche], 7.0f, 1, false, (CarType)juegoActual.Args.l1IIl);
+            coche2 = new Car(circuito[indice_coche], 7.0f, 2, false, (CarType)juegoActual.Args.l1III);
             indice_meta = indice_coche;
             coche1.l1l11();
             coche2.l1l11();
@@ -139,11 +139,11 @@ namespace JuegoElectrico
             model_figura06 = contenedor.Load<Model>("Model/Pista06");
             model_figura07 = contenedor.Load<Model>("Model/Pista07");
             model_figura08 = contenedor.Load<Model>("Model/Pista08");
-            model_coche01 = contenedor.Load<Model>(llIll1.NombreModelo((llIlIl)juegoActual.Args.l1IIl));
-            model_coche02 = contenedor.Load<Model>(llIll1.NombreModelo((llIlIl)juegoActual.Args.l1III));
+            model_coche01 = contenedor.Load<Model>(CocheModelo.NombreModelo((CarType)juegoActual.Args.l1IIl));
+            model_coche02 = contenedor.Load<Model>(CocheModelo.NombreModelo((CarType)juegoActual.Args.l1III));
             model_SalaSuelo = contenedor.Load<Model>("Model/Sala-Suelo");
             model_SalaPared = contenedor.Load<Model>("Model/Sala-Pared");
-            textura_coche01 = contenedor.Load<Texture2D>(llIll1.NombreTextura((llIlIl)juegoActual.Args.l1IIl));
+            textura_coche01 = contenedor.Load<Texture2D>(CocheModelo.NombreTextura((CarType)juegoActual.Args.l1IIl));
             textura_suelo = contenedor.Load<Texture2D>("Model/Tex_Suelo");
 
             
@@ -168,13 +168,13 @@ namespace JuegoElectrico
             model_SalaPoste = new ModelEjem(contenedor.Load<Model>("Model/Sala-Poste"), contenedor.Load<Texture2D>("Model/Tex_Poste"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
             model_SalaTecho = new ModelEjem(contenedor.Load<Model>("Model/Sala-Techo"), contenedor.Load<Texture2D>("Model/Tex_Techo"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
             
-            coche01model = new llIll1(model_coche01, textura_coche01);
+            coche01model = new CocheModelo(model_coche01, textura_coche01);
 
 
         }
         public override void Update(GameTime gameTime)
         {
-            if (EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.Start))
+            if (EntradaMando.RecienPresionado(Jugador.IlIl1, Buttons.Start))
             {
                 fla_pausa = !fla_pausa;
                 if (fla_pausa) cuentaAtras.Detener();
@@ -183,12 +183,12 @@ namespace JuegoElectrico
                 else if (estado == EstadoPartida.Carrera) tiempoCarrera.Reanudar();
 
             }
-            if (fla_pausa && (EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.Back)))
+            if (fla_pausa && (EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.RecienPresionado(Jugador.IlIl1, Buttons.Back)))
             {
                 Resultado = 0;
                 juegoActual.Estado = EstadosPrincipales.SalirCorrer;
             }
-            if (fla_pausa && EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.Y))
+            if (fla_pausa && EntradaMando.RecienPresionado(Jugador.IlIl1, Buttons.Y))
                 juegoActual.Estado = EstadosPrincipales.ReiniciarCorrer;
             if (guardarResultado != null && guardarResultado.ll1Il(juegoActual) != 0)
                 guardarResultado = null;
@@ -214,31 +214,31 @@ namespace JuegoElectrico
                 else if (estado == EstadoPartida.Carrera || estado == EstadoPartida.Final)
                 {
 
-                    if (EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.Back))
+                    if (EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.RecienPresionado(Jugador.IlIl1, Buttons.Back))
                     {
                         Resultado = 0;
                         juegoActual.Estado = EstadosPrincipales.SalirCorrer;
                     }
-                    if (estado == EstadoPartida.Final && (EntradaMando.RecienPresionado(Keys.Enter) || EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.A) || EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.Y)))
+                    if (estado == EstadoPartida.Final && (EntradaMando.RecienPresionado(Keys.Enter) || EntradaMando.RecienPresionado(Jugador.IlIl1, Buttons.A) || EntradaMando.RecienPresionado(Jugador.IlIl1, Buttons.Y)))
                     {
-                        Resultado = EntradaMando.RecienPresionado(lll1ll.IlIl1, Buttons.Y) ? 1 : 2;
+                        Resultado = EntradaMando.RecienPresionado(Jugador.IlIl1, Buttons.Y) ? 1 : 2;
                         juegoActual.Estado = EstadosPrincipales.SalirCorrer;
                     }
-                    if(EntradaMando.Pulsado(Keys.T) || EntradaMando.Pulsado(lll1ll.IlIl1, Buttons.DPadUp))
+                    if(EntradaMando.Pulsado(Keys.T) || EntradaMando.Pulsado(Jugador.IlIl1, Buttons.DPadUp))
                     {
                         camara.lI1l1(gameTime);
                         camaraJug1.lI1l1(gameTime);
                     }
-                    if (EntradaMando.Pulsado(Keys.G) || EntradaMando.Pulsado(lll1ll.IlIl1, Buttons.DPadDown))
+                    if (EntradaMando.Pulsado(Keys.G) || EntradaMando.Pulsado(Jugador.IlIl1, Buttons.DPadDown))
                     {
                         camara.lI1II(gameTime);
                         camaraJug1.lI1II(gameTime);
                     }
-                    if (EntradaMando.Pulsado(Keys.T) || EntradaMando.Pulsado(lll1ll.IlIIl, Buttons.DPadUp))
+                    if (EntradaMando.Pulsado(Keys.T) || EntradaMando.Pulsado(Jugador.IlIIl, Buttons.DPadUp))
                     {
                         camaraJug2.lI1l1(gameTime);
                     }
-                    if (EntradaMando.Pulsado(Keys.G) || EntradaMando.Pulsado(lll1ll.IlIIl, Buttons.DPadDown))
+                    if (EntradaMando.Pulsado(Keys.G) || EntradaMando.Pulsado(Jugador.IlIIl, Buttons.DPadDown))
                     {
                         camaraJug2.lI1II(gameTime);
                     }
@@ -248,22 +248,22 @@ namespace JuegoElectrico
                     if (EntradaMando.Pulsado(Keys.H) && coche2.lIlII>2)
                         camara.lI111(gameTime);
 
-                    camara.l1llI(EntradaMando.StickIzquierdo(lll1ll.IlIl1), gameTime);
-                    camara.l1lII(EntradaMando.StickDerecho(lll1ll.IlIl1), gameTime);
+                    camara.l1llI(EntradaMando.StickIzquierdo(Jugador.IlIl1), gameTime);
+                    camara.l1lII(EntradaMando.StickDerecho(Jugador.IlIl1), gameTime);
 
-                    coche1.l1II1(EntradaMando.GatilloIzquierdo(lll1ll.IlIl1));
-                    coche2.l1II1(EntradaMando.GatilloIzquierdo(lll1ll.IlIIl));
-                    if (FisicaCoche.Actualizar(coche1, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(lll1ll.IlIl1)) == true)
+                    coche1.l1II1(EntradaMando.GatilloIzquierdo(Jugador.IlIl1));
+                    coche2.l1II1(EntradaMando.GatilloIzquierdo(Jugador.IlIIl));
+                    if (FisicaCoche.Actualizar(coche1, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(Jugador.IlIl1)) == true)
                         this.numeroVueltasJ1++;
-                    if (pantallaDividida ? FisicaCoche.Actualizar(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(lll1ll.IlIIl)) : ia_coche.ScoreBajar(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds))
+                    if (pantallaDividida ? FisicaCoche.Actualizar(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(Jugador.IlIIl)) : ia_coche.ScoreBajar(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds))
                         this.numeroVueltasJ2++;
-                    if (Poligono.SeSolapan(lll111.l1lII(coche1), lll111.l1lII(coche2)))
-                        lll111.ColisionDeCoches(coche1, coche2, circuito);
-                    lll111.lII1l(coche1, coche2);
+                    if (Poligono.SeSolapan(Colisiones.l1lII(coche1), Colisiones.l1lII(coche2)))
+                        Colisiones.ColisionDeCoches(coche1, coche2, circuito);
+                    Colisiones.lII1l(coche1, coche2);
                     foreach (DatosCircuito.Elementos elemento in elementos)
                     {
-                        lll111.lI1l1(coche1, elemento);
-                        lll111.lI1l1(coche2, elemento);
+                        Colisiones.lI1l1(coche1, elemento);
+                        Colisiones.lI1l1(coche2, elemento);
                     }
                     if(coche1.lIllI>0 && coche1.lIlII>1.5 )
                         coche1.l1l11();
@@ -357,13 +357,13 @@ namespace JuegoElectrico
                 }
 
                 if(circuito!=null)
-                foreach(llllll pist in circuito)
+                foreach(PiezaPista pist in circuito)
                 {
-                    if (pist.ll1ll == lllllI.l1I11)
+                    if (pist.ll1ll == TipoPista.l1I11)
                         modeloActual = model_figura01;
-                    else if (pist.ll1ll == lllllI.l11l1)
+                    else if (pist.ll1ll == TipoPista.l11l1)
                         modeloActual = model_figura08;
-                    else if (pist.ll1ll == lllllI.l11ll)
+                    else if (pist.ll1ll == TipoPista.l11ll)
                     {
                          if (pist.ll1Il == 90)
                             modeloActual = model_figura02;
@@ -441,7 +441,7 @@ namespace JuegoElectrico
             if (fla_pausa)
             {
                 coleccionSprite.DrawString(fuente, "PAUSA", new Vector2(600, 300), Color.Red);
-                string ayudaPausa = "Start: " + lll1lI.lIlll(lll1Il.l1111) + "   Y: " + lll1lI.lIlll(lll1Il.Illll) + "   Back: " + lll1lI.lIlll(lll1Il.IlllI);
+                string ayudaPausa = "Start: " + Traductor.lIlll(Cadena.l1111) + "   Y: " + Traductor.lIlll(Cadena.Illll) + "   Back: " + Traductor.lIlll(Cadena.IlllI);
                 coleccionSprite.DrawString(fuente, ayudaPausa, new Vector2(640 - fuente.MeasureString(ayudaPausa).X / 2, 340), Color.Yellow);
             }
             if (tiempoCarrera != null)
@@ -484,7 +484,7 @@ namespace JuegoElectrico
                     else
                         coleccionSprite.DrawString(fuente, "Derrota", new Vector2(600, 400), Color.Red);
                 }
-                coleccionSprite.DrawString(fuente, "A: " + lll1lI.lIlll(lll1Il.Ill1l) + "   Y: " + lll1lI.lIlll(lll1Il.IllI1), new Vector2(420, 650), Color.Yellow);
+                coleccionSprite.DrawString(fuente, "A: " + Traductor.lIlll(Cadena.Ill1l) + "   Y: " + Traductor.lIlll(Cadena.IllI1), new Vector2(420, 650), Color.Yellow);
             }
             coleccionSprite.End();
             
@@ -492,10 +492,10 @@ namespace JuegoElectrico
         // El reto ganado da la medalla de la dificultad elegida y lo que ésta desbloquea (X 1: circuito Y)
         void GuardarReto(int[] resultados, int circuito, int medalla)
         {
-            foreach (Point desbloqueo in lllIll.GetNewUnlocks(circuito, medalla, resultados[circuito]))
+            foreach (Point desbloqueo in UnlockTable.GetNewUnlocks(circuito, medalla, resultados[circuito]))
                 if (desbloqueo.X == 1 && resultados[desbloqueo.Y - 1] < 0) resultados[desbloqueo.Y - 1] = 0;
             resultados[circuito] = Math.Max(resultados[circuito], medalla);
-            guardarResultado = new llll1I();
+            guardarResultado = new GuardadoConfiguracion();
         }
         public void DibujarModelo_Basico(Model modelo, Matrix posicion)
         {

@@ -8,7 +8,6 @@ using JuegoElectrico;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
-using llIIl = JuegoElectrico.Car;
 
 // La carrera tal como la arranca Principal tras el menú: un reto de una vuelta en el tercer circuito
 public partial class PrincipalTests
@@ -45,7 +44,7 @@ public partial class PrincipalTests
         HastaQue(juego, () => Campo<EstadoPartida>(carrera, "estado") == EstadoPartida.Carrera, 600);
 
         // En pausa la CPU no avanza ni corre el tiempo de carrera; al seguir, sí
-        llIIl cpu = Campo<llIIl>(carrera, "coche2");
+        Car cpu = Campo<Car>(carrera, "coche2");
         Pulsar(juego, carrera, 0, Vector2.Zero, Buttons.Start);
         float recorrido = cpu.ll1l1;
         TimeSpan tiempo = Campo<Cronometro>(carrera, "tiempoCarrera").Transcurrido();
@@ -56,16 +55,16 @@ public partial class PrincipalTests
         HastaQue(juego, () => cpu.ll1l1 != recorrido, 30);
 
         // El coche que se sale vuelve a la pista pasado segundo y medio
-        llIIl jugador = Campo<llIIl>(carrera, "coche1");
+        Car jugador = Campo<Car>(carrera, "coche1");
         double fuera = 0;
         jugador.lIllI = 2;
         HastaQue(juego, () => { fuera = Math.Max(fuera, jugador.lIlII); return jugador.lIllI == 0; }, 600);
         Assert.True(fuera > 1);
 
         // Con las mismas vueltas, el coche en la meta va delante del que está en la pieza anterior
-        List<llllll> circuito = Campo<List<llllll>>(carrera, "circuito");
+        List<PiezaPista> circuito = Campo<List<PiezaPista>>(carrera, "circuito");
         int meta = Campo<int>(carrera, "indice_meta");
-        foreach ((llIIl coche, int pieza) in new[] { (jugador, meta), (cpu, (meta + circuito.Count - 1) % circuito.Count) })
+        foreach ((Car coche, int pieza) in new[] { (jugador, meta), (cpu, (meta + circuito.Count - 1) % circuito.Count) })
         {
             coche.ll1ll = circuito[pieza];
             coche.ll1l1 = 1;
@@ -99,7 +98,7 @@ public partial class PrincipalTests
         Pulsar(juego, carrera, 0, Vector2.Zero, Buttons.A);
         Assert.Equal(2, carrera.Resultado);
         HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
-        lll11 menu = juego.Components.OfType<lll11>().Single();
+        Configurar menu = juego.Components.OfType<Configurar>().Single();
         Assert.Equal(("CircuitSelect", 3), (Campo<object>(menu, "screen").ToString(), menu.ll1Il));
     }
 }

@@ -16,7 +16,7 @@ public class EditorTests : IDisposable
 {
     readonly string raiz = Path.Combine(Path.GetTempPath(), "ERC-" + Guid.NewGuid().ToString("N"));
     readonly Principal juego;
-    lllII editor;
+    EditorCircuito editor;
 
     public EditorTests()
     {
@@ -29,7 +29,7 @@ public class EditorTests : IDisposable
         juego.Args.Modo = -1;
         SalirDeOpciones(4);
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Editando);
-        editor = juego.Components.OfType<lllII>().Single();
+        editor = juego.Components.OfType<EditorCircuito>().Single();
     }
 
     public void Dispose()
@@ -73,7 +73,7 @@ public class EditorTests : IDisposable
         object ventana = Campo<object>("I1IlI");
         return ventana == null ? null : string.Concat(PrincipalTests.Campo<string[]>(ventana, "lineas")).Replace(" ", "");
     }
-    static string Texto(int id) { return lll1lI.lIlll((lll1Il)id).Replace(" ", ""); }
+    static string Texto(int id) { return Traductor.lIlll((Cadena)id).Replace(" ", ""); }
 
     // Un óvalo cerrado de ocho piezas: la primera y la segunda como las dejen las pulsaciones de X dadas
     void Ovalo(int xPrimera, int xSegunda)
@@ -108,7 +108,7 @@ public class EditorTests : IDisposable
         PrincipalTests.HastaQue(juego, () => leido.Completo);
         circuitos.Dispose();
         Assert.False(leido.Procesado);
-        Assert.Equal(new[] { lllllI.l11lI, lllllI.l11l1, lllllI.l11ll, lllllI.l11ll, lllllI.l1I11, lllllI.l1I11, lllllI.l11ll, lllllI.l11ll }, leido.ll1II.Select(p => p.ll1ll));
+        Assert.Equal(new[] { TipoPista.l11lI, TipoPista.l11l1, TipoPista.l11ll, TipoPista.l11ll, TipoPista.l1I11, TipoPista.l1I11, TipoPista.l11ll, TipoPista.l11ll }, leido.ll1II.Select(p => p.ll1ll));
         Assert.Equal(new[] { 40f, 70f }, leido.ll1I1.Select(e => (float)Math.Round(e.posicion.X)).OrderBy(x => x));
         Assert.Equal(1, leido.ll11l[12 * 40 + 34]);
     }
@@ -118,13 +118,13 @@ public class EditorTests : IDisposable
     {
         Pulsar(Buttons.LeftShoulder);                                           // la primera mira hacia la izquierda
         for (int i = 0; i < 11; i++) Pulsar(Buttons.A);
-        Assert.Equal(10, Campo<System.Collections.Generic.List<llllll>>("l1Ill").Count);
+        Assert.Equal(10, Campo<System.Collections.Generic.List<PiezaPista>>("l1Ill").Count);
         Assert.True(Campo<bool>("l11lI"));
 
         for (int i = 0; i < 10; i++) Pulsar(Buttons.B);
         for (int i = 0; i < 4; i++) { Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.A); }
         Assert.Equal(Texto(78), Mensaje());
-        Assert.Equal(3, Campo<System.Collections.Generic.List<llllll>>("l1Ill").Count);
+        Assert.Equal(3, Campo<System.Collections.Generic.List<PiezaPista>>("l1Ill").Count);
         Pulsar(Buttons.A);
         Assert.Null(Mensaje());
     }
@@ -167,9 +167,9 @@ public class EditorTests : IDisposable
         Ovalo(1, 2);
         Pulsar(Buttons.Y);
         Pulsar(Buttons.X); Pulsar(Buttons.DPadRight); Pulsar(Buttons.A);       // el elemento 1 está bloqueado
-        Assert.Equal(lllI1.IIl1l1, Campo<lllI1>("l1l1I"));
+        Assert.Equal(ModoEditor.IIl1l1, Campo<ModoEditor>("l1l1I"));
         Pulsar(Buttons.DPadLeft); Pulsar(Buttons.A);
-        Assert.Equal(lllI1.IIl1lI, Campo<lllI1>("l1l1I"));
+        Assert.Equal(ModoEditor.IIl1lI, Campo<ModoEditor>("l1l1I"));
         System.Collections.Generic.List<DatosCircuito.Elementos> elementos = Campo<System.Collections.Generic.List<DatosCircuito.Elementos>>("l1III");
         Pulsar(Buttons.A);                                                      // encima de la pista
         Assert.Empty(elementos);

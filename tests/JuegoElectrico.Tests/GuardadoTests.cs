@@ -11,7 +11,6 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
-using llI11 = JuegoElectrico.CircuitoGuardado;
 
 // Lo que el juego guarda (config.sav y circuitos) y su sonido, llevados con el teclado y el mando de
 // teclado por los menús del juego único de PrincipalTests.
@@ -26,7 +25,7 @@ public class GuardadoTests : IDisposable
         juego = PrincipalTests.Juego();
         if (juego.Estado == EstadosPrincipales.Opciones)
         {
-            juego.Components.OfType<lll11>().Single().ll1Il = -1;
+            juego.Components.OfType<Configurar>().Single().ll1Il = -1;
             juego.Estado = EstadosPrincipales.SalirOpciones;
         }
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.EnMenu);
@@ -136,10 +135,10 @@ public class GuardadoTests : IDisposable
     void GuardarCircuitos()
     {
         DatosCircuito.CircuitoDatos cir01 = juego.Content.Load<DatosCircuito.CircuitoDatos>("Circuitos/cir01");
-        llI11 mio = new llI11 { Cables = cir01.pistas.Select(p => new llllll((lllllI)p.tipo, p.angulo, p.posicion, p.anguloCurva, p.longitud)).ToList(), E = new List<DatosCircuito.Elementos>(), Ma = new short[960] };
+        CircuitoGuardado mio = new CircuitoGuardado { Cables = cir01.pistas.Select(p => new PiezaPista((TipoPista)p.tipo, p.angulo, p.posicion, p.anguloCurva, p.longitud)).ToList(), E = new List<DatosCircuito.Elementos>(), Ma = new short[960] };
         Directory.CreateDirectory(Path.Combine(raiz, juego.ContainerName1));
         using (Stream datos = File.Create(Path.Combine(raiz, juego.ContainerName1, "Mio")))
-            new XmlSerializer(typeof(llI11)).Serialize(datos, mio);
+            new XmlSerializer(typeof(CircuitoGuardado)).Serialize(datos, mio);
         File.WriteAllText(Path.Combine(raiz, juego.ContainerName1, "Roto"), "<X>");
     }
 
@@ -151,7 +150,7 @@ public class GuardadoTests : IDisposable
     }
     void ListaLeida()
     {
-        lll11 menu = juego.Components.OfType<lll11>().Single();
+        Configurar menu = juego.Components.OfType<Configurar>().Single();
         PrincipalTests.HastaQue(juego, () => PrincipalTests.Campo<int>(menu, "storageStep") == -1);
     }
 
@@ -180,7 +179,7 @@ public class GuardadoTests : IDisposable
 
         // Carrera libre → Y: la lista; con el circuito que dejó el editor (-9009), al volver de ella o al fallar
         // un borrado, la elección queda en el primer circuito y se puede correr
-        lll11 menu = juego.Components.OfType<lll11>().Single();
+        Configurar menu = juego.Components.OfType<Configurar>().Single();
         ListaLeida();
         Pulsar(Keys.Escape, Keys.Escape, Keys.Enter, Keys.Enter, Keys.Right, Keys.Enter, Keys.V);
         ListaLeida();
@@ -204,7 +203,7 @@ public class GuardadoTests : IDisposable
             new XmlSerializer(typeof(DatosCircuito.ParConfig)).Serialize(datos, new DatosCircuito.ParConfig { volm = 10, vole = 10, circ = new int[24] });
         AOpciones();
         juego.Args.l1l1I = null;
-        lll11 menu = juego.Components.OfType<lll11>().Single();
+        Configurar menu = juego.Components.OfType<Configurar>().Single();
         Pulsar(Keys.Enter, Keys.Enter, Keys.Enter, Keys.Right, Keys.Right, Keys.Right);
         Pulsar(6, Keys.Z);                                                      // A en el mando: el aviso sigue al soltarla
         Assert.Equal(10, PrincipalTests.Campo<VentanaMensaje>(menu, "messageBox")?.Codigo);

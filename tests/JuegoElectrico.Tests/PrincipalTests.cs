@@ -14,7 +14,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Storage;
 using Xunit;
-using llI11 = JuegoElectrico.CircuitoGuardado;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -119,14 +118,14 @@ public partial class PrincipalTests : IDisposable
     internal static void ElegirDispositivo(Principal juego)
     {
         juego.device = StorageDevice.EndShowSelector(StorageDevice.BeginShowSelector(null, null));
-        EntradaMando.DefinirJugador(lll1ll.IlIl1, PlayerIndex.One);
+        EntradaMando.DefinirJugador(Jugador.IlIl1, PlayerIndex.One);
         juego.Estado = EstadosPrincipales.SalirMenu;
     }
     void ElegirDispositivo() { ElegirDispositivo(juego); }
 
     internal static void SalirDeOpciones(Principal juego, int boton)
     {
-        juego.Components.OfType<lll11>().Single().ll1Il = boton;
+        juego.Components.OfType<Configurar>().Single().ll1Il = boton;
         juego.Estado = EstadosPrincipales.SalirOpciones;
     }
     void SalirDeOpciones(int boton) { SalirDeOpciones(juego, boton); }
@@ -195,7 +194,7 @@ public partial class PrincipalTests : IDisposable
             .Select(f => "Model/" + Path.GetFileNameWithoutExtension(f)).Append("Model/Mod_Base").ToArray();
         CargadorHilos propio = Cargar(CargadorHilos.Lista.Correr, superficies, 32, null, "Circuitos/cir01");
         Assert.False(propio.Procesado);
-        Assert.Single(propio.ll1II, p => p.ll1ll == lllllI.l11l1);
+        Assert.Single(propio.ll1II, p => p.ll1ll == TipoPista.l11l1);
         Assert.Equal(960, propio.ll11l.Length);
         Assert.Equal(2, propio.ll11I.Length);
         // El suelo tiene todos sus mip maps: el de un píxel lleva algo del suelo
@@ -205,10 +204,10 @@ public partial class PrincipalTests : IDisposable
 
         StorageDevice dispositivo = StorageDevice.EndShowSelector(StorageDevice.BeginShowSelector(null, null));
         StorageContainer circuitos = dispositivo.EndOpenContainer(dispositivo.BeginOpenContainer(juego.ContainerName1, null, null));
-        llI11 guardado = new llI11 { Cables = propio.ll1II, E = new List<DatosCircuito.Elementos> { new DatosCircuito.Elementos { tipo = 27, posicion = new Vector3(30, 0, 20) } }, Ma = new short[960] };
+        CircuitoGuardado guardado = new CircuitoGuardado { Cables = propio.ll1II, E = new List<DatosCircuito.Elementos> { new DatosCircuito.Elementos { tipo = 27, posicion = new Vector3(30, 0, 20) } }, Ma = new short[960] };
         guardado.Ma[41] = 5;
         using (Stream datos = circuitos.CreateFile("Mio"))
-            new XmlSerializer(typeof(llI11)).Serialize(datos, guardado);
+            new XmlSerializer(typeof(CircuitoGuardado)).Serialize(datos, guardado);
         CargadorHilos leido = Cargar(CargadorHilos.Lista.EditorCircuito, new string[0], 0, circuitos, "Mio");
         Assert.False(leido.Procesado);
         Assert.Equal(guardado.Cables.Select(p => (p.ll1ll, p.ll1lI, p.ll1l1, p.ll1Il, p.ll1II)), leido.ll1II.Select(p => (p.ll1ll, p.ll1lI, p.ll1l1, p.ll1Il, p.ll1II)));

@@ -3,40 +3,37 @@ using System.Threading.Tasks;
 using JuegoElectrico;
 using Microsoft.Xna.Framework;
 using Xunit;
-using llIIl = JuegoElectrico.Car;
-using lllIl1 = JuegoElectrico.Poligono;
-using lllIIl = JuegoElectrico.Segmento;
 
 // Reglas de las piezas que no necesitan la ventana del juego: coche y pista, choques, conductor
 // de la CPU, desbloqueos y geometría.
 public class ReglasTests
 {
     // La pieza n-ésima de una fila de piezas de 10 hacia -Z
-    static llllll EnFila(lllllI tipo, int n)
+    static PiezaPista EnFila(TipoPista tipo, int n)
     {
-        return new llllll(tipo, 0, new Vector3(0, 0, -10 * n), 0, 10);
+        return new PiezaPista(tipo, 0, new Vector3(0, 0, -10 * n), 0, 10);
     }
 
     // Una recta completa hacia -Z seguida de una curva de 90º a la izquierda y otra recta
-    static List<llllll> Tramo()
+    static List<PiezaPista> Tramo()
     {
-        return new List<llllll>
+        return new List<PiezaPista>
         {
-            EnFila(lllllI.l1I11, 0),
-            new llllll(lllllI.l11ll, 0, new Vector3(0, 0, -10), 90, 10),
-            new llllll(lllllI.l1I11, 90, new Vector3(-10, 0, -10), 0, 10),
+            EnFila(TipoPista.l1I11, 0),
+            new PiezaPista(TipoPista.l11ll, 0, new Vector3(0, 0, -10), 90, 10),
+            new PiezaPista(TipoPista.l1I11, 90, new Vector3(-10, 0, -10), 0, 10),
         };
     }
 
-    static llIIl CocheEn(List<llllll> piezas, int pieza, float recorrido, int carril)
+    static Car CocheEn(List<PiezaPista> piezas, int pieza, float recorrido, int carril)
     {
-        llIIl coche = new llIIl(piezas[pieza], recorrido, carril, false, llIlIl.lIIlI);
+        Car coche = new Car(piezas[pieza], recorrido, carril, false, CarType.lIIlI);
         coche.l1l11();
         return coche;
     }
 
     // Avanza el coche con el acelerador dado hasta que sale de la pista o llega a la última pieza
-    static void Conducir(llIIl coche, List<llllll> piezas, float acelerador)
+    static void Conducir(Car coche, List<PiezaPista> piezas, float acelerador)
     {
         for (int paso = 0; paso < 600 && coche.lIllI == 0 && coche.ll1ll != piezas[2]; paso++)
             FisicaCoche.Actualizar(coche, piezas, 1 / 60.0, acelerador);
@@ -45,8 +42,8 @@ public class ReglasTests
     [Fact]
     public void ElCocheAceleraPasaALaSiguientePiezaYSeSaleEnUnaCurvaDemasiadoRapida()
     {
-        List<llllll> piezas = Tramo();
-        llIIl rapido = CocheEn(piezas, 0, 0, 1);
+        List<PiezaPista> piezas = Tramo();
+        Car rapido = CocheEn(piezas, 0, 0, 1);
         FisicaCoche.Actualizar(rapido, piezas, 1 / 60.0, 1);
         float velocidad = rapido.lI1ll;
         FisicaCoche.Actualizar(rapido, piezas, 1 / 60.0, 1);
@@ -57,7 +54,7 @@ public class ReglasTests
         Assert.NotEqual(0, rapido.lIllI);
         Assert.Same(piezas[1], rapido.ll1ll);
 
-        llIIl lento = CocheEn(piezas, 0, 0, 1);
+        Car lento = CocheEn(piezas, 0, 0, 1);
         Conducir(lento, piezas, 0.2f);
         Assert.Equal(0, lento.lIllI);
         Assert.Same(piezas[2], lento.ll1ll);
@@ -67,15 +64,15 @@ public class ReglasTests
     [Fact]
     public void LaVueltaSeCuentaAlDejarLaMetaYElCruceCambiaDeCarril()
     {
-        List<llllll> piezas = new List<llllll>
+        List<PiezaPista> piezas = new List<PiezaPista>
         {
-            EnFila(lllllI.l11l1, 0), EnFila(lllllI.l1I11, 1), EnFila(lllllI.l11lI, 2), EnFila(lllllI.l1I11, 3),
+            EnFila(TipoPista.l11l1, 0), EnFila(TipoPista.l1I11, 1), EnFila(TipoPista.l11lI, 2), EnFila(TipoPista.l1I11, 3),
         };
-        llIIl coche = CocheEn(piezas, 1, 0, 1);
+        Car coche = CocheEn(piezas, 1, 0, 1);
         List<(int, int, bool)> recorrido = new List<(int, int, bool)>();
         for (int paso = 0; paso < 6000 && recorrido.Count < 8; paso++)
         {
-            llllll antes = coche.ll1ll;
+            PiezaPista antes = coche.ll1ll;
             bool vuelta = FisicaCoche.Actualizar(coche, piezas, 1 / 60.0, 0.3f);
             if (coche.ll1ll != antes || vuelta) recorrido.Add((piezas.IndexOf(coche.ll1ll), coche.ll1II, vuelta));
         }
@@ -86,37 +83,37 @@ public class ReglasTests
     [Fact]
     public void DosCochesQueSeTocanChocan()
     {
-        List<llllll> piezas = Tramo();
-        llIIl delante = CocheEn(piezas, 0, 3, 1);
-        llIIl detras = CocheEn(piezas, 0, 1, 1);
+        List<PiezaPista> piezas = Tramo();
+        Car delante = CocheEn(piezas, 0, 3, 1);
+        Car detras = CocheEn(piezas, 0, 1, 1);
         detras.lI1ll = 40;
-        Assert.True(lll111.ColisionDeCoches(detras, delante, piezas) > 0);
+        Assert.True(Colisiones.ColisionDeCoches(detras, delante, piezas) > 0);
 
-        llIIl otroCarril = CocheEn(piezas, 0, 3, 2);
-        Assert.Equal(0, lll111.ColisionDeCoches(detras, otroCarril, piezas));
+        Car otroCarril = CocheEn(piezas, 0, 3, 2);
+        Assert.Equal(0, Colisiones.ColisionDeCoches(detras, otroCarril, piezas));
     }
 
     [Fact]
     public void LaCpuLevantaElPieAnteUnaCurvaCerrada()
     {
-        List<llllll> piezas = new List<llllll>
+        List<PiezaPista> piezas = new List<PiezaPista>
         {
-            EnFila(lllllI.l1I11, 0), EnFila(lllllI.l1I11, 1), EnFila(lllllI.l1I11, 2), EnFila(lllllI.l1I11, 3),
-            new llllll(lllllI.l11ll, 0, new Vector3(0, 0, -40), 90, 10),
-            new llllll(lllllI.l1I11, 90, new Vector3(-10, 0, -40), 0, 10),
+            EnFila(TipoPista.l1I11, 0), EnFila(TipoPista.l1I11, 1), EnFila(TipoPista.l1I11, 2), EnFila(TipoPista.l1I11, 3),
+            new PiezaPista(TipoPista.l11ll, 0, new Vector3(0, 0, -40), 90, 10),
+            new PiezaPista(TipoPista.l1I11, 90, new Vector3(-10, 0, -40), 0, 10),
         };
         Assert.True(Acelerador(piezas, 0) > Acelerador(piezas, 3));
 
         // En un anillo de curvas en el mismo sentido la CPU también mira adelante y acaba
-        List<llllll> anillo = new List<llllll>();
-        for (int n = 0; n < 8; n++) anillo.Add(new llllll(lllllI.l11ll, 45 * n, Vector3.Zero, 45, 10));
+        List<PiezaPista> anillo = new List<PiezaPista>();
+        for (int n = 0; n < 8; n++) anillo.Add(new PiezaPista(TipoPista.l11ll, 45 * n, Vector3.Zero, 45, 10));
         Assert.True(Task.Run(() => Acelerador(anillo, 0)).Wait(10000));
     }
 
     // Lo que pide la CPU tras unos instantes a 60 por hora desde el principio de la pieza dada
-    static float Acelerador(List<llllll> piezas, int pieza)
+    static float Acelerador(List<PiezaPista> piezas, int pieza)
     {
-        llIIl coche = CocheEn(piezas, pieza, 8, 1);
+        Car coche = CocheEn(piezas, pieza, 8, 1);
         coche.lI1ll = 60;
         Score cpu = new Score(2);
         for (int paso = 0; paso < 5; paso++)
@@ -129,10 +126,10 @@ public class ReglasTests
     {
         int[] resultados = { 0, 0, 0, 1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1 };
         UnlockTable tabla = new UnlockTable(resultados);
-        Assert.True(tabla.l1ll1(llllIl.ll1ll));
-        Assert.False(tabla.l1ll1(llllIl.ll1lI));
+        Assert.True(tabla.l1ll1(UnlockableItem.ll1ll));
+        Assert.False(tabla.l1ll1(UnlockableItem.ll1lI));
         resultados[3] = 2;
-        Assert.True(tabla.l1ll1(llllIl.ll1lI));
+        Assert.True(tabla.l1ll1(UnlockableItem.ll1lI));
         Assert.True(tabla.l1lII(0));
         Assert.False(tabla.l1lII(3));
 
@@ -143,7 +140,7 @@ public class ReglasTests
                 int[] tras = new int[24];
                 tras[circuito] = resultado;
                 foreach (Point nuevo in UnlockTable.GetNewUnlocks(circuito, resultado, resultado - 1))
-                    Assert.True(nuevo.X == 1 || (nuevo.X == 2 ? new UnlockTable(tras).l1ll1((llllIl)nuevo.Y) : new UnlockTable(tras).l1lII(nuevo.Y)), circuito + ": " + nuevo);
+                    Assert.True(nuevo.X == 1 || (nuevo.X == 2 ? new UnlockTable(tras).l1ll1((UnlockableItem)nuevo.Y) : new UnlockTable(tras).l1lII(nuevo.Y)), circuito + ": " + nuevo);
             }
     }
 
@@ -153,11 +150,11 @@ public class ReglasTests
         Poligono a = new Poligono(new List<Vector2> { new Vector2(0, 0), new Vector2(0, 2), new Vector2(2, 2), new Vector2(2, 0) });
         Poligono b = new Poligono(new List<Vector2> { new Vector2(1, 1), new Vector2(1, 3), new Vector2(3, 3), new Vector2(3, 1) });
         Poligono c = new Poligono(new List<Vector2> { new Vector2(5, 5), new Vector2(5, 6), new Vector2(6, 6), new Vector2(6, 5) });
-        Assert.True(lllIl1.ll1l1(a, b));
-        Assert.False(lllIl1.ll1l1(a, c));
-        Assert.True(lllIl1.lIIl1(a, new Vector2(1, 1)));
-        Assert.True(lllIIl.ll1II(new Segmento(new Vector2(0, 0), new Vector2(2, 2)), new Segmento(new Vector2(0, 2), new Vector2(2, 0))));
-        Assert.False(lllIIl.ll1II(new Segmento(new Vector2(0, 0), new Vector2(1, 0)), new Segmento(new Vector2(0, 1), new Vector2(1, 1))));
+        Assert.True(Poligono.ll1l1(a, b));
+        Assert.False(Poligono.ll1l1(a, c));
+        Assert.True(Poligono.lIIl1(a, new Vector2(1, 1)));
+        Assert.True(Segmento.ll1II(new Segmento(new Vector2(0, 0), new Vector2(2, 2)), new Segmento(new Vector2(0, 2), new Vector2(2, 0))));
+        Assert.False(Segmento.ll1II(new Segmento(new Vector2(0, 0), new Vector2(1, 0)), new Segmento(new Vector2(0, 1), new Vector2(1, 1))));
         // La casilla del suelo que pinta el editor: el borde de una casilla negativa es de esa casilla
         Assert.Equal(new Point(19, 11), GridMath.WorldToCell(GridMath.CellToWorld(new Point(19, 11))));
     }

@@ -12,7 +12,7 @@ using System.Xml.Serialization;
 
 namespace JuegoElectrico
 {
-    internal partial class lllII : Microsoft.Xna.Framework.DrawableGameComponent
+    internal partial class EditorCircuito : Microsoft.Xna.Framework.DrawableGameComponent
     {
         public override void Update(GameTime gameTime)
         {
@@ -30,7 +30,7 @@ namespace JuegoElectrico
                         }
                         catch
                         {
-                            I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.Il1l1), lll1lI.lIlll(lll1Il.l111I), "");
+                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1l1), Traductor.lIlll(Cadena.l111I), "");
                             l1lll.lIlll.l1l11.Dispose();
                             l1lll.lIlll.l1l11 = null;
                             I1Ill = -1;
@@ -50,7 +50,7 @@ namespace JuegoElectrico
                     {
                         if (result == 1)
                         {
-                            l1l1I = lllI1.IIlI11;
+                            l1l1I = ModoEditor.IIlI11;
                             l1IIl = l1Ill[0];
                         }
                         else
@@ -61,7 +61,7 @@ namespace JuegoElectrico
                     }
                     else if (I1IlI.ll11I == 2)
                     {
-                        if (result == 1) l1lll.ll1l1 = lllIl.l11I1;
+                        if (result == 1) l1lll.ll1l1 = EstadosPrincipales.l11I1;
                     }
 
                     I1IlI = null;
@@ -94,7 +94,7 @@ namespace JuegoElectrico
             }
             else if (I1Ill == 3 && !Guide.IsVisible)
             {
-                I1l1I = Guide.BeginShowKeyboardInput(lllII1.ll1I1[0].Illll, lll1lI.lIlll(lll1Il.IlI1I), lll1lI.lIlll(lll1Il.IlI11), I1l11, null, null);
+                I1l1I = Guide.BeginShowKeyboardInput(EntradaMando.ll1I1[0].Illll, Traductor.lIlll(Cadena.IlI1I), Traductor.lIlll(Cadena.IlI11), I1l11, null, null);
                 I1Ill = 4;
             }
             else if (I1Ill == 4)
@@ -110,9 +110,9 @@ namespace JuegoElectrico
                         I1Ill = 3;
 
                         if (name.Length > 20)
-                            I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.Il1lI), lll1lI.lIlll(lll1Il.l111I), "");
+                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1lI), Traductor.lIlll(Cadena.l111I), "");
                         else
-                            I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.Il1ll), lll1lI.lIlll(lll1Il.l111I), "");
+                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1ll), Traductor.lIlll(Cadena.l111I), "");
                     }
                     else
                     {
@@ -125,7 +125,7 @@ namespace JuegoElectrico
                     if (!l1lll.ll11l.IsConnected)
                     {
                         I1Ill = -1;
-                        I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.Il1l1), lll1lI.lIlll(lll1Il.l111I), "");
+                        I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1l1), Traductor.lIlll(Cadena.l111I), "");
                     }
                 }
             }
@@ -141,7 +141,7 @@ namespace JuegoElectrico
                     catch
                     {
                         if (l1lll.lIlll.l1l11 != null) l1lll.lIlll.l1l11.Dispose();
-                        I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.Il1l1), lll1lI.lIlll(lll1Il.l111I), "");
+                        I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1l1), Traductor.lIlll(Cadena.l111I), "");
                         I1Ill = -1;
                     }
                 }
@@ -158,13 +158,13 @@ namespace JuegoElectrico
                     catch
                     {
                         if (l1lll.lIlll.l1l11 != null) l1lll.lIlll.l1l11.Dispose();
-                        I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.Il1l1), lll1lI.lIlll(lll1Il.l111I), "");
+                        I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1l1), Traductor.lIlll(Cadena.l111I), "");
                         I1Ill = -1;
                     }
 
                     if (l1lll.lIlll.l1l11 == null)
                     {
-                        I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.Il1l1), lll1lI.lIlll(lll1Il.l111I), "");
+                        I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1l1), Traductor.lIlll(Cadena.l111I), "");
                         I1Ill = -1;
                     }
                 }
@@ -175,7 +175,7 @@ namespace JuegoElectrico
                 {
                     if (l1lll.lIlll.l1l11.FileExists(I1l11))
                     {
-                        I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.Il1Il), lll1lI.lIlll(lll1Il.IIll1), lll1lI.lIlll(lll1Il.IIlIl));
+                        I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1Il), Traductor.lIlll(Cadena.IIll1), Traductor.lIlll(Cadena.IIlIl));
                     }
                     else
                     {
@@ -184,8 +184,8 @@ namespace JuegoElectrico
                         try
                         {
                             stream = l1lll.lIlll.l1l11.CreateFile(I1l11);
-                            XmlSerializer serializer = new XmlSerializer(typeof(llI11));
-                            llI11 data = new llI11();
+                            XmlSerializer serializer = new XmlSerializer(typeof(CircuitoGuardado));
+                            CircuitoGuardado data = new CircuitoGuardado();
                             data.IIl1I1 = l1Ill;
                             List<Elementos> elements = new List<Elementos>();
                             elements.AddRange(l1III);
@@ -195,13 +195,13 @@ namespace JuegoElectrico
                             serializer.Serialize(stream, data);
                             stream.Close();
                             l1lll.lIlll.l1l11.Dispose();
-                            I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.Il1II), lll1lI.lIlll(lll1Il.l111I), "");
+                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1II), Traductor.lIlll(Cadena.l111I), "");
                         }
                         catch
                         {
                             if (stream != null) stream.Close();
                             l1lll.lIlll.l1l11.Dispose();
-                            I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.Il1l1), lll1lI.lIlll(lll1Il.l111I), "");
+                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1l1), Traductor.lIlll(Cadena.l111I), "");
                         }
 
                         I1Ill = -1;
@@ -210,49 +210,49 @@ namespace JuegoElectrico
                 catch
                 {
                     l1lll.lIlll.l1l11.Dispose();
-                    I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.Il1l1), lll1lI.lIlll(lll1Il.l111I), "");
+                    I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1l1), Traductor.lIlll(Cadena.l111I), "");
                     I1Ill = -1;
                 }
             }
             else if (!l11Il)
             {
-                if (l1l1I != lllI1.IIl1l1 && l1l1I != lllI1.IIl1II)
+                if (l1l1I != ModoEditor.IIl1l1 && l1l1I != ModoEditor.IIl1II)
                 {
-                    if (lllII1.lIIII(Keys.Escape) || lllII1.lIIII(lll1ll.IlIl1, Buttons.Start))
+                    if (EntradaMando.lIIII(Keys.Escape) || EntradaMando.lIIII(Jugador.IlIl1, Buttons.Start))
                     {
                         l11Il = !l11Il;
                         l11II = 0;
                     }
 
-                    if (lllII1.lIIII(lll1ll.IlIl1, Buttons.Back))
+                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.Back))
                         I1I1I = !I1I1I;
 
-                    l1l11.l1llI(lllII1.l1IIl(lll1ll.IlIl1), gameTime);
+                    l1l11.l1llI(EntradaMando.l1IIl(Jugador.IlIl1), gameTime);
                     l1l11.l1Ill(new Vector2(-90, -30), new Vector2(90, 100));
 
-                    if (lllII1.lIIII(lll1ll.IlIl1, Buttons.RightStick))
+                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.RightStick))
                         I1I1l = !I1I1l;
                 }
 
-                if (l1l1I == lllI1.IIlI1I)
+                if (l1l1I == ModoEditor.IIlI1I)
                 {
                     if (l1Ill.Count == 0)
                     {
-                        if ((lllII1.l1lI1(Keys.Up) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftThumbstickUp)) && l1IIl.ll1l1.Z > -50)
+                        if ((EntradaMando.l1lI1(Keys.Up) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickUp)) && l1IIl.ll1l1.Z > -50)
                             l1IIl.ll1l1.Z -= 10;
 
-                        if ((lllII1.l1lI1(Keys.Down) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftThumbstickDown)) && l1IIl.ll1l1.Z < 50)
+                        if ((EntradaMando.l1lI1(Keys.Down) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickDown)) && l1IIl.ll1l1.Z < 50)
                             l1IIl.ll1l1.Z += 10;
 
-                        if ((lllII1.l1lI1(Keys.Left) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftThumbstickLeft)) && l1IIl.ll1l1.X > -90)
+                        if ((EntradaMando.l1lI1(Keys.Left) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickLeft)) && l1IIl.ll1l1.X > -90)
                             l1IIl.ll1l1.X -= 10;
 
-                        if ((lllII1.l1lI1(Keys.Right) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftThumbstickRight)) && l1IIl.ll1l1.X < 90)
+                        if ((EntradaMando.l1lI1(Keys.Right) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickRight)) && l1IIl.ll1l1.X < 90)
                             l1IIl.ll1l1.X += 10;
 
-                        if (lllII1.lIIII(lll1ll.IlIl1, Buttons.RightShoulder))
+                        if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.RightShoulder))
                             l1IIl.ll1lI -= 90;
-                        else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.LeftShoulder))
+                        else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.LeftShoulder))
                             l1IIl.ll1lI += 90;
 
                         if (l1IIl.ll1lI >= 360)
@@ -265,16 +265,16 @@ namespace JuegoElectrico
                         }
                     }
 
-                    if (lllII1.lIIII(lll1ll.IlIl1, Buttons.RightTrigger))
+                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.RightTrigger))
                     {
-                        if (l1IIl.ll1ll == lllllI.l1I11 || l1IIl.ll1ll == lllllI.l11lI || l1IIl.ll1ll == lllllI.l11l1)
+                        if (l1IIl.ll1ll == TipoPista.l1I11 || l1IIl.ll1ll == TipoPista.l11lI || l1IIl.ll1ll == TipoPista.l11l1)
                         {
-                            if (l1IIl.ll1ll == lllllI.l11l1) l1I1I = false;
-                            if (l1IIl.ll1ll == lllllI.l11lI) l1I11 = !l1I11;
-                            l1IIl.ll1ll = lllllI.l11ll;
+                            if (l1IIl.ll1ll == TipoPista.l11l1) l1I1I = false;
+                            if (l1IIl.ll1ll == TipoPista.l11lI) l1I11 = !l1I11;
+                            l1IIl.ll1ll = TipoPista.l11ll;
                             l1IIl.ll1Il = -45;
                         }
-                        else if (l1IIl.ll1ll == lllllI.l11ll)
+                        else if (l1IIl.ll1ll == TipoPista.l11ll)
                         {
                             switch (l1IIl.ll1Il)
                             {
@@ -282,7 +282,7 @@ namespace JuegoElectrico
                                     l1IIl.ll1Il = 45;
                                     break;
                                 case 45:
-                                    l1IIl.ll1ll = lllllI.l1I11;
+                                    l1IIl.ll1ll = TipoPista.l1I11;
                                     l1IIl.ll1Il = 0;
                                     break;
                                 case -45:
@@ -294,21 +294,21 @@ namespace JuegoElectrico
                         Ill11I();
                     }
 
-                    if (lllII1.lIIII(lll1ll.IlIl1, Buttons.LeftTrigger))
+                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.LeftTrigger))
                     {
-                        if (l1IIl.ll1ll == lllllI.l1I11 || l1IIl.ll1ll == lllllI.l11lI || l1IIl.ll1ll == lllllI.l11l1)
+                        if (l1IIl.ll1ll == TipoPista.l1I11 || l1IIl.ll1ll == TipoPista.l11lI || l1IIl.ll1ll == TipoPista.l11l1)
                         {
-                            if (l1IIl.ll1ll == lllllI.l11l1) l1I1I = false;
-                            if (l1IIl.ll1ll == lllllI.l11lI) l1I11 = !l1I11;
-                            l1IIl.ll1ll = lllllI.l11ll;
+                            if (l1IIl.ll1ll == TipoPista.l11l1) l1I1I = false;
+                            if (l1IIl.ll1ll == TipoPista.l11lI) l1I11 = !l1I11;
+                            l1IIl.ll1ll = TipoPista.l11ll;
                             l1IIl.ll1Il = 45;
                         }
-                        else if (l1IIl.ll1ll == lllllI.l11ll)
+                        else if (l1IIl.ll1ll == TipoPista.l11ll)
                         {
                             switch (l1IIl.ll1Il)
                             {
                                 case -45:
-                                    l1IIl.ll1ll = lllllI.l1I11;
+                                    l1IIl.ll1ll = TipoPista.l1I11;
                                     l1IIl.ll1Il = 0;
                                     break;
                                 case 45:
@@ -323,36 +323,36 @@ namespace JuegoElectrico
                         Ill11I();
                     }
 
-                    if (lllII1.lIIII(lll1ll.IlIl1, Buttons.X))
+                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.X))
                     {
-                        if (l1IIl.ll1ll == lllllI.l1I11)
+                        if (l1IIl.ll1ll == TipoPista.l1I11)
                         {
-                            l1IIl.ll1ll = lllllI.l11lI;
+                            l1IIl.ll1ll = TipoPista.l11lI;
                             l1IIl.ll1II = 10;
                             l1I11 = !l1I11;
                         }
-                        else if (l1IIl.ll1ll == lllllI.l11lI)
+                        else if (l1IIl.ll1ll == TipoPista.l11lI)
                         {
                             l1I11 = !l1I11;
 
                             if (!l1I1I)
                             {
-                                l1IIl.ll1ll = lllllI.l11l1;
+                                l1IIl.ll1ll = TipoPista.l11l1;
                                 l1IIl.ll1II = 10;
                                 l1I1I = true;
                             }
-                            else l1IIl.ll1ll = lllllI.l1I11;
+                            else l1IIl.ll1ll = TipoPista.l1I11;
                         }
-                        else if (l1IIl.ll1ll == lllllI.l11l1)
+                        else if (l1IIl.ll1ll == TipoPista.l11l1)
                         {
                             l1I1I = false;
-                            l1IIl.ll1ll = lllllI.l1I11;
+                            l1IIl.ll1ll = TipoPista.l1I11;
                         }
 
                         Ill11I();
                     }
 
-                    if (lllII1.lIIII(lll1ll.IlIl1, Buttons.Y) && l1IIl.ll1ll == lllllI.l1I11)
+                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.Y) && l1IIl.ll1ll == TipoPista.l1I11)
                     {
                         if (l1IIl.ll1lI == 0 || l1IIl.ll1lI == 360)
                         {
@@ -465,9 +465,9 @@ namespace JuegoElectrico
                         Ill11I();
                     }
 
-                    if (lllII1.lIIII(lll1ll.IlIl1, Buttons.DPadLeft))
+                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.DPadLeft))
                     {
-                        if (l1IIl.ll1ll == lllllI.l1I11)
+                        if (l1IIl.ll1ll == TipoPista.l1I11)
                         {
                             l1IIl.ll1II--;
                             if (l1IIl.ll1II < 1) l1IIl.ll1II = 1;
@@ -475,9 +475,9 @@ namespace JuegoElectrico
                         }
                     }
 
-                    if (lllII1.lIIII(lll1ll.IlIl1, Buttons.DPadRight))
+                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.DPadRight))
                     {
-                        if (l1IIl.ll1ll == lllllI.l1I11)
+                        if (l1IIl.ll1ll == TipoPista.l1I11)
                         {
                             l1IIl.ll1II++;
                             if (l1IIl.ll1II > 10) l1IIl.ll1II = 10;
@@ -485,26 +485,26 @@ namespace JuegoElectrico
                         }
                     }
 
-                    if (lllII1.lIIII(lll1ll.IlIl1, Buttons.A) && l1IIl.ll1l1.Z >= -60 && l1IIl.ll1l1.Z <= 60 && l1IIl.ll1l1.X >= -100 && l1IIl.ll1l1.X <= 100 && !l11lI)
+                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.A) && l1IIl.ll1l1.Z >= -60 && l1IIl.ll1l1.Z <= 60 && l1IIl.ll1l1.X >= -100 && l1IIl.ll1l1.X <= 100 && !l11lI)
                     {
-                        llllll segment = l1IIl;
+                        PiezaPista segment = l1IIl;
 
-                        if (l1Ill.Count > 0 && segment.ll1ll == lllllI.l1I11 && l1Ill[l1Ill.Count - 1].ll1ll == lllllI.l1I11 && segment.ll1II + l1Ill[l1Ill.Count - 1].ll1II <= 10)
+                        if (l1Ill.Count > 0 && segment.ll1ll == TipoPista.l1I11 && l1Ill[l1Ill.Count - 1].ll1ll == TipoPista.l1I11 && segment.ll1II + l1Ill[l1Ill.Count - 1].ll1II <= 10)
                         {
                             segment = l1Ill[l1Ill.Count - 1];
                             segment.ll1II += l1IIl.ll1II;
                             l1Ill.RemoveAt(l1Ill.Count - 1);
-                            l1IlI.Add(new llllll());
+                            l1IlI.Add(new PiezaPista());
                         }
 
                         l1Ill.Add(segment);
-                        llllII.ll1II.PlayCue("ColocarPista3");
+                        Audio.ll1II.PlayCue("ColocarPista3");
 
                         if (!l11ll)
                         {
-                            l1IIl = new llllll(lllllI.l1I11, segment.ll1lI, segment.ll1l1);
+                            l1IIl = new PiezaPista(TipoPista.l1I11, segment.ll1lI, segment.ll1l1);
 
-                            if (segment.ll1ll == lllllI.l11ll)
+                            if (segment.ll1ll == TipoPista.l11ll)
                             {
                                 if (segment.ll1Il == 90)
                                 {
@@ -556,11 +556,11 @@ namespace JuegoElectrico
                         {
                             if (Ill1II())
                             {
-                                I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.IIllI), lll1lI.lIlll(lll1Il.IIll1), lll1lI.lIlll(lll1Il.IIlIl), 1);
+                                I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.IIllI), Traductor.lIlll(Cadena.IIll1), Traductor.lIlll(Cadena.IIlIl), 1);
                             }
                             else
                             {
-                                I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.IIlll), lll1lI.lIlll(lll1Il.l111I), "");
+                                I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.IIlll), Traductor.lIlll(Cadena.l111I), "");
                                 l1IIl = l1Ill[l1Ill.Count - 1];
                                 l1Ill.RemoveAt(l1Ill.Count - 1);
                             }
@@ -568,7 +568,7 @@ namespace JuegoElectrico
 
                         if (l1Ill.Count != l1IlI.Count)
                         {
-                            l1IlI = new List<llllll>();
+                            l1IlI = new List<PiezaPista>();
                             l1IlI.AddRange(l1Ill);
                             l1IlI.Sort(Ill1lI);
 
@@ -577,19 +577,19 @@ namespace JuegoElectrico
                                 l1Il1[j] = l1IlI[j].lI11l();
                         }
                     }
-                    else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.A))
-                        llllII.ll1II.PlayCue("ErrorColocar01");
+                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.A))
+                        Audio.ll1II.PlayCue("ErrorColocar01");
 
-                    if (lllII1.lIIII(lll1ll.IlIl1, Buttons.B) && l1Ill.Count > 0)
+                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.B) && l1Ill.Count > 0)
                     {
-                        if (l1IIl.ll1ll == lllllI.l11l1) l1I1I = false;
-                        else if (l1IIl.ll1ll == lllllI.l11lI) l1I11 = !l1I11;
+                        if (l1IIl.ll1ll == TipoPista.l11l1) l1I1I = false;
+                        else if (l1IIl.ll1ll == TipoPista.l11lI) l1I11 = !l1I11;
                         l1IIl = l1Ill[l1Ill.Count - 1];
                         l1Ill.RemoveAt(l1Ill.Count - 1);
                         l11ll = false;
                         l11lI = false;
-                        llllII.ll1II.PlayCue("QuitarPista");
-                        l1IlI = new List<llllll>();
+                        Audio.ll1II.PlayCue("QuitarPista");
+                        l1IlI = new List<PiezaPista>();
                         l1IlI.AddRange(l1Ill);
                         l1IlI.Sort(Ill1lI);
                         l1Il1 = new Matrix[l1IlI.Count];
@@ -598,71 +598,71 @@ namespace JuegoElectrico
                             l1Il1[j] = l1IlI[j].lI11l();
                     }
 
-                    if (lllII1.l1IIl(lll1ll.IlIl1).X == 0 && lllII1.l1IIl(lll1ll.IlIl1).Y == 0 && !I1I1l)
+                    if (EntradaMando.l1IIl(Jugador.IlIl1).X == 0 && EntradaMando.l1IIl(Jugador.IlIl1).Y == 0 && !I1I1l)
                     {
                         l1l11.l1I11(l1IIl.ll1l1 + new Vector3(0, 0, 40), 0.6f, gameTime);
                     }
                 }
-                else if (l1l1I == lllI1.IIlI11)
+                else if (l1l1I == ModoEditor.IIlI11)
                 {
-                    if (lllII1.lIIII(lll1ll.IlIl1, Buttons.A))
+                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.A))
                     {
                         l11l1++;
                         if (l11l1 == l1Ill.Count) l11l1 = 0;
                         l1IIl = l1Ill[l11l1];
                     }
-                    else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.B))
+                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.B))
                     {
                         l11l1--;
                         if (l11l1 == -1) l11l1 = l1Ill.Count - 1;
                         l1IIl = l1Ill[l11l1];
                     }
-                    else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.Y))
+                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.Y))
                     {
-                        l1l1I = lllI1.IIl1lI;
+                        l1l1I = ModoEditor.IIl1lI;
                     }
-                    else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.X))
+                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.X))
                     {
-                        if (l1IIl.ll1ll == lllllI.l1I11 && l1IIl.ll1II == 10)
+                        if (l1IIl.ll1ll == TipoPista.l1I11 && l1IIl.ll1II == 10)
                         {
-                            l1IIl.ll1ll = lllllI.l11lI;
+                            l1IIl.ll1ll = TipoPista.l11lI;
                             l1I11 = !l1I11;
                         }
-                        else if (l1IIl.ll1ll == lllllI.l11lI)
+                        else if (l1IIl.ll1ll == TipoPista.l11lI)
                         {
                             l1I11 = !l1I11;
 
                             if (!l1I1I)
                             {
-                                l1IIl.ll1ll = lllllI.l11l1;
+                                l1IIl.ll1ll = TipoPista.l11l1;
                                 l1I1I = true;
                             }
-                            else l1IIl.ll1ll = lllllI.l1I11;
+                            else l1IIl.ll1ll = TipoPista.l1I11;
                         }
-                        else if (l1IIl.ll1ll == lllllI.l11l1)
+                        else if (l1IIl.ll1ll == TipoPista.l11l1)
                         {
                             l1I1I = false;
-                            l1IIl.ll1ll = lllllI.l1I11;
+                            l1IIl.ll1ll = TipoPista.l1I11;
                         }
                     }
 
-                    if (lllII1.l1IIl(lll1ll.IlIl1).X == 0 && lllII1.l1IIl(lll1ll.IlIl1).Y == 0 && !I1I1l)
+                    if (EntradaMando.l1IIl(Jugador.IlIl1).X == 0 && EntradaMando.l1IIl(Jugador.IlIl1).Y == 0 && !I1I1l)
                     {
                         l1l11.l1I11(l1IIl.ll1l1 + new Vector3(0, 0, 40), 0.6f, gameTime);
                     }
                 }
-                else if (l1l1I == lllI1.IIl1lI)
+                else if (l1l1I == ModoEditor.IIl1lI)
                 {
                     if (l1II1 != null)
                     {
                         // Element already selected
 
-                        l1II1.posicion.X += lllII1.l1II1(lll1ll.IlIl1).X * (float)gameTime.ElapsedGameTime.TotalSeconds * 10;
-                        l1II1.posicion.Z -= lllII1.l1II1(lll1ll.IlIl1).Y * (float)gameTime.ElapsedGameTime.TotalSeconds * 10;
-                        l1II1.angulo -= lllII1.l1I1I(lll1ll.IlIl1) * (float)gameTime.ElapsedGameTime.TotalSeconds;
-                        l1II1.angulo += lllII1.l11ll(lll1ll.IlIl1) * (float)gameTime.ElapsedGameTime.TotalSeconds;
+                        l1II1.posicion.X += EntradaMando.l1II1(Jugador.IlIl1).X * (float)gameTime.ElapsedGameTime.TotalSeconds * 10;
+                        l1II1.posicion.Z -= EntradaMando.l1II1(Jugador.IlIl1).Y * (float)gameTime.ElapsedGameTime.TotalSeconds * 10;
+                        l1II1.angulo -= EntradaMando.l1I1I(Jugador.IlIl1) * (float)gameTime.ElapsedGameTime.TotalSeconds;
+                        l1II1.angulo += EntradaMando.l11ll(Jugador.IlIl1) * (float)gameTime.ElapsedGameTime.TotalSeconds;
 
-                        if (lllII1.lIIII(lll1ll.IlIl1, Buttons.RightShoulder))
+                        if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.RightShoulder))
                         {
                             float degrees = MathHelper.ToDegrees(l1II1.angulo) % 360;
                             if (degrees < 0) degrees += 360;
@@ -678,7 +678,7 @@ namespace JuegoElectrico
                             else if (degrees <= 315) l1II1.angulo = MathHelper.ToRadians(270);
                             else if (degrees <= 360) l1II1.angulo = MathHelper.ToRadians(315);
                         }
-                        else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.LeftShoulder))
+                        else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.LeftShoulder))
                         {
                             float degrees = MathHelper.ToDegrees(l1II1.angulo) % 360;
                             if (degrees < 0) degrees += 360;
@@ -703,8 +703,8 @@ namespace JuegoElectrico
                     {
                         // (No hay ningún elemento seleccionado)
 
-                        l11I1.X += lllII1.l1II1(lll1ll.IlIl1).X * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
-                        l11I1.Z -= lllII1.l1II1(lll1ll.IlIl1).Y * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
+                        l11I1.X += EntradaMando.l1II1(Jugador.IlIl1).X * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
+                        l11I1.Z -= EntradaMando.l1II1(Jugador.IlIl1).Y * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
 
                         if (l11I1.X < -100) l11I1.X = -100;
                         if (l11I1.X > 100) l11I1.X = 100;
@@ -712,7 +712,7 @@ namespace JuegoElectrico
                         if (l11I1.Z > 60) l11I1.Z = 60;
                     }
 
-                    if (lllII1.lIIII(lll1ll.IlIl1, Buttons.A))
+                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.A))
                     {
                         if (l1II1 != null)
                         {
@@ -726,12 +726,12 @@ namespace JuegoElectrico
                                 l1II1.posicion = placed.posicion;
                                 l1II1.angulo = placed.angulo;
                                 l1II1.tipo = placed.tipo;
-                                llllII.ll1II.PlayCue("ColocarElemento2");
+                                Audio.ll1II.PlayCue("ColocarElemento2");
                                 l1I1l = new List<Elementos>();
                                 l1I1l.AddRange(l1III);
                                 l1I1l.Sort(Il1ll1);
                             }
-                            else llllII.ll1II.PlayCue("ErrorColocar01");
+                            else Audio.ll1II.PlayCue("ErrorColocar01");
                         }
                         else
                         {
@@ -749,7 +749,7 @@ namespace JuegoElectrico
                             }
                         }
                     }
-                    else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.B))
+                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.B))
                     {
                         if (l1II1 != null)
                         {
@@ -770,23 +770,23 @@ namespace JuegoElectrico
                                 l1I1l = new List<Elementos>();
                                 l1I1l.AddRange(l1III);
                                 l1I1l.Sort(Il1ll1);
-                                llllII.ll1II.PlayCue("QuitarPista");
+                                Audio.ll1II.PlayCue("QuitarPista");
                             }
                         }
                     }
-                    else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.X))
+                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.X))
                     {
-                        l1l1I = lllI1.IIl1l1;
+                        l1l1I = ModoEditor.IIl1l1;
                         if (l1II1 != null) I1II1 = l1II1.tipo;
                         else I1II1 = 0;
                     }
-                    else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.Y))
+                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.Y))
                     {
-                        l1l1I = lllI1.IIl1Il;
+                        l1l1I = ModoEditor.IIl1Il;
                         if (l1II1 != null) l11I1 = l1II1.posicion;
                     }
 
-                    if (lllII1.l1IIl(lll1ll.IlIl1).X == 0 && lllII1.l1IIl(lll1ll.IlIl1).Y == 0 && !I1I1l)
+                    if (EntradaMando.l1IIl(Jugador.IlIl1).X == 0 && EntradaMando.l1IIl(Jugador.IlIl1).Y == 0 && !I1I1l)
                     {
                         if (l1II1 != null)
                             l1l11.l1I11(l1II1.posicion + new Vector3(0, 0, 40), 0.6f, gameTime);
@@ -794,15 +794,15 @@ namespace JuegoElectrico
                             l1l11.l1I11(l11I1 + new Vector3(0, 0, 40), 0.6f, gameTime);
                     }
                 }
-                else if (l1l1I == lllI1.IIl1l1)
+                else if (l1l1I == ModoEditor.IIl1l1)
                 {
-                    if (lllII1.lIIII(lll1ll.IlIl1, Buttons.B))
+                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.B))
                     {
-                        l1l1I = lllI1.IIl1lI;
+                        l1l1I = ModoEditor.IIl1lI;
                     }
-                    else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.A) && I1II1 <= 31 && I11ll.l1ll1((llllIl)I1II1))
+                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.A) && I1II1 <= 31 && I11ll.l1ll1((UnlockableItem)I1II1))
                     {
-                        l1l1I = lllI1.IIl1lI;
+                        l1l1I = ModoEditor.IIl1lI;
 
                         if (l1II1 == null)
                         {
@@ -816,65 +816,65 @@ namespace JuegoElectrico
                             l1II1.tipo = I1II1;
                         }
                     }
-                    else if (lllII1.l1lI1(Keys.Left) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadLeft) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftThumbstickLeft))
+                    else if (EntradaMando.l1lI1(Keys.Left) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadLeft) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickLeft))
                     {
                         if (I1II1 - 1 < (I1II1 / 8) * 8) I1II1 = (I1II1 / 8) * 8 + 7;
                         else I1II1--;
                     }
-                    else if (lllII1.l1lI1(Keys.Right) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadRight) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftThumbstickRight))
+                    else if (EntradaMando.l1lI1(Keys.Right) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadRight) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickRight))
                     {
                         if (I1II1 + 1 > (I1II1 / 8) * 8 + 7) I1II1 = (I1II1 / 8) * 8;
                         else I1II1++;
                     }
-                    else if (lllII1.l1lI1(Keys.Down) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadDown) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftThumbstickDown))
+                    else if (EntradaMando.l1lI1(Keys.Down) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadDown) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickDown))
                     {
                         I1II1 += 8;
                         if (I1II1 >= 32) I1II1 -= 32;
                     }
-                    else if (lllII1.l1lI1(Keys.Up) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadUp) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftThumbstickUp))
+                    else if (EntradaMando.l1lI1(Keys.Up) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadUp) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickUp))
                     {
                         I1II1 -= 8;
                         if (I1II1 < 0) I1II1 += 32;
                     }
                 }
-                else if (l1l1I == lllI1.IIl1Il)
+                else if (l1l1I == ModoEditor.IIl1Il)
                 {
-                    l11I1.X += lllII1.l1II1(lll1ll.IlIl1).X * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
-                    l11I1.Z -= lllII1.l1II1(lll1ll.IlIl1).Y * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
+                    l11I1.X += EntradaMando.l1II1(Jugador.IlIl1).X * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
+                    l11I1.Z -= EntradaMando.l1II1(Jugador.IlIl1).Y * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
 
                     if (l11I1.X < -100) l11I1.X = -100;
                     if (l11I1.X > 100) l11I1.X = 100;
                     if (l11I1.Z < -60) l11I1.Z = -60;
                     if (l11I1.Z > 60) l11I1.Z = 60;
 
-                    I1IIl = lllIII.ll111(l11I1);
+                    I1IIl = GridMath.ll111(l11I1);
 
-                    if (lllII1.lI1Il(lll1ll.IlIl1, Buttons.A))
+                    if (EntradaMando.lI1Il(Jugador.IlIl1, Buttons.A))
                     {
                         if (I1Il1[I1IIl.Y * 40 + I1IIl.X] != I1III)
                         {
                             I1Il1[I1IIl.Y * 40 + I1IIl.X] = I1III;
-                            llllII.ll1II.PlayCue("Suelo01");
+                            Audio.ll1II.PlayCue("Suelo01");
                         }
                     }
-                    else if (lllII1.lI1Il(lll1ll.IlIl1, Buttons.B))
+                    else if (EntradaMando.lI1Il(Jugador.IlIl1, Buttons.B))
                     {
                         if (I1Il1[I1IIl.Y * 40 + I1IIl.X] != 0)
                         {
                             I1Il1[I1IIl.Y * 40 + I1IIl.X] = 0;
-                            llllII.ll1II.PlayCue("Suelo02");
+                            Audio.ll1II.PlayCue("Suelo02");
                         }
                     }
-                    else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.X))
+                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.X))
                     {
-                        l1l1I = lllI1.IIl1II;
+                        l1l1I = ModoEditor.IIl1II;
 
                         if (I1III >= 0)
                             I1II1 = IIll1I(I1III) - 1;
                         else
                             I1II1 = 0;
                     }
-                    else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.LeftShoulder))
+                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.LeftShoulder))
                     {
                         int material = IIll1I(I1III);
                         I1III++;
@@ -883,7 +883,7 @@ namespace JuegoElectrico
                             I1III = (short)IIlIll(material);
                         }
                     }
-                    else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.RightShoulder))
+                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.RightShoulder))
                     {
                         int material = IIll1I(I1III);
                         I1III--;
@@ -892,46 +892,46 @@ namespace JuegoElectrico
                             I1III = (short)(IIlIll(material) + 3);
                         }
                     }
-                    else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.Y))
+                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.Y))
                     {
-                        l1l1I = lllI1.IIlI11;
+                        l1l1I = ModoEditor.IIlI11;
                         if (l1II1 != null) l1II1.posicion = l11I1;
                     }
 
-                    if (lllII1.l1IIl(lll1ll.IlIl1).X == 0 && lllII1.l1IIl(lll1ll.IlIl1).Y == 0 && !I1I1l)
+                    if (EntradaMando.l1IIl(Jugador.IlIl1).X == 0 && EntradaMando.l1IIl(Jugador.IlIl1).Y == 0 && !I1I1l)
                     {
                         l1l11.l1I11(l11I1 + new Vector3(0, 0, 40), 0.6f, gameTime);
                     }
                 }
-                else if (l1l1I == lllI1.IIl1II)
+                else if (l1l1I == ModoEditor.IIl1II)
                 {
-                    if (lllII1.lIIII(lll1ll.IlIl1, Buttons.B))
+                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.B))
                     {
-                        l1l1I = lllI1.IIl1Il;
-                        lllII1.l1ll1(lll1ll.IlIl1, Buttons.B);
+                        l1l1I = ModoEditor.IIl1Il;
+                        EntradaMando.l1ll1(Jugador.IlIl1, Buttons.B);
                     }
-                    else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.A) && I1II1 < II1l1.Length && I11ll.l1lII(I1II1))
+                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.A) && I1II1 < II1l1.Length && I11ll.l1lII(I1II1))
                     {
-                        l1l1I = lllI1.IIl1Il;
+                        l1l1I = ModoEditor.IIl1Il;
                         I1III = (short)(I1II1 * 4 + 1);
-                        lllII1.l1ll1(lll1ll.IlIl1, Buttons.A);
+                        EntradaMando.l1ll1(Jugador.IlIl1, Buttons.A);
                     }
-                    else if (lllII1.l1lI1(Keys.Left) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadLeft) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftThumbstickLeft))
+                    else if (EntradaMando.l1lI1(Keys.Left) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadLeft) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickLeft))
                     {
                         if (I1II1 - 1 < (I1II1 / 8) * 8) I1II1 = (I1II1 / 8) * 8 + 7;
                         else I1II1--;
                     }
-                    else if (lllII1.l1lI1(Keys.Right) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadRight) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftThumbstickRight))
+                    else if (EntradaMando.l1lI1(Keys.Right) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadRight) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickRight))
                     {
                         if (I1II1 + 1 > (I1II1 / 8) * 8 + 7) I1II1 = (I1II1 / 8) * 8;
                         else I1II1++;
                     }
-                    else if (lllII1.l1lI1(Keys.Down) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadDown) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftThumbstickDown))
+                    else if (EntradaMando.l1lI1(Keys.Down) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadDown) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickDown))
                     {
                         I1II1 += 8;
                         if (I1II1 >= 32) I1II1 -= 32;
                     }
-                    else if (lllII1.l1lI1(Keys.Up) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadUp) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftThumbstickUp))
+                    else if (EntradaMando.l1lI1(Keys.Up) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadUp) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickUp))
                     {
                         I1II1 -= 8;
                         if (I1II1 < 0) I1II1 += 32;
@@ -940,55 +940,55 @@ namespace JuegoElectrico
             }
             else
             {
-                if (lllII1.lIIII(Keys.Enter) || lllII1.lIIII(lll1ll.IlIl1, Buttons.A))
+                if (EntradaMando.lIIII(Keys.Enter) || EntradaMando.lIIII(Jugador.IlIl1, Buttons.A))
                 {
-                    lllII1.l1ll1(lll1ll.IlIl1, Buttons.A);
+                    EntradaMando.l1ll1(Jugador.IlIl1, Buttons.A);
 
                     if (l11II == 0)
                         l11Il = false;
                     else if (l11II == 1)
                     {
-                        if (l11ll && l1I11 && l1I1I && l1l1I != lllI1.IIlI1I)
+                        if (l11ll && l1I11 && l1I1I && l1l1I != ModoEditor.IIlI1I)
                         {
                             I1Ill = 1;
                         }
                         else if (!l11ll)
-                            I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.Il1I1), lll1lI.lIlll(lll1Il.l111I), "");
+                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1I1), Traductor.lIlll(Cadena.l111I), "");
                         else if (!l1I1I)
-                            I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.Il11l), lll1lI.lIlll(lll1Il.l111I), "");
+                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il11l), Traductor.lIlll(Cadena.l111I), "");
                         else
-                            I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.Il11I), lll1lI.lIlll(lll1Il.l111I), "");
+                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il11I), Traductor.lIlll(Cadena.l111I), "");
                     }
                     else
-                        I1IlI = new lll11I(l1ll1, lll1lI.lIlll(lll1Il.Il111), lll1lI.lIlll(lll1Il.lIIl1), lll1lI.lIlll(lll1Il.lII1I), 2);
+                        I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il111), Traductor.lIlll(Cadena.lIIl1), Traductor.lIlll(Cadena.lII1I), 2);
                 }
-                else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.Start) || lllII1.lIIII(lll1ll.IlIl1, Buttons.B))
+                else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.Start) || EntradaMando.lIIII(Jugador.IlIl1, Buttons.B))
                 {
-                    lllII1.l1ll1(lll1ll.IlIl1, Buttons.B);
+                    EntradaMando.l1ll1(Jugador.IlIl1, Buttons.B);
                     l11Il = !l11Il;
                 }
-                else if (lllII1.l1lI1(Keys.Up) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadUp) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftThumbstickUp))
+                else if (EntradaMando.l1lI1(Keys.Up) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadUp) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickUp))
                 {
                     l11II--;
-                    llllII.ll1II.PlayCue("MenuMover");
+                    Audio.ll1II.PlayCue("MenuMover");
                 }
-                else if (lllII1.l1lI1(Keys.Down) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadDown) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftThumbstickDown))
+                else if (EntradaMando.l1lI1(Keys.Down) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadDown) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickDown))
                 {
                     l11II++;
-                    llllII.ll1II.PlayCue("MenuMover");
+                    Audio.ll1II.PlayCue("MenuMover");
                 }
 
                 if (l11II < 0) l11II = 2;
                 else if (l11II > 2) l11II = 0;
             }
 
-            if (I1I11 != null && I1I11.IsStopped || (I1I11 == null && llllII.ll1ll > 0))
+            if (I1I11 != null && I1I11.IsStopped || (I1I11 == null && Audio.ll1ll > 0))
             {
-                I1I11 = llllII.ll1II.GetCue("Musica07-V2");
+                I1I11 = Audio.ll1II.GetCue("Musica07-V2");
                 I1I11.Play();
             }
 
-            if (I1I11 != null && llllII.ll1ll == 0)
+            if (I1I11 != null && Audio.ll1ll == 0)
             {
                 I1I11.Stop(AudioStopOptions.AsAuthored);
                 I1I11 = null;

@@ -49,9 +49,9 @@ namespace JuegoElectrico
 
         public int LeerRespuesta()
         {
-            if (textoAceptar != "" && (Entrada.Pulsado(Keys.Space) || Entrada.Pulsado(Jugador.Uno, Buttons.A)))
+            if (textoAceptar != "" && (EntradaMando.Pulsado(Keys.Space) || EntradaMando.Pulsado(Jugador.Uno, Buttons.A)))
                 return 1;
-            else if (textoVolver != "" && (Entrada.Pulsado(Keys.B) || Entrada.Pulsado(Jugador.Uno, Buttons.B)))
+            else if (textoVolver != "" && (EntradaMando.Pulsado(Keys.B) || EntradaMando.Pulsado(Jugador.Uno, Buttons.B)))
                 return 2;
             else
                 return 0;
@@ -69,12 +69,12 @@ namespace JuegoElectrico
             }
             if (textoAceptar != "")
             {
-                spriteBatch.Draw(botones, new Vector2(470 - (fuenteBotones.MeasureString(textoAceptar).X + 50) / 2, 430), Recortes.Obtener(Recorte.BotonA), Color.White);
+                spriteBatch.Draw(botones, new Vector2(470 - (fuenteBotones.MeasureString(textoAceptar).X + 50) / 2, 430), UiRect.Obtener(Recorte.BotonA), Color.White);
                 spriteBatch.DrawString(fuenteBotones, textoAceptar, new Vector2(520 - (fuenteBotones.MeasureString(textoAceptar).X + 50) / 2, 430), Color.Black);
             }
             if (textoVolver != "")
             {
-                spriteBatch.Draw(botones, new Vector2(810 - (fuenteBotones.MeasureString(textoVolver).X + 50) / 2, 430), Recortes.Obtener(Recorte.BotonB), Color.White);
+                spriteBatch.Draw(botones, new Vector2(810 - (fuenteBotones.MeasureString(textoVolver).X + 50) / 2, 430), UiRect.Obtener(Recorte.BotonB), Color.White);
                 spriteBatch.DrawString(fuenteBotones, textoVolver, new Vector2(860 - (fuenteBotones.MeasureString(textoVolver).X + 50) / 2, 430), Color.Black);
             }
         }

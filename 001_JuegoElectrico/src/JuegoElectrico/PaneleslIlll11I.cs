@@ -8,7 +8,7 @@ using Microsoft.Xna.Framework.Media;
 
 namespace JuegoElectrico
 {
-    public enum lll1I1 : int
+    public enum Recorte : int
     {
         lIlll, lIllI, lIll1, lIlIl, lIlII, lIlI1, lIl1l, lIl1I, lIl11, lIIll,
         lIIlI, lIIl1, lIIIl, lIIII, lIII1, lII1l, lII1I, lII11, lI1ll, lI1lI,
@@ -29,7 +29,7 @@ namespace JuegoElectrico
         Icono4 = Illll, Cuadro1 = IlllI, Cuadro2 = Illl1, Cuadro3 = IllIl,
         A = lIlll, BotonA = lIlll, BotonB = lIllI
     }
-    public enum lll1Il : int
+    public enum Cadena : int
     {
         lIlIl, lIlII, lIlI1, lIl1l, lIl1I, lIl11, lIIll, lIIlI, lIIl1, lIIIl,
         lIIII, lIII1, lII1l, lII1I, lII11, lI1ll, lI1lI, lI1l1, lI1Il, lI1II,
@@ -45,17 +45,17 @@ namespace JuegoElectrico
         Acelerar, Frenar, Girar, Turbo, PulsaContinuar,
         Español = lIlIl, Ingles = lIlII, Cargando = Ill11
     }
-    public enum lll1ll : int
+    public enum Jugador : int
     {
         IlIl1, IlIIl, IlIII, IlII1,
         Uno = IlIl1, Dos = IlIIl, Tres = IlIII, Cuatro = IlII1, Jugador1 = IlIl1, Jugador2 = IlIIl
     }
-    public enum lllI11 : int
+    public enum Lado : int
     {
         IlIll, IlIlI,
         Izquierdo = IlIll, Derecho = IlIlI
     }
-    public enum lllI1I : int
+    public enum Direccion : int
     {
         IlllI, Illl1, IllIl, IllII, IllI1, Ill1l, Ill1I, Ill11,
         Arriba = IlllI, ArribaDerecha = Illl1, Derecha = IllIl, AbajoDerecha = IllII, Abajo = IllI1, AbajoIzquierda = Ill1l, Izquierda = Ill1I, ArribaIzquierda = Ill11
@@ -66,21 +66,21 @@ namespace JuegoElectrico
         SalirOpciones, Correr, CargandoCorrer, Corriendo, SalirCorrer, ReiniciarCorrer, Editor, TerminarEditor, Editando, SalirEditor,
         Componente20, l1IlI = SalirMenu, l1II1 = SalirOpciones, l11I1 = SalirEditor
     }
-    public enum lllll1 : int
+    public enum ClaseCurva : int
     {
         l11Il, l11II, l11I1, l111l, l111I, l1111, Illll, IlllI, Illl1, IllIl,
         todofalla = l11Il, sobrecarga = l11II, Seguro = l11I1, normal = l111l, brillante = l111I, tenue = l1111, estable = Illll, apagado = IlllI, parpadeo = Illl1, minimo = IllIl
     }
-    public enum lllllI : int
+    public enum TipoPista : int
     {
         l1I11, l11ll, l11lI, l11l1,
         Recta = l1I11, Curva = l11ll, Cruce = l11lI, Meta = l11l1
     }
-    public enum lllI1 : int
+    public enum ModoEditor : int
     {
         IIlI1I, IIlI11, IIl1ll, IIl1lI, IIl1l1, IIl1Il, IIl1II,
     }
-    public enum llllIl : int
+    public enum UnlockableItem : int
     {
         ll1ll, ll1lI, ll1l1, ll1Il, ll1II, ll1I1, ll11l, ll11I, ll111, lIlll,
         lIllI, lIll1, lIlIl, lIlII, lIlI1, lIl1l, lIl1I, lIl11, lIIll, lIIlI,

@@ -9,7 +9,7 @@ namespace JuegoElectrico
     class Cargador
     {
         Microsoft.Xna.Framework.Content.ContentManager laContent;
-        Juego ElJuego;
+        Principal ElJuego;
 
         //Efectos
         Effect EF_Pista, EF_Pista_Brillo, EF_Pista2, EF_Pista3, EF_Pista4;
@@ -22,7 +22,7 @@ namespace JuegoElectrico
         bool P_EF_Pista3 = false;
         bool P_EF_Pista4 = false;
 
-        public Cargador(Juego laJuego, Microsoft.Xna.Framework.Content.ContentManager elContent)
+        public Cargador(Principal laJuego, Microsoft.Xna.Framework.Content.ContentManager elContent)
         {
             ElJuego = laJuego;
             laContent = elContent;
@@ -40,7 +40,7 @@ namespace JuegoElectrico
 
         }
 
-        public void Dibujar_Suelo(Objeto3D unObjeto, CamaraBase laCamara)
+        public void Dibujar_Suelo(ModelEjem unObjeto, Camara laCamara)
         {
             //Dibujo de modelos 3D con un Efecto
             foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
@@ -70,8 +70,8 @@ namespace JuegoElectrico
             }
         }
 
-        public void Dibujar_Pared(Objeto3D unObjeto, CamaraBase laCamara,
-            List<LucesD> lasLuces, Vector4 laLuzAmbiente)
+        public void Dibujar_Pared(ModelEjem unObjeto, Camara laCamara,
+            List<OpcionEfecto> lasLuces, Vector4 laLuzAmbiente)
         {
             //Dibujo de modelos 3D con un Efecto
             foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
@@ -118,7 +118,7 @@ namespace JuegoElectrico
             }
         }
 
-        public void Dibujar_Cilindro(Objeto3D unObjeto, CamaraBase laCamara, Vector3 laLuz)
+        public void Dibujar_Cilindro(ModelEjem unObjeto, Camara laCamara, Vector3 laLuz)
         {
             //Dibujo de modelos 3D con un Efecto
             foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
@@ -147,7 +147,7 @@ namespace JuegoElectrico
             }
         }
 
-        public void Dibujar_Sol(Objeto3D unObjeto, CamaraBase laCamara, Vector3 laLuz)
+        public void Dibujar_Sol(ModelEjem unObjeto, Camara laCamara, Vector3 laLuz)
         {
             //Dibujo de modelos 3D con un Efecto
             foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
@@ -168,7 +168,7 @@ namespace JuegoElectrico
             }
         }
 
-        public void Dibujar_Baliza(Objeto3D unObjeto, CamaraBase laCamara, Vector3 laLuz)
+        public void Dibujar_Baliza(ModelEjem unObjeto, Camara laCamara, Vector3 laLuz)
         {
             //Dibujo de modelos 3D con un Efecto
             foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
@@ -191,7 +191,7 @@ namespace JuegoElectrico
             }
         }
 
-        public void Dibujar_BalizaT(Objeto3D unObjeto, CamaraBase laCamara, Vector3 laLuz)
+        public void Dibujar_BalizaT(ModelEjem unObjeto, Camara laCamara, Vector3 laLuz)
         {
             //Dibujo de modelos 3D con un Efecto
             foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
@@ -214,7 +214,7 @@ namespace JuegoElectrico
             }
         }
 
-        public void Dibujar_Brillo(Objeto3D unObjeto, CamaraBase laCamara, Vector3 laLuz, float laT)
+        public void Dibujar_Brillo(ModelEjem unObjeto, Camara laCamara, Vector3 laLuz, float laT)
         {
             //Dibujo de modelos 3D con un Efecto
             foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
@@ -232,7 +232,7 @@ namespace JuegoElectrico
             }
         }        
 
-        public void Dibujar_Pista2(Objeto3D unObjeto, CamaraBase laCamara)
+        public void Dibujar_Pista2(ModelEjem unObjeto, Camara laCamara)
         {
             //Dibujo de modelos 3D con un Efecto
             foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
@@ -262,7 +262,7 @@ namespace JuegoElectrico
             }
         }
 
-        public void Dibujar_Pista(Objeto3D unObjeto, CamaraBase laCamara, TipoEfectoPista cual)
+        public void Dibujar_Pista(ModelEjem unObjeto, Camara laCamara, TipoEfectoPista cual)
         {
             Effect elEF;
             switch (cual)
@@ -320,7 +320,7 @@ namespace JuegoElectrico
             }
         }
 
-        public void Dibujar_Color(Objeto3D unObjeto, CamaraBase laCamara, Vector3 laLuz)
+        public void Dibujar_Color(ModelEjem unObjeto, Camara laCamara, Vector3 laLuz)
         {
             //Dibujo de modelos 3D con un Efecto
             foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
@@ -346,7 +346,7 @@ namespace JuegoElectrico
             }
         }
 
-        public void Dibujar_Texto(Objeto3D unObjeto, CamaraBase laCamara, List<LucesD> lasLuces)
+        public void Dibujar_Texto(ModelEjem unObjeto, Camara laCamara, List<OpcionEfecto> lasLuces)
         {
             //Dibujo de modelos 3D con un Efecto
             foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
@@ -393,7 +393,7 @@ namespace JuegoElectrico
             }
         }
 
-        public void Dibujar_Vertical(Objeto3D unObjeto, CamaraBase laCamara, Vector3 laLuz)
+        public void Dibujar_Vertical(ModelEjem unObjeto, Camara laCamara, Vector3 laLuz)
         {
             //Dibujo de modelos 3D con un Efecto
             foreach (ModelMesh malla in unObjeto.elModelo.Meshes)

@@ -11,7 +11,7 @@ namespace JuegoElectrico
     class InicioJuego1    : Microsoft.Xna.Framework.DrawableGameComponent
     {
         // juego
-        Juego miJuego;
+        Principal miJuego;
         // textura a dibujar
         Texture2D texturaDibujo;
         // responsable de manipular los dibujo en la pantalla
@@ -22,7 +22,7 @@ namespace JuegoElectrico
         Color colorTransparencia;
 
         //Contador de segundos
-        Seg contarInicioJuego1;
+        Cronometro contarInicioJuego1;
 
         //Controlador de Transparencia
         byte valorTransparencia = 0;
@@ -32,7 +32,7 @@ namespace JuegoElectrico
         
         public InicioJuego1(Game game): base(game)
         {
-            miJuego = (Juego)game;
+            miJuego = (Principal)game;
             this.DrawOrder = 1;
             this.Visible = true;
             this.Enabled = true;
@@ -58,11 +58,11 @@ namespace JuegoElectrico
         {
             if(esInicio1)
             {
-                contarInicioJuego1 = new Seg();
+                contarInicioJuego1 = new Cronometro();
                 esInicio1 = false;
             }
             //Cuando finaliza el tiempo del cliplogo, se lleva a la pantalla de Inicio.
-            if (contarInicioJuego1.Transcurrido().TotalSeconds > 6.5 || TouchKeys.RecienPresionado(Keys.Escape) || TouchKeys.AlgunMandoPulsa(Buttons.A))
+            if (contarInicioJuego1.Transcurrido().TotalSeconds > 6.5 || EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.AlgunMandoPulsa(Buttons.A))
             {
                 miJuego.Estado = EstadosPrincipales.SalirPresentacion;
             }

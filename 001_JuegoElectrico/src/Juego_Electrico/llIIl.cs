@@ -5,8 +5,8 @@ namespace JuegoElectrico
 {
     public class Car
     {
-        public TrackPiece Piece;
-        public TrackPiece StartPiece;
+        public PiezaPista Piece;
+        public PiezaPista StartPiece;
         public float Progress, StartProgress;
         public int Lane;
         public float Distance, Speed, Acceleration, CrashTime;
@@ -25,8 +25,8 @@ namespace JuegoElectrico
         public float BodyRoll = 0, BodyPitch = 0, BodyBounce = 0;
 
         // Nombres con que llaman al coche FisicaCoche, lll111, llllll y Score (llIIl, Simulador)
-        public ref TrackPiece ll1ll => ref Piece;
-        public ref TrackPiece ll1lI => ref StartPiece;
+        public ref PiezaPista ll1ll => ref Piece;
+        public ref PiezaPista ll1lI => ref StartPiece;
         public ref float ll1l1 => ref Progress;
         public ref float ll1Il => ref StartProgress;
         public ref int ll1II => ref Lane;
@@ -61,7 +61,7 @@ namespace JuegoElectrico
         public float l1I11() { return GetDisplayHeading(); }
         public void SCutOFFtemp(float temblor) { Skid = temblor; }
 
-        public Car(TrackPiece piece, float progress, int lane, bool reversed, CarType type)
+        public Car(PiezaPista piece, float progress, int lane, bool reversed, CarType type)
         {
             Piece = piece; StartPiece = piece; Progress = progress; StartProgress = progress;
             Lane = lane; Distance = 0; Speed = 0; Acceleration = 0; CrashTime = 0;
@@ -165,7 +165,7 @@ namespace JuegoElectrico
                     else
                         Heading -= (float)Math.PI / 2;
                 }
-                Heading = lllIlI.l1l1l(Heading);
+                Heading = AngleHelper.l1l1l(Heading);
                 TrackHeading = Heading;
                 CrashHeading = Heading;
                 LastHeading = Heading;
@@ -208,7 +208,7 @@ namespace JuegoElectrico
             if (State == 0)
                 return TrackHeading;
             else
-                return CrashHeading - lllIlI.l1Ill(CrashHeading, TrackHeading) / 2;
+                return CrashHeading - AngleHelper.l1Ill(CrashHeading, TrackHeading) / 2;
         }
 
         public static int l11ll(CarType type) { return GetPowerRating(type); }

@@ -87,12 +87,12 @@ namespace JuegoElectrico
                         else coche.giro -= MathHelper.PiOver2;
                     }
 
-                    coche.giro = MatFun.NormalizarAnguloRadianesCeroMedio(coche.giro);
+                    coche.giro = AngleHelper.NormalizarAnguloRadianesCeroMedio(coche.giro);
                 }
                 //derrape
                 if (coche.velocidad > 0)
                 {
-                    coche.giro_desviacion += (float)MatFun.DiferenciaEntreAnguloRadianes(coche.giro, giro_antiguo) * coche.indice_derrape;
+                    coche.giro_desviacion += (float)AngleHelper.DiferenciaEntreAnguloRadianes(coche.giro, giro_antiguo) * coche.indice_derrape;
 
                     if (coche.giro_desviacion >= 0.02f) coche.giro_desviacion -= 1.2f * (float)tiempo;
                     else if (coche.giro_desviacion <= -0.02f) coche.giro_desviacion += 1.2f * (float)tiempo;
@@ -100,7 +100,7 @@ namespace JuegoElectrico
                 }
 
                 //paso por curva en recta o excede agarre
-                if (Math.Abs(MatFun.DiferenciaEntreAnguloRadianes(coche.giro, giro_antiguo)) >= coche.indice_salidaRecta* tiempo && coche.idPista.tipo!= TipoPista.Cruce)
+                if (Math.Abs(AngleHelper.DiferenciaEntreAnguloRadianes(coche.giro, giro_antiguo)) >= coche.indice_salidaRecta* tiempo && coche.idPista.tipo!= TipoPista.Cruce)
                 {
                     coche.fueraDePista = 1;
                     coche.fueraDePistaPosicion = posicion_nueva;

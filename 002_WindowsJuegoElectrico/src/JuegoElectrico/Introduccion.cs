@@ -57,7 +57,7 @@ namespace JuegoElectrico
                 inicio = false;
             }
 
-            if (tiempo.Tiempo().TotalSeconds > 6.5 || TecladoyMando.Pulsada(Keys.Escape) || TecladoyMando.PulsadoEnCualquierMando(Buttons.A))
+            if (tiempo.Tiempo().TotalSeconds > 6.5 || EntradaMando.Pulsada(Keys.Escape) || EntradaMando.PulsadoEnCualquierMando(Buttons.A))
             {
                 juegoActual.estadoJuego = EstadoJuego.IntroduccionFin;
             }

@@ -11,8 +11,8 @@ namespace JuegoElectrico
 
         public static string IdiomaSeleccionado()
         {
-            if (idioma == Idiomas.Español) return Tra(CTex.Español);
-            else return Tra(CTex.Ingles);
+            if (idioma == Idiomas.Español) return Tra(Cadena.Español);
+            else return Tra(Cadena.Ingles);
         }
 
 
@@ -29,7 +29,7 @@ namespace JuegoElectrico
             idioma = seleccionado;
         }
 
-        public static string Tra(CTex fras)
+        public static string Tra(Cadena fras)
         {
             return frases[((int)fras * 2) + (short)idioma];
         }

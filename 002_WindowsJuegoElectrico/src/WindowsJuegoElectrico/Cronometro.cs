@@ -9,11 +9,11 @@ namespace JuegoElectrico
         private bool enPausa = false;
         public Temporizador()
         {
-            tiempo_inicial = TiempoActual.tiempo;
+            tiempo_inicial = Contador.tiempo;
         }
         public Temporizador(TimeSpan increment)
         {
-            tiempo_inicial = TiempoActual.tiempo;
+            tiempo_inicial = Contador.tiempo;
             incremento = increment;
         }
         public TimeSpan Tiempo()
@@ -21,17 +21,17 @@ namespace JuegoElectrico
             if (enPausa)
                 return incremento;
             else
-                return TiempoActual.tiempo.Subtract(tiempo_inicial).Add(incremento);
+                return Contador.tiempo.Subtract(tiempo_inicial).Add(incremento);
         }
         public void Pausa()
         {
-            incremento += TiempoActual.tiempo.Subtract(tiempo_inicial);
+            incremento += Contador.tiempo.Subtract(tiempo_inicial);
             enPausa = true;
         }
         public void Reanudar()
         {
             enPausa = false;
-            tiempo_inicial = TiempoActual.tiempo;
+            tiempo_inicial = Contador.tiempo;
         }
     }
 }

@@ -24,7 +24,7 @@ namespace JuegoElectrico
         public PartidaOpciones partidaOpciones;
 
         Introduccion introduccion;
-        lll11 menuPrincipal;
+        Configurar menuPrincipal;
         Partida partida;
         Editor editor;
 
@@ -73,8 +73,8 @@ namespace JuegoElectrico
 
             cargando = false;
 
-            TecladoyMando.IniciarMando(JugadorNumero.Jugador1, PlayerIndex.One);
-            TecladoyMando.IniciarMando(JugadorNumero.Jugador2, PlayerIndex.Two);
+            EntradaMando.IniciarMando(Jugador.Jugador1, PlayerIndex.One);
+            EntradaMando.IniciarMando(Jugador.Jugador2, PlayerIndex.Two);
 
             partidaOpciones = new PartidaOpciones(false, 4);
 
@@ -118,8 +118,8 @@ namespace JuegoElectrico
         /// <param name="gameTime">Provides a snapshot of timing values.</param>
         protected override void Update(GameTime gameTime)
         {
-            TecladoyMando.Actualizar();
-            TiempoActual.Actualizar(gameTime.TotalGameTime);
+            EntradaMando.Actualizar();
+            Contador.Actualizar(gameTime.TotalGameTime);
 
             switch (estadoJuego)
             {
@@ -143,7 +143,7 @@ namespace JuegoElectrico
                 case EstadoJuego.ElegirPerfilInicio:
                 case EstadoJuego.MenuCargar:
                     CargarNombresTexturas(0);
-                    menuPrincipal = new lll11(this);
+                    menuPrincipal = new Configurar(this);
                     estadoJuego = EstadoJuego.MenuInicio;
                     break;
                 case EstadoJuego.MenuInicio:
@@ -286,7 +286,7 @@ namespace JuegoElectrico
 
             cargaContador = 0;
             cargando = true;
-            cargarTexto = Textos.Tra(CTex.Cargando);
+            cargarTexto = Textos.Tra(Cadena.Cargando);
             cargarTiempo = new Cronometro();
         }
 
@@ -309,8 +309,8 @@ namespace JuegoElectrico
                 cargarTiempo = new Cronometro();
                 cargarTexto += ".";
 
-                if (cargarTexto == Textos.Tra(CTex.Cargando) + "....")
-                    cargarTexto = Textos.Tra(CTex.Cargando);
+                if (cargarTexto == Textos.Tra(Cadena.Cargando) + "....")
+                    cargarTexto = Textos.Tra(Cadena.Cargando);
             }
 
             iconoCarga_rotacion += 0.07f;

@@ -1,8 +1,8 @@
 namespace JuegoElectrico
 {
-    internal partial class lllII : Microsoft.Xna.Framework.DrawableGameComponent
+    internal partial class EditorCircuito : Microsoft.Xna.Framework.DrawableGameComponent
     {
-        private static int Ill1lI(llllll first, llllll second)
+        private static int Ill1lI(PiezaPista first, PiezaPista second)
         {
             if (first.ll1l1.Z == second.ll1l1.Z)
                 return 0;
@@ -20,7 +20,7 @@ namespace JuegoElectrico
 
             while (index < this.l1Ill.Count)
             {
-                if (this.l1Ill[index].ll1ll != lllllI.l11ll && this.l1Ill[index].ll1II == 10)
+                if (this.l1Ill[index].ll1ll != TipoPista.l11ll && this.l1Ill[index].ll1II == 10)
                     count++;
 
                 if (count >= 2)
@@ -36,29 +36,29 @@ namespace JuegoElectrico
             this.l11lI = false;
             this.l11ll = false;
 
-            lllIl1 shape = this.IlIII1(this.l1IIl);
-            llIlll circle = this.IlI1lI(this.l1IIl);
+            Poligono shape = this.IlIII1(this.l1IIl);
+            Circulo circle = this.IlI1lI(this.l1IIl);
 
-            lllIl1 topShape = shape;
+            Poligono topShape = shape;
             int i;
-            if (lllIl1.ll1l1(topShape, new lllIl1(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -90f), new Microsoft.Xna.Framework.Vector2(-120f, -90f) })))
+            if (Poligono.ll1l1(topShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -90f), new Microsoft.Xna.Framework.Vector2(-120f, -90f) })))
                 this.l11lI = true;
 
-            lllIl1 bottomShape = shape;
-            if (lllIl1.ll1l1(bottomShape, new lllIl1(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(-120f, 60f) })))
+            Poligono bottomShape = shape;
+            if (Poligono.ll1l1(bottomShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(-120f, 60f) })))
                 this.l11lI = true;
 
-            lllIl1 leftShape = shape;
-            if (lllIl1.ll1l1(leftShape, new lllIl1(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, -60f), new Microsoft.Xna.Framework.Vector2(-120f, -60f) })))
+            Poligono leftShape = shape;
+            if (Poligono.ll1l1(leftShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, -60f), new Microsoft.Xna.Framework.Vector2(-120f, -60f) })))
                 this.l11lI = true;
 
-            lllIl1 rightShape = shape;
-            if (lllIl1.ll1l1(rightShape, new lllIl1(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(100f, 60f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(100f, -60f) })))
+            Poligono rightShape = shape;
+            if (Poligono.ll1l1(rightShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(100f, 60f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(100f, -60f) })))
                 this.l11lI = true;
 
             for (i = 0; i < this.l1Ill.Count - 2 && !this.l11lI; i++)
             {
-                if (llIlll.l111I(circle, this.IlI1lI(this.l1Ill[i])) && lllIl1.ll1l1(shape, this.IlIII1(this.l1Ill[i])))
+                if (Circulo.l111I(circle, this.IlI1lI(this.l1Ill[i])) && Poligono.ll1l1(shape, this.IlIII1(this.l1Ill[i])))
                     this.l11lI = true;
 
                 if (i == 0 && this.IlI11I())
@@ -68,35 +68,35 @@ namespace JuegoElectrico
 
         private bool IlIll1()
         {
-            lllIl1 shape = lll111.l1lII(this.l1II1);
-            llIlll circle = lll111.l11ll(this.l1II1);
+            Poligono shape = Colisiones.l1lII(this.l1II1);
+            Circulo circle = Colisiones.l11ll(this.l1II1);
 
-            lllIl1 topShape = shape;
+            Poligono topShape = shape;
             int i;
-            if (lllIl1.ll1l1(topShape, new lllIl1(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -90f), new Microsoft.Xna.Framework.Vector2(-120f, -90f) })))
+            if (Poligono.ll1l1(topShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -90f), new Microsoft.Xna.Framework.Vector2(-120f, -90f) })))
                 return false;
 
-            lllIl1 bottomShape = shape;
-            if (lllIl1.ll1l1(bottomShape, new lllIl1(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(-120f, 60f) })))
+            Poligono bottomShape = shape;
+            if (Poligono.ll1l1(bottomShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(-120f, 60f) })))
                 return false;
 
-            lllIl1 leftShape = shape;
-            if (lllIl1.ll1l1(leftShape, new lllIl1(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, -60f), new Microsoft.Xna.Framework.Vector2(-120f, -60f) })))
+            Poligono leftShape = shape;
+            if (Poligono.ll1l1(leftShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, -60f), new Microsoft.Xna.Framework.Vector2(-120f, -60f) })))
                 return false;
 
-            lllIl1 rightShape = shape;
-            if (lllIl1.ll1l1(rightShape, new lllIl1(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(100f, 60f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(100f, -60f) })))
+            Poligono rightShape = shape;
+            if (Poligono.ll1l1(rightShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(100f, 60f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(100f, -60f) })))
                 return false;
 
             for (i = 0; i < this.l1III.Count; i++)
             {
-                if (llIlll.l111I(circle, lll111.l11ll(this.l1III[i])) && lllIl1.ll1l1(shape, lll111.l1lII(this.l1III[i])))
+                if (Circulo.l111I(circle, Colisiones.l11ll(this.l1III[i])) && Poligono.ll1l1(shape, Colisiones.l1lII(this.l1III[i])))
                     return false;
             }
 
             for (i = 0; i < this.l1Ill.Count; i++)
             {
-                if (llIlll.l111I(circle, this.IlI1lI(this.l1Ill[i])) && lllIl1.ll1l1(shape, this.IlIII1(this.l1Ill[i])))
+                if (Circulo.l111I(circle, this.IlI1lI(this.l1Ill[i])) && Poligono.ll1l1(shape, this.IlIII1(this.l1Ill[i])))
                     return false;
             }
 
@@ -104,14 +104,14 @@ namespace JuegoElectrico
         }
         private int IlIl1l()
         {
-            lllIl1 pointShape = this.IlI1Il(new Microsoft.Xna.Framework.Vector2(this.l11I1.X, this.l11I1.Z), 1f);
-            llIlll pointCircle = new llIlll(new Microsoft.Xna.Framework.Vector2(this.l11I1.X, this.l11I1.Z), 1f);
+            Poligono pointShape = this.IlI1Il(new Microsoft.Xna.Framework.Vector2(this.l11I1.X, this.l11I1.Z), 1f);
+            Circulo pointCircle = new Circulo(new Microsoft.Xna.Framework.Vector2(this.l11I1.X, this.l11I1.Z), 1f);
 
             System.Collections.Generic.List<int> candidates = new System.Collections.Generic.List<int>();
 
             for (int i = 0; i < this.l1III.Count; i++)
             {
-                if (llIlll.l111I(pointCircle, lll111.l11ll(this.l1III[i])) && lllIl1.ll1l1(pointShape, lll111.l1lII(this.l1III[i])))
+                if (Circulo.l111I(pointCircle, Colisiones.l11ll(this.l1III[i])) && Poligono.ll1l1(pointShape, Colisiones.l1lII(this.l1III[i])))
                     candidates.Add(i);
             }
 
@@ -131,15 +131,15 @@ namespace JuegoElectrico
 
             return nearest;
         }
-        private lllIl1 IlIII1(llllll element)
+        private Poligono IlIII1(PiezaPista element)
         {
             System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2> result = new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>();
 
             switch (element.ll1ll)
             {
-                case lllllI.l1I11:
-                case lllllI.l11lI:
-                case lllllI.l11l1:
+                case TipoPista.l1I11:
+                case TipoPista.l11lI:
+                case TipoPista.l11l1:
                     float halfLength = element.ll1II / 2f;
                     Microsoft.Xna.Framework.Vector2 origin = new Microsoft.Xna.Framework.Vector2(element.ll1l1.X, element.ll1l1.Z);
 
@@ -150,8 +150,8 @@ namespace JuegoElectrico
                     result.Add(new Microsoft.Xna.Framework.Vector2(origin.X + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + halfLength * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), origin.Y - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + halfLength * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
                     result.Add(new Microsoft.Xna.Framework.Vector2(origin.X + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - halfLength * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), origin.Y - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - halfLength * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
                     result.Add(new Microsoft.Xna.Framework.Vector2(origin.X - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - halfLength * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), origin.Y + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - halfLength * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                    return new lllIl1(result);
-                case lllllI.l11ll:
+                    return new Poligono(result);
+                case TipoPista.l11ll:
                     if (element.ll1Il == 90)
                     {
                         result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
@@ -162,7 +162,7 @@ namespace JuegoElectrico
                         result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 0.64f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.64f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 0.64f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.64f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
                         result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
                         result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        return new lllIl1(result);
+                        return new Poligono(result);
                     }
 
                     if (element.ll1Il == 45)
@@ -172,7 +172,7 @@ namespace JuegoElectrico
                         result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
                         result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 0.66f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.66f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 0.66f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.66f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
                         result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        return new lllIl1(result);
+                        return new Poligono(result);
                     }
 
                     if (element.ll1Il == -90)
@@ -185,7 +185,7 @@ namespace JuegoElectrico
                         result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
                         result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 0.64f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.64f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 0.64f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.64f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
                         result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        return new lllIl1(result);
+                        return new Poligono(result);
                     }
 
                     result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
@@ -193,23 +193,23 @@ namespace JuegoElectrico
                     result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
                     result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 0.66f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.66f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 0.66f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.66f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
                     result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                    return new lllIl1(result);
+                    return new Poligono(result);
             }
 
-            return new lllIl1(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>());
+            return new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>());
         }
-        private llIlll IlI1lI(llllll element)
+        private Circulo IlI1lI(PiezaPista element)
         {
             switch (element.ll1ll)
             {
-                case lllllI.l1I11:
-                case lllllI.l11lI:
-                case lllllI.l11l1:
-                    return new llIlll(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X, element.ll1l1.Z), 5.84f);
-                case lllllI.l11ll:
-                    return new llIlll(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X, element.ll1l1.Z), 7.08f);
+                case TipoPista.l1I11:
+                case TipoPista.l11lI:
+                case TipoPista.l11l1:
+                    return new Circulo(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X, element.ll1l1.Z), 5.84f);
+                case TipoPista.l11ll:
+                    return new Circulo(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X, element.ll1l1.Z), 7.08f);
                 default:
-                    return new llIlll(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X, element.ll1l1.Z), 8f);
+                    return new Circulo(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X, element.ll1l1.Z), 8f);
             }
         }
     }

@@ -15,7 +15,7 @@ namespace JuegoElectrico
 
         public Dictionary<string, Texture2D> ll1ll = new Dictionary<string, Texture2D>();
         public Dictionary<string, Model> ll1lI = new Dictionary<string, Model>();
-        public List<llllll> ll1II;
+        public List<PiezaPista> ll1II;
         public List<DatosCircuito.Elementos> ll1I1;
         public short[] ll11l;
         public Texture2D[] ll11I;
@@ -58,9 +58,9 @@ namespace JuegoElectrico
                 }
                 if (Tipo == Lista.CorrerCircuito || Tipo == Lista.EditorCircuito)
                 {
-                    llI11 guardado;
+                    CircuitoGuardado guardado;
                     using (System.IO.Stream datos = Circuitos.OpenFile(Circuito, System.IO.FileMode.Open))
-                        guardado = (llI11)new XmlSerializer(typeof(llI11)).Deserialize(datos);
+                        guardado = (CircuitoGuardado)new XmlSerializer(typeof(CircuitoGuardado)).Deserialize(datos);
                     ll1II = guardado.Cables;
                     ll1I1 = guardado.E;
                     ll11l = guardado.Ma;
@@ -68,9 +68,9 @@ namespace JuegoElectrico
                 else if (Tipo == Lista.Correr)
                 {
                     DatosCircuito.CircuitoDatos datos = Contenido.Load<DatosCircuito.CircuitoDatos>(Circuito);
-                    ll1II = new List<llllll>();
+                    ll1II = new List<PiezaPista>();
                     foreach (DatosCircuito.PistasDatos pista in datos.pistas)
-                        ll1II.Add(new llllll((lllllI)pista.tipo, pista.angulo, pista.posicion, pista.anguloCurva, pista.longitud));
+                        ll1II.Add(new PiezaPista((TipoPista)pista.tipo, pista.angulo, pista.posicion, pista.anguloCurva, pista.longitud));
                     ll1I1 = new List<DatosCircuito.Elementos>(datos.elementos);
                     ll11l = datos.suelo;
                 }
@@ -78,9 +78,9 @@ namespace JuegoElectrico
                     throw new InvalidOperationException("Circuito incompleto: " + Circuito);
                 if (Tipo == Lista.Correr || Tipo == Lista.CorrerCircuito)
                 {
-                    llIlII[] superficies = new llIlII[Superficies.Length];
+                    ModelEjem[] superficies = new ModelEjem[Superficies.Length];
                     for (int n = 0; n < Superficies.Length; n++)
-                        superficies[n] = new llIlII(ll1lI["Model/Mod_Base"], ll1ll["Model/Tex_Base" + Superficies[n]], Matrix.Identity);
+                        superficies[n] = new ModelEjem(ll1lI["Model/Mod_Base"], ll1ll["Model/Tex_Base" + Superficies[n]], Matrix.Identity);
                     ll11I = GeneradorMateriales.GenerarMateriales(ll11l, Dispositivo, superficies);
                 }
             }

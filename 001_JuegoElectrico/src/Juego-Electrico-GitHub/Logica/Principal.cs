@@ -18,12 +18,12 @@ namespace JuegoElectrico
         public EstadosPrincipales Estado;
         public Argumentos Args;
         public bool JuegoEmpezado;
-        Presentacion Presentacion;
+        InicioJuego1 Presentacion;
         Configurar Opciones;
         Partida Correr;
-        lllII Editor;
+        EditorCircuito Editor;
         PantallaInicio Menu;
-        public Cargando Cargando;
+        public IndicadorEspera Cargando;
         string[] Archivos;
         int Terminado;
         int NumTexturas;
@@ -81,7 +81,7 @@ namespace JuegoElectrico
         protected override void Initialize()
         {            
             Traductor.Inicializar(Content);
-            Traductor.Cambiar(Traductor.lll1l1.lIll1);
+            Traductor.Cambiar(Traductor.Idiomas.lIll1);
             Args = new Argumentos(false, 4);
             JuegoEmpezado = false;
             TodosArchivos = false;
@@ -93,10 +93,10 @@ namespace JuegoElectrico
         {
             Batch = new SpriteBatch(GraphicsDevice);
             Fuente2 = Content.Load<SpriteFont>("Fuentes/Menu25");
-            Cargando = new Cargando(Content.Load<Texture2D>("Graficos/IconoCarga01"), Fuente2);
+            Cargando = new IndicadorEspera(Content.Load<Texture2D>("Graficos/IconoCarga01"), Fuente2);
             FondoAviso = Content.Load<Texture2D>("Graficos/Mando");
             Botones = Content.Load<Texture2D>("Graficos/Botones");
-            Sonidos.CargarSonidos();            
+            Audio.CargarSonidos();            
         }
 
         protected override void UnloadContent()
@@ -106,11 +106,11 @@ namespace JuegoElectrico
 
         protected override void Update(GameTime gameTime)
         {
-            UserInput.Update();
+            EntradaMando.Update();
             Contador.Tiempo(gameTime.TotalGameTime);
-            if (UserInput.Jugadores[0] != null)
+            if (EntradaMando.Jugadores[0] != null)
             {                
-                if (DeviceSignedIn && Microsoft.Xna.Framework.GamerServices.Gamer.SignedInGamers[UserInput.Jugadores[0].PlayerIndex] == null)
+                if (DeviceSignedIn && Microsoft.Xna.Framework.GamerServices.Gamer.SignedInGamers[EntradaMando.Jugadores[0].PlayerIndex] == null)
                 {
                     if (Estado == EstadosPrincipales.Opciones)
                     {
@@ -188,8 +188,8 @@ namespace JuegoElectrico
                         {
                             XmlSerializer Serializador = new XmlSerializer(typeof(DatosCircuito.ParConfig));
                             ParConfig = (DatosCircuito.ParConfig)Serializador.Deserialize(Data);
-                            if (MediaPlayer.GameHasControl) Sonidos.ActualizarVolumenCanciones(ParConfig.vole, ParConfig.volm);
-                            else Sonidos.ActualizarVolumenCanciones(ParConfig.vole, 0);
+                            if (MediaPlayer.GameHasControl) Audio.ActualizarVolumenCanciones(ParConfig.vole, ParConfig.volm);
+                            else Audio.ActualizarVolumenCanciones(ParConfig.vole, 0);
                         }
                         catch
                         {
@@ -216,7 +216,7 @@ namespace JuegoElectrico
 
                     case EstadosPrincipales.Cargando:
                     case EstadosPrincipales.Inicio:
-                        Presentacion = new Presentacion(this);
+                        Presentacion = new InicioJuego1(this);
                         Components.Add(Presentacion);
                         Estado = EstadosPrincipales.Presentando;
                         break;
@@ -331,7 +331,7 @@ namespace JuegoElectrico
                         }
                         if (!Cargando.EnProceso())
                         {
-                            if (TodosArchivos && (UserInput.Pulsado(NumJugador.Jugador1, Buttons.A) || UserInput.Pulsado(NumJugador.Jugador1, Buttons.Start)))
+                            if (TodosArchivos && (EntradaMando.Pulsado(Jugador.Jugador1, Buttons.A) || EntradaMando.Pulsado(Jugador.Jugador1, Buttons.Start)))
                             {
                                 TodosArchivos = false;
                             }
@@ -382,7 +382,7 @@ namespace JuegoElectrico
 
                     case EstadosPrincipales.Editor:
                         IniciarCargaElementos(2);
-                        Editor = new lllII(this);
+                        Editor = new EditorCircuito(this);
                         Estado = EstadosPrincipales.TerminarEditor;
                         if(Args.Modo == -1)
                             CargadorHilos = new CargadorHilos(Editor.l1ll1, Archivos, NumTexturas, CargadorHilos.Lista.Editor, null, null, GraphicsDevice);
@@ -426,7 +426,7 @@ namespace JuegoElectrico
             {
                 if (!ProcContenAbierto)
                 {
-                    Sonidos.ActualizarVolumenCanciones(Sonidos.VolumenSonidos, 0);
+                    Audio.ActualizarVolumenCanciones(Audio.VolumenSonidos, 0);
                     ProcContenAbierto = true;
                 }
             }
@@ -434,11 +434,11 @@ namespace JuegoElectrico
             {
                 if (ProcContenAbierto)
                 {
-                    Sonidos.ActualizarVolumenCanciones(Sonidos.VolumenSonidos, ParConfig.volm);
+                    Audio.ActualizarVolumenCanciones(Audio.VolumenSonidos, ParConfig.volm);
                     ProcContenAbierto = false;
                 }
             }
-            Sonidos.Motor.Update();
+            Audio.Motor.Update();
             base.Update(gameTime);
         }
 
@@ -449,10 +449,10 @@ namespace JuegoElectrico
             ParConfig.volm = 10;
             ParConfig.vole = 10;
             ParConfig.circ = new int[] { 0, 0, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1 };
-            if (Sonidos.Inicializado)
+            if (Audio.Inicializado)
             {
-                if (MediaPlayer.GameHasControl) Sonidos.ActualizarVolumenCanciones(ParConfig.vole, ParConfig.volm);
-                else Sonidos.ActualizarVolumenCanciones(ParConfig.vole, 0);
+                if (MediaPlayer.GameHasControl) Audio.ActualizarVolumenCanciones(ParConfig.vole, ParConfig.volm);
+                else Audio.ActualizarVolumenCanciones(ParConfig.vole, 0);
             }
         }
 
@@ -476,10 +476,10 @@ namespace JuegoElectrico
                 if (!Cargando.EnProceso())
                 {
                     Batch.DrawString(Fuente2, Traductor.Texto(Cadena.PulsaContinuar), new Vector2(640 - Fuente2.MeasureString(Traductor.Texto(Cadena.PulsaContinuar)).X / 2, 600), Color.Orange);
-                    if (Traductor.Idioma == Traductor.lll1l1.Fran)
-                        Batch.Draw(Botones, new Vector2(580, 608), new Rectangle?(Iconos.ObtRectangBoton(Boton.A)), Color.White);
+                    if (Traductor.Idioma == Traductor.Idiomas.Fran)
+                        Batch.Draw(Botones, new Vector2(580, 608), new Rectangle?(UiRect.ObtRectangBoton(Recorte.A)), Color.White);
                     else
-                        Batch.Draw(Botones, new Vector2(605, 608), new Rectangle?(Iconos.ObtRectangBoton(Boton.A)), Color.White);
+                        Batch.Draw(Botones, new Vector2(605, 608), new Rectangle?(UiRect.ObtRectangBoton(Recorte.A)), Color.White);
                 }
                 Batch.End();
             }

@@ -10,19 +10,19 @@ using DatosCircuito;
 
 namespace JuegoElectrico
 {
-    internal partial class lllII : DrawableGameComponent
+    internal partial class EditorCircuito : DrawableGameComponent
     {
-        public lllll l1lll;
+        public Principal l1lll;
         SpriteBatch l1llI;
         public ContentManager l1ll1;
         private SpriteFont l1lIl, l1lII, l1lI1, l1l1l;
         
-        private lllI1 l1l1I;
-        private llIllI l1l11;
-        private List<llllll> l1Ill;
-        private List<llllll> l1IlI;
+        private ModoEditor l1l1I;
+        private Camara l1l11;
+        private List<PiezaPista> l1Ill;
+        private List<PiezaPista> l1IlI;
         private Matrix[] l1Il1;
-        private llllll l1IIl;
+        private PiezaPista l1IIl;
 
         private List<Elementos> l1III;
         private Elementos l1II1;
@@ -32,62 +32,62 @@ namespace JuegoElectrico
         private bool l11ll;
         private bool l11lI;
 
-        private llIlII l111l;
-        private llIlII l111I;
-        private llIlII l1111;
-        private llIlII Illll;
-        private llIlII IlllI;
-        private llIlII Illl1;
-        private llIlII IllIl;
-        private llIlII IllII;
-        private llIlII IllI1;
-        private llIlII Ill1l;
-        private llIlII Ill1I;
-        private llIlII Ill11;
-        private llIlII IlIll;
-        private llIlII IlIlI;
-        private llIlII IlIl1;
-        private llIlII IlIIl;
-        private llIlII IlIII;
-        private llIlII IlII1;
-        private llIlII IlI1l;
-        private llIlII IlI1I;
-        private llIlII IlI11;
-        private llIlII Il1ll;
-        private llIlII Il1lI;
-        private llIlII Il1l1;
-        private llIlII Il1Il;
-        private llIlII Il1II;
-        private llIlII Il1I1;
-        private llIlII Il11l;
-        private llIlII Il11I;
-        private llIlII Il111;
-        private llIlII IIlll;
-        private llIlII IIllI;
-        private llIlII IIll1;
-        private llIlII IIlIl;
-        private llIlII IIlII;
-        private llIlII IIlI1;
-        private llIlII IIl1l;
-        private llIlII IIl1I;
-        private llIlII IIl11;
-        private llIlII IIIll;
-        private llIlII IIIlI;
-        private llIlII IIIl1;
-        private llIlII IIIIl;
-        private llIlII IIIII;
-        private llIlII IIII1;
-        private llIlII III1l;
-        private llIlII III1I;
-        private llIlII III11;
-        private llIlII II1ll;
-        private llIlII II1lI;
-        private llIlII[] II1l1;
-        private llIlII II1Il;
-        private llIlII II1II;
-        private llIlII II1I1;
-        private llIlII II11l;
-        private llIlII II11I;
+        private ModelEjem l111l;
+        private ModelEjem l111I;
+        private ModelEjem l1111;
+        private ModelEjem Illll;
+        private ModelEjem IlllI;
+        private ModelEjem Illl1;
+        private ModelEjem IllIl;
+        private ModelEjem IllII;
+        private ModelEjem IllI1;
+        private ModelEjem Ill1l;
+        private ModelEjem Ill1I;
+        private ModelEjem Ill11;
+        private ModelEjem IlIll;
+        private ModelEjem IlIlI;
+        private ModelEjem IlIl1;
+        private ModelEjem IlIIl;
+        private ModelEjem IlIII;
+        private ModelEjem IlII1;
+        private ModelEjem IlI1l;
+        private ModelEjem IlI1I;
+        private ModelEjem IlI11;
+        private ModelEjem Il1ll;
+        private ModelEjem Il1lI;
+        private ModelEjem Il1l1;
+        private ModelEjem Il1Il;
+        private ModelEjem Il1II;
+        private ModelEjem Il1I1;
+        private ModelEjem Il11l;
+        private ModelEjem Il11I;
+        private ModelEjem Il111;
+        private ModelEjem IIlll;
+        private ModelEjem IIllI;
+        private ModelEjem IIll1;
+        private ModelEjem IIlIl;
+        private ModelEjem IIlII;
+        private ModelEjem IIlI1;
+        private ModelEjem IIl1l;
+        private ModelEjem IIl1I;
+        private ModelEjem IIl11;
+        private ModelEjem IIIll;
+        private ModelEjem IIIlI;
+        private ModelEjem IIIl1;
+        private ModelEjem IIIIl;
+        private ModelEjem IIIII;
+        private ModelEjem IIII1;
+        private ModelEjem III1l;
+        private ModelEjem III1I;
+        private ModelEjem III11;
+        private ModelEjem II1ll;
+        private ModelEjem II1lI;
+        private ModelEjem[] II1l1;
+        private ModelEjem II1Il;
+        private ModelEjem II1II;
+        private ModelEjem II1I1;
+        private ModelEjem II11l;
+        private ModelEjem II11I;
         System.IAsyncResult I1l1I = null;
         private string I1l11 = "NewCircuit";
         private int I1Ill = -1;
@@ -95,16 +95,16 @@ namespace JuegoElectrico
         private bool I1I1l = false;
         private bool I1I1I = true;
 
-        private List<llIlI1> II111;
-        private List<llIlI1> I1lll;
-        private List<llIlI1> I1llI;
-        private List<llIlI1> I1ll1;
-        private llIl1l I1lIl;
+        private List<OpcionEfecto> II111;
+        private List<OpcionEfecto> I1lll;
+        private List<OpcionEfecto> I1llI;
+        private List<OpcionEfecto> I1ll1;
+        private Cargador I1lIl;
         private Texture2D I1lII;
         private Texture2D I1lI1;
         private Texture2D I1l1l;
 
-        private lll11I I1IlI;
+        private VentanaMensaje I1IlI;
 
         private short[] I1Il1;
         private Point I1IIl;
@@ -116,12 +116,12 @@ namespace JuegoElectrico
         private bool l11Il = false;
         private int l11II = 0;
         private Vector3 l11I1 = Vector3.Zero;
-        private lllIll I11ll;
+        private UnlockTable I11ll;
 
-        public lllII(Game Igame)
+        public EditorCircuito(Game Igame)
             : base(Igame)
         {
-            l1lll = (lllll)Igame;
+            l1lll = (Principal)Igame;
 
             l1ll1 = new ContentManager(l1lll.Services, "Content");
             I1lII = l1lll.lIIII;
@@ -129,40 +129,40 @@ namespace JuegoElectrico
 
         public override void Initialize()
         {
-            l1l1I = lllI1.IIlI1I;
+            l1l1I = ModoEditor.IIlI1I;
             I1Il1 = new short[30 * 32];
             I1IIl = Point.Zero;
             I1III = 1;
-            I1lIl = new llIl1l(l1lll, l1ll1);
+            I1lIl = new Cargador(l1lll, l1ll1);
 
-            l1l11 = new llIllI(new Vector3(0f, 20f * 1.3f, 40f), l1lll.ll1ll.GraphicsDevice.Viewport.AspectRatio);
+            l1l11 = new Camara(new Vector3(0f, 20f * 1.3f, 40f), l1lll.ll1ll.GraphicsDevice.Viewport.AspectRatio);
             l1l11.ll1Il = -0.5f;
 
-            l1Ill = new List<llllll>();
-            l1IlI = new List<llllll>();
-            l1IIl = new llllll(lllllI.l1I11, 0, Microsoft.Xna.Framework.Vector3.Zero);
+            l1Ill = new List<PiezaPista>();
+            l1IlI = new List<PiezaPista>();
+            l1IIl = new PiezaPista(TipoPista.l1I11, 0, Microsoft.Xna.Framework.Vector3.Zero);
             l1I1I = false;
             l1I11 = false;
             l11ll = false;
             l11lI = false;
             
-            II111 = new List<llIlI1>();
-            II111.Add(new llIlI1(new Vector3(0.0f, -1, -0.5f), new Vector4(0.6f, 0.6f, 0.6f, 1.0f), new Vector4(0.6f, 0.6f, 0.6f, 1.0f), 32f));
-            II111.Add(new llIlI1(new Vector3(0.5f, -1, -0.0f), new Vector4(0.3f, 0.3f, 0.3f, 1.0f), new Vector4(0.3f, 0.3f, 0.3f, 1.0f), 32f));
-            II111.Add(new llIlI1(new Vector3(-0.5f, -1, -0.0f), new Vector4(0.3f, 0.3f, 0.3f, 1.0f), new Vector4(0.3f, 0.3f, 0.3f, 1.0f), 32f));
+            II111 = new List<OpcionEfecto>();
+            II111.Add(new OpcionEfecto(new Vector3(0.0f, -1, -0.5f), new Vector4(0.6f, 0.6f, 0.6f, 1.0f), new Vector4(0.6f, 0.6f, 0.6f, 1.0f), 32f));
+            II111.Add(new OpcionEfecto(new Vector3(0.5f, -1, -0.0f), new Vector4(0.3f, 0.3f, 0.3f, 1.0f), new Vector4(0.3f, 0.3f, 0.3f, 1.0f), 32f));
+            II111.Add(new OpcionEfecto(new Vector3(-0.5f, -1, -0.0f), new Vector4(0.3f, 0.3f, 0.3f, 1.0f), new Vector4(0.3f, 0.3f, 0.3f, 1.0f), 32f));
             
-            I1lll = new List<llIlI1>();
-            I1lll.Add(new llIlI1(new Vector3(0.0f, -1, -0.5f), new Vector4(0.6f, 0.6f, 0.6f, 1.0f), new Vector4(0.3f, 0.3f, 0.3f, 1.0f), 32f));
-            I1lll.Add(new llIlI1(new Vector3(0.5f, -1, -0.0f), new Vector4(0.4f, 0.4f, 0.4f, 1.0f), new Vector4(0.2f, 0.2f, 0.2f, 1.0f), 32f));
-            I1lll.Add(new llIlI1(new Vector3(-0.5f, -1, -0.0f), new Vector4(0.4f, 0.4f, 0.4f, 1.0f), new Vector4(0.2f, 0.2f, 0.2f, 1.0f), 32f));
+            I1lll = new List<OpcionEfecto>();
+            I1lll.Add(new OpcionEfecto(new Vector3(0.0f, -1, -0.5f), new Vector4(0.6f, 0.6f, 0.6f, 1.0f), new Vector4(0.3f, 0.3f, 0.3f, 1.0f), 32f));
+            I1lll.Add(new OpcionEfecto(new Vector3(0.5f, -1, -0.0f), new Vector4(0.4f, 0.4f, 0.4f, 1.0f), new Vector4(0.2f, 0.2f, 0.2f, 1.0f), 32f));
+            I1lll.Add(new OpcionEfecto(new Vector3(-0.5f, -1, -0.0f), new Vector4(0.4f, 0.4f, 0.4f, 1.0f), new Vector4(0.2f, 0.2f, 0.2f, 1.0f), 32f));
 
-            I1llI = new List<llIlI1>();
-            I1llI.Add(new llIlI1(new Vector3(0.0f, -1, -0.5f), new Vector4(0.4f, 0.4f, 0.4f, 1.0f), new Vector4(0.1f, 0.1f, 0.1f, 1.0f), 32f));
-            I1llI.Add(new llIlI1(new Vector3(0.5f, -1, -0.2f), new Vector4(0.4f, 0.4f, 0.4f, 1.0f), new Vector4(0.1f, 0.1f, 0.1f, 1.0f), 32f));
+            I1llI = new List<OpcionEfecto>();
+            I1llI.Add(new OpcionEfecto(new Vector3(0.0f, -1, -0.5f), new Vector4(0.4f, 0.4f, 0.4f, 1.0f), new Vector4(0.1f, 0.1f, 0.1f, 1.0f), 32f));
+            I1llI.Add(new OpcionEfecto(new Vector3(0.5f, -1, -0.2f), new Vector4(0.4f, 0.4f, 0.4f, 1.0f), new Vector4(0.1f, 0.1f, 0.1f, 1.0f), 32f));
 
-            I1ll1 = new List<llIlI1>();
-            I1ll1.Add(new llIlI1(new Vector3(0.0f, -1, -0.5f), new Vector4(0.4f, 0.4f, 0.4f, 1.0f), new Vector4(0.1f, 0.1f, 0.1f, 1.0f), 32f));
-            I1ll1.Add(new llIlI1(new Vector3(-0.5f, -1, -0.2f), new Vector4(0.4f, 0.4f, 0.4f, 1.0f), new Vector4(0.1f, 0.1f, 0.1f, 1.0f), 32f));
+            I1ll1 = new List<OpcionEfecto>();
+            I1ll1.Add(new OpcionEfecto(new Vector3(0.0f, -1, -0.5f), new Vector4(0.4f, 0.4f, 0.4f, 1.0f), new Vector4(0.1f, 0.1f, 0.1f, 1.0f), 32f));
+            I1ll1.Add(new OpcionEfecto(new Vector3(-0.5f, -1, -0.2f), new Vector4(0.4f, 0.4f, 0.4f, 1.0f), new Vector4(0.1f, 0.1f, 0.1f, 1.0f), 32f));
 
             l1III = new List<Elementos>();
             l1II1 = new Elementos();
@@ -180,12 +180,12 @@ namespace JuegoElectrico
 
                 I1l11 = l1lll.lIlll.l1l1I;
 
-                l1IlI = new List<llllll>();
+                l1IlI = new List<PiezaPista>();
                 l1IlI.AddRange(l1Ill);
-                l1IlI.Sort(new Comparison<llllll>((a, b) =>
+                l1IlI.Sort(new Comparison<PiezaPista>((a, b) =>
                 {
-                    llllll abc = a as llllll;
-                    llllll bcd = b as llllll;
+                    PiezaPista abc = a as PiezaPista;
+                    PiezaPista bcd = b as PiezaPista;
 
                     return Ill1lI(abc, bcd);
                 }));
@@ -198,19 +198,19 @@ namespace JuegoElectrico
 
                 l1I1l = l1III;
 
-                l1l1I = lllI1.IIlI11;
+                l1l1I = ModoEditor.IIlI11;
 
-                l1l11 = new llIllI(new Vector3(l1Ill[0].ll1l1.X, 20f * 1.3f, l1Ill[0].ll1l1.Z + 40f), l1lll.ll1ll.GraphicsDevice.Viewport.AspectRatio);
+                l1l11 = new Camara(new Vector3(l1Ill[0].ll1l1.X, 20f * 1.3f, l1Ill[0].ll1l1.Z + 40f), l1lll.ll1ll.GraphicsDevice.Viewport.AspectRatio);
                 l1l11.ll1Il = -0.5f;
             }
 
-            if (llllII.ll1ll > 0)
+            if (Audio.ll1ll > 0)
             {
-                I1I11 = llllII.ll1II.GetCue("Musica07-V2");
+                I1I11 = Audio.ll1II.GetCue("Musica07-V2");
                 I1I11.Play();
             }
 
-            I11ll = new lllIll(l1lll.lI1l1.circ);
+            I11ll = new UnlockTable(l1lll.lI1l1.circ);
 
             base.Initialize();
         }

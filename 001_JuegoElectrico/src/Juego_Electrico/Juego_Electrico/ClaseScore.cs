@@ -9,7 +9,7 @@ namespace JuegoElectrico
         private int cScore;
         public float FactordeBajada = 0;
         public float Shake = 0;
-        public estadoCircuito Estado = estadoCircuito.todofalla;
+        public ClaseCurva Estado = ClaseCurva.todofalla;
         private float randomvoltaje = 1;
         private float voltajeAnt = 0;
 
@@ -20,7 +20,7 @@ namespace JuegoElectrico
             this.Shake = 0;
         }
 
-        public bool ScoreBajar(Simulador lSimuladorD, List<Resistencia> lResistencias, double GameT)
+        public bool ScoreBajar(Car lSimuladorD, List<PiezaPista> lResistencias, double GameT)
         {
             if (lSimuladorD.cantPilinas <= 0)
             {
@@ -31,11 +31,11 @@ namespace JuegoElectrico
             {
                 float lFactorBateria;
                 float lVoltaje;
-                estadoCircuito lbrillarobajar;
+                ClaseCurva lbrillarobajar;
                 int lRpos = 2;
-                lVoltaje = llllll.l1lIl(lResistencias, lSimuladorD, 1, out lbrillarobajar);
+                lVoltaje = PiezaPista.l1lIl(lResistencias, lSimuladorD, 1, out lbrillarobajar);
                 lFactorBateria = FactorBateria(lSimuladorD, lbrillarobajar);
-                if (Math.Abs(Calculo_series.Calculadora(lSimuladorD.nFuente, lSimuladorD.nFuenteInvertida)) > 0.1f)
+                if (Math.Abs(AngleHelper.Calculadora(lSimuladorD.nFuente, lSimuladorD.nFuenteInvertida)) > 0.1f)
                 {
                     lFactorBateria = FactorBateriaII(lSimuladorD, lFactorBateria);
                 }
@@ -44,9 +44,9 @@ namespace JuegoElectrico
                 ModificadoDelFBateria.Add(new Vector2(lFactorBateria, lVoltaje));
                 while (lSimuladorD.cantPilinas * 5 > lVoltaje)
                 {
-                    lVoltaje = llllll.l1lIl(lResistencias, lSimuladorD, lRpos, out lbrillarobajar);
+                    lVoltaje = PiezaPista.l1lIl(lResistencias, lSimuladorD, lRpos, out lbrillarobajar);
                     lFactorBateria = FactorBateria(lSimuladorD, lbrillarobajar);
-                    if (Math.Abs(Calculo_series.Calculadora(lSimuladorD.nFuente, lSimuladorD.nFuenteInvertida)) > 0.1f)
+                    if (Math.Abs(AngleHelper.Calculadora(lSimuladorD.nFuente, lSimuladorD.nFuenteInvertida)) > 0.1f)
                     {
                         lFactorBateria = FactorBateriaII(lSimuladorD, lFactorBateria);
                     }
@@ -175,135 +175,135 @@ namespace JuegoElectrico
             return SD2;
         }
 
-        private static float FactorBateria(Simulador lSimuladorD, estadoCircuito l)
+        private static float FactorBateria(Car lSimuladorD, ClaseCurva l)
         {
             switch (l)
             {
-                case (estadoCircuito.todofalla):
+                case (ClaseCurva.todofalla):
                     switch (lSimuladorD.Dificultad())
                     {
-                        case (dificulad.avanzado):
+                        case (CarModel.avanzado):
                             return 180.0f;
-                        case (dificulad.adicional):
+                        case (CarModel.adicional):
                             return 150.0f;
-                        case (dificulad.novato):
+                        case (CarModel.novato):
                             return 170.0f;
                         default:
                             break;
                     }
                     break;
-                case (estadoCircuito.sobrecarga):
+                case (ClaseCurva.sobrecarga):
                     switch (lSimuladorD.Dificultad())
                     {
-                        case (dificulad.avanzado):
+                        case (CarModel.avanzado):
                             return 180.0f;
-                        case (dificulad.adicional):
+                        case (CarModel.adicional):
                             return 150.0f;
-                        case (dificulad.novato):
+                        case (CarModel.novato):
                             return 160.0f;
                         default:
                             break;
                     }
                     break;
-                case (estadoCircuito.Seguro):
+                case (ClaseCurva.Seguro):
                     switch (lSimuladorD.Dificultad())
                     {
-                        case (dificulad.avanzado):
+                        case (CarModel.avanzado):
                             return 75.0f;
-                        case (dificulad.adicional):
+                        case (CarModel.adicional):
                             return 130.0f;
-                        case (dificulad.novato):
+                        case (CarModel.novato):
                             return 80.0f;
                         default:
                             break;
                     }
                     break;
-                case (estadoCircuito.normal):
+                case (ClaseCurva.normal):
                     switch (lSimuladorD.Dificultad())
                     {
-                        case (dificulad.avanzado):
+                        case (CarModel.avanzado):
                             return 70.0f;
-                        case (dificulad.adicional):
+                        case (CarModel.adicional):
                             return 60.0f;
-                        case (dificulad.novato):
+                        case (CarModel.novato):
                             return 75.0f;
                         default:
                             break;
                     }
                     break;
-                case (estadoCircuito.brillante):
+                case (ClaseCurva.brillante):
                     switch (lSimuladorD.Dificultad())
                     {
-                        case (dificulad.avanzado):
+                        case (CarModel.avanzado):
                             return 65.0f;
-                        case (dificulad.adicional):
+                        case (CarModel.adicional):
                             return 55.0f;
-                        case (dificulad.novato):
+                        case (CarModel.novato):
                             return 70.0f;
                         default:
                             break;
                     }
                     break;
-                case (estadoCircuito.tenue):
+                case (ClaseCurva.tenue):
                     switch (lSimuladorD.Dificultad())
                     {
-                        case (dificulad.avanzado):
+                        case (CarModel.avanzado):
                             return 55.0f;
-                        case (dificulad.adicional):
+                        case (CarModel.adicional):
                             return 45.0f;
-                        case (dificulad.novato):
+                        case (CarModel.novato):
                             return 60.0f;
                         default:
                             break;
                     }
                     break;
-                case (estadoCircuito.estable):
+                case (ClaseCurva.estable):
                     switch (lSimuladorD.Dificultad())
                     {
-                        case (dificulad.avanzado):
+                        case (CarModel.avanzado):
                             return 65.0f;
-                        case (dificulad.adicional):
+                        case (CarModel.adicional):
                             return 55.0f;
-                        case (dificulad.novato):
+                        case (CarModel.novato):
                             return 70.0f;
                         default:
                             break;
                     }
                     break;
-                case (estadoCircuito.apagado):
+                case (ClaseCurva.apagado):
                     switch (lSimuladorD.Dificultad())
                     {
-                        case (dificulad.avanzado):
+                        case (CarModel.avanzado):
                             return 50.0f;
-                        case (dificulad.adicional):
+                        case (CarModel.adicional):
                             return 45.0f;
-                        case (dificulad.novato):
+                        case (CarModel.novato):
                             return 45.0f;
                         default:
                             break;
                     }
                     break;
-                case (estadoCircuito.parpadeo):
+                case (ClaseCurva.parpadeo):
                     switch (lSimuladorD.Dificultad())
                     {
-                        case (dificulad.avanzado):
+                        case (CarModel.avanzado):
                             return 65.0f;
-                        case (dificulad.adicional):
+                        case (CarModel.adicional):
                             return 55.0f;
-                        case (dificulad.novato):
+                        case (CarModel.novato):
                             return 70.0f;
                         default:
                             break;
                     }
                     break;
-                case (estadoCircuito.minimo):
+                case (ClaseCurva.minimo):
                     switch (lSimuladorD.Dificultad())
                     {
-                        case (dificulad.avanzado):
+                        case (CarModel.avanzado):
                             return 50.0f;
-                        case (dificulad.adicional):
+                        case (CarModel.adicional):
                             return 45.0f;
-                        case (dificulad.novato):
+                        case (CarModel.novato):
                             return 45.0f;
                         default:
                             break;
@@ -315,22 +315,22 @@ namespace JuegoElectrico
             return 60.0f;
         }
 
-        private static float FactorBateriaII(Simulador lSimuladorD, float FBI)
+        private static float FactorBateriaII(Car lSimuladorD, float FBI)
         {
             float lFB;
-            lFB = FBI - (float)Math.Sqrt((double)Math.Abs(Calculo_series.Calculadora(lSimuladorD.nFuente, lSimuladorD.nFuenteInvertida))) / 1.773f * FBI;
+            lFB = FBI - (float)Math.Sqrt((double)Math.Abs(AngleHelper.Calculadora(lSimuladorD.nFuente, lSimuladorD.nFuenteInvertida))) / 1.773f * FBI;
             return lFB;
              
         }
-        public static float FacatorBateriaItem(Simulador lSimuladorD)
+        public static float FacatorBateriaItem(Car lSimuladorD)
         {
             switch (lSimuladorD.Dificultad())
             {
-                case (dificulad.avanzado):
+                case (CarModel.avanzado):
                     return 0.67f;
-                case (dificulad.adicional):
+                case (CarModel.adicional):
                     return 0.93f;
-                case (dificulad.novato):
+                case (CarModel.novato):
                     return 0.53f;
                 default:
                     return 1f;

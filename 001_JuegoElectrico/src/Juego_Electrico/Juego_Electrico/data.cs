@@ -17,7 +17,7 @@ namespace JuegoElectrico
     /// Esta clase contiene parametros de la simulacion como nombre de archivo para guardar datos, 
     /// cantidad de fuentes y resistencias, etc.
     /// </summary>
-    public class SimuladorD
+    public class Argumentos
     {
         //Inicio propiedades principales
         /// <summary>
@@ -77,7 +77,7 @@ namespace JuegoElectrico
         /// Constructor del circuito que carga un nuevo archivo.
         /// </summary>
         /// <param name="EsModoAvanzado">Esta variable nos indica si el usuario activo el modo "Avanzado".</param>
-        public SimuladorD(bool EsModoAvanzado)
+        public Argumentos(bool EsModoAvanzado)
         {
             //Propiedades Principales
             modoAvanzado = EsModoAvanzado;
@@ -96,7 +96,7 @@ namespace JuegoElectrico
         /// </summary>
         /// <param name="EsModoAvanzado">Esta variable nos indica si el usuario activo el modo "Avanzado".</param>
         /// <param name="id">id del archivo a cargar</param>
-        public SimuladorD(bool EsModoAvanzado, int id)
+        public Argumentos(bool EsModoAvanzado, int id)
         {
             //Propiedades Principales
             modoAvanzado = EsModoAvanzado;

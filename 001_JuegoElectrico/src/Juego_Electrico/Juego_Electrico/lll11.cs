@@ -12,9 +12,9 @@ using Microsoft.Xna.Framework.Audio;
 
 namespace JuegoElectrico
 {
-    class lll11 : Microsoft.Xna.Framework.DrawableGameComponent
+    class Configurar : Microsoft.Xna.Framework.DrawableGameComponent
     {
-        lllll game;
+        Principal game;
         Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch;
 
         public ContentManager ll1l1;
@@ -67,15 +67,15 @@ namespace JuegoElectrico
         int storageStep = -1;
         System.IAsyncResult storageResult = null;
         string[] savedFiles = null;
-        llll1I settingsSaver;
-        lll11I messageBox;
-        llll1l musicDelay;
+        GuardadoConfiguracion settingsSaver;
+        VentanaMensaje messageBox;
+        Cronometro musicDelay;
 
 
-        public lll11(Game baseGame)
+        public Configurar(Game baseGame)
             : base(baseGame)
         {
-            game = (lllll)baseGame;
+            game = (Principal)baseGame;
 
             this.DrawOrder = 1;
             this.Visible = true;
@@ -89,7 +89,7 @@ namespace JuegoElectrico
         {
             screen = MenuScreen.Main;
             circuitProgress = game.lI1l1.circ;
-            if (game.lIII1 == null && llllII.ll1ll > 0) { }
+            if (game.lIII1 == null && Audio.ll1ll > 0) { }
             else game.lIII1 = null;
 
             if (game.lIllI) III1l();
@@ -133,15 +133,15 @@ namespace JuegoElectrico
                         {
                             if (!Guide.IsVisible && Guide.IsTrialMode)
                             {
-                                if (Gamer.SignedInGamers[lllII1.ll1I1[0].Illll] != null && !Gamer.SignedInGamers[lllII1.ll1I1[0].Illll].IsGuest && Gamer.SignedInGamers[lllII1.ll1I1[0].Illll].Privileges.AllowPurchaseContent)
+                                if (Gamer.SignedInGamers[EntradaMando.ll1I1[0].Illll] != null && !Gamer.SignedInGamers[EntradaMando.ll1I1[0].Illll].IsGuest && Gamer.SignedInGamers[EntradaMando.ll1I1[0].Illll].Privileges.AllowPurchaseContent)
                                 {
-                                    Guide.ShowMarketplace(lllII1.ll1I1[0].Illll);
+                                    Guide.ShowMarketplace(EntradaMando.ll1I1[0].Illll);
                                     messageBox = null;
                                 }
                                 else
                                 {
-                                    messageBox = new lll11I(ll1l1, lll1lI.lIlll(lll1Il.I1llI), lll1lI.lIlll(lll1Il.l111I), "", 12);
-                                    lllII1.l1ll1(lll1ll.IlIl1, Buttons.A);
+                                    messageBox = new VentanaMensaje(ll1l1, Traductor.lIlll(Cadena.I1llI), Traductor.lIlll(Cadena.l111I), "", 12);
+                                    EntradaMando.l1ll1(Jugador.IlIl1, Buttons.A);
                                 }
                             }
                             else messageBox = null;
@@ -294,7 +294,7 @@ namespace JuegoElectrico
                     }
                 }
 
-                else if (lllII1.lIIII(Keys.Enter) || lllII1.lIIII(lll1ll.IlIl1, Buttons.A) || lllII1.lIIII(lll1ll.IlIl1, Buttons.Start))
+                else if (EntradaMando.lIIII(Keys.Enter) || EntradaMando.lIIII(Jugador.IlIl1, Buttons.A) || EntradaMando.lIIII(Jugador.IlIl1, Buttons.Start))
                 {
                     bool selected = false;
                     switch (screen)
@@ -315,7 +315,7 @@ namespace JuegoElectrico
                             else if (option == MenuOption.Race)
                             {
                                 ll1Il = 3;
-                                game.ll1l1 = lllIl.l1II1;
+                                game.ll1l1 = EstadosPrincipales.l1II1;
                                 selected = true;
                             }
                             else if (option == MenuOption.Credits)
@@ -398,8 +398,8 @@ namespace JuegoElectrico
                             }
                             else if (Guide.IsTrialMode && ll1Il >= 4)
                             {
-                                messageBox = new lll11I(ll1l1, lll1lI.lIlll(lll1Il.II111), lll1lI.lIlll(lll1Il.I1lll), lll1lI.lIlll(lll1Il.lII1I), 10);
-                                lllII1.l1ll1(lll1ll.IlIl1, Buttons.A);
+                                messageBox = new VentanaMensaje(ll1l1, Traductor.lIlll(Cadena.II111), Traductor.lIlll(Cadena.I1lll), Traductor.lIlll(Cadena.lII1I), 10);
+                                EntradaMando.l1ll1(Jugador.IlIl1, Buttons.A);
                             }
                             break;
                         case MenuScreen.CarSelect:
@@ -443,15 +443,15 @@ namespace JuegoElectrico
                             {
                                 game.lIlll.l1IlI = ll1Il;
                                 ll1Il = 0;
-                                game.ll1l1 = lllIl.l1II1;
+                                game.ll1l1 = EstadosPrincipales.l1II1;
                                 selected = true;
                             }
                             break;
                         case MenuScreen.Players:
-                            if (lllII1.ll1I1[1] != null)
+                            if (EntradaMando.ll1I1[1] != null)
                             {
                                 ll1Il = 0;
-                                game.ll1l1 = lllIl.l1II1;
+                                game.ll1l1 = EstadosPrincipales.l1II1;
                                 selected = true;
                             }
                             break;
@@ -476,7 +476,7 @@ namespace JuegoElectrico
                                 {
                                     game.lIlll.l1Ill = -9009;
                                     ll1Il = 4;
-                                    game.ll1l1 = lllIl.l1II1;
+                                    game.ll1l1 = EstadosPrincipales.l1II1;
                                 }
                                 selected = true;
                             }
@@ -498,7 +498,7 @@ namespace JuegoElectrico
                             {
                                 game.lIlll.l1Ill = -1;
                                 ll1Il = 4;
-                                game.ll1l1 = lllIl.l1II1;
+                                game.ll1l1 = EstadosPrincipales.l1II1;
                                 selected = true;
                             }
                             else
@@ -513,16 +513,16 @@ namespace JuegoElectrico
 
                     }
 
-                    if (selected) llllII.ll1II.PlayCue("Seleccionar05");
+                    if (selected) Audio.ll1II.PlayCue("Seleccionar05");
                 }
 
-                else if (lllII1.lIIII(Keys.Escape) || lllII1.lIIII(lll1ll.IlIl1, Buttons.B) || lllII1.lIIII(lll1ll.IlIl1, Buttons.Back))
+                else if (EntradaMando.lIIII(Keys.Escape) || EntradaMando.lIIII(Jugador.IlIl1, Buttons.B) || EntradaMando.lIIII(Jugador.IlIl1, Buttons.Back))
                 {
                     switch (screen)
                     {
                         case MenuScreen.Main:
                             ll1Il = -1;
-                            game.ll1l1 = lllIl.l1II1;
+                            game.ll1l1 = EstadosPrincipales.l1II1;
                             break;
                         case MenuScreen.PlayerCount:
                         case MenuScreen.Credits:
@@ -537,7 +537,7 @@ namespace JuegoElectrico
                         case MenuScreen.Players:
                             screen = MenuScreen.PlayerCount;
                             option = MenuOption.TwoPlayers;
-                            lllII1.ll1I1[1] = null;
+                            EntradaMando.ll1I1[1] = null;
                             if (game.lIlll.l1l11 != null) game.lIlll.l1l11.Dispose();
                             break;
                         case MenuScreen.CircuitSelect:
@@ -620,11 +620,11 @@ namespace JuegoElectrico
                                 game.lIII1 = null;
                             }
                             else musicDelay = null;
-                            if (game.lI1l1.volm != llllII.ll1ll && MediaPlayer.GameHasControl ||
-                                game.lI1l1.vole != llllII.ll1lI ||
-                                game.lI1l1.idi != (short)lll1lI.ll1ll)
+                            if (game.lI1l1.volm != Audio.ll1ll && MediaPlayer.GameHasControl ||
+                                game.lI1l1.vole != Audio.ll1lI ||
+                                game.lI1l1.idi != (short)Traductor.ll1ll)
                             {
-                                settingsSaver = new llll1I();
+                                settingsSaver = new GuardadoConfiguracion();
                             }
                             break;
                         case MenuScreen.LapSelect:
@@ -643,7 +643,7 @@ namespace JuegoElectrico
                     }
                 }
 
-                else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.Y))
+                else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.Y))
                 {
                     switch (screen)
                     {
@@ -665,7 +665,7 @@ namespace JuegoElectrico
                                 }
                                 else
                                 {
-                                    messageBox = new lll11I(ll1l1, lll1lI.lIlll(lll1Il.II111), lll1lI.lIlll(lll1Il.I1lll), lll1lI.lIlll(lll1Il.lII1I), 10);
+                                    messageBox = new VentanaMensaje(ll1l1, Traductor.lIlll(Cadena.II111), Traductor.lIlll(Cadena.I1lll), Traductor.lIlll(Cadena.lII1I), 10);
                                 }
                             }
                             break;
@@ -687,13 +687,13 @@ namespace JuegoElectrico
                                 {
                                     if (!Guide.IsVisible && Guide.IsTrialMode)
                                     {
-                                        if (Gamer.SignedInGamers[lllII1.ll1I1[0].Illll] != null && !Gamer.SignedInGamers[lllII1.ll1I1[0].Illll].IsGuest && Gamer.SignedInGamers[lllII1.ll1I1[0].Illll].Privileges.AllowPurchaseContent)
+                                        if (Gamer.SignedInGamers[EntradaMando.ll1I1[0].Illll] != null && !Gamer.SignedInGamers[EntradaMando.ll1I1[0].Illll].IsGuest && Gamer.SignedInGamers[EntradaMando.ll1I1[0].Illll].Privileges.AllowPurchaseContent)
                                         {
-                                            Guide.ShowMarketplace(lllII1.ll1I1[0].Illll);
+                                            Guide.ShowMarketplace(EntradaMando.ll1I1[0].Illll);
                                         }
                                         else
                                         {
-                                            messageBox = new lll11I(ll1l1, lll1lI.lIlll(lll1Il.I1llI), lll1lI.lIlll(lll1Il.l111I), "", 12);
+                                            messageBox = new VentanaMensaje(ll1l1, Traductor.lIlll(Cadena.I1llI), Traductor.lIlll(Cadena.l111I), "", 12);
                                         }
                                     }
                                 }
@@ -702,7 +702,7 @@ namespace JuegoElectrico
                             break;
                     }
                 }
-                else if (lllII1.lIIII(lll1ll.IlIl1, Buttons.X))
+                else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.X))
                 {
                     switch (screen)
                     {
@@ -710,7 +710,7 @@ namespace JuegoElectrico
                             if (savedFiles != null && savedFiles.Length > 0)
                             {
                                 game.lIlll.l1l1I = savedFiles[ll1Il];
-                                messageBox = new lll11I(ll1l1, lll1lI.lIlll(lll1Il.l1ll1) + " \"" + savedFiles[ll1Il] + "\"?", lll1lI.lIlll(lll1Il.l1llI), lll1lI.lIlll(lll1Il.lII1I));
+                                messageBox = new VentanaMensaje(ll1l1, Traductor.lIlll(Cadena.l1ll1) + " \"" + savedFiles[ll1Il] + "\"?", Traductor.lIlll(Cadena.l1llI), Traductor.lIlll(Cadena.lII1I));
                             }
                             break;
                         case MenuScreen.Players:
@@ -726,62 +726,62 @@ namespace JuegoElectrico
                     double stickThreshold = 0.1;
                     if (screen == MenuScreen.CarSelect) stickThreshold = 0.26;
 
-                    if (lllII1.l1lI1(lll1ll.IlIl1, Buttons.RightShoulder) && screen != MenuScreen.CircuitSelect)
+                    if (EntradaMando.l1lI1(Jugador.IlIl1, Buttons.RightShoulder) && screen != MenuScreen.CircuitSelect)
                     {
                         if (MoveNext()) PlayMoveSound();
                     }
-                    else if (lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftShoulder) && screen != MenuScreen.CircuitSelect && screen != MenuScreen.Players)
+                    else if (EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftShoulder) && screen != MenuScreen.CircuitSelect && screen != MenuScreen.Players)
                     {
                         if (MovePrevious()) PlayMoveSound();
                     }
-                    else if (lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftShoulder) && screen == MenuScreen.Players)
+                    else if (EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftShoulder) && screen == MenuScreen.Players)
                     {
                         screen = MenuScreen.LapSelect;
                         ll1Il = game.lIlll.l1l1l;
                     }
-                    else if (lllII1.l1lI1(Keys.Down) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadDown) || lllII1.l1lI1(lll1ll.IlIl1, lllI11.IlIll, lllI1I.IllI1))
+                    else if (EntradaMando.l1lI1(Keys.Down) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadDown) || EntradaMando.l1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.IllI1))
                     {
                         if (MoveDown()) PlayMoveSound();
                     }
-                    else if (lllII1.l1lI1(Keys.Up) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadUp) || lllII1.l1lI1(lll1ll.IlIl1, lllI11.IlIll, lllI1I.IlllI))
+                    else if (EntradaMando.l1lI1(Keys.Up) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadUp) || EntradaMando.l1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.IlllI))
                     {
                         if (MoveUp()) PlayMoveSound();
                     }
-                    else if (lllII1.l1lI1(Keys.Left) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadLeft) || lllII1.Il1lI1(lll1ll.IlIl1, lllI11.IlIll, lllI1I.Ill1I, stickThreshold))
+                    else if (EntradaMando.l1lI1(Keys.Left) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadLeft) || EntradaMando.Il1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.Ill1I, stickThreshold))
                     {
                         if (MovePrevious()) PlayMoveSound();
                     }
-                    else if (lllII1.l1lI1(Keys.Right) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadRight) || lllII1.Il1lI1(lll1ll.IlIl1, lllI11.IlIll, lllI1I.IllIl, stickThreshold))
+                    else if (EntradaMando.l1lI1(Keys.Right) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadRight) || EntradaMando.Il1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.IllIl, stickThreshold))
                     {
                         if (MoveNext()) PlayMoveSound();
                     }
-                    else if (lllII1.l1lI1(lll1ll.IlIl1, Buttons.LeftShoulder))
+                    else if (EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftShoulder))
                     {
                         if (PreviousPage()) PlayMoveSound();
                     }
-                    else if (lllII1.l1lI1(lll1ll.IlIl1, Buttons.RightShoulder))
+                    else if (EntradaMando.l1lI1(Jugador.IlIl1, Buttons.RightShoulder))
                     {
                         if (NextPage()) PlayMoveSound();
                     }
                 }
                 else if (screen == MenuScreen.Sound)
                 {
-                    if (lllII1.l1lI1(lll1ll.IlIl1, lllI11.IlIll, lllI1I.Ill1I) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadLeft)) // BAJAR SONIDO
+                    if (EntradaMando.l1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.Ill1I) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadLeft)) // BAJAR SONIDO
                     {
                         if (ll1Il == 1)
                         {
-                            if (llllII.ll1lI > 0)
+                            if (Audio.ll1lI > 0)
                             {
-                                llllII.lIl11();
+                                Audio.lIl11();
                                 PlayMoveSound();
                             }
                         }
                         if (ll1Il == 2)
                         {
-                            if (llllII.ll1ll > 0)
+                            if (Audio.ll1ll > 0)
                             {
-                                llllII.lIlll();
-                                if (llllII.ll1ll == 0 && game.lIII1 != null)
+                                Audio.lIlll();
+                                if (Audio.ll1ll == 0 && game.lIII1 != null)
                                 {
                                     game.lIII1.Stop(AudioStopOptions.AsAuthored);
                                     game.lIII1 = null;
@@ -790,35 +790,35 @@ namespace JuegoElectrico
                             }
                         }
                     }
-                    else if (lllII1.l1lI1(lll1ll.IlIl1, lllI11.IlIll, lllI1I.IllIl) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadRight)) // SUBIR SONIDO
+                    else if (EntradaMando.l1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.IllIl) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadRight)) // SUBIR SONIDO
                     {
                         if (ll1Il == 1)
                         {
-                            if (llllII.ll1lI < 10)
+                            if (Audio.ll1lI < 10)
                             {
-                                llllII.lIl1l();
+                                Audio.lIl1l();
                                 PlayMoveSound();
                             }
                         }
                         if (ll1Il == 2)
                         {
-                            if (llllII.ll1ll < 10 && MediaPlayer.GameHasControl)
+                            if (Audio.ll1ll < 10 && MediaPlayer.GameHasControl)
                             {
-                                llllII.ll11I();
-                                if (llllII.ll1ll > 0 && game.lIII1 == null && musicDelay == null)
+                                Audio.ll11I();
+                                if (Audio.ll1ll > 0 && game.lIII1 == null && musicDelay == null)
                                 {
-                                    game.lIII1 = llllII.ll1II.GetCue("Musica04-V1");
+                                    game.lIII1 = Audio.ll1II.GetCue("Musica04-V1");
                                     game.lIII1.Play();
                                 }
                                 PlayMoveSound();
                             }
                         }
                     }
-                    else if (lllII1.l1lI1(lll1ll.IlIl1, lllI11.IlIll, lllI1I.IlllI) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadUp))
+                    else if (EntradaMando.l1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.IlllI) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadUp))
                     {
                         if (ll1Il == 1) ll1Il = 2;
                         else ll1Il--;
-                        if (ll1Il == 2) musicDelay = new llll1l();
+                        if (ll1Il == 2) musicDelay = new Cronometro();
                         else if (game.lIII1 != null)
                         {
                             game.lIII1.Stop(AudioStopOptions.Immediate);
@@ -827,11 +827,11 @@ namespace JuegoElectrico
                         else musicDelay = null;
                         PlayMoveSound();
                     }
-                    else if (lllII1.l1lI1(lll1ll.IlIl1, lllI11.IlIll, lllI1I.IllI1) || lllII1.l1lI1(lll1ll.IlIl1, Buttons.DPadDown))
+                    else if (EntradaMando.l1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.IllI1) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadDown))
                     {
                         if (ll1Il == 2) ll1Il = 1;
                         else ll1Il++;
-                        if (ll1Il == 2) musicDelay = new llll1l();
+                        if (ll1Il == 2) musicDelay = new Cronometro();
                         else if (game.lIII1 != null)
                         {
                             game.lIII1.Stop(AudioStopOptions.Immediate);
@@ -845,35 +845,35 @@ namespace JuegoElectrico
 
             if (screen == MenuScreen.Players)
             {
-                if (lllII1.ll1I1[1] == null)
+                if (EntradaMando.ll1I1[1] == null)
                 {
-                    int pad = lllII1.lIlIl();
-                    if (pad >= 0 && (int)lllII1.ll1I1[0].Illll != pad) lllII1.lIlll(lll1ll.IlIIl, (PlayerIndex)pad);
+                    int pad = EntradaMando.lIlIl();
+                    if (pad >= 0 && (int)EntradaMando.ll1I1[0].Illll != pad) EntradaMando.lIlll(Jugador.IlIIl, (PlayerIndex)pad);
                 }
-                else if (lllII1.lIIII(lll1ll.IlIIl, Buttons.B)) lllII1.ll1I1[1] = null;
-                else if (lllII1.lIIII(lll1ll.IlIIl, Buttons.X))
+                else if (EntradaMando.lIIII(Jugador.IlIIl, Buttons.B)) EntradaMando.ll1I1[1] = null;
+                else if (EntradaMando.lIIII(Jugador.IlIIl, Buttons.X))
                 {
                     screen = MenuScreen.CarSelect;
                     ll1Il = game.lIlll.l1III;
                     option = MenuOption.TwoPlayers;
                 }
             }
-            else if (lllII1.ll1I1[1] != null)
+            else if (EntradaMando.ll1I1[1] != null)
             {
                 if (screen == MenuScreen.CarSelect && option == MenuOption.TwoPlayers)
                 {
-                    if (lllII1.lIIII(lll1ll.IlIIl, Buttons.B)) screen = MenuScreen.Players;
-                    else if (lllII1.lIIII(lll1ll.IlIIl, Buttons.A))
+                    if (EntradaMando.lIIII(Jugador.IlIIl, Buttons.B)) screen = MenuScreen.Players;
+                    else if (EntradaMando.lIIII(Jugador.IlIIl, Buttons.A))
                     {
                         screen = MenuScreen.Players;
                         game.lIlll.l1III = ll1Il;
-                        llllII.ll1II.PlayCue("Seleccionar05");
+                        Audio.ll1II.PlayCue("Seleccionar05");
                     }
-                    else if (lllII1.l1lI1(Keys.Left) || lllII1.l1lI1(lll1ll.IlIIl, Buttons.DPadLeft) || lllII1.Il1lI1(lll1ll.IlIIl, lllI11.IlIll, lllI1I.Ill1I, 0.26))
+                    else if (EntradaMando.l1lI1(Keys.Left) || EntradaMando.l1lI1(Jugador.IlIIl, Buttons.DPadLeft) || EntradaMando.Il1lI1(Jugador.IlIIl, Lado.IlIll, Direccion.Ill1I, 0.26))
                     {
                         if (MovePrevious()) PlayMoveSound();
                     }
-                    else if (lllII1.l1lI1(Keys.Right) || lllII1.l1lI1(lll1ll.IlIIl, Buttons.DPadRight) || lllII1.Il1lI1(lll1ll.IlIIl, lllI11.IlIll, lllI1I.IllIl, 0.26))
+                    else if (EntradaMando.l1lI1(Keys.Right) || EntradaMando.l1lI1(Jugador.IlIIl, Buttons.DPadRight) || EntradaMando.Il1lI1(Jugador.IlIIl, Lado.IlIll, Direccion.IllIl, 0.26))
                     {
                         if (MoveNext()) PlayMoveSound();
                     }
@@ -882,7 +882,7 @@ namespace JuegoElectrico
 
             if (musicDelay != null && musicDelay.ll1II().TotalSeconds >= 1.5)
             {
-                game.lIII1 = llllII.ll1II.GetCue("Musica04-V1");
+                game.lIII1 = Audio.ll1II.GetCue("Musica04-V1");
                 game.lIII1.Play();
                 musicDelay = null;
             }
@@ -1082,11 +1082,11 @@ namespace JuegoElectrico
                 case MenuScreen.CircuitSelect:
                 case MenuScreen.SavedCircuits:
                 case MenuScreen.Difficulty:
-                    llllII.ll1II.PlayCue("MenuMover"); break;
+                    Audio.ll1II.PlayCue("MenuMover"); break;
                 case MenuScreen.CarSelect:
-                    llllII.ll1II.PlayCue("MenuMover5"); break;
+                    Audio.ll1II.PlayCue("MenuMover5"); break;
                 default:
-                    llllII.ll1II.PlayCue("MenuMover6"); break;
+                    Audio.ll1II.PlayCue("MenuMover6"); break;
             }
         }
 
@@ -1100,7 +1100,7 @@ namespace JuegoElectrico
                 spriteBatch.Draw(mainBackground, Vector2.Zero, Color.White);
                 if (Guide.IsTrialMode)
                 {
-                    spriteBatch.Draw(menuTexture, new Vector2(814, 250), lll1II.ll1ll(lll1I1.l1lI1), Color.White, 0f, Vector2.Zero, 0.23f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(menuTexture, new Vector2(814, 250), UiRect.ll1ll(Recorte.l1lI1), Color.White, 0f, Vector2.Zero, 0.23f, SpriteEffects.None, 0f);
                 }
 
                 DrawSelectedOption();
@@ -1111,111 +1111,111 @@ namespace JuegoElectrico
                     option = MenuOption.Credits;
                 }
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), lll1II.ll1ll(lll1I1.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), lll1II.ll1ll(lll1I1.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1146 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1145 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.PlayerCount)
             {
                 spriteBatch.Draw(raceBackground, Vector2.Zero, Color.White);
-                string title = lll1lI.lIlll(lll1Il.lIl1I);
+                string title = Traductor.lIlll(Cadena.lIl1I);
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 120, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 117), Color.Black);
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 115), Color.Red);
 
                 DrawSelectedOption();
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), lll1II.ll1ll(lll1I1.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), lll1II.ll1ll(lll1I1.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1146 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1145 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.RaceMode)
             {
                 spriteBatch.Draw(raceBackground, Vector2.Zero, Color.White);
-                string title = lll1lI.lIlll(lll1Il.lIl1I);
+                string title = Traductor.lIlll(Cadena.lIl1I);
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 120, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 117), Color.Black);
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 115), Color.Red);
 
-                title = lll1lI.lIlll(lll1Il.lIIII);
+                title = Traductor.lIlll(Cadena.lIIII);
                 spriteBatch.DrawString(fontMenu30, title, new Vector2(400, 275) - Vector2.One, Color.Green, 0, new Vector2(fontMenu30.MeasureString(title).X / 2, 0), 1f, SpriteEffects.None, 1f);
                 spriteBatch.DrawString(fontMenu30, title, new Vector2(400, 275), Color.Orange, 0, new Vector2(fontMenu30.MeasureString(title).X / 2, 0), 1f, SpriteEffects.None, 1f);
 
                 DrawSelectedOption();
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), lll1II.ll1ll(lll1I1.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), lll1II.ll1ll(lll1I1.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1146 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1145 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.Players)
             {
                 // MENU PLAYERS
                 spriteBatch.Draw(raceBackground, Vector2.Zero, Color.White);
-                spriteBatch.Draw(menuTexture, new Vector2(640, 131), lll1II.ll1ll(lll1I1.lI1I1), Color.White, 0f, new Vector2(lll1II.ll1ll(lll1I1.lI1I1).Width / 2, 0), 1f, SpriteEffects.None, 1f);
-                string playerTitle = lll1lI.lIlll(lll1Il.lI1ll) + " 1";
+                spriteBatch.Draw(menuTexture, new Vector2(640, 131), UiRect.ll1ll(Recorte.lI1I1), Color.White, 0f, new Vector2(UiRect.ll1ll(Recorte.lI1I1).Width / 2, 0), 1f, SpriteEffects.None, 1f);
+                string playerTitle = Traductor.lIlll(Cadena.lI1ll) + " 1";
                 DrawFrame(new Rectangle(610 - (int)fontMenu30.MeasureString(playerTitle).X / 2, 72, (int)fontMenu30.MeasureString(playerTitle).X + 60, 60));
                 spriteBatch.DrawString(fontMenu30, playerTitle, new Vector2(640 - fontMenu30.MeasureString(playerTitle).X / 2, 77), Color.DarkRed);
                 string gamerName = "";
-                if (lllII1.ll1I1[0] != null)
+                if (EntradaMando.ll1I1[0] != null)
                 {
-                    SignedInGamer gamer = Gamer.SignedInGamers[lllII1.ll1I1[0].Illll];
-                    if (gamer != null && !gamer.IsGuest) gamerName = gamer.Gamertag; else gamerName = "Game Pad " + (1 + (int)lllII1.ll1I1[0].Illll);
+                    SignedInGamer gamer = Gamer.SignedInGamers[EntradaMando.ll1I1[0].Illll];
+                    if (gamer != null && !gamer.IsGuest) gamerName = gamer.Gamertag; else gamerName = "Game Pad " + (1 + (int)EntradaMando.ll1I1[0].Illll);
                 }
                 spriteBatch.DrawString(fontMenu30, gamerName, new Vector2(640 - fontMenu30.MeasureString(gamerName).X / 2, 200), Color.Black);
-                spriteBatch.Draw(buttonsTexture, new Vector2(640 + lll1II.ll1ll(lll1I1.lI1I1).Width / 2 - 20 - 40 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 303), lll1II.ll1ll(lll1I1.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(640 + lll1II.ll1ll(lll1I1.lI1I1).Width / 2 - 20 + 1 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 302), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(640 + lll1II.ll1ll(lll1I1.lI1I1).Width / 2 - 20 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 303), Color.Red);
-                spriteBatch.Draw(menuTexture, new Vector2(640 + lll1II.ll1ll(lll1I1.lI1I1).Width / 2 - 10, 131), lll1II.ll1ll(lll1I1.lI11l), Color.White);
-                spriteBatch.Draw(carsTexture, new Vector2(930, 195), lll1II.ll1l1((llIlIl)game.lIlll.l1IIl), Color.White, 0, Vector2.Zero, 0.8f, SpriteEffects.None, 1f);
-                spriteBatch.Draw(buttonsTexture, new Vector2(880, 303), lll1II.ll1ll(lll1I1.lIll1), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.l1Il1), new Vector2(920, 302), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.l1Il1), new Vector2(920, 303), Color.Red);
-                spriteBatch.Draw(menuTexture, new Vector2(640 - lll1II.ll1ll(lll1I1.lI1I1).Width / 2 - lll1II.ll1ll(lll1I1.lI11l).Width + 10, 131), lll1II.ll1ll(lll1I1.lI11l), Color.White);
+                spriteBatch.Draw(buttonsTexture, new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 - 40 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 303), UiRect.ll1ll(Recorte.lIllI), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 + 1 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 302), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 303), Color.Red);
+                spriteBatch.Draw(menuTexture, new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 10, 131), UiRect.ll1ll(Recorte.lI11l), Color.White);
+                spriteBatch.Draw(carsTexture, new Vector2(930, 195), UiRect.ll1l1((CarType)game.lIlll.l1IIl), Color.White, 0, Vector2.Zero, 0.8f, SpriteEffects.None, 1f);
+                spriteBatch.Draw(buttonsTexture, new Vector2(880, 303), UiRect.ll1ll(Recorte.lIll1), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1Il1), new Vector2(920, 302), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1Il1), new Vector2(920, 303), Color.Red);
+                spriteBatch.Draw(menuTexture, new Vector2(640 - UiRect.ll1ll(Recorte.lI1I1).Width / 2 - UiRect.ll1ll(Recorte.lI11l).Width + 10, 131), UiRect.ll1ll(Recorte.lI11l), Color.White);
 
-                spriteBatch.Draw(menuTexture, new Vector2(182, 146), lll1II.ll1ll(lll1I1.lII11), Color.White);
+                spriteBatch.Draw(menuTexture, new Vector2(182, 146), UiRect.ll1ll(Recorte.lII11), Color.White);
                 if (game.lIlll.l1Ill >= 0)
                     DrawCircuitThumbnail(game.lIlll.l1Ill, new Vector2(172, 136), Color.White);
                 else
                     spriteBatch.DrawString(fontEditor14, game.lIlll.l1l1I, new Vector2(286 - fontEditor14.MeasureString(game.lIlll.l1l1I).X / 2, 210), Color.Orange);
-                spriteBatch.Draw(buttonsTexture, new Vector2(190, 158), lll1II.ll1ll(lll1I1.lIlIl), Color.White);
-                spriteBatch.DrawString(fontNormal16, "" + game.lIlll.l1l1l, new Vector2(640 - lll1II.ll1ll(lll1I1.lI1I1).Width / 2 - 20 + 1 - fontNormal16.MeasureString("" + game.lIlll.l1l1l).X, 302), Color.White);
-                spriteBatch.DrawString(fontNormal16, "" + game.lIlll.l1l1l, new Vector2(640 - lll1II.ll1ll(lll1I1.lI1I1).Width / 2 - 20 - fontNormal16.MeasureString("" + game.lIlll.l1l1l).X, 303), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(195, 308), lll1II.ll1ll(lll1I1.lIlII), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.l11Il) + ":", new Vector2(256, 302), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.l11Il) + ":", new Vector2(255, 303), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(190, 158), UiRect.ll1ll(Recorte.lIlIl), Color.White);
+                spriteBatch.DrawString(fontNormal16, "" + game.lIlll.l1l1l, new Vector2(640 - UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 + 1 - fontNormal16.MeasureString("" + game.lIlll.l1l1l).X, 302), Color.White);
+                spriteBatch.DrawString(fontNormal16, "" + game.lIlll.l1l1l, new Vector2(640 - UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 - fontNormal16.MeasureString("" + game.lIlll.l1l1l).X, 303), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(195, 308), UiRect.ll1ll(Recorte.lIlII), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l11Il) + ":", new Vector2(256, 302), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l11Il) + ":", new Vector2(255, 303), Color.Red);
 
-                spriteBatch.Draw(menuTexture, new Vector2(640, 429), lll1II.ll1ll(lll1I1.lI1I1), Color.White, 0f, new Vector2(lll1II.ll1ll(lll1I1.lI1I1).Width / 2, 0), 1f, SpriteEffects.None, 1f);
-                playerTitle = lll1lI.lIlll(lll1Il.lI1ll) + " 2";
+                spriteBatch.Draw(menuTexture, new Vector2(640, 429), UiRect.ll1ll(Recorte.lI1I1), Color.White, 0f, new Vector2(UiRect.ll1ll(Recorte.lI1I1).Width / 2, 0), 1f, SpriteEffects.None, 1f);
+                playerTitle = Traductor.lIlll(Cadena.lI1ll) + " 2";
                 DrawFrame(new Rectangle(610 - (int)fontMenu30.MeasureString(playerTitle).X / 2, 370, (int)fontMenu30.MeasureString(playerTitle).X + 60, 60));
                 spriteBatch.DrawString(fontMenu30, playerTitle, new Vector2(640 - fontMenu30.MeasureString(playerTitle).X / 2, 375), Color.DarkRed);
 
-                if (lllII1.ll1I1[1] != null)
+                if (EntradaMando.ll1I1[1] != null)
                 {
-                    spriteBatch.Draw(buttonsTexture, new Vector2(640 - lll1II.ll1ll(lll1I1.lI1I1).Width / 2 + 20, 303), lll1II.ll1ll(lll1I1.lIlll), Color.White);
-                    spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lI1l1), new Vector2(640 - lll1II.ll1ll(lll1I1.lI1I1).Width / 2 + 20 + 40 + 1, 302), Color.White);
-                    spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lI1l1), new Vector2(640 - lll1II.ll1ll(lll1I1.lI1I1).Width / 2 + 20 + 40, 303), Color.Red);
-                    spriteBatch.Draw(buttonsTexture, new Vector2(640 + lll1II.ll1ll(lll1I1.lI1I1).Width / 2 - 20 - 40 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lI1Il)).X, 601), lll1II.ll1ll(lll1I1.lIllI), Color.White);
-                    spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lI1Il), new Vector2(640 + lll1II.ll1ll(lll1I1.lI1I1).Width / 2 - 20 + 1 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lI1Il)).X, 600), Color.White);
-                    spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lI1Il), new Vector2(640 + lll1II.ll1ll(lll1I1.lI1I1).Width / 2 - 20 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lI1Il)).X, 601), Color.Red);
-                    spriteBatch.Draw(menuTexture, new Vector2(640 + lll1II.ll1ll(lll1I1.lI1I1).Width / 2 - 10, 429), lll1II.ll1ll(lll1I1.lI11l), Color.White);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(640 - UiRect.ll1ll(Recorte.lI1I1).Width / 2 + 20, 303), UiRect.ll1ll(Recorte.lIlll), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lI1l1), new Vector2(640 - UiRect.ll1ll(Recorte.lI1I1).Width / 2 + 20 + 40 + 1, 302), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lI1l1), new Vector2(640 - UiRect.ll1ll(Recorte.lI1I1).Width / 2 + 20 + 40, 303), Color.Red);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 - 40 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lI1Il)).X, 601), UiRect.ll1ll(Recorte.lIllI), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lI1Il), new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 + 1 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lI1Il)).X, 600), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lI1Il), new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lI1Il)).X, 601), Color.Red);
+                    spriteBatch.Draw(menuTexture, new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 10, 429), UiRect.ll1ll(Recorte.lI11l), Color.White);
 
-                    spriteBatch.Draw(carsTexture, new Vector2(930, 493), lll1II.ll1l1((llIlIl)game.lIlll.l1III), Color.White, 0f, Vector2.Zero, 0.8f, SpriteEffects.None, 1f);
-                    spriteBatch.Draw(buttonsTexture, new Vector2(880, 601), lll1II.ll1ll(lll1I1.lIll1), Color.White);
-                    spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.l1Il1), new Vector2(920, 600), Color.White);
-                    spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.l1Il1), new Vector2(920, 601), Color.Red);
-                    SignedInGamer gamer = Gamer.SignedInGamers[lllII1.ll1I1[1].Illll];
-                    if (gamer != null && !gamer.IsGuest) gamerName = gamer.Gamertag; else gamerName = "Game Pad " + (1 + (int)lllII1.ll1I1[1].Illll);
+                    spriteBatch.Draw(carsTexture, new Vector2(930, 493), UiRect.ll1l1((CarType)game.lIlll.l1III), Color.White, 0f, Vector2.Zero, 0.8f, SpriteEffects.None, 1f);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(880, 601), UiRect.ll1ll(Recorte.lIll1), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1Il1), new Vector2(920, 600), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1Il1), new Vector2(920, 601), Color.Red);
+                    SignedInGamer gamer = Gamer.SignedInGamers[EntradaMando.ll1I1[1].Illll];
+                    if (gamer != null && !gamer.IsGuest) gamerName = gamer.Gamertag; else gamerName = "Game Pad " + (1 + (int)EntradaMando.ll1I1[1].Illll);
                 }
-                else gamerName = lll1lI.lIlll(lll1Il.lIl1l);
+                else gamerName = Traductor.lIlll(Cadena.lIl1l);
                 spriteBatch.DrawString(fontMenu30, gamerName, new Vector2(640 - fontMenu30.MeasureString(gamerName).X / 2, 498), Color.Black);
             }
             else if (screen == MenuScreen.CircuitSelect)
@@ -1223,12 +1223,12 @@ namespace JuegoElectrico
                 //MENU SELECCIÓN CIRCUITO
                 bool showProgress = false;
                 spriteBatch.Draw(raceBackground, Vector2.Zero, Color.White);
-                string title = lll1lI.lIlll(lll1Il.l1l1l);
-                if (game.lIlll.l1lI1) title = title + " - " + lll1lI.lIlll(lll1Il.lIII1);
-                else if (game.lIlll.l1Il1) title = title + " - " + lll1lI.lIlll(lll1Il.l1lI1);
+                string title = Traductor.lIlll(Cadena.l1l1l);
+                if (game.lIlll.l1lI1) title = title + " - " + Traductor.lIlll(Cadena.lIII1);
+                else if (game.lIlll.l1Il1) title = title + " - " + Traductor.lIlll(Cadena.l1lI1);
                 else
                 {
-                    title = title + " - "+ lll1lI.lIlll(lll1Il.l1lII);showProgress = true;
+                    title = title + " - "+ Traductor.lIlll(Cadena.l1lII);showProgress = true;
                 }
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 70, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 67), Color.Black);
@@ -1242,41 +1242,41 @@ namespace JuegoElectrico
                 DrawCircuitTile(new Vector2(191, 384), pageStart + 3, showProgress);
                 DrawCircuitTile(new Vector2(498, 384), pageStart + 4, showProgress);
                 DrawCircuitTile(new Vector2(805, 384), pageStart + 5, showProgress);
-                if (pageStart > 5) spriteBatch.Draw(menuTexture, new Vector2(149, 353), lll1II.ll1ll(lll1I1.lI111), Color.White);
-                if (pageStart + 7 < circuitProgress.Length) spriteBatch.Draw(menuTexture, new Vector2(1111, 353), lll1II.ll1ll(lll1I1.lI111), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
+                if (pageStart > 5) spriteBatch.Draw(menuTexture, new Vector2(149, 353), UiRect.ll1ll(Recorte.lI111), Color.White);
+                if (pageStart + 7 < circuitProgress.Length) spriteBatch.Draw(menuTexture, new Vector2(1111, 353), UiRect.ll1ll(Recorte.lI111), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
 
                 if (game.lIlll.l1Il1 || game.lIlll.l1lI1)
                 {
-                    spriteBatch.Draw(buttonsTexture, new Vector2(640 - (fontMenu30.MeasureString(lll1lI.lIlll(lll1Il.lII11)).X + 40) / 2, 610), lll1II.ll1ll(lll1I1.lIlIl), Color.White);
-                    spriteBatch.DrawString(fontMenu30, lll1lI.lIlll(lll1Il.lII11), new Vector2(679 - (fontMenu30.MeasureString(lll1lI.lIlll(lll1Il.lII11)).X + 40) / 2, 599), Color.Black);
-                    spriteBatch.DrawString(fontMenu30, lll1lI.lIlll(lll1Il.lII11), new Vector2(680 - (fontMenu30.MeasureString(lll1lI.lIlll(lll1Il.lII11)).X + 40) / 2, 600), Color.Orange);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(640 - (fontMenu30.MeasureString(Traductor.lIlll(Cadena.lII11)).X + 40) / 2, 610), UiRect.ll1ll(Recorte.lIlIl), Color.White);
+                    spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.lII11), new Vector2(679 - (fontMenu30.MeasureString(Traductor.lIlll(Cadena.lII11)).X + 40) / 2, 599), Color.Black);
+                    spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.lII11), new Vector2(680 - (fontMenu30.MeasureString(Traductor.lIlll(Cadena.lII11)).X + 40) / 2, 600), Color.Orange);
                 }
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), lll1II.ll1ll(lll1I1.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), lll1II.ll1ll(lll1I1.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1146 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1145 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.Difficulty)
             {
                 spriteBatch.Draw(raceBackground, Vector2.Zero, Color.White);
-                string title = lll1lI.lIlll(lll1Il.lI1II);
+                string title = Traductor.lIlll(Cadena.lI1II);
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 120, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 117), Color.Black);
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 115), Color.Red);
 
                 // Opciones
-                DrawDifficultyOption(1, 300, lll1lI.lIlll(lll1Il.lI1I1), lll1II.ll1ll(lll1I1.lI1II));
-                DrawDifficultyOption(2, 400, lll1lI.lIlll(lll1Il.lI11l), lll1II.ll1ll(lll1I1.lI1Il));
-                DrawDifficultyOption(3, 500, lll1lI.lIlll(lll1Il.lI11I), lll1II.ll1ll(lll1I1.lI1l1));
+                DrawDifficultyOption(1, 300, Traductor.lIlll(Cadena.lI1I1), UiRect.ll1ll(Recorte.lI1II));
+                DrawDifficultyOption(2, 400, Traductor.lIlll(Cadena.lI11l), UiRect.ll1ll(Recorte.lI1Il));
+                DrawDifficultyOption(3, 500, Traductor.lIlll(Cadena.lI11I), UiRect.ll1ll(Recorte.lI1l1));
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), lll1II.ll1ll(lll1I1.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), lll1II.ll1ll(lll1I1.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1146 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1145 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.SavedCircuits)
             {
@@ -1284,7 +1284,7 @@ namespace JuegoElectrico
                 else spriteBatch.Draw(editorBackground, Vector2.Zero, Color.White);
                 Color selectedTextColor = Color.Yellow;
                 Color textColor = Color.Green;
-                Rectangle box = lll1II.ll1ll(lll1I1.lI11I);
+                Rectangle box = UiRect.ll1ll(Recorte.lI11I);
                 if (savedFiles != null && savedFiles.Length > 0)
                 {
                     int first = ll1Il - 4;
@@ -1306,51 +1306,51 @@ namespace JuegoElectrico
                         spriteBatch.Draw(menuTexture, new Vector2(640, 360 + (index - ll1Il) * 70), box, boxColor, 0f, new Vector2(box.Width / 2, box.Height / 2), 1f, SpriteEffects.None, 1f);
                         spriteBatch.DrawString(fontNormal16, savedFiles[index], new Vector2(640 - fontNormal16.MeasureString(savedFiles[index]).X / 2, 350 + (index - ll1Il) * 70), lineColor);
                     }
-                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), lll1II.ll1ll(lll1I1.lIlll), Color.White);
-                    spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(176, 609), Color.White);
-                    spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(175, 610), Color.Red);
-                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 570), lll1II.ll1ll(lll1I1.lIll1), Color.White);
-                    spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.l1llI), new Vector2(176, 569), Color.White);
-                    spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.l1llI), new Vector2(175, 570), Color.Red);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 570), UiRect.ll1ll(Recorte.lIll1), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1llI), new Vector2(176, 569), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1llI), new Vector2(175, 570), Color.Red);
                 }
                 else
                 {
                     spriteBatch.Draw(menuTexture, new Vector2(640, 360), box, Color.White, 0f, new Vector2(box.Width / 2, box.Height / 2), 1f, SpriteEffects.None, 1f);
-                    spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lI111), new Vector2(640 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lI111)).X / 2, 350), selectedTextColor);
+                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lI111), new Vector2(640 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lI111)).X / 2, 350), selectedTextColor);
                 }
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 530), lll1II.ll1ll(lll1I1.lIlIl), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.l1lll), new Vector2(176, 529), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.l1lll), new Vector2(175, 530), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), lll1II.ll1ll(lll1I1.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1146 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1145 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 530), UiRect.ll1ll(Recorte.lIlIl), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1lll), new Vector2(176, 529), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1lll), new Vector2(175, 530), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.Editor)
             {
                 spriteBatch.Draw(editorBackground, Vector2.Zero, Color.White);
-                string title = lll1lI.lIlll(lll1Il.lIl11);
+                string title = Traductor.lIlll(Cadena.lIl11);
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 100, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 97), Color.Black);
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 95), Color.Red);
 
                 DrawSelectedOption();
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), lll1II.ll1ll(lll1I1.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), lll1II.ll1ll(lll1I1.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1146 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1145 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.LapSelect)
             {
                 spriteBatch.Draw(raceBackground, Vector2.Zero, Color.White);
-                string title = lll1lI.lIlll(lll1Il.l11Il);
+                string title = Traductor.lIlll(Cadena.l11Il);
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 120, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 117), Color.Black);
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 115), Color.Red);
 
-                spriteBatch.Draw(carsTexture, new Rectangle(540, 300, 200, 60), lll1II.ll1ll(lll1I1.l11Il), Color.White);
+                spriteBatch.Draw(carsTexture, new Rectangle(540, 300, 200, 60), UiRect.ll1ll(Recorte.l11Il), Color.White);
                 string laps = "< " +  ll1Il + " >";
                 spriteBatch.DrawString(fontMenu40, laps, new Vector2(639 - fontMenu40.MeasureString(laps).X / 2, 299), Color.Red);
                 spriteBatch.DrawString(fontMenu40, laps, new Vector2(641 - fontMenu40.MeasureString(laps).X / 2, 299), Color.Red);
@@ -1358,107 +1358,107 @@ namespace JuegoElectrico
                 spriteBatch.DrawString(fontMenu40, laps, new Vector2(641 - fontMenu40.MeasureString(laps).X / 2, 301), Color.Red);
                 spriteBatch.DrawString(fontMenu40, laps, new Vector2(640 - fontMenu40.MeasureString(laps).X / 2, 300), Color.Gray);
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), lll1II.ll1ll(lll1I1.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.l111I), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.l111I), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), lll1II.ll1ll(lll1I1.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1146 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1145 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l111I), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l111I), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.CarSelect)
             {
                 //MENU SELECCIÓN COCHE
                 spriteBatch.Draw(raceBackground, Vector2.Zero, Color.White);
-                string title = lll1lI.lIlll(lll1Il.l1l1I);
+                string title = Traductor.lIlll(Cadena.l1l1I);
 
-                if (game.lIlll.l1IIl < 0) title = title + " - " + lll1lI.lIlll(lll1Il.l1l11);
+                if (game.lIlll.l1IIl < 0) title = title + " - " + Traductor.lIlll(Cadena.l1l11);
                 else if (game.lIlll.l1lI1)
                 {
-                    if (option == MenuOption.OnePlayer) title = title + " - " + lll1lI.lIlll(lll1Il.l1l11);
-                    else title = title + " - " + lll1lI.lIlll(lll1Il.l1Ill);
+                    if (option == MenuOption.OnePlayer) title = title + " - " + Traductor.lIlll(Cadena.l1l11);
+                    else title = title + " - " + Traductor.lIlll(Cadena.l1Ill);
                 }
-                else title = title + " - " + lll1lI.lIlll(lll1Il.l1IlI);
+                else title = title + " - " + Traductor.lIlll(Cadena.l1IlI);
 
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 120, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 117), Color.Black);
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 115), Color.Red);
 
-                spriteBatch.Draw(carsTexture, new Rectangle(0, 380, 1280, 140), lll1II.ll1ll(lll1I1.l11Il), Color.White);
-                spriteBatch.Draw(carsTexture, new Rectangle(540, 380, 200, 140), lll1II.ll1ll(lll1I1.l11II), Color.White);
+                spriteBatch.Draw(carsTexture, new Rectangle(0, 380, 1280, 140), UiRect.ll1ll(Recorte.l11Il), Color.White);
+                spriteBatch.Draw(carsTexture, new Rectangle(540, 380, 200, 140), UiRect.ll1ll(Recorte.l11II), Color.White);
                 if (game.lIlll.l1Il1)
                 {
-                    if (ll1Il - 2 >= 0) spriteBatch.Draw(carsTexture, new Vector2(30, 400), lll1II.ll1l1((llIlIl)(ll1Il - 2)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (ll1Il - 1 >= 0) spriteBatch.Draw(carsTexture, new Vector2(300, 400), lll1II.ll1l1((llIlIl)(ll1Il - 1)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    spriteBatch.Draw(carsTexture, new Vector2(570, 400), lll1II.ll1l1((llIlIl)ll1Il), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (ll1Il + 1 <= 8) spriteBatch.Draw(carsTexture, new Vector2(840, 400), lll1II.ll1l1((llIlIl)(ll1Il + 1)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (ll1Il + 2 <= 8) spriteBatch.Draw(carsTexture, new Vector2(1110, 400), lll1II.ll1l1((llIlIl)(ll1Il + 2)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (ll1Il - 2 >= 0) spriteBatch.Draw(carsTexture, new Vector2(30, 400), UiRect.ll1l1((CarType)(ll1Il - 2)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (ll1Il - 1 >= 0) spriteBatch.Draw(carsTexture, new Vector2(300, 400), UiRect.ll1l1((CarType)(ll1Il - 1)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(carsTexture, new Vector2(570, 400), UiRect.ll1l1((CarType)ll1Il), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (ll1Il + 1 <= 8) spriteBatch.Draw(carsTexture, new Vector2(840, 400), UiRect.ll1l1((CarType)(ll1Il + 1)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (ll1Il + 2 <= 8) spriteBatch.Draw(carsTexture, new Vector2(1110, 400), UiRect.ll1l1((CarType)(ll1Il + 2)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
                 }
                 else
                 {
-                    if (ll1Il - 2 >= 0) spriteBatch.Draw(carsTexture, new Vector2(30, 400), lll1II.ll1l1((llIlIl)(ll1Il - 2 + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (ll1Il - 1 >= 0) spriteBatch.Draw(carsTexture, new Vector2(300, 400), lll1II.ll1l1((llIlIl)(ll1Il - 1 + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    spriteBatch.Draw(carsTexture, new Vector2(570, 400), lll1II.ll1l1((llIlIl)(ll1Il + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (ll1Il + 1 <= 2) spriteBatch.Draw(carsTexture, new Vector2(840, 400), lll1II.ll1l1((llIlIl)(ll1Il + 1 + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (ll1Il + 2 <= 2) spriteBatch.Draw(carsTexture, new Vector2(1110, 400), lll1II.ll1l1((llIlIl)(ll1Il + 2 + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (ll1Il - 2 >= 0) spriteBatch.Draw(carsTexture, new Vector2(30, 400), UiRect.ll1l1((CarType)(ll1Il - 2 + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (ll1Il - 1 >= 0) spriteBatch.Draw(carsTexture, new Vector2(300, 400), UiRect.ll1l1((CarType)(ll1Il - 1 + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(carsTexture, new Vector2(570, 400), UiRect.ll1l1((CarType)(ll1Il + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (ll1Il + 1 <= 2) spriteBatch.Draw(carsTexture, new Vector2(840, 400), UiRect.ll1l1((CarType)(ll1Il + 1 + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (ll1Il + 2 <= 2) spriteBatch.Draw(carsTexture, new Vector2(1110, 400), UiRect.ll1l1((CarType)(ll1Il + 2 + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
                 }
 
-                spriteBatch.Draw(carsTexture, new Rectangle(450, 260, 380, 118), lll1II.ll1ll(lll1I1.l11II), Color.White);
+                spriteBatch.Draw(carsTexture, new Rectangle(450, 260, 380, 118), UiRect.ll1ll(Recorte.l11II), Color.White);
                 
-                spriteBatch.DrawString(fontMenu30, lll1lI.lIlll(lll1Il.l1IIl), new Vector2(501, 281), Color.Green);
-                spriteBatch.DrawString(fontMenu30, lll1lI.lIlll(lll1Il.l1IIl), new Vector2(500, 280), Color.Yellow);
-                spriteBatch.DrawString(fontMenu30, lll1lI.lIlll(lll1Il.l1III), new Vector2(501, 311), Color.Green);
-                spriteBatch.DrawString(fontMenu30, lll1lI.lIlll(lll1Il.l1III), new Vector2(500, 310), Color.Yellow);
+                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1IIl), new Vector2(501, 281), Color.Green);
+                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1IIl), new Vector2(500, 280), Color.Yellow);
+                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1III), new Vector2(501, 311), Color.Green);
+                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1III), new Vector2(500, 310), Color.Yellow);
 
                 int rating;
-                if (game.lIlll.l1Il1) rating = llIIl.l11ll((llIlIl)ll1Il);
-                else rating = llIIl.l11ll((llIlIl)(ll1Il + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1)));
+                if (game.lIlll.l1Il1) rating = Car.l11ll((CarType)ll1Il);
+                else rating = Car.l11ll((CarType)(ll1Il + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1)));
                 for (int i = 0; i < rating; i++)
                 {
-                    spriteBatch.Draw(carsTexture, new Vector2(700 + i * 27, 300), lll1II.ll1ll(lll1I1.l11l1), Color.White);
+                    spriteBatch.Draw(carsTexture, new Vector2(700 + i * 27, 300), UiRect.ll1ll(Recorte.l11l1), Color.White);
                 }
-                if (game.lIlll.l1Il1) rating = llIIl.l11l1((llIlIl)ll1Il);
-                else rating = llIIl.l11l1((llIlIl)(ll1Il + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1)));
+                if (game.lIlll.l1Il1) rating = Car.l11l1((CarType)ll1Il);
+                else rating = Car.l11l1((CarType)(ll1Il + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1)));
                 for (int i = 0; i < rating; i++)
                 {
-                    spriteBatch.Draw(carsTexture, new Vector2(700 + i * 27, 330), lll1II.ll1ll(lll1I1.l11l1), Color.White);
+                    spriteBatch.Draw(carsTexture, new Vector2(700 + i * 27, 330), UiRect.ll1ll(Recorte.l11l1), Color.White);
                 }
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), lll1II.ll1ll(lll1I1.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1l), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), lll1II.ll1ll(lll1I1.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1146 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1145 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.Credits)
             {
                 spriteBatch.Draw(creditsBackground, Vector2.Zero, Color.White);
-                string title = lll1lI.lIlll(lll1Il.lIIIl);
+                string title = Traductor.lIlll(Cadena.lIIIl);
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 120, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 117), Color.Black);
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 115), Color.Red);
 
                 if (Guide.IsTrialMode)
                 {
-                    spriteBatch.Draw(menuTexture, new Vector2(529, 218), lll1II.ll1ll(lll1I1.l1lI1), Color.White);
-                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), lll1II.ll1ll(lll1I1.lIlIl), Color.White);
-                    spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.I1lll), new Vector2(176, 609), Color.White);
-                    spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.I1lll), new Vector2(175, 610), Color.Red);
+                    spriteBatch.Draw(menuTexture, new Vector2(529, 218), UiRect.ll1ll(Recorte.l1lI1), Color.White);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlIl), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.I1lll), new Vector2(176, 609), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.I1lll), new Vector2(175, 610), Color.Red);
                 }
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), lll1II.ll1ll(lll1I1.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1146 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1145 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
 
                 spriteBatch.DrawString(fontNormal16, "Version 1.0", new Vector2(175, 500), Color.Black);
             }
             else if (screen == MenuScreen.Sound)
             {
                 spriteBatch.Draw(optionsBackground, Vector2.Zero, Color.White);
-                string text = lll1lI.lIlll(lll1Il.lIIll);
+                string text = Traductor.lIlll(Cadena.lIIll);
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(text).X / 2) - 30, 120, (int)fontMenu40.MeasureString(text).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, text, new Vector2(640 - fontMenu40.MeasureString(text).X / 2, 117), Color.Black);
                 spriteBatch.DrawString(fontMenu40, text, new Vector2(640 - fontMenu40.MeasureString(text).X / 2, 115), Color.Red);
-                text = llllII.ll1lI < 10 ? " " + llllII.ll1lI : "" + llllII.ll1lI;
+                text = Audio.ll1lI < 10 ? " " + Audio.ll1lI : "" + Audio.ll1lI;
 
                 Color labelColor, valueColor;
                 if (ll1Il == 1)
@@ -1475,8 +1475,8 @@ namespace JuegoElectrico
                     labelColor = Color.Orange;
                     valueColor = Color.Yellow;
                 }
-                spriteBatch.DrawString(fontMenu30, lll1lI.lIlll(lll1Il.l1I1I) + ":", new Vector2(640 - fontMenu30.MeasureString(lll1lI.lIlll(lll1Il.l1I1I)).X - 2, 349), Color.Green);
-                spriteBatch.DrawString(fontMenu30, lll1lI.lIlll(lll1Il.l1I1I) + ":", new Vector2(640 - fontMenu30.MeasureString(lll1lI.lIlll(lll1Il.l1I1I)).X, 350), labelColor);
+                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1I1I) + ":", new Vector2(640 - fontMenu30.MeasureString(Traductor.lIlll(Cadena.l1I1I)).X - 2, 349), Color.Green);
+                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1I1I) + ":", new Vector2(640 - fontMenu30.MeasureString(Traductor.lIlll(Cadena.l1I1I)).X, 350), labelColor);
                 spriteBatch.DrawString(fontMenu30, text, new Vector2(678, 349), Color.Green);
                 spriteBatch.DrawString(fontMenu30, text, new Vector2(680, 350), valueColor);
 
@@ -1496,15 +1496,15 @@ namespace JuegoElectrico
                     labelColor = Color.Orange;
                     valueColor = Color.Yellow;
                 }
-                text = llllII.ll1ll < 10 ? " " + llllII.ll1ll : "" + llllII.ll1ll;
-                spriteBatch.DrawString(fontMenu30, lll1lI.lIlll(lll1Il.l1I1l) + ":", new Vector2(640 - fontMenu30.MeasureString(lll1lI.lIlll(lll1Il.l1I1l)).X - 2, 399), Color.Green);
-                spriteBatch.DrawString(fontMenu30, lll1lI.lIlll(lll1Il.l1I1l) + ":", new Vector2(640 - fontMenu30.MeasureString(lll1lI.lIlll(lll1Il.l1I1l)).X, 400), labelColor);
+                text = Audio.ll1ll < 10 ? " " + Audio.ll1ll : "" + Audio.ll1ll;
+                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1I1l) + ":", new Vector2(640 - fontMenu30.MeasureString(Traductor.lIlll(Cadena.l1I1l)).X - 2, 399), Color.Green);
+                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1I1l) + ":", new Vector2(640 - fontMenu30.MeasureString(Traductor.lIlll(Cadena.l1I1l)).X, 400), labelColor);
                 spriteBatch.DrawString(fontMenu30, text, new Vector2(678, 399), Color.Green);
                 spriteBatch.DrawString(fontMenu30, text, new Vector2(680, 400), valueColor);
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), lll1II.ll1ll(lll1I1.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1146 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, lll1lI.lIlll(lll1Il.lII1I), new Vector2(1145 - fontNormal16.MeasureString(lll1lI.lIlll(lll1Il.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
             }
             if (messageBox != null) messageBox.lIIll(spriteBatch);
             spriteBatch.End();
@@ -1524,12 +1524,12 @@ namespace JuegoElectrico
                 textColor = Color.Green;
                 boxColor = new Color(180, 200, 200, 255);
             }
-            Rectangle box = lll1II.ll1ll(lll1I1.lI11I);
+            Rectangle box = UiRect.ll1ll(Recorte.lI11I);
             spriteBatch.Draw(menuTexture, new Vector2(640, y), box, boxColor, 0f, new Vector2(box.Width / 2, box.Height / 2), 1f, SpriteEffects.None, 1f);
             spriteBatch.DrawString(fontMenu30, text, new Vector2(640 - fontMenu30.MeasureString(text).X / 2, y - 25), textColor);
             if (ll1Il == index)
             {
-                Rectangle medal = lll1II.ll1ll(lll1I1.lI1II);
+                Rectangle medal = UiRect.ll1ll(Recorte.lI1II);
                 spriteBatch.Draw(menuTexture, new Vector2(520, y - medal.Height / 2), icon, boxColor);
                 spriteBatch.Draw(menuTexture, new Vector2(760 - medal.Width, y - medal.Height / 2), icon, boxColor);
             }
@@ -1547,29 +1547,29 @@ namespace JuegoElectrico
                     switch (option)
                     {
                         case MenuOption.Play:
-                            text = lll1lI.lIlll(lll1Il.lIl1I);
+                            text = Traductor.lIlll(Cadena.lIl1I);
                             position = new Vector2(640, 470);
                             break;
                         case MenuOption.Editor:
-                            text = lll1lI.lIlll(lll1Il.lIl11);
+                            text = Traductor.lIlll(Cadena.lIl11);
                             position = new Vector2(255, 363);
                             leftArrow = false;
                             break;
                         case MenuOption.Sound:
-                            text = lll1lI.lIlll(lll1Il.lIIll);
+                            text = Traductor.lIlll(Cadena.lIIll);
                             position = new Vector2(1056, 407);
                             rightArrow = false;
                             break;
                         case MenuOption.Race:
-                            text = lll1lI.lIlll(lll1Il.lIIl1);
+                            text = Traductor.lIlll(Cadena.lIIl1);
                             position = new Vector2(430, 275);
                             break;
                         case MenuOption.Credits:
-                            text = lll1lI.lIlll(lll1Il.lIIIl);
+                            text = Traductor.lIlll(Cadena.lIIIl);
                             position = new Vector2(840, 264);
                             break;
                         case MenuOption.TrialNote:
-                            text = lll1lI.lIlll(lll1Il.lIIlI);
+                            text = Traductor.lIlll(Cadena.lIIlI);
                             position = new Vector2(840, 294);
                             break;
                     }
@@ -1578,12 +1578,12 @@ namespace JuegoElectrico
                     switch (option)
                     {
                         case MenuOption.OnePlayer:
-                            text = lll1lI.lIlll(lll1Il.lIIII);
+                            text = Traductor.lIlll(Cadena.lIIII);
                             position = new Vector2(400, 285);
                             leftArrow = false;
                             break;
                         case MenuOption.TwoPlayers:
-                            text = lll1lI.lIlll(lll1Il.lIII1);
+                            text = Traductor.lIlll(Cadena.lIII1);
                             position = new Vector2(890, 285);
                             rightArrow = false;
                             break;
@@ -1593,12 +1593,12 @@ namespace JuegoElectrico
                     switch (option)
                     {
                         case MenuOption.Challenge:
-                            text = lll1lI.lIlll(lll1Il.l1lII);
+                            text = Traductor.lIlll(Cadena.l1lII);
                             position = new Vector2(290, 410);
                             leftArrow = false;
                             break;
                         case MenuOption.FreeRace:
-                            text = lll1lI.lIlll(lll1Il.l1lI1);
+                            text = Traductor.lIlll(Cadena.l1lI1);
                             position = new Vector2(700, 448);
                             rightArrow = false;
                             break;
@@ -1608,12 +1608,12 @@ namespace JuegoElectrico
                     switch (option)
                     {
                         case MenuOption.NewCircuit:
-                            text = lll1lI.lIlll(lll1Il.l1lIl);
+                            text = Traductor.lIlll(Cadena.l1lIl);
                             position = new Vector2(420, 230);
                             leftArrow = false;
                             break;
                         case MenuOption.LoadCircuit:
-                            text = lll1lI.lIlll(lll1Il.lII11);
+                            text = Traductor.lIlll(Cadena.lII11);
                             position = new Vector2(800, 360);
                             rightArrow = false;
                             break;
@@ -1684,21 +1684,21 @@ namespace JuegoElectrico
             {
                 if (circuitProgress[index] < 0)
                 {
-                    spriteBatch.Draw(menuTexture, position, lll1II.ll1ll(lll1I1.lII1I), lockedTileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(10, 10), lll1II.ll1ll(lll1I1.lII11), lockedTileColor);
+                    spriteBatch.Draw(menuTexture, position, UiRect.ll1ll(Recorte.lII1I), lockedTileColor);
+                    spriteBatch.Draw(menuTexture, position + new Vector2(10, 10), UiRect.ll1ll(Recorte.lII11), lockedTileColor);
                     DrawCircuitThumbnail(index, position, lockedTileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(97, 37), lll1II.ll1ll(lll1I1.lI1lI), new Color(255,255,255,200));
+                    spriteBatch.Draw(menuTexture, position + new Vector2(97, 37), UiRect.ll1ll(Recorte.lI1lI), new Color(255,255,255,200));
                 }
                 else
                 {
-                    spriteBatch.Draw(menuTexture, position, lll1II.ll1ll(lll1I1.lII1I), tileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(10, 10), lll1II.ll1ll(lll1I1.lII11), tileColor);
+                    spriteBatch.Draw(menuTexture, position, UiRect.ll1ll(Recorte.lII1I), tileColor);
+                    spriteBatch.Draw(menuTexture, position + new Vector2(10, 10), UiRect.ll1ll(Recorte.lII11), tileColor);
                     DrawCircuitThumbnail(index, position, tileColor);
-                    if (circuitProgress[index] >= 3) spriteBatch.Draw(menuTexture, position + new Vector2(241, 16), lll1II.ll1ll(lll1I1.lI1l1), tileColor);
-                    if (circuitProgress[index] >= 2) spriteBatch.Draw(menuTexture, position + new Vector2(241, 65), lll1II.ll1ll(lll1I1.lI1Il), tileColor);
-                    if (circuitProgress[index] >= 1) spriteBatch.Draw(menuTexture, position + new Vector2(241, 114), lll1II.ll1ll(lll1I1.lI1II), tileColor);
+                    if (circuitProgress[index] >= 3) spriteBatch.Draw(menuTexture, position + new Vector2(241, 16), UiRect.ll1ll(Recorte.lI1l1), tileColor);
+                    if (circuitProgress[index] >= 2) spriteBatch.Draw(menuTexture, position + new Vector2(241, 65), UiRect.ll1ll(Recorte.lI1Il), tileColor);
+                    if (circuitProgress[index] >= 1) spriteBatch.Draw(menuTexture, position + new Vector2(241, 114), UiRect.ll1ll(Recorte.lI1II), tileColor);
 
-                    laps = GetLaps(index + 1) + " " + lll1lI.lIlll(lll1Il.l11Il);
+                    laps = GetLaps(index + 1) + " " + Traductor.lIlll(Cadena.l11Il);
                     spriteBatch.DrawString(fontNormal18, laps, position + new Vector2(124 - fontNormal18.MeasureString(laps).X / 2, 160), Color.White);
                 }
                 spriteBatch.DrawString(fontNormal16, "" + (index + 1), position + new Vector2(18, 15), new Color(255, 255, 100, 255));
@@ -1707,39 +1707,39 @@ namespace JuegoElectrico
             {
                 if (circuitProgress[index] < 0)
                 {
-                    spriteBatch.Draw(menuTexture, position, lll1II.ll1ll(lll1I1.lII1I), lockedTileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(30, 20), lll1II.ll1ll(lll1I1.lII11), lockedTileColor);
+                    spriteBatch.Draw(menuTexture, position, UiRect.ll1ll(Recorte.lII1I), lockedTileColor);
+                    spriteBatch.Draw(menuTexture, position + new Vector2(30, 20), UiRect.ll1ll(Recorte.lII11), lockedTileColor);
                     DrawCircuitThumbnail(index, position + new Vector2(20, 10), lockedTileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(97, 37), lll1II.ll1ll(lll1I1.lI1lI), new Color(255, 255, 255, 200));
+                    spriteBatch.Draw(menuTexture, position + new Vector2(97, 37), UiRect.ll1ll(Recorte.lI1lI), new Color(255, 255, 255, 200));
                 }
                 else
                 {
-                    spriteBatch.Draw(menuTexture, position, lll1II.ll1ll(lll1I1.lII1I), tileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(30, 20), lll1II.ll1ll(lll1I1.lII11), tileColor);
+                    spriteBatch.Draw(menuTexture, position, UiRect.ll1ll(Recorte.lII1I), tileColor);
+                    spriteBatch.Draw(menuTexture, position + new Vector2(30, 20), UiRect.ll1ll(Recorte.lII11), tileColor);
                     DrawCircuitThumbnail(index, position + new Vector2(20, 10), tileColor);
                 }
                 spriteBatch.DrawString(fontNormal16, "" + (index + 1), position + new Vector2(38, 25), new Color(255, 255, 100, 255));
             }
-            if (ll1Il == index + 1) spriteBatch.Draw(menuTexture, position + new Vector2(-4, -4), lll1II.ll1ll(lll1I1.lI1ll), Color.White);
+            if (ll1Il == index + 1) spriteBatch.Draw(menuTexture, position + new Vector2(-4, -4), UiRect.ll1ll(Recorte.lI1ll), Color.White);
         }
 
         void DrawCircuitThumbnail(int circuit, Vector2 position, Color color)
         {
-            spriteBatch.Draw(circuitsTexture, position + new Vector2(16, 20), lll1II.ll111(circuit), color);
+            spriteBatch.Draw(circuitsTexture, position + new Vector2(16, 20), UiRect.ll111(circuit), color);
         }
 
         void DrawFrame(Rectangle area)
         {
-            spriteBatch.Draw(menuTexture, new Vector2(area.X, area.Y), lll1II.ll1ll(lll1I1.l1lIl), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Vector2(area.Right - 6, area.Y), lll1II.ll1ll(lll1I1.l1lIl), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
-            spriteBatch.Draw(menuTexture, new Vector2(area.X, area.Bottom - 6), lll1II.ll1ll(lll1I1.l1lII), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Vector2(area.Right - 6, area.Bottom - 6), lll1II.ll1ll(lll1I1.l1lII), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
+            spriteBatch.Draw(menuTexture, new Vector2(area.X, area.Y), UiRect.ll1ll(Recorte.l1lIl), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Vector2(area.Right - 6, area.Y), UiRect.ll1ll(Recorte.l1lIl), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
+            spriteBatch.Draw(menuTexture, new Vector2(area.X, area.Bottom - 6), UiRect.ll1ll(Recorte.l1lII), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Vector2(area.Right - 6, area.Bottom - 6), UiRect.ll1ll(Recorte.l1lII), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
 
-            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Y, area.Width - 12, 6), lll1II.ll1ll(lll1I1.l1llI), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Bottom - 6, area.Width - 12, 6), lll1II.ll1ll(lll1I1.l1llI), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Rectangle(area.X, area.Y + 6, 6, area.Height - 12), lll1II.ll1ll(lll1I1.l1ll1), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Rectangle(area.Right - 6, area.Y + 6, 6, area.Height - 12), lll1II.ll1ll(lll1I1.l1ll1), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Y + 6, area.Width - 12, area.Height - 12), lll1II.ll1ll(lll1I1.l1lll), Color.White);
+            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Y, area.Width - 12, 6), UiRect.ll1ll(Recorte.l1llI), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Bottom - 6, area.Width - 12, 6), UiRect.ll1ll(Recorte.l1llI), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Rectangle(area.X, area.Y + 6, 6, area.Height - 12), UiRect.ll1ll(Recorte.l1ll1), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Rectangle(area.Right - 6, area.Y + 6, 6, area.Height - 12), UiRect.ll1ll(Recorte.l1ll1), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Y + 6, area.Width - 12, area.Height - 12), UiRect.ll1ll(Recorte.l1lll), Color.White);
         }
 
         int GetLaps(int circuit)
@@ -1779,43 +1779,43 @@ namespace JuegoElectrico
             else if (circuit > 0 && circuit <= 24) return "Circuitos/cir" + circuit;
             else return "Circuitos/cir01";
         }
-        llIII GetCircuitCategory(int circuit)
+        CarModel GetCircuitCategory(int circuit)
         {
             switch (circuit)
             {
-                case 1: return llIII.l11I1;
-                case 2: return llIII.l11II;
-                case 3: return llIII.l111l;
+                case 1: return CarModel.l11I1;
+                case 2: return CarModel.l11II;
+                case 3: return CarModel.l111l;
 
-                case 4: return llIII.l11I1;
-                case 5: return llIII.l11II;
-                case 6: return llIII.l111l;
+                case 4: return CarModel.l11I1;
+                case 5: return CarModel.l11II;
+                case 6: return CarModel.l111l;
 
-                case 7: return llIII.l11II;
-                case 8: return llIII.l111l;
-                case 9: return llIII.l11I1;
+                case 7: return CarModel.l11II;
+                case 8: return CarModel.l111l;
+                case 9: return CarModel.l11I1;
 
-                case 10: return llIII.l11I1;
-                case 11: return llIII.l11II;
-                case 12: return llIII.l111l;
+                case 10: return CarModel.l11I1;
+                case 11: return CarModel.l11II;
+                case 12: return CarModel.l111l;
 
-                case 13: return llIII.l11I1;
-                case 14: return llIII.l11II;
-                case 15: return llIII.l11I1;
+                case 13: return CarModel.l11I1;
+                case 14: return CarModel.l11II;
+                case 15: return CarModel.l11I1;
 
-                case 16: return llIII.l111l;
-                case 17: return llIII.l11II;
-                case 18: return llIII.l111l;
+                case 16: return CarModel.l111l;
+                case 17: return CarModel.l11II;
+                case 18: return CarModel.l111l;
 
-                case 19: return llIII.l11II;
-                case 20: return llIII.l11II;
-                case 21: return llIII.l111l;
+                case 19: return CarModel.l11II;
+                case 20: return CarModel.l11II;
+                case 21: return CarModel.l111l;
 
-                case 22: return llIII.l111l;
-                case 23: return llIII.l11II;
-                case 24: return llIII.l111l;
+                case 22: return CarModel.l111l;
+                case 23: return CarModel.l11II;
+                case 24: return CarModel.l111l;
 
-                default: return llIII.l11I1;
+                default: return CarModel.l11I1;
 
             }
         }

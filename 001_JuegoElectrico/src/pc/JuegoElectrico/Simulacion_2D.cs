@@ -6,7 +6,7 @@ using DatosCircuito;
 
 namespace JuegoElectrico
 {
-    partial class lllII : Microsoft.Xna.Framework.DrawableGameComponent
+    partial class EditorCircuito : Microsoft.Xna.Framework.DrawableGameComponent
     {
         //-----------------------------CUADRADO DE SELECCION ALREDEDOR DE UN PUNTO----------------------
         private Poligono IlI1Il(Vector2 centro, float mitad) { return CrearCuadrado(centro, mitad); }
@@ -25,15 +25,15 @@ namespace JuegoElectrico
         //-----------------------------COMPRUEBA SI LAS TERMINALES COINCIDEN EN X Y Z------------------
         private bool TerminalesCoinciden()
         {
-            Vector3 puntoA = l1Ill[0].lIlII(new llIIl(l1Ill[0], 0f, 1, false, llIlIl.lIIlI), false);
-            Vector3 puntoB = l1IIl.lIlII(new llIIl(l1IIl, 0f, 2, true, llIlIl.lIIlI), true);
+            Vector3 puntoA = l1Ill[0].lIlII(new Car(l1Ill[0], 0f, 1, false, CarType.lIIlI), false);
+            Vector3 puntoB = l1IIl.lIlII(new Car(l1IIl, 0f, 2, true, CarType.lIIlI), true);
             Vector3 diferencia = puntoA - puntoB;
             l11ll = Math.Abs(diferencia.X) < 0.01f && Math.Abs(diferencia.Z) < 0.01f;
 
             if (l11ll)
             {
-                puntoA = l1Ill[0].lIlII(new llIIl(l1Ill[0], 0f, 2, false, llIlIl.lIIlI), false);
-                puntoB = l1IIl.lIlII(new llIIl(l1IIl, 0f, 1, true, llIlIl.lIIlI), true);
+                puntoA = l1Ill[0].lIlII(new Car(l1Ill[0], 0f, 2, false, CarType.lIIlI), false);
+                puntoB = l1IIl.lIlII(new Car(l1IIl, 0f, 1, true, CarType.lIIlI), true);
                 diferencia = puntoA - puntoB;
                 l11ll = Math.Abs(diferencia.X) < 0.01f && Math.Abs(diferencia.Z) < 0.01f;
             }

@@ -95,8 +95,8 @@ namespace JuegoElectrico
 
         public override void Update(GameTime gameTime)
         {
-            if (TecladoyMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Escape) ||
-                TecladoyMando.Pulsada(JugadorNumero.Jugador1, Microsoft.Xna.Framework.Input.Buttons.Back))
+            if (EntradaMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Escape) ||
+                EntradaMando.Pulsada(Jugador.Jugador1, Microsoft.Xna.Framework.Input.Buttons.Back))
             {
                 juegoActual.estadoJuego = EstadoJuego.EditorFin;
 
@@ -106,48 +106,48 @@ namespace JuegoElectrico
                     circuito.Clear();
             }
 
-            if (TecladoyMando.Precionada(Microsoft.Xna.Framework.Input.Keys.W))
+            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.W))
                 camara.Adelante(gameTime);
-            if (TecladoyMando.Precionada(Microsoft.Xna.Framework.Input.Keys.S))
+            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.S))
                 camara.Atras(gameTime);
-            if (TecladoyMando.Precionada(Microsoft.Xna.Framework.Input.Keys.A))
+            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.A))
                 camara.GirarIzquierda(gameTime);
-            if (TecladoyMando.Precionada(Microsoft.Xna.Framework.Input.Keys.D))
+            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.D))
                 camara.GirarDerecha(gameTime);
-            if (TecladoyMando.Precionada(Microsoft.Xna.Framework.Input.Keys.Q))
+            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.Q))
                 camara.Izquierda(gameTime);
-            if (TecladoyMando.Precionada(Microsoft.Xna.Framework.Input.Keys.E))
+            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.E))
                 camara.Derecha(gameTime);
-            if (TecladoyMando.Precionada(Microsoft.Xna.Framework.Input.Keys.T) ||
-                TecladoyMando.Precionada(JugadorNumero.Jugador1, Buttons.DPadUp))
+            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.T) ||
+                EntradaMando.Precionada(Jugador.Jugador1, Buttons.DPadUp))
                 camara.Arriba(gameTime);
-            if (TecladoyMando.Precionada(Microsoft.Xna.Framework.Input.Keys.G) ||
-                TecladoyMando.Precionada(JugadorNumero.Jugador1, Buttons.DPadDown))
+            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.G) ||
+                EntradaMando.Precionada(Jugador.Jugador1, Buttons.DPadDown))
                 camara.Abajo(gameTime);
-            if (TecladoyMando.Precionada(Microsoft.Xna.Framework.Input.Keys.Y))
+            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.Y))
                 camara.GirarArriba(gameTime);
-            if (TecladoyMando.Precionada(Microsoft.Xna.Framework.Input.Keys.H))
+            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.H))
                 camara.GirarAbajo(gameTime);
 
-            camara.Mover(TecladoyMando.PadIzquierdo(JugadorNumero.Jugador1), gameTime);
+            camara.Mover(EntradaMando.PadIzquierdo(Jugador.Jugador1), gameTime);
             if (circuito.Count == 0)
             {
-                if (TecladoyMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Up) ||
-                    TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.RightThumbstickUp))
+                if (EntradaMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Up) ||
+                    EntradaMando.Pulsada(Jugador.Jugador1, Buttons.RightThumbstickUp))
                     construir.posicion.Z -= 10;
-                if (TecladoyMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Down) ||
-                    TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.RightThumbstickDown))
+                if (EntradaMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Down) ||
+                    EntradaMando.Pulsada(Jugador.Jugador1, Buttons.RightThumbstickDown))
                     construir.posicion.Z += 10;
-                if (TecladoyMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Left) ||
-                    TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.RightThumbstickLeft))
+                if (EntradaMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Left) ||
+                    EntradaMando.Pulsada(Jugador.Jugador1, Buttons.RightThumbstickLeft))
                     construir.posicion.X -= 10;
-                if (TecladoyMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Right) ||
-                    TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.RightThumbstickRight))
+                if (EntradaMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Right) ||
+                    EntradaMando.Pulsada(Jugador.Jugador1, Buttons.RightThumbstickRight))
                     construir.posicion.X += 10;
 
-                if (TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.RightShoulder))
+                if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.RightShoulder))
                     construir.anguloHorizontal -= 90;
-                else if (TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.LeftShoulder))
+                else if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.LeftShoulder))
                     construir.anguloHorizontal += 90;
                 if (construir.anguloHorizontal >= 360)
                 {
@@ -159,9 +159,9 @@ namespace JuegoElectrico
                 }
             }
             else
-                camara.Girar(TecladoyMando.PadDerecho(JugadorNumero.Jugador1), gameTime);
+                camara.Girar(EntradaMando.PadDerecho(Jugador.Jugador1), gameTime);
 
-            if (TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.RightTrigger)) //cambiar status curva
+            if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.RightTrigger)) //cambiar status curva
             {
                 if (construir.tipo == TipoPista.Recta || construir.tipo == TipoPista.Cruce)
                 {
@@ -185,7 +185,7 @@ namespace JuegoElectrico
                     }
                 }
             }
-            if (TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.LeftTrigger))//cambiar status curva
+            if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.LeftTrigger))//cambiar status curva
             {
                 if (construir.tipo == TipoPista.Recta || construir.tipo == TipoPista.Cruce)
                 {
@@ -209,7 +209,7 @@ namespace JuegoElectrico
                     }
                 }
             }
-            if (TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.X))
+            if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.X))
             {
                 if (construir.tipo == TipoPista.Recta)
                 {
@@ -234,7 +234,7 @@ namespace JuegoElectrico
                     construir.tipo = TipoPista.Recta;
                 }
             }
-            if (TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.Y))//ajustar longitud alineados previo
+            if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.Y))//ajustar longitud alineados previo
             {
                 int n;
                 if (construir.anguloHorizontal == 0 || construir.anguloHorizontal == 360)
@@ -364,7 +364,7 @@ namespace JuegoElectrico
                 if (construir.longitud <= 0.01)
                     construir.longitud = 10;
             }
-            if (TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.A) &&//poner pista
+            if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.A) &&//poner pista
                 construir.posicion.Z >= -60 && construir.posicion.Z <= 60 &&
                 construir.posicion.X >= -100 && construir.posicion.X <= 100 &&
                 !fla_InterseccionDePistas)
@@ -439,7 +439,7 @@ namespace JuegoElectrico
                     }
                 }
             }
-            if (TecladoyMando.Pulsada(JugadorNumero.Jugador1, Buttons.B) &&//quitar pista
+            if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.B) &&//quitar pista
                 circuito.Count > 0)
             {
                 if (construir.tipo == TipoPista.Meta)

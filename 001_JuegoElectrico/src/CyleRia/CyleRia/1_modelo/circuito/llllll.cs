@@ -13,25 +13,25 @@ using Microsoft.Xna.Framework.Media;
 #endregion
 namespace JuegoElectrico
 {
-    public class llllll
+    public class PiezaPista
     {
-        public lllllI ll1ll;
+        public TipoPista ll1ll;
         public int ll1lI;
         public Vector3 ll1l1;
         public int ll1Il;
         public float ll1II;
-        public llllll()
+        public PiezaPista()
         { }
-        public llllll(lllllI tipo, int angulo, Vector3 posicion)
+        public PiezaPista(TipoPista tipo, int angulo, Vector3 posicion)
         {
             ll1ll = tipo;
             ll1lI = angulo;
             ll1l1 = posicion;
-            if (ll1ll == lllllI.l11ll) ll1Il = 90;
+            if (ll1ll == TipoPista.l11ll) ll1Il = 90;
             else ll1Il = 0;
             ll1II = 10;
         }
-        public llllll(lllllI tipo, int angulo, Vector3 posicion, int giro, float longitud)
+        public PiezaPista(TipoPista tipo, int angulo, Vector3 posicion, int giro, float longitud)
         {
             ll1ll = tipo;
             ll1lI = angulo;
@@ -39,9 +39,9 @@ namespace JuegoElectrico
             ll1Il = giro;
             ll1II = longitud;
         }
-        public Vector3 lIlII(llIIl coche, bool inverso)
+        public Vector3 lIlII(Car coche, bool inverso)
         {
-            if (ll1ll == lllllI.l11l1 || ll1ll == lllllI.l1I11)
+            if (ll1ll == TipoPista.l11l1 || ll1ll == TipoPista.l1I11)
             {
                 Vector3 desplazamiento = Vector3.Zero;
                 desplazamiento.X = (float)Math.Sin(MathHelper.ToRadians(ll1lI)) * 5f;
@@ -69,7 +69,7 @@ namespace JuegoElectrico
                 }
                 return ll1l1 + desplazamiento;
             }
-            else if (ll1ll == lllllI.l11lI)
+            else if (ll1ll == TipoPista.l11lI)
             {
                 Vector3 desplazamiento = Vector3.Zero;
                 desplazamiento.X = (float)Math.Sin(MathHelper.ToRadians(ll1lI)) * 5f;
@@ -104,7 +104,7 @@ namespace JuegoElectrico
                 }
                 return ll1l1 + desplazamiento;
             }
-            else if (ll1ll == lllllI.l11ll)
+            else if (ll1ll == TipoPista.l11ll)
             {
                 Vector3 desplazamiento = Vector3.Zero;
                 desplazamiento.X = (float)Math.Sin(MathHelper.ToRadians(ll1lI)) * 5f;
@@ -189,10 +189,10 @@ namespace JuegoElectrico
         }
         public float lI1l1(int carril, bool inverso)
         {
-            if (ll1ll == lllllI.l1I11) return ll1II;
-            else if (ll1ll == lllllI.l11l1) return 10f;
-            else if (ll1ll == lllllI.l11lI) return 10.71f;
-            else if (ll1ll == lllllI.l11ll)
+            if (ll1ll == TipoPista.l1I11) return ll1II;
+            else if (ll1ll == TipoPista.l11l1) return 10f;
+            else if (ll1ll == TipoPista.l11lI) return 10.71f;
+            else if (ll1ll == TipoPista.l11ll)
             {
                 float longitud = 0;
                 if (ll1Il > 0)
@@ -228,7 +228,7 @@ namespace JuegoElectrico
         }
         public Matrix lI11l()
         {
-            if (ll1ll == lllllI.l1I11 && ll1II != 10f && ll1II > 5f)
+            if (ll1ll == TipoPista.l1I11 && ll1II != 10f && ll1II > 5f)
             {
                 return Matrix.CreateRotationX(-1.5707964f) *
                     Matrix.CreateScale(1, 1, ll1II / 10f) *
@@ -236,7 +236,7 @@ namespace JuegoElectrico
                     Matrix.CreateRotationY(MathHelper.ToRadians(ll1lI)) *
                     Matrix.CreateTranslation(ll1l1);
             }
-            else if (ll1ll == lllllI.l1I11 && ll1II <= 5f)
+            else if (ll1ll == TipoPista.l1I11 && ll1II <= 5f)
             {
                 return Matrix.CreateRotationX(-1.5707964f) *
                     Matrix.CreateScale(1, 1, ll1II * 2 / 10f) *
@@ -251,7 +251,7 @@ namespace JuegoElectrico
                     Matrix.CreateTranslation(ll1l1);
             }
         }
-        public static llllll lI11I(List<llllll> piezas, llIIl coche, int salto)
+        public static PiezaPista lI11I(List<PiezaPista> piezas, Car coche, int salto)
         // devuelve la siguiente pieza de una lista de piezas según la dirección
         // de recorrido
         {
@@ -268,7 +268,7 @@ namespace JuegoElectrico
             }
             return piezas[indice];
         }
-        public static float l1lIl(List<llllll> piezas, llIIl coche, int numPiezas, out lllll1 tipoCurva)
+        public static float l1lIl(List<PiezaPista> piezas, Car coche, int numPiezas, out ClaseCurva tipoCurva)
         // devuelve los centímetros necesarios para recorrer numPiezas piezas
         {
             int contadas = 0;
@@ -287,7 +287,7 @@ namespace JuegoElectrico
             // sentido de la vía
             while (contadas < numPiezas)
             {
-                if (piezas[indice].ll1ll == lllllI.l11ll && anguloCurva < 360 && (anguloCurva == 0 || (piezas[indice].ll1Il > 0 && derecha) || (piezas[indice].ll1Il < 0 && !derecha)))
+                if (piezas[indice].ll1ll == TipoPista.l11ll && anguloCurva < 360 && (anguloCurva == 0 || (piezas[indice].ll1Il > 0 && derecha) || (piezas[indice].ll1Il < 0 && !derecha)))
                 {
                     if (piezas[indice].ll1Il > 0) derecha = true;
                     else derecha = false;
@@ -296,7 +296,7 @@ namespace JuegoElectrico
                     else longitudCurva += piezas[indice].lI1l1(carril, coche.lIlI1);
                     indice++;
                 }
-                else if (anguloCurva > 0 && piezas[indice].ll1ll == lllllI.l1I11 && longitudRecta + piezas[indice].ll1II <= 6)
+                else if (anguloCurva > 0 && piezas[indice].ll1ll == TipoPista.l1I11 && longitudRecta + piezas[indice].ll1II <= 6)
                 {
                     longitudRecta += piezas[indice].ll1II;
                     indice++;
@@ -318,7 +318,7 @@ namespace JuegoElectrico
                     {
                         if (primera) distancia += piezas[indice].lI1l1(carril, coche.lIlI1) - coche.ll1l1;
                         else distancia += piezas[indice].lI1l1(carril, coche.lIlI1) + longitudRecta;
-                        if (piezas[indice].ll1ll == lllllI.l11lI)
+                        if (piezas[indice].ll1ll == TipoPista.l11lI)
                         {
                             if (carril == 1) carril = 2;
                             else carril = 1;
@@ -332,28 +332,28 @@ namespace JuegoElectrico
             }
             if (anguloCurva == 45)
             {
-                if (longitudCurva < 5.105f) tipoCurva = lllll1.l1111;
-                else tipoCurva = lllll1.l11Il;
+                if (longitudCurva < 5.105f) tipoCurva = ClaseCurva.l1111;
+                else tipoCurva = ClaseCurva.l11Il;
             }
             else if (anguloCurva == 90)
             {
-                if (longitudCurva < 10.21f) tipoCurva = lllll1.Illll;
-                else tipoCurva = lllll1.l11II;
+                if (longitudCurva < 10.21f) tipoCurva = ClaseCurva.Illll;
+                else tipoCurva = ClaseCurva.l11II;
             }
             else if (anguloCurva == 135)
             {
-                if (longitudCurva < 15.315001f) tipoCurva = lllll1.IlllI;
-                else tipoCurva = lllll1.l11I1;
+                if (longitudCurva < 15.315001f) tipoCurva = ClaseCurva.IlllI;
+                else tipoCurva = ClaseCurva.l11I1;
             }
             else if (anguloCurva == 180)
             {
-                if (longitudCurva < 20.42f) tipoCurva = lllll1.Illl1;
-                else tipoCurva = lllll1.l111l;
+                if (longitudCurva < 20.42f) tipoCurva = ClaseCurva.Illl1;
+                else tipoCurva = ClaseCurva.l111l;
             }
             else
             {
-                if (longitudCurva < 25.525f) tipoCurva = lllll1.IllIl;
-                else tipoCurva = lllll1.l111I;
+                if (longitudCurva < 25.525f) tipoCurva = ClaseCurva.IllIl;
+                else tipoCurva = ClaseCurva.l111I;
             }
             return distancia;
         }

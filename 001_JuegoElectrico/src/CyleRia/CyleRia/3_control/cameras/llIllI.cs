@@ -3,7 +3,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 namespace JuegoElectrico
 {
-    class llIllI
+    class Camara
     {
         public Vector3 ll1ll;             // posición de la cámara
         public Vector3 ll1lI;             // hacia donde observa la cámara
@@ -40,7 +40,7 @@ namespace JuegoElectrico
         public void GirarAbajo(GameTime tiempo) { lI111(tiempo); }
         public void Mover(Vector2 movimiento, GameTime tiempo) { l1llI(movimiento, tiempo); }
         public void Girar(Vector2 giro, GameTime tiempo) { l1lII(giro, tiempo); }
-        public llIllI(Vector3 posicion, float relacionAspecto)
+        public Camara(Vector3 posicion, float relacionAspecto)
         {
             ll1ll = posicion;
             ll1lI = new Vector3(0, 0, ll1ll.Z - 1);
@@ -53,7 +53,7 @@ namespace JuegoElectrico
             ll111 = l1II1();
             lIlll = l1III();
         }
-        public llIllI(Vector3 posicion, float relacionAspecto, float campoVision)
+        public Camara(Vector3 posicion, float relacionAspecto, float campoVision)
         {
             ll1ll = posicion;
             ll1lI = new Vector3(0, 0, ll1ll.Z - 1);

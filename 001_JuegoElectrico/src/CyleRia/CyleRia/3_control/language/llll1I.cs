@@ -2,12 +2,12 @@ using Microsoft.Xna.Framework.Storage;
 
 namespace JuegoElectrico
 {
-    public class llll1I
+    public class GuardadoConfiguracion
     {
         private int estado = 1; // estado de guardar preferencias
         private StorageContainer contenedor;
         private System.IAsyncResult resultado = null;
-        public int ll1Il(lllll juego)
+        public int ll1Il(Principal juego)
         {
             if (this.estado == 1) // no se está realizando ninguna operación y no se está
                 // esperando a ciclo usuario
@@ -84,9 +84,9 @@ namespace JuegoElectrico
                         // cuando se recupere el volumen fijado en el usuario se
                         // recuperará el volumen calculado
                         if (Microsoft.Xna.Framework.Media.MediaPlayer.GameHasControl)
-                            juego.lI1l1.volm = llllII.ll1ll;
-                        juego.lI1l1.vole = llllII.ll1lI;
-                        juego.lI1l1.idi = (short)lll1lI.ll1ll;
+                            juego.lI1l1.volm = Audio.ll1ll;
+                        juego.lI1l1.vole = Audio.ll1lI;
+                        juego.lI1l1.idi = (short)Traductor.ll1ll;
                         // Serializa el contenido del objeto
                         // ParConfig en el fichero
                         serializador.Serialize(flujo, juego.lI1l1);

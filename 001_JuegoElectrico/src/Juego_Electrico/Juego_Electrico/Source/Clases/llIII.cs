@@ -7,7 +7,7 @@ namespace JuegoElectrico
 {
     class FisicaCoche
     {
-        public static bool Actualizar(llIIl coche, List<llllll> tramos, double tiempo, float acelerador)
+        public static bool Actualizar(Car coche, List<PiezaPista> tramos, double tiempo, float acelerador)
         {
             bool vueltaCompleta;
             vueltaCompleta = false;
@@ -17,8 +17,8 @@ namespace JuegoElectrico
                 Vector3 posicionAnterior;
                 posicionAnterior = coche.ll1ll.lIlII(coche, coche.lIlI1);
 
-                if ((acelerador > 0) && (coche.lI1ll == 0) && (acelerador < llI1I.FacatorBateriaItem(coche)))
-                    acelerador = llI1I.FacatorBateriaItem(coche);
+                if ((acelerador > 0) && (coche.lI1ll == 0) && (acelerador < Score.FacatorBateriaItem(coche)))
+                    acelerador = Score.FacatorBateriaItem(coche);
 
                 float fuerza = coche.lIIl1 * acelerador;
                 float rozamiento = coche.lI1lI;
@@ -37,7 +37,7 @@ namespace JuegoElectrico
                 while (coche.ll1l1 >= coche.ll1ll.lI1l1(coche.ll1II, coche.lIlI1))
                 {
                     coche.ll1lI = coche.ll1ll;
-                    if (coche.ll1ll.ll1ll == lllllI.l11l1)
+                    if (coche.ll1ll.ll1ll == TipoPista.l11l1)
                         vueltaCompleta = true;
                     coche.ll1l1 -= coche.ll1ll.lI1l1(coche.ll1II, coche.lIlI1);
                     int indice;
@@ -54,7 +54,7 @@ namespace JuegoElectrico
                         if (indice < 0)
                             indice = tramos.Count - 1;
                     }
-                    if (coche.ll1ll.ll1ll == lllllI.l11lI)
+                    if (coche.ll1ll.ll1ll == TipoPista.l11lI)
                     {
                         if (coche.ll1II == 1)
                             coche.ll1II = 2;
@@ -67,7 +67,7 @@ namespace JuegoElectrico
                 posicionNueva = coche.ll1ll.lIlII(coche, coche.lIlI1);
 
                 bool giroPositivo;
-                if (lllIlI.l1Ill(coche.lIl1I, coche.lIl11) >= 0)
+                if (AngleHelper.l1Ill(coche.lIl1I, coche.lIl11) >= 0)
                     giroPositivo = true;
                 else
                     giroPositivo = false;
@@ -75,32 +75,32 @@ namespace JuegoElectrico
                 {
                     Vector2 direccion;
                     direccion = new Vector2(posicionNueva.X - posicionAnterior.X, posicionNueva.Z - posicionAnterior.Z);
-                    if (Math.Abs(lllIlI.l1Ill(AnguloDe(direccion), coche.lIl1I)) < MathHelper.PiOver2)
+                    if (Math.Abs(AngleHelper.l1Ill(AnguloDe(direccion), coche.lIl1I)) < MathHelper.PiOver2)
                     {
                         coche.lIl1I = AnguloDe(direccion);
-                        coche.lIl1I = lllIlI.l1l1l(coche.lIl1I);
+                        coche.lIl1I = AngleHelper.l1l1l(coche.lIl1I);
                     }
                     if (giroPositivo)
                     {
-                        if (lllIlI.l1Ill(coche.lIl1I, coche.lIl11) >= Math.PI)
+                        if (AngleHelper.l1Ill(coche.lIl1I, coche.lIl11) >= Math.PI)
                         {
                             coche.lIl11 = coche.lIl1I - MathHelper.Pi + 0.01f;
-                            coche.lIl11 = lllIlI.l1l1l(coche.lIl11);
+                            coche.lIl11 = AngleHelper.l1l1l(coche.lIl11);
                         }
                     }
                     else
                     {
-                        if (lllIlI.l1Ill(coche.lIl1I, coche.lIl11) <= -Math.PI)
+                        if (AngleHelper.l1Ill(coche.lIl1I, coche.lIl11) <= -Math.PI)
                         {
                             coche.lIl11 = coche.lIl1I + MathHelper.Pi - 0.01f;
-                            coche.lIl11 = lllIlI.l1l1l(coche.lIl11);
+                            coche.lIl11 = AngleHelper.l1l1l(coche.lIl11);
                         }
                     }
                 }
 
                 if (coche.lI1ll > 0)
                 {
-                    if (lllIlI.l1Ill(coche.lIl1I, coche.lIl11) >= 0)
+                    if (AngleHelper.l1Ill(coche.lIl1I, coche.lIl11) >= 0)
                         giroPositivo = true;
                     else
                         giroPositivo = false;
@@ -113,10 +113,10 @@ namespace JuegoElectrico
                     if (velocidadEfectiva <= 0)
                         velocidadEfectiva = 0.0001f;
                     float derrape;
-                    derrape = lllIlI.l1Ill(coche.lIl11, coche.lIl1I);
-                    if (coche.ll1ll.ll1ll != lllllI.l11ll)
+                    derrape = AngleHelper.l1Ill(coche.lIl11, coche.lIl1I);
+                    if (coche.ll1ll.ll1ll != TipoPista.l11ll)
                         agarre *= 2.0f;
-                    if (coche.l1I1I() == llIII.l11I1)
+                    if (coche.l1I1I() == CarModel.l11I1)
                         agarre *= 0.75f;
                     float correccion;
                     correccion = (derrape * agarre) / velocidadEfectiva;
@@ -124,28 +124,28 @@ namespace JuegoElectrico
                     if (Math.Abs(correccion) > Math.Abs(derrape))
                         correccion = derrape;
                     coche.lIl11 -= correccion;
-                    coche.lIl11 = lllIlI.l1l1l(coche.lIl11);
+                    coche.lIl11 = AngleHelper.l1l1l(coche.lIl11);
                     if (giroPositivo)
                     {
-                        if (lllIlI.l1Ill(coche.lIl1I, coche.lIl11) >= Math.PI)
+                        if (AngleHelper.l1Ill(coche.lIl1I, coche.lIl11) >= Math.PI)
                         {
                             coche.lIl11 = coche.lIl1I - MathHelper.Pi + 0.01f;
-                            coche.lIl11 = lllIlI.l1l1l(coche.lIl11);
+                            coche.lIl11 = AngleHelper.l1l1l(coche.lIl11);
                         }
                     }
                     else
                     {
-                        if (lllIlI.l1Ill(coche.lIl1I, coche.lIl11) <= -Math.PI)
+                        if (AngleHelper.l1Ill(coche.lIl1I, coche.lIl11) <= -Math.PI)
                         {
                             coche.lIl11 = coche.lIl1I + MathHelper.Pi - 0.01f;
-                            coche.lIl11 = lllIlI.l1l1l(coche.lIl11);
+                            coche.lIl11 = AngleHelper.l1l1l(coche.lIl11);
                         }
                     }
                     float objetivo;
                     objetivo = coche.lIl1I - derrape / 1.8f;
-                    objetivo = lllIlI.l1l1l(objetivo);
+                    objetivo = AngleHelper.l1l1l(objetivo);
                     float diferencia;
-                    diferencia = lllIlI.l1Ill(coche.lIl1l, objetivo);
+                    diferencia = AngleHelper.l1Ill(coche.lIl1l, objetivo);
 
                     float maxGiro;
                     maxGiro = 0.7853982f * (coche.lI1ll / 100) * (0.17f / (float)tiempo);
@@ -155,7 +155,7 @@ namespace JuegoElectrico
                         coche.lIl1l -= diferencia;
                     else
                         coche.lIl1l -= maxGiro;
-                    coche.lIl1l = lllIlI.l1l1l(coche.lIl1l);
+                    coche.lIl1l = AngleHelper.l1l1l(coche.lIl1l);
 
                 }
                 else
@@ -168,25 +168,25 @@ namespace JuegoElectrico
                 limite = 64;
                 switch (coche.l1I1I())
                 {
-                    case llIII.l11II:
+                    case CarModel.l11II:
                         limite = 185;
                         break;
-                    case llIII.l11I1:
+                    case CarModel.l11I1:
                         limite = 150;
                         break;
-                    case llIII.l111l:
+                    case CarModel.l111l:
                         limite = 200;
                         break;
                 }
                 if (coche.lI1ll > 20)
                 {
                     float velocidadMaxima;
-                    velocidadMaxima = limite - (float)Math.Sqrt(Math.Abs(lllIlI.l1Ill(coche.lIl1I, coche.lIl11))) / 1.773f * limite;
+                    velocidadMaxima = limite - (float)Math.Sqrt(Math.Abs(AngleHelper.l1Ill(coche.lIl1I, coche.lIl11))) / 1.773f * limite;
                     if (coche.lI1ll > velocidadMaxima)
                     {
                         coche.lIllI = 2;
                         coche.lI1ll = coche.lI1ll * 0.6f;
-                        if (lllIlI.l1Ill(coche.lIl1I, coche.lIl11) > 0)
+                        if (AngleHelper.l1Ill(coche.lIl1I, coche.lIl11) > 0)
                         {
                             coche.lIl1I = coche.lIl1l - MathHelper.PiOver4;
                             coche.lIl11 = coche.lIl1l - MathHelper.PiOver2;
@@ -218,18 +218,18 @@ namespace JuegoElectrico
                     coche.lI1ll = 0;
                 if (coche.lI11l < 0)
                     coche.lI11l = 0;
-                coche.lIll1.X -= (float)Math.Sin(coche.lIl11 - lllIlI.l1Ill(coche.lIl11, coche.lIl1I) / 2) * coche.lI1ll * (float)tiempo;
-                coche.lIll1.Z -= (float)Math.Cos(coche.lIl11 - lllIlI.l1Ill(coche.lIl11, coche.lIl1I) / 2) * coche.lI1ll * (float)tiempo;
+                coche.lIll1.X -= (float)Math.Sin(coche.lIl11 - AngleHelper.l1Ill(coche.lIl11, coche.lIl1I) / 2) * coche.lI1ll * (float)tiempo;
+                coche.lIll1.Z -= (float)Math.Cos(coche.lIl11 - AngleHelper.l1Ill(coche.lIl11, coche.lIl1I) / 2) * coche.lI1ll * (float)tiempo;
                 if (coche.lIllI == 2)
                 {
-                    if (lllIlI.l1Ill(coche.lIl11, coche.lIl1I) > 0)
+                    if (AngleHelper.l1Ill(coche.lIl11, coche.lIl1I) > 0)
                         coche.lIl1l -= 0.1f * coche.lI1ll * (float)tiempo;
                     else
                         coche.lIl1l += 0.1f * coche.lI1ll * (float)tiempo;
                 }
             }
             coche.lI1II += 1.2f * coche.lI1ll * (float)tiempo;
-            coche.lI1II = lllIlI.l1lll(coche.lI1II);
+            coche.lI1II = AngleHelper.l1lll(coche.lI1II);
             if (coche.lIllI == 0)
                 coche.lI11I = coche.lI1ll;
             return vueltaCompleta;

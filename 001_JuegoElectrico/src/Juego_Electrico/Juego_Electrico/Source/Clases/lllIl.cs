@@ -54,7 +54,7 @@ namespace JuegoElectrico
                     siguienteOtro = j + 1;
                     if (siguienteOtro == segundo.Vertices.Count)
                         siguienteOtro = 0;
-                    if (lllIIl.ll1II(new lllIIl(primero.Vertices[i], primero.Vertices[siguiente]), new lllIIl(segundo.Vertices[j], segundo.Vertices[siguienteOtro])))
+                    if (Segmento.ll1II(new Segmento(primero.Vertices[i], primero.Vertices[siguiente]), new Segmento(segundo.Vertices[j], segundo.Vertices[siguienteOtro])))
                         return true;
                 }
             }
@@ -82,7 +82,7 @@ namespace JuegoElectrico
                 if (siguiente == poligono.Vertices.Count)
                     siguiente = 0;
                 int lado;
-                lado = LadoDelSegmento(new lllIIl(poligono.Vertices[i], poligono.Vertices[siguiente]), punto);
+                lado = LadoDelSegmento(new Segmento(poligono.Vertices[i], poligono.Vertices[siguiente]), punto);
                 if (lado == -1)
                     return false;
                 if (lado == 1)
@@ -90,7 +90,7 @@ namespace JuegoElectrico
             }
             return dentro;
         }
-        static int LadoDelSegmento(lllIIl segmento, Vector2 punto)
+        static int LadoDelSegmento(Segmento segmento, Vector2 punto)
         {
             bool enRangoX;
             enRangoX = true;

@@ -10,11 +10,11 @@ namespace JuegoElectrico
         bool detenido = false;
         public Cronometro()
         {
-            inicio = lll11l.ll1ll;
+            inicio = Contador.ll1ll;
         }
         public Cronometro(TimeSpan tiempoInicial)
         {
-            inicio = lll11l.ll1ll;
+            inicio = Contador.ll1ll;
             acumulado = tiempoInicial;
         }
         public TimeSpan Transcurrido()
@@ -22,7 +22,7 @@ namespace JuegoElectrico
             if (detenido)
                 return acumulado;
             else
-                return lll11l.ll1ll.Subtract(inicio).Add(acumulado);
+                return Contador.ll1ll.Subtract(inicio).Add(acumulado);
         }
         public TimeSpan ll1II() { return Transcurrido(); }
         public TimeSpan tiempotranscurrido() { return Transcurrido(); }
@@ -32,14 +32,14 @@ namespace JuegoElectrico
         {
             if (!detenido)
             {
-                acumulado += lll11l.ll1ll.Subtract(inicio);
+                acumulado += Contador.ll1ll.Subtract(inicio);
                 detenido = true;
             }
         }
         public void Reanudar()
         {
             detenido = false;
-            inicio = lll11l.ll1ll;
+            inicio = Contador.ll1ll;
         }
         public String Texto()
         {

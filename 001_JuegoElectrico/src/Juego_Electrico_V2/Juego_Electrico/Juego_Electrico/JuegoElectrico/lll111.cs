@@ -5,27 +5,27 @@ using DatosCircuito;
 
 namespace JuegoElectrico
 {
-    class lll111
+    class Colisiones
     {
-        public static float ColisionDeCoches(llIIl cocheA, llIIl cocheB, List<llllll> piezas)
+        public static float ColisionDeCoches(Car cocheA, Car cocheB, List<PiezaPista> piezas)
         {
             float impacto = 0;
-            lllIl1 poligonoA = l1lII(cocheA);
-            lllIl1 poligonoB = l1lII(cocheB);
+            Poligono poligonoA = l1lII(cocheA);
+            Poligono poligonoB = l1lII(cocheB);
             bool[] esquinasAEnB = new bool[4];
             bool[] esquinasBEnA = new bool[4];
             bool[] ladosACortanB = new bool[4];
             bool[] ladosBCortanA = new bool[4];
 
-            lllIl1 ladoA;
-            lllIl1 ladoB;
+            Poligono ladoA;
+            Poligono ladoB;
             for (int lado = 0; lado < 4; lado++)
             {
-                ladoA = new lllIl1(new List<Vector2>());
-                ladoB = new lllIl1(new List<Vector2>());
+                ladoA = new Poligono(new List<Vector2>());
+                ladoB = new Poligono(new List<Vector2>());
 
-                esquinasAEnB[lado] = lllIl1.lIIl1(poligonoB, poligonoA.ll1ll[lado]);
-                esquinasBEnA[lado] = lllIl1.lIIl1(poligonoA, poligonoB.ll1ll[lado]);
+                esquinasAEnB[lado] = Poligono.lIIl1(poligonoB, poligonoA.ll1ll[lado]);
+                esquinasBEnA[lado] = Poligono.lIIl1(poligonoA, poligonoB.ll1ll[lado]);
 
                 ladoA.ll1ll.Add(poligonoA.ll1ll[lado]);
                 ladoB.ll1ll.Add(poligonoB.ll1ll[lado]);
@@ -41,8 +41,8 @@ namespace JuegoElectrico
                     ladoB.ll1ll.Add(poligonoB.ll1ll[0]);
                 }
 
-                ladosACortanB[lado] = lllIl1.lIlll(ladoA, poligonoB);
-                ladosBCortanA[lado] = lllIl1.lIlll(ladoB, poligonoA);
+                ladosACortanB[lado] = Poligono.lIlll(ladoA, poligonoB);
+                ladosBCortanA[lado] = Poligono.lIlll(ladoB, poligonoA);
             }
 
             Vector2 frenteA = new Vector2();
@@ -55,13 +55,13 @@ namespace JuegoElectrico
                 posicion = cocheA.lIll1;
             switch (cocheA.l1I1I())
             {
-                case llIII.l11II:
+                case CarModel.l11II:
                     frenteA = new Vector2(posicion.X + 0.65f * (float)Math.Sin(cocheA.lIl1l), posicion.Z + 0.65f * (float)Math.Cos(cocheA.lIl1l));
                     break;
-                case llIII.l11I1:
+                case CarModel.l11I1:
                     frenteA = new Vector2(posicion.X + 0.65f * (float)Math.Sin(cocheA.lIl1l), posicion.Z + 0.65f * (float)Math.Cos(cocheA.lIl1l));
                     break;
-                case llIII.l111l:
+                case CarModel.l111l:
                     frenteA = new Vector2(posicion.X + 0.55f * (float)Math.Sin(cocheA.lIl1l), posicion.Z + 0.55f * (float)Math.Cos(cocheA.lIl1l));
                     break;
             }
@@ -72,19 +72,19 @@ namespace JuegoElectrico
                 posicion = cocheB.lIll1;
             switch (cocheB.l1I1I())
             {
-                case llIII.l11II:
+                case CarModel.l11II:
                     frenteB = new Vector2(posicion.X + 0.65f * (float)Math.Sin(cocheB.lIl1l), posicion.Z + 0.65f * (float)Math.Cos(cocheB.lIl1l));
                     break;
-                case llIII.l11I1:
+                case CarModel.l11I1:
                     frenteB = new Vector2(posicion.X + 0.65f * (float)Math.Sin(cocheB.lIl1l), posicion.Z + 0.65f * (float)Math.Cos(cocheB.lIl1l));
                     break;
-                case llIII.l111l:
+                case CarModel.l111l:
                     frenteB = new Vector2(posicion.X + 0.55f * (float)Math.Sin(cocheB.lIl1l), posicion.Z + 0.55f * (float)Math.Cos(cocheB.lIl1l));
                     break;
             }
 
-            float anguloAB = lllIlI.l1l1l(lllIlI.l1III(frenteB - frenteA));
-            float anguloBA = lllIlI.l1l1l(lllIlI.l1III(frenteA - frenteB));
+            float anguloAB = AngleHelper.l1l1l(AngleHelper.l1III(frenteB - frenteA));
+            float anguloBA = AngleHelper.l1l1l(AngleHelper.l1III(frenteA - frenteB));
 
             bool choqueSuave = false;
             bool cruceA = false;
@@ -93,8 +93,8 @@ namespace JuegoElectrico
             bool choqueFuerte;
             if ((cocheA.lIllI == 0) && (cocheB.lIllI == 0))
             {
-                if ((cocheA.ll1II == cocheB.ll1II) && ((cocheA.ll1ll.ll1ll != lllllI.l11lI) || (cocheB.ll1ll.ll1ll == lllllI.l11lI)))
-                    choqueFuerte = ((cocheB.ll1ll.ll1ll != lllllI.l11lI) || (cocheA.ll1ll.ll1ll == lllllI.l11lI));
+                if ((cocheA.ll1II == cocheB.ll1II) && ((cocheA.ll1ll.ll1ll != TipoPista.l11lI) || (cocheB.ll1ll.ll1ll == TipoPista.l11lI)))
+                    choqueFuerte = ((cocheB.ll1ll.ll1ll != TipoPista.l11lI) || (cocheA.ll1ll.ll1ll == TipoPista.l11lI));
                 else
                     choqueFuerte = false;
             }
@@ -104,10 +104,10 @@ namespace JuegoElectrico
             if (!choqueFuerte)
                 choqueSuave = true;
 
-            if ((cocheA.lIllI == 0) && (cocheA.ll1ll.ll1ll == lllllI.l11lI) && (cocheA.ll1II != cocheB.ll1II))
+            if ((cocheA.lIllI == 0) && (cocheA.ll1ll.ll1ll == TipoPista.l11lI) && (cocheA.ll1II != cocheB.ll1II))
                 cruceA = true;
 
-            if ((cocheB.lIllI == 0) && (cocheB.ll1ll.ll1ll == lllllI.l11lI) && (cocheA.ll1II != cocheB.ll1II))
+            if ((cocheB.lIllI == 0) && (cocheB.ll1ll.ll1ll == TipoPista.l11lI) && (cocheA.ll1II != cocheB.ll1II))
                 cruceB = true;
 
             bool salidaB = false;
@@ -121,13 +121,13 @@ namespace JuegoElectrico
 
             float direccionA = cocheA.l1I11();
             float direccionB = cocheB.l1I11();
-            float diferencia = lllIlI.l1Ill(direccionA, direccionB);
-            float anguloImpactoA = lllIlI.l1Ill(anguloAB, direccionA);
-            float anguloImpactoB = lllIlI.l1Ill(anguloBA, direccionB);
+            float diferencia = AngleHelper.l1Ill(direccionA, direccionB);
+            float anguloImpactoA = AngleHelper.l1Ill(anguloAB, direccionA);
+            float anguloImpactoB = AngleHelper.l1Ill(anguloBA, direccionB);
 
             if ((cocheA.lIllI == 0) && (cocheB.lIllI == 0) && (cocheA.ll1II == cocheB.ll1II) && (Math.Abs(cocheA.lI1ll - cocheB.lI1ll) > 15))
             {
-                if (((object)cocheA.ll1ll == (object)cocheB.ll1ll && cocheA.ll1l1 > cocheB.ll1l1) || (object)llllll.lI11I(piezas, cocheB, 1) == (object)cocheA.ll1ll)
+                if (((object)cocheA.ll1ll == (object)cocheB.ll1ll && cocheA.ll1l1 > cocheB.ll1l1) || (object)PiezaPista.lI11I(piezas, cocheB, 1) == (object)cocheA.ll1ll)
                     cocheA.lIllI = 2;
                 else
                     cocheB.lIllI = 2;
@@ -154,15 +154,15 @@ namespace JuegoElectrico
                         cocheA.lI1ll = 0;
                     else
                     {
-                        cocheA.lIl1I = lllIlI.l1l1l(cocheA.lIl1I + 0.7853982f);
-                        cocheA.lIl11 = lllIlI.l1l1l(cocheA.lIl11 + 0.7853982f);
+                        cocheA.lIl1I = AngleHelper.l1l1l(cocheA.lIl1I + 0.7853982f);
+                        cocheA.lIl11 = AngleHelper.l1l1l(cocheA.lIl11 + 0.7853982f);
                     }
                     if (cocheB.lIllI == 0)
                         cocheB.lI1ll = 0;
                     else
                     {
-                        cocheB.lIl1I = lllIlI.l1l1l(cocheB.lIl1I + 0.7853982f);
-                        cocheB.lIl11 = lllIlI.l1l1l(cocheB.lIl11 + 0.7853982f);
+                        cocheB.lIl1I = AngleHelper.l1l1l(cocheB.lIl1I + 0.7853982f);
+                        cocheB.lIl11 = AngleHelper.l1l1l(cocheB.lIl11 + 0.7853982f);
                     }
                     impacto = cocheA.lI1ll + cocheB.lI1ll;
                 }
@@ -176,8 +176,8 @@ namespace JuegoElectrico
                 if (Math.Abs(anguloImpactoB) < 1.5707964f)
                     empujeB = cocheB.lI1ll * (1.5707964f - Math.Abs(anguloImpactoB)) / 1.5707964f;
 
-                Vector2 velocidadA = lllIlI.Llll(direccionA, cocheA.lI1ll);
-                Vector2 velocidadB = lllIlI.Llll(direccionB, cocheB.lI1ll);
+                Vector2 velocidadA = AngleHelper.Llll(direccionA, cocheA.lI1ll);
+                Vector2 velocidadB = AngleHelper.Llll(direccionB, cocheB.lI1ll);
 
                 if (choqueSuave && !cruceA && !cruceB)
                 {
@@ -185,7 +185,7 @@ namespace JuegoElectrico
                     empujeB /= 6;
                 }
 
-                Vector2 empujeVecA = lllIlI.Llll(anguloAB, empujeA);
+                Vector2 empujeVecA = AngleHelper.Llll(anguloAB, empujeA);
                 Vector2 transferenciaA = Vector2.Zero;
 
                 bool restarXA = (velocidadB.X != 0) && !((velocidadB.X > 0) && (empujeVecA.X < 0)) && !((velocidadB.X < 0) && (empujeVecA.X > 0));
@@ -206,7 +206,7 @@ namespace JuegoElectrico
                         transferenciaA.Y = empujeVecA.Y - velocidadB.Y;
                 }
 
-                Vector2 empujeVecB = lllIlI.Llll(anguloBA, empujeB);
+                Vector2 empujeVecB = AngleHelper.Llll(anguloBA, empujeB);
                 Vector2 transferenciaB = Vector2.Zero;
 
                 bool restarXB = (velocidadA.X != 0) && !((velocidadA.X > 0) && (empujeVecB.X < 0)) && !((velocidadA.X < 0) && (empujeVecB.X > 0));
@@ -230,34 +230,34 @@ namespace JuegoElectrico
                 Vector2 resultanteA = velocidadA - transferenciaA + transferenciaB;
                 Vector2 resultanteB = velocidadB - transferenciaB + transferenciaA;
 
-                cocheA.lI1ll = lllIlI.LllI(resultanteA);
+                cocheA.lI1ll = AngleHelper.LllI(resultanteA);
 
-                float anguloSalida = lllIlI.l1l1l(lllIlI.l1III(resultanteA));
+                float anguloSalida = AngleHelper.l1l1l(AngleHelper.l1III(resultanteA));
 
                 if (cocheA.lIllI == 0)
                 {
                     if (esquinasAEnB[0] || esquinasAEnB[1] || ladosACortanB[0])
                     {
-                        if ((Math.Abs(lllIlI.l1Ill(cocheA.lIl1I, anguloSalida)) > 0.3f && cocheA.lI1ll > 10) || salidaA)
+                        if ((Math.Abs(AngleHelper.l1Ill(cocheA.lIl1I, anguloSalida)) > 0.3f && cocheA.lI1ll > 10) || salidaA)
                         {
                             cocheA.lIllI = 2;
                             if (anguloImpactoA > 0)
                             {
-                                cocheA.lIl1I = lllIlI.l1l1l(anguloSalida + 0.7853982f);
-                                cocheA.lIl11 = lllIlI.l1l1l(anguloSalida - 0.7853982f);
+                                cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                                cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
                             }
                             else
                             {
-                                cocheA.lIl1I = lllIlI.l1l1l(anguloSalida - 0.7853982f);
-                                cocheA.lIl11 = lllIlI.l1l1l(anguloSalida + 0.7853982f);
+                                cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                                cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
                             }
                         }
                         else
                         {
                             if (anguloImpactoA > 0)
-                                cocheA.lIl11 -= (float)(lllIlI.LllI(transferenciaB) * Math.PI / 50);
+                                cocheA.lIl11 -= (float)(AngleHelper.LllI(transferenciaB) * Math.PI / 50);
                             else
-                                cocheA.lIl11 += (float)(lllIlI.LllI(transferenciaB) * Math.PI / 50);
+                                cocheA.lIl11 += (float)(AngleHelper.LllI(transferenciaB) * Math.PI / 50);
                         }
                     }
                     else if (esquinasAEnB[2] || esquinasAEnB[3] || ladosACortanB[2])
@@ -266,45 +266,45 @@ namespace JuegoElectrico
                         if (cruceA)
                             umbralA = 0.6f;
 
-                        if ((Math.Abs(lllIlI.l1Ill(cocheA.lIl1I, anguloSalida)) > umbralA && cocheA.lI1ll > 15) || salidaA)
+                        if ((Math.Abs(AngleHelper.l1Ill(cocheA.lIl1I, anguloSalida)) > umbralA && cocheA.lI1ll > 15) || salidaA)
                         {
                             cocheA.lIllI = 2;
                             if (anguloImpactoA < 0)
                             {
-                                cocheA.lIl1I = lllIlI.l1l1l(anguloSalida + 0.7853982f);
-                                cocheA.lIl11 = lllIlI.l1l1l(anguloSalida - 0.7853982f);
+                                cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                                cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
                             }
                             else
                             {
-                                cocheA.lIl1I = lllIlI.l1l1l(anguloSalida - 0.7853982f);
-                                cocheA.lIl11 = lllIlI.l1l1l(anguloSalida + 0.7853982f);
+                                cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                                cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
                             }
                         }
                         else
                         {
                             if (cocheA.lI1ll > 5)
                                 cocheA.lIl11 = anguloSalida;
-                            if (Math.Abs(lllIlI.l1Ill(cocheA.lIl1I, anguloSalida)) > 1.5707964f)
+                            if (Math.Abs(AngleHelper.l1Ill(cocheA.lIl1I, anguloSalida)) > 1.5707964f)
                                 cocheA.lI1ll = 0;
                             else
-                                cocheA.lI1ll = cocheA.lI1ll * (1.5707964f - Math.Abs(lllIlI.l1Ill(cocheA.lIl1I, anguloSalida))) / 1.5707964f;
+                                cocheA.lI1ll = cocheA.lI1ll * (1.5707964f - Math.Abs(AngleHelper.l1Ill(cocheA.lIl1I, anguloSalida))) / 1.5707964f;
                         }
                     }
                     else
                     {
-                        if ((Math.Abs(lllIlI.l1Ill(cocheA.lIl1I, anguloSalida)) > 0.3f && cocheA.lI1ll > 10) || salidaA)
+                        if ((Math.Abs(AngleHelper.l1Ill(cocheA.lIl1I, anguloSalida)) > 0.3f && cocheA.lI1ll > 10) || salidaA)
                         {
                             cocheA.lIllI = 1;
-                            cocheA.lIl1I = lllIlI.l1l1l(anguloSalida + 0.7853982f);
-                            cocheA.lIl11 = lllIlI.l1l1l(anguloSalida - 0.7853982f);
+                            cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                            cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
                         }
                         else
                         {
                             cocheA.lIl11 = anguloSalida;
-                            if (Math.Abs(lllIlI.l1Ill(cocheA.lIl1I, anguloSalida)) > 1.5707964f)
+                            if (Math.Abs(AngleHelper.l1Ill(cocheA.lIl1I, anguloSalida)) > 1.5707964f)
                                 cocheA.lI1ll = 0;
                             else
-                                cocheA.lI1ll = cocheA.lI1ll * (1.5707964f - Math.Abs(lllIlI.l1Ill(cocheA.lIl1I, anguloSalida))) / 1.5707964f;
+                                cocheA.lI1ll = cocheA.lI1ll * (1.5707964f - Math.Abs(AngleHelper.l1Ill(cocheA.lIl1I, anguloSalida))) / 1.5707964f;
                         }
                     }
                 }
@@ -314,13 +314,13 @@ namespace JuegoElectrico
                     {
                         if (anguloImpactoA > 0)
                         {
-                            cocheA.lIl1I = lllIlI.l1l1l(anguloSalida + 0.7853982f);
-                            cocheA.lIl11 = lllIlI.l1l1l(anguloSalida - 0.7853982f);
+                            cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                            cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
                         }
                         else
                         {
-                            cocheA.lIl1I = lllIlI.l1l1l(anguloSalida - 0.7853982f);
-                            cocheA.lIl11 = lllIlI.l1l1l(anguloSalida + 0.7853982f);
+                            cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                            cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
                         }
                         cocheA.lIllI = 2;
                     }
@@ -328,52 +328,52 @@ namespace JuegoElectrico
                     {
                         if (anguloImpactoA < 0)
                         {
-                            cocheA.lIl1I = lllIlI.l1l1l(anguloSalida + 0.7853982f);
-                            cocheA.lIl11 = lllIlI.l1l1l(anguloSalida - 0.7853982f);
+                            cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                            cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
                         }
                         else
                         {
-                            cocheA.lIl1I = lllIlI.l1l1l(anguloSalida - 0.7853982f);
-                            cocheA.lIl11 = lllIlI.l1l1l(anguloSalida + 0.7853982f);
+                            cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                            cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
                         }
                         cocheA.lIllI = 2;
                     }
                     else
                     {
-                        cocheA.lIl1I = lllIlI.l1l1l(anguloSalida + 0.7853982f);
-                        cocheA.lIl11 = lllIlI.l1l1l(anguloSalida - 0.7853982f);
+                        cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                        cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
                         cocheA.lIllI = 1;
                     }
                 }
 
-                cocheB.lI1ll = lllIlI.LllI(resultanteB);
+                cocheB.lI1ll = AngleHelper.LllI(resultanteB);
 
-                anguloSalida = lllIlI.l1l1l(lllIlI.l1III(resultanteB));
+                anguloSalida = AngleHelper.l1l1l(AngleHelper.l1III(resultanteB));
 
                 if (cocheB.lIllI == 0)
                 {
                     if (esquinasBEnA[0] || esquinasBEnA[1] || ladosBCortanA[0])
                     {
-                        if ((Math.Abs(lllIlI.l1Ill(cocheB.lIl1I, anguloSalida)) > 0.3f && cocheB.lI1ll > 10) || salidaB)
+                        if ((Math.Abs(AngleHelper.l1Ill(cocheB.lIl1I, anguloSalida)) > 0.3f && cocheB.lI1ll > 10) || salidaB)
                         {
                             cocheB.lIllI = 2;
                             if (anguloImpactoB > 0)
                             {
-                                cocheB.lIl1I = lllIlI.l1l1l(anguloSalida + 0.7853982f);
-                                cocheB.lIl11 = lllIlI.l1l1l(anguloSalida - 0.7853982f);
+                                cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                                cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
                             }
                             else
                             {
-                                cocheB.lIl1I = lllIlI.l1l1l(anguloSalida - 0.7853982f);
-                                cocheB.lIl11 = lllIlI.l1l1l(anguloSalida + 0.7853982f);
+                                cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                                cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
                             }
                         }
                         else
                         {
                             if (anguloImpactoB > 0)
-                                cocheB.lIl11 -= (float)(lllIlI.LllI(transferenciaA) * Math.PI / 50);
+                                cocheB.lIl11 -= (float)(AngleHelper.LllI(transferenciaA) * Math.PI / 50);
                             else
-                                cocheB.lIl11 += (float)(lllIlI.LllI(transferenciaA) * Math.PI / 50);
+                                cocheB.lIl11 += (float)(AngleHelper.LllI(transferenciaA) * Math.PI / 50);
                         }
                     }
                     else if (esquinasBEnA[2] || esquinasBEnA[3] || ladosBCortanA[2])
@@ -382,45 +382,45 @@ namespace JuegoElectrico
                         if (cruceB)
                             umbralB = 0.6f;
 
-                        if ((Math.Abs(lllIlI.l1Ill(cocheB.lIl1I, anguloSalida)) > umbralB && cocheB.lI1ll > 15) || salidaB)
+                        if ((Math.Abs(AngleHelper.l1Ill(cocheB.lIl1I, anguloSalida)) > umbralB && cocheB.lI1ll > 15) || salidaB)
                         {
                             cocheB.lIllI = 2;
                             if (anguloImpactoB < 0)
                             {
-                                cocheB.lIl1I = lllIlI.l1l1l(anguloSalida + 0.7853982f);
-                                cocheB.lIl11 = lllIlI.l1l1l(anguloSalida - 0.7853982f);
+                                cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                                cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
                             }
                             else
                             {
-                                cocheB.lIl1I = lllIlI.l1l1l(anguloSalida - 0.7853982f);
-                                cocheB.lIl11 = lllIlI.l1l1l(anguloSalida + 0.7853982f);
+                                cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                                cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
                             }
                         }
                         else
                         {
                             if (cocheB.lI1ll > 5)
                                 cocheB.lIl11 = anguloSalida;
-                            if (Math.Abs(lllIlI.l1Ill(cocheB.lIl1I, anguloSalida)) > 1.5707964f)
+                            if (Math.Abs(AngleHelper.l1Ill(cocheB.lIl1I, anguloSalida)) > 1.5707964f)
                                 cocheB.lI1ll = 0;
                             else
-                                cocheB.lI1ll = cocheB.lI1ll * (1.5707964f - Math.Abs(lllIlI.l1Ill(cocheB.lIl1I, anguloSalida))) / 1.5707964f;
+                                cocheB.lI1ll = cocheB.lI1ll * (1.5707964f - Math.Abs(AngleHelper.l1Ill(cocheB.lIl1I, anguloSalida))) / 1.5707964f;
                         }
                     }
                     else
                     {
-                        if ((Math.Abs(lllIlI.l1Ill(cocheB.lIl1I, anguloSalida)) > 0.3f && cocheB.lI1ll > 10) || salidaB)
+                        if ((Math.Abs(AngleHelper.l1Ill(cocheB.lIl1I, anguloSalida)) > 0.3f && cocheB.lI1ll > 10) || salidaB)
                         {
                             cocheB.lIllI = 1;
-                            cocheB.lIl1I = lllIlI.l1l1l(anguloSalida + 0.7853982f);
-                            cocheB.lIl11 = lllIlI.l1l1l(anguloSalida - 0.7853982f);
+                            cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                            cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
                         }
                         else
                         {
                             cocheB.lIl11 = anguloSalida;
-                            if (Math.Abs(lllIlI.l1Ill(cocheB.lIl1I, anguloSalida)) > 1.5707964f)
+                            if (Math.Abs(AngleHelper.l1Ill(cocheB.lIl1I, anguloSalida)) > 1.5707964f)
                                 cocheB.lI1ll = 0;
                             else
-                                cocheB.lI1ll = cocheB.lI1ll * (1.5707964f - Math.Abs(lllIlI.l1Ill(cocheB.lIl1I, anguloSalida))) / 1.5707964f;
+                                cocheB.lI1ll = cocheB.lI1ll * (1.5707964f - Math.Abs(AngleHelper.l1Ill(cocheB.lIl1I, anguloSalida))) / 1.5707964f;
                         }
                     }
                 }
@@ -430,13 +430,13 @@ namespace JuegoElectrico
                     {
                         if (anguloImpactoB > 0)
                         {
-                            cocheB.lIl1I = lllIlI.l1l1l(anguloSalida + 0.7853982f);
-                            cocheB.lIl11 = lllIlI.l1l1l(anguloSalida - 0.7853982f);
+                            cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                            cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
                         }
                         else
                         {
-                            cocheB.lIl1I = lllIlI.l1l1l(anguloSalida - 0.7853982f);
-                            cocheB.lIl11 = lllIlI.l1l1l(anguloSalida + 0.7853982f);
+                            cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                            cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
                         }
                         cocheB.lIllI = 2;
                     }
@@ -444,24 +444,24 @@ namespace JuegoElectrico
                     {
                         if (anguloImpactoB < 0)
                         {
-                            cocheB.lIl1I = lllIlI.l1l1l(anguloSalida + 0.7853982f);
-                            cocheB.lIl11 = lllIlI.l1l1l(anguloSalida - 0.7853982f);
+                            cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                            cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
                         }
                         else
                         {
-                            cocheB.lIl1I = lllIlI.l1l1l(anguloSalida - 0.7853982f);
-                            cocheB.lIl11 = lllIlI.l1l1l(anguloSalida + 0.7853982f);
+                            cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                            cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
                         }
                         cocheB.lIllI = 2;
                     }
                     else
                     {
-                        cocheB.lIl1I = lllIlI.l1l1l(anguloSalida + 0.7853982f);
-                        cocheB.lIl11 = lllIlI.l1l1l(anguloSalida - 0.7853982f);
+                        cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                        cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
                         cocheB.lIllI = 1;
                     }
                 }
-                impacto = lllIlI.LllI(transferenciaA) + lllIlI.LllI(transferenciaB);
+                impacto = AngleHelper.LllI(transferenciaA) + AngleHelper.LllI(transferenciaB);
             }
 
             if ((cocheA.lIllI > 0 && cocheA.lIll1 != cocheA.lIlIl) && (cocheB.lIllI > 0 && cocheB.lIll1 != cocheB.lIlIl))
@@ -469,8 +469,8 @@ namespace JuegoElectrico
                 Vector3 retrocesoA = cocheA.lIlIl - cocheA.lIll1;
                 Vector3 retrocesoB = cocheB.lIlIl - cocheB.lIll1;
 
-                float anguloRetrocesoA = lllIlI.l1III(new Vector2(retrocesoA.X, retrocesoA.Z));
-                float anguloRetrocesoB = lllIlI.l1III(new Vector2(retrocesoB.X, retrocesoB.Z));
+                float anguloRetrocesoA = AngleHelper.l1III(new Vector2(retrocesoA.X, retrocesoA.Z));
+                float anguloRetrocesoB = AngleHelper.l1III(new Vector2(retrocesoB.X, retrocesoB.Z));
 
                 float distanciaA = Vector3.Distance(cocheA.lIlIl, cocheA.lIll1);
                 float distanciaB = Vector3.Distance(cocheB.lIlIl, cocheB.lIll1);
@@ -488,7 +488,7 @@ namespace JuegoElectrico
                 cocheA.lIll1 += new Vector3((float)-Math.Sin(anguloRetrocesoA), 0, (float)-Math.Cos(anguloRetrocesoA)) * pasoA;
                 cocheB.lIll1 += new Vector3((float)-Math.Sin(anguloRetrocesoB), 0, (float)-Math.Cos(anguloRetrocesoB)) * pasoB;
 
-                while ((lllIl1.ll1l1(l1lII(cocheA), l1lII(cocheB))) && ((recorridoA < distanciaA) || (recorridoB < distanciaB)))
+                while ((Poligono.ll1l1(l1lII(cocheA), l1lII(cocheB))) && ((recorridoA < distanciaA) || (recorridoB < distanciaB)))
                 {
                     if (recorridoA < distanciaA)
                     {
@@ -510,7 +510,7 @@ namespace JuegoElectrico
             else if (cocheA.lIllI > 0 && cocheA.lIll1 != cocheA.lIlIl)
             {
                 Vector3 retroceso = cocheA.lIlIl - cocheA.lIll1;
-                float anguloRetroceso = lllIlI.l1III(new Vector2(retroceso.X, retroceso.Z));
+                float anguloRetroceso = AngleHelper.l1III(new Vector2(retroceso.X, retroceso.Z));
                 float distancia = Vector3.Distance(cocheA.lIlIl, cocheA.lIll1);
 
                 float recorrido = 0.05f;
@@ -519,7 +519,7 @@ namespace JuegoElectrico
                     paso = distancia - (recorrido - 0.05f);
 
                 cocheA.lIll1 += new Vector3((float)-Math.Sin(anguloRetroceso), 0, (float)-Math.Cos(anguloRetroceso)) * paso;
-                while ((lllIl1.ll1l1(l1lII(cocheA), l1lII(cocheB))) && (recorrido < distancia))
+                while ((Poligono.ll1l1(l1lII(cocheA), l1lII(cocheB))) && (recorrido < distancia))
                 {
                     recorrido += 0.05f;
                     if (recorrido > distancia)
@@ -530,7 +530,7 @@ namespace JuegoElectrico
             else if (cocheB.lIllI > 0 && cocheB.lIll1 != cocheB.lIlIl)
             {
                 Vector3 retroceso = cocheB.lIlIl - cocheB.lIll1;
-                float anguloRetroceso = lllIlI.l1III(new Vector2(retroceso.X, retroceso.Z));
+                float anguloRetroceso = AngleHelper.l1III(new Vector2(retroceso.X, retroceso.Z));
                 float distancia = Vector3.Distance(cocheB.lIlIl, cocheB.lIll1);
 
                 float recorrido = 0.05f;
@@ -539,7 +539,7 @@ namespace JuegoElectrico
                     paso = distancia - (recorrido - 0.05f);
 
                 cocheB.lIll1 += new Vector3((float)-Math.Sin(anguloRetroceso), 0, (float)-Math.Cos(anguloRetroceso)) * paso;
-                while ((lllIl1.ll1l1(l1lII(cocheA), l1lII(cocheB))) && (recorrido < distancia))
+                while ((Poligono.ll1l1(l1lII(cocheA), l1lII(cocheB))) && (recorrido < distancia))
                 {
                     recorrido += 0.05f;
                     if (recorrido > distancia)
@@ -547,7 +547,7 @@ namespace JuegoElectrico
                     cocheB.lIll1 += new Vector3((float)-Math.Sin(anguloRetroceso), 0, (float)-Math.Cos(anguloRetroceso)) * paso;
                 }
             }
-            else if (cocheA.lIllI == 0 && (((object)llllll.lI11I(piezas, cocheA, 1) == (object)cocheB.ll1ll) || ((object)cocheA.ll1ll == (object)cocheB.ll1ll && cocheA.ll1l1 <= cocheB.ll1l1)))
+            else if (cocheA.lIllI == 0 && (((object)PiezaPista.lI11I(piezas, cocheA, 1) == (object)cocheB.ll1ll) || ((object)cocheA.ll1ll == (object)cocheB.ll1ll && cocheA.ll1l1 <= cocheB.ll1l1)))
             {
                 float distanciaPrevia = cocheA.ll1l1;
                 cocheA.ll1l1 -= 0.05f;
@@ -556,7 +556,7 @@ namespace JuegoElectrico
                 else if (distanciaPrevia < cocheA.ll1Il && cocheA.ll1l1 < 0)
                 {
                     cocheA.ll1ll = cocheA.ll1lI;
-                    if (cocheA.ll1ll.ll1ll == lllllI.l11lI)
+                    if (cocheA.ll1ll.ll1ll == TipoPista.l11lI)
                     {
                         if (cocheA.ll1II == 1)
                             cocheA.ll1II = 2;
@@ -566,7 +566,7 @@ namespace JuegoElectrico
                     cocheA.ll1l1 = cocheA.ll1ll.lI1l1(cocheA.ll1II, cocheA.lIlI1) + cocheA.ll1l1;
                     distanciaPrevia = cocheA.ll1l1;
                 }
-                while ((lllIl1.ll1l1(l1lII(cocheA), l1lII(cocheB))) && cocheA.ll1l1 != cocheA.ll1Il)
+                while ((Poligono.ll1l1(l1lII(cocheA), l1lII(cocheB))) && cocheA.ll1l1 != cocheA.ll1Il)
                 {
                     cocheA.ll1l1 -= 0.05f;
                     if (cocheA.ll1l1 < cocheA.ll1Il && distanciaPrevia >= cocheA.ll1Il)
@@ -574,7 +574,7 @@ namespace JuegoElectrico
                     else if (distanciaPrevia < cocheA.ll1Il && cocheA.ll1l1 < 0)
                     {
                         cocheA.ll1ll = cocheA.ll1lI;
-                        if (cocheA.ll1ll.ll1ll == lllllI.l11lI)
+                        if (cocheA.ll1ll.ll1ll == TipoPista.l11lI)
                         {
                             if (cocheA.ll1II == 1)
                                 cocheA.ll1II = 2;
@@ -586,7 +586,7 @@ namespace JuegoElectrico
                     }
                 }
             }
-            else if (cocheB.lIllI == 0 && (((object)llllll.lI11I(piezas, cocheB, 1) == (object)cocheA.ll1ll) || ((object)cocheB.ll1ll == (object)cocheA.ll1ll && cocheB.ll1l1 <= cocheA.ll1l1)))
+            else if (cocheB.lIllI == 0 && (((object)PiezaPista.lI11I(piezas, cocheB, 1) == (object)cocheA.ll1ll) || ((object)cocheB.ll1ll == (object)cocheA.ll1ll && cocheB.ll1l1 <= cocheA.ll1l1)))
             {
                 float distanciaPrevia = cocheB.ll1l1;
                 cocheB.ll1l1 -= 0.05f;
@@ -595,7 +595,7 @@ namespace JuegoElectrico
                 else if (distanciaPrevia < cocheB.ll1Il && cocheB.ll1l1 < 0)
                 {
                     cocheB.ll1ll = cocheB.ll1lI;
-                    if (cocheB.ll1ll.ll1ll == lllllI.l11lI)
+                    if (cocheB.ll1ll.ll1ll == TipoPista.l11lI)
                     {
                         if (cocheB.ll1II == 1)
                             cocheB.ll1II = 2;
@@ -605,7 +605,7 @@ namespace JuegoElectrico
                     cocheB.ll1l1 = cocheB.ll1ll.lI1l1(cocheB.ll1II, cocheB.lIlI1) + cocheB.ll1l1;
                     distanciaPrevia = cocheB.ll1l1;
                 }
-                while ((lllIl1.ll1l1(l1lII(cocheA), l1lII(cocheB))) && cocheB.ll1l1 != cocheB.ll1Il)
+                while ((Poligono.ll1l1(l1lII(cocheA), l1lII(cocheB))) && cocheB.ll1l1 != cocheB.ll1Il)
                 {
                     cocheB.ll1l1 -= 0.05f;
                     if (cocheB.ll1l1 < cocheB.ll1Il && distanciaPrevia >= cocheB.ll1Il)
@@ -613,7 +613,7 @@ namespace JuegoElectrico
                     else if (distanciaPrevia < cocheB.ll1Il && cocheB.ll1l1 < 0)
                     {
                         cocheB.ll1ll = cocheB.ll1lI;
-                        if (cocheB.ll1ll.ll1ll == lllllI.l11lI)
+                        if (cocheB.ll1ll.ll1ll == TipoPista.l11lI)
                         {
                             if (cocheB.ll1II == 1)
                                 cocheB.ll1II = 2;
@@ -628,14 +628,14 @@ namespace JuegoElectrico
             return impacto;
         }
 
-        public static void lII1l(llIIl cocheA, llIIl cocheB)
+        public static void lII1l(Car cocheA, Car cocheB)
         {
             if ((cocheA.lIllI > 0 || cocheB.lIllI > 0))
             {
                 Vector3 separacion = cocheA.lIll1 - cocheB.lIll1;
-                float angulo = lllIlI.l1III(new Vector2(separacion.X, separacion.Z));
+                float angulo = AngleHelper.l1III(new Vector2(separacion.X, separacion.Z));
 
-                while ((lllIl1.ll1l1(l1lII(cocheA), l1lII(cocheB))))
+                while ((Poligono.ll1l1(l1lII(cocheA), l1lII(cocheB))))
                 {
                     if (cocheA.lIllI > 0)
                         cocheA.lIll1 += new Vector3((float)-Math.Sin(angulo), 0, (float)-Math.Cos(angulo)) * 0.02f;
@@ -645,14 +645,14 @@ namespace JuegoElectrico
             }
         }
 
-        public static void lI1l1(llIIl coche, Elementos elemento)
+        public static void lI1l1(Car coche, Elementos elemento)
         {
             if ((coche.lIllI > 0))
             {
                 Vector3 separacion = coche.lIll1 - elemento.posicion;
-                float angulo = lllIlI.l1III(new Vector2(separacion.X, separacion.Z));
+                float angulo = AngleHelper.l1III(new Vector2(separacion.X, separacion.Z));
 
-                while ((lllIl1.ll1l1(l1lII(coche), l1lII(elemento))))
+                while ((Poligono.ll1l1(l1lII(coche), l1lII(elemento))))
                 {
                     coche.lIll1 += new Vector3((float)-Math.Sin(angulo), 0, (float)-Math.Cos(angulo)) * 0.02f;
                 }
@@ -660,21 +660,21 @@ namespace JuegoElectrico
         }
 
 
-        public static void lI11I(llIIl coche, lllIl1 poligono, Vector3 centro)
+        public static void lI11I(Car coche, Poligono poligono, Vector3 centro)
         {
             if ((coche.lIllI > 0))
             {
                 Vector3 separacion = coche.lIll1 - centro;
-                float angulo = lllIlI.l1III(new Vector2(separacion.X, separacion.Z));
+                float angulo = AngleHelper.l1III(new Vector2(separacion.X, separacion.Z));
 
-                while ((lllIl1.ll1l1(l1lII(coche), poligono)))
+                while ((Poligono.ll1l1(l1lII(coche), poligono)))
                 {
                     coche.lIll1 += new Vector3((float)-Math.Sin(angulo), 0, (float)-Math.Cos(angulo)) * 0.02f;
                 }
             }
         }
 
-        public static lllIl1 l1lII(llIIl coche)
+        public static Poligono l1lII(Car coche)
         {
             List<Vector2> esquinas = new List<Vector2>();
             float mitadAncho = 0.8f;
@@ -682,17 +682,17 @@ namespace JuegoElectrico
             float delantera = 2.7f;
             switch (coche.l1I1I())
             {
-                case llIII.l11II:
+                case CarModel.l11II:
                     mitadAncho = 0.8f;
                     trasera = 1.26f;
                     delantera = 2.63f;
                     break;
-                case llIII.l11I1:
+                case CarModel.l11I1:
                     mitadAncho = 0.8f;
                     trasera = 1.1f;
                     delantera = 2.41f;
                     break;
-                case llIII.l111l:
+                case CarModel.l111l:
                     mitadAncho = 0.8f;
                     trasera = 1.47f;
                     delantera = 2.46f;
@@ -709,23 +709,23 @@ namespace JuegoElectrico
             esquinas.Add(new Vector2(centro.X + mitadAncho * (float)Math.Cos(angulo) + delantera * (float)Math.Sin(angulo), centro.Y - mitadAncho * (float)Math.Sin(angulo) + delantera * (float)Math.Cos(angulo)));
             esquinas.Add(new Vector2(centro.X + mitadAncho * (float)Math.Cos(angulo) - trasera * (float)Math.Sin(angulo), centro.Y - mitadAncho * (float)Math.Sin(angulo) - trasera * (float)Math.Cos(angulo)));
             esquinas.Add(new Vector2(centro.X - mitadAncho * (float)Math.Cos(angulo) - trasera * (float)Math.Sin(angulo), centro.Y + mitadAncho * (float)Math.Sin(angulo) - trasera * (float)Math.Cos(angulo)));
-            return new lllIl1(esquinas);
+            return new Poligono(esquinas);
         }
 
-        public static lllIl1 l1lII(Elementos elemento)
+        public static Poligono l1lII(Elementos elemento)
         {
             List<Vector2> esquinas = new List<Vector2>();
             float mitadLargo, mitadAncho;
             Vector2 centro;
             float angulo;
-            switch ((llllIl)elemento.tipo)
+            switch ((UnlockableItem)elemento.tipo)
             {
-                case llllIl.ll1ll:
-                case llllIl.ll1lI:
-                case llllIl.ll1l1:
-                case llllIl.ll1Il:
-                case llllIl.ll1II:
-                case llllIl.ll1I1:
+                case UnlockableItem.ll1ll:
+                case UnlockableItem.ll1lI:
+                case UnlockableItem.ll1l1:
+                case UnlockableItem.ll1Il:
+                case UnlockableItem.ll1II:
+                case UnlockableItem.ll1I1:
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
                     esquinas.Add(new Vector2(centro.X - 1.17f * (float)Math.Cos(elemento.angulo) + 0.4f * (float)Math.Sin(elemento.angulo), centro.Y + 1.17f * (float)Math.Sin(elemento.angulo) + 0.4f * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - 0.88f * (float)Math.Cos(elemento.angulo) + 0.61f * (float)Math.Sin(elemento.angulo), centro.Y + 0.88f * (float)Math.Sin(elemento.angulo) + 0.61f * (float)Math.Cos(elemento.angulo)));
@@ -735,9 +735,9 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + 0.88f * (float)Math.Cos(elemento.angulo) - 0.61f * (float)Math.Sin(elemento.angulo), centro.Y - 0.88f * (float)Math.Sin(elemento.angulo) - 0.61f * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - 0.88f * (float)Math.Cos(elemento.angulo) - 0.61f * (float)Math.Sin(elemento.angulo), centro.Y + 0.88f * (float)Math.Sin(elemento.angulo) - 0.61f * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - 1.17f * (float)Math.Cos(elemento.angulo) - 0.4f * (float)Math.Sin(elemento.angulo), centro.Y + 1.17f * (float)Math.Sin(elemento.angulo) - 0.4f * (float)Math.Cos(elemento.angulo)));
-                    return new lllIl1(esquinas);
-                case llllIl.ll11l:
-                case llllIl.ll11I:
+                    return new Poligono(esquinas);
+                case UnlockableItem.ll11l:
+                case UnlockableItem.ll11I:
                     mitadLargo = 5f;
                     mitadAncho = 2.5f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -745,9 +745,9 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) + mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) + mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
-                    return new lllIl1(esquinas);
-                case llllIl.ll111:
-                case llllIl.lIlll:
+                    return new Poligono(esquinas);
+                case UnlockableItem.ll111:
+                case UnlockableItem.lIlll:
                     mitadAncho = 2.5f;
                     angulo = elemento.angulo + 0.3926991f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -755,9 +755,9 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + 1f * (float)Math.Cos(angulo) + mitadAncho * (float)Math.Sin(angulo), centro.Y - 1f * (float)Math.Sin(angulo) + mitadAncho * (float)Math.Cos(angulo)));
                     esquinas.Add(new Vector2(centro.X + 2.9f * (float)Math.Cos(angulo) - 2.1f * (float)Math.Sin(angulo), centro.Y - 2.9f * (float)Math.Sin(angulo) - 2.1f * (float)Math.Cos(angulo)));
                     esquinas.Add(new Vector2(centro.X - 2.9f * (float)Math.Cos(angulo) - 2.1f * (float)Math.Sin(angulo), centro.Y + 2.9f * (float)Math.Sin(angulo) - 2.1f * (float)Math.Cos(angulo)));
-                    return new lllIl1(esquinas);
-                case llllIl.lIllI:
-                case llllIl.lIll1:
+                    return new Poligono(esquinas);
+                case UnlockableItem.lIllI:
+                case UnlockableItem.lIll1:
                     mitadAncho = 2.5f;
                     angulo = elemento.angulo + 0.3926991f + (float)Math.PI;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -765,9 +765,9 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + 1f * (float)Math.Cos(angulo) + mitadAncho * (float)Math.Sin(angulo), centro.Y - 1f * (float)Math.Sin(angulo) + mitadAncho * (float)Math.Cos(angulo)));
                     esquinas.Add(new Vector2(centro.X + 2.9f * (float)Math.Cos(angulo) - 2.1f * (float)Math.Sin(angulo), centro.Y - 2.9f * (float)Math.Sin(angulo) - 2.1f * (float)Math.Cos(angulo)));
                     esquinas.Add(new Vector2(centro.X - 2.9f * (float)Math.Cos(angulo) - 2.1f * (float)Math.Sin(angulo), centro.Y + 2.9f * (float)Math.Sin(angulo) - 2.1f * (float)Math.Cos(angulo)));
-                    return new lllIl1(esquinas);
-                case llllIl.lIlIl:
-                case llllIl.lIlII:
+                    return new Poligono(esquinas);
+                case UnlockableItem.lIlIl:
+                case UnlockableItem.lIlII:
                     mitadLargo = 3f;
                     mitadAncho = 0.2f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -775,9 +775,9 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) + mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) + mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
-                    return new lllIl1(esquinas);
-                case llllIl.lIlI1:
-                case llllIl.lIl1l:
+                    return new Poligono(esquinas);
+                case UnlockableItem.lIlI1:
+                case UnlockableItem.lIl1l:
                     mitadLargo = 1.5f;
                     mitadAncho = 0.2f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -785,18 +785,18 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) + mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) + mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
-                    return new lllIl1(esquinas);
-                case llllIl.lIl1I:
-                case llllIl.lIl11:
-                case llllIl.lIIll:
-                case llllIl.lIIlI:
-                case llllIl.lIIl1:
-                case llllIl.lIIIl:
-                case llllIl.lIIII:
-                case llllIl.lIII1:
-                case llllIl.lII1l:
-                case llllIl.lII1I:
-                case llllIl.lII11:
+                    return new Poligono(esquinas);
+                case UnlockableItem.lIl1I:
+                case UnlockableItem.lIl11:
+                case UnlockableItem.lIIll:
+                case UnlockableItem.lIIlI:
+                case UnlockableItem.lIIl1:
+                case UnlockableItem.lIIIl:
+                case UnlockableItem.lIIII:
+                case UnlockableItem.lIII1:
+                case UnlockableItem.lII1l:
+                case UnlockableItem.lII1I:
+                case UnlockableItem.lII11:
                     mitadLargo = 0.2f;
                     mitadAncho = 0.2f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -804,8 +804,8 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) + mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) + mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
-                    return new lllIl1(esquinas);
-                case llllIl.lI1ll:
+                    return new Poligono(esquinas);
+                case UnlockableItem.lI1ll:
                     mitadLargo = 0.5f;
                     mitadAncho = 0.5f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -813,10 +813,10 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) + mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) + mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
-                    return new lllIl1(esquinas);
-                case llllIl.lI1lI:
-                case llllIl.lI1l1:
-                case llllIl.lI1Il:
+                    return new Poligono(esquinas);
+                case UnlockableItem.lI1lI:
+                case UnlockableItem.lI1l1:
+                case UnlockableItem.lI1Il:
                     mitadLargo = 2.55f;
                     mitadAncho = 0.2f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -824,8 +824,8 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) + mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) + mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
-                    return new lllIl1(esquinas);
-                case llllIl.lI1II:
+                    return new Poligono(esquinas);
+                case UnlockableItem.lI1II:
                     mitadLargo = 1.2f;
                     mitadAncho = 1.2f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -833,75 +833,75 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) + mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) + mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
-                    return new lllIl1(esquinas);
+                    return new Poligono(esquinas);
                 default:
-                    return new lllIl1(new List<Vector2>());
+                    return new Poligono(new List<Vector2>());
             }
         }
 
-        public static llIlll l11ll(llIIl coche)
+        public static Circulo l11ll(Car coche)
         {
             switch (coche.l1I1I())
             {
-                case llIII.l11II:
-                    return new llIlll(new Vector2(coche.lIll1.X, coche.lIll1.Z), 2.85f);
-                case llIII.l11I1:
-                    return new llIlll(new Vector2(coche.lIll1.X, coche.lIll1.Z), 2.63f);
-                case llIII.l111l:
-                    return new llIlll(new Vector2(coche.lIll1.X, coche.lIll1.Z), 2.63f);
+                case CarModel.l11II:
+                    return new Circulo(new Vector2(coche.lIll1.X, coche.lIll1.Z), 2.85f);
+                case CarModel.l11I1:
+                    return new Circulo(new Vector2(coche.lIll1.X, coche.lIll1.Z), 2.63f);
+                case CarModel.l111l:
+                    return new Circulo(new Vector2(coche.lIll1.X, coche.lIll1.Z), 2.63f);
                 default:
-                    return new llIlll(new Vector2(coche.lIll1.X, coche.lIll1.Z), 2.85f);
+                    return new Circulo(new Vector2(coche.lIll1.X, coche.lIll1.Z), 2.85f);
             }
         }
 
-        public static llIlll l11ll(Elementos elemento)
+        public static Circulo l11ll(Elementos elemento)
         {
-            switch ((llllIl)elemento.tipo)
+            switch ((UnlockableItem)elemento.tipo)
             {
-                case llllIl.ll1ll:
-                case llllIl.ll1lI:
-                case llllIl.ll1l1:
-                case llllIl.ll1Il:
-                case llllIl.ll1II:
-                case llllIl.ll1I1:
-                    return new llIlll(new Vector2(elemento.posicion.X, elemento.posicion.Z), 1.35f);
-                case llllIl.ll11l:
-                case llllIl.ll11I:
-                    return new llIlll(new Vector2(elemento.posicion.X, elemento.posicion.Z), 5.6f);
-                case llllIl.ll111:
-                case llllIl.lIlll:
-                    return new llIlll(new Vector2(elemento.posicion.X, elemento.posicion.Z), 3.91f);
-                case llllIl.lIllI:
-                case llllIl.lIll1:
-                    return new llIlll(new Vector2(elemento.posicion.X, elemento.posicion.Z), 3.91f);
-                case llllIl.lIlIl:
-                case llllIl.lIlII:
-                    return new llIlll(new Vector2(elemento.posicion.X, elemento.posicion.Z), 3.02f);
-                case llllIl.lIlI1:
-                case llllIl.lIl1l:
-                    return new llIlll(new Vector2(elemento.posicion.X, elemento.posicion.Z), 1.52f);
-                case llllIl.lIl1I:
-                case llllIl.lIl11:
-                case llllIl.lIIll:
-                case llllIl.lIIlI:
-                case llllIl.lIIl1:
-                case llllIl.lIIIl:
-                case llllIl.lIIII:
-                case llllIl.lIII1:
-                case llllIl.lII1l:
-                case llllIl.lII1I:
-                case llllIl.lII11:
-                    return new llIlll(new Vector2(elemento.posicion.X, elemento.posicion.Z), 0.2f);
-                case llllIl.lI1ll:
-                    return new llIlll(new Vector2(elemento.posicion.X, elemento.posicion.Z), 0.5f);
-                case llllIl.lI1lI:
-                case llllIl.lI1l1:
-                case llllIl.lI1Il:
-                    return new llIlll(new Vector2(elemento.posicion.X, elemento.posicion.Z), 2.8f);
-                case llllIl.lI1II:
-                    return new llIlll(new Vector2(elemento.posicion.X, elemento.posicion.Z), 1.2f);
+                case UnlockableItem.ll1ll:
+                case UnlockableItem.ll1lI:
+                case UnlockableItem.ll1l1:
+                case UnlockableItem.ll1Il:
+                case UnlockableItem.ll1II:
+                case UnlockableItem.ll1I1:
+                    return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 1.35f);
+                case UnlockableItem.ll11l:
+                case UnlockableItem.ll11I:
+                    return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 5.6f);
+                case UnlockableItem.ll111:
+                case UnlockableItem.lIlll:
+                    return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 3.91f);
+                case UnlockableItem.lIllI:
+                case UnlockableItem.lIll1:
+                    return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 3.91f);
+                case UnlockableItem.lIlIl:
+                case UnlockableItem.lIlII:
+                    return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 3.02f);
+                case UnlockableItem.lIlI1:
+                case UnlockableItem.lIl1l:
+                    return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 1.52f);
+                case UnlockableItem.lIl1I:
+                case UnlockableItem.lIl11:
+                case UnlockableItem.lIIll:
+                case UnlockableItem.lIIlI:
+                case UnlockableItem.lIIl1:
+                case UnlockableItem.lIIIl:
+                case UnlockableItem.lIIII:
+                case UnlockableItem.lIII1:
+                case UnlockableItem.lII1l:
+                case UnlockableItem.lII1I:
+                case UnlockableItem.lII11:
+                    return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 0.2f);
+                case UnlockableItem.lI1ll:
+                    return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 0.5f);
+                case UnlockableItem.lI1lI:
+                case UnlockableItem.lI1l1:
+                case UnlockableItem.lI1Il:
+                    return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 2.8f);
+                case UnlockableItem.lI1II:
+                    return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 1.2f);
                 default:
-                    return new llIlll(new Vector2(elemento.posicion.X, elemento.posicion.Z), 5.6f);
+                    return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 5.6f);
             }
         }
     }

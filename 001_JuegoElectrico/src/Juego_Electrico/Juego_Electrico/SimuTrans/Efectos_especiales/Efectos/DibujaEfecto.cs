@@ -11,7 +11,7 @@ namespace JuegoElectrico
     /// <summary>
     /// This is a game component that implements IUpdateable.
     /// </summary>
-    partial class lllII : Microsoft.Xna.Framework.DrawableGameComponent
+    partial class EditorCircuito : Microsoft.Xna.Framework.DrawableGameComponent
     {
         int IIll1I(int a) { return TrueArcsegh(a); }
         int IIlIll(int a) { return Arcsegh(a); }

@@ -14,15 +14,15 @@ namespace JuegoElectrico
             public GamePadState Viejo;
             public GamePadState Actual;
             public Buttons botonPulsado;
-            public EnumeradorStick direccion;
-            public SelectorStick stick;
-            public CronometroTiempo Cronometro;
+            public Direccion direccion;
+            public Lado stick;
+            public Cronometro Cronometro;
             public bool frenodeseguridad;
         }
         static KeyboardState teclasViejas;
         static KeyboardState teclasActuales;
         static Keys teclaBuscada;
-        static CronometroTiempo Cronto;
+        static Cronometro Cronto;
         static bool repiteTecla;
         static Buttons botonBuscado;
         static Jugador jugadorBuscado;
@@ -36,16 +36,16 @@ namespace JuegoElectrico
         public static void Update() { Actualiza(); }
         public static bool lIIII(Keys tecla) { return RecienPresionado(tecla); }
         public static bool lIIII(Jugador jugador, Buttons boton) { return RecienPresionado(jugador, boton); }
-        public static bool lIIII(Jugador jugador, SelectorStick stick, EnumeradorStick direccion, float senc) { return RecienPresionado(jugador, stick, direccion, senc); }
+        public static bool lIIII(Jugador jugador, Lado stick, Direccion direccion, float senc) { return RecienPresionado(jugador, stick, direccion, senc); }
         public static bool lI1Il(Keys tecla) { return Pulsado(tecla); }
         public static bool lI1Il(Jugador jugador, Buttons boton) { return Pulsado(jugador, boton); }
-        public static bool lI1Il(Jugador jugador, SelectorStick stick, EnumeradorStick direccion, float senc) { return Pulsado(jugador, stick, direccion, senc); }
+        public static bool lI1Il(Jugador jugador, Lado stick, Direccion direccion, float senc) { return Pulsado(jugador, stick, direccion, senc); }
         public static void l1ll1(Jugador jugador, Buttons boton) { IgnoraHastaSoltar(jugador, boton); }
         public static bool l1lI1(Keys tecla) { return PresionadoRepetido(tecla); }
         public static bool l1lI1(Jugador jugador, Buttons boton) { return PresionadoRepetido(jugador, boton); }
-        public static bool l1lI1(Jugador jugador, SelectorStick stick, EnumeradorStick direccion, double veloc) { return PresionadoRepetido(jugador, stick, direccion, veloc); }
-        public static bool l1lI1(Jugador jugador, SelectorStick stick, EnumeradorStick direccion) { return PresionadoRepetido(jugador, stick, direccion); }
-        public static bool Il1lI1(Jugador jugador, SelectorStick stick, EnumeradorStick direccion, double veloc) { return PresionadoRepetidoHorizontal(jugador, stick, direccion, veloc); }
+        public static bool l1lI1(Jugador jugador, Lado stick, Direccion direccion, double veloc) { return PresionadoRepetido(jugador, stick, direccion, veloc); }
+        public static bool l1lI1(Jugador jugador, Lado stick, Direccion direccion) { return PresionadoRepetido(jugador, stick, direccion); }
+        public static bool Il1lI1(Jugador jugador, Lado stick, Direccion direccion, double veloc) { return PresionadoRepetidoHorizontal(jugador, stick, direccion, veloc); }
         public static Vector2 l1IIl(Jugador jugador) { return StickDerecho(jugador); }
         public static Vector2 l1II1(Jugador jugador) { return StickIzquierdo(jugador); }
         public static float l1I1I(Jugador jugador) { return GatilloDerecho(jugador); }
@@ -133,10 +133,10 @@ namespace JuegoElectrico
         {
             return EstadosJug[(int)jugador].Actual.IsButtonDown(boton) && !EstadosJug[(int)jugador].Viejo.IsButtonDown(boton);
         }
-        public static bool RecienPresionado(Jugador jugador, SelectorStick stick, EnumeradorStick direccion, float senc)
+        public static bool RecienPresionado(Jugador jugador, Lado stick, Direccion direccion, float senc)
         {
             Vector2 d;
-            if (stick == SelectorStick.Izquierdo)
+            if (stick == Lado.Izquierdo)
             {
                 if (Math.Abs(EstadosJug[(int)jugador].Viejo.ThumbSticks.Left.X) > senc || Math.Abs(EstadosJug[(int)jugador].Viejo.ThumbSticks.Left.Y) > senc
                     || Math.Abs(EstadosJug[(int)jugador].Viejo.ThumbSticks.Left.X) + Math.Abs(EstadosJug[(int)jugador].Viejo.ThumbSticks.Left.Y) > senc)
@@ -153,56 +153,56 @@ namespace JuegoElectrico
             if (d == Vector2.Zero)
                 return false;
             else
-                if (direccion == EnumeradorStick.Arriba)
+                if (direccion == Direccion.Arriba)
                 {
                     if (Math.Abs(d.X) <= 0 && d.Y > senc)
                         return true;
                     return false;
                 }
                 else
-                    if (direccion == EnumeradorStick.ArribaDerecha)
+                    if (direccion == Direccion.ArribaDerecha)
                     {
                         if (d.X > 0 && d.Y > 0 && d.X + d.Y > senc)
                             return true;
                         return false;
                     }
                     else
-                        if (direccion == EnumeradorStick.Derecha)
+                        if (direccion == Direccion.Derecha)
                         {
                             if (Math.Abs(d.Y) <= 0 && d.X > senc)
                                 return true;
                             return false;
                         }
                         else
-                            if (direccion == EnumeradorStick.AbajoDerecha)
+                            if (direccion == Direccion.AbajoDerecha)
                             {
                                 if (d.X > 0 && d.Y < 0 && d.X + -d.Y > senc)
                                     return true;
                                 return false;
                             }
                             else
-                                if (direccion == EnumeradorStick.Abajo)
+                                if (direccion == Direccion.Abajo)
                                 {
                                     if (Math.Abs(d.X) <= 0 && d.Y < -senc)
                                         return true;
                                     return false;
                                 }
                                 else
-                                    if (direccion == EnumeradorStick.AbajoIzquierda)
+                                    if (direccion == Direccion.AbajoIzquierda)
                                     {
                                         if (d.X < 0 && d.Y < 0 && -d.X + -d.Y > senc)
                                             return true;
                                         return false;
                                     }
                                     else
-                                        if (direccion == EnumeradorStick.Izquierda)
+                                        if (direccion == Direccion.Izquierda)
                                         {
                                             if (Math.Abs(d.Y) <= 0 && d.X < -senc)
                                                 return true;
                                             return false;
                                         }
                                         else
-                                            if (direccion == EnumeradorStick.ArribaIzquierda)
+                                            if (direccion == Direccion.ArribaIzquierda)
                                             {
                                                 if (d.X < 0 && d.Y > 0 && -d.X + d.Y > senc)
                                                     return true;
@@ -210,10 +210,10 @@ namespace JuegoElectrico
                                             }
                                             else return false;
         }
-        public static bool RecienPresionadoHorizontal(Jugador jugador, SelectorStick stick, EnumeradorStick direccion, float senc)
+        public static bool RecienPresionadoHorizontal(Jugador jugador, Lado stick, Direccion direccion, float senc)
         {
             Vector2 d;
-            if (stick == SelectorStick.Izquierdo)
+            if (stick == Lado.Izquierdo)
             {
                 if (Math.Abs(EstadosJug[(int)jugador].Viejo.ThumbSticks.Left.X) > senc)
                     return false;
@@ -228,14 +228,14 @@ namespace JuegoElectrico
             if (d == Vector2.Zero)
                 return false;
             else
-                if (direccion == EnumeradorStick.Izquierda)
+                if (direccion == Direccion.Izquierda)
                 {
                     if (d.X < -senc)
                         return true;
                     return false;
                 }
                 else
-                    if (direccion == EnumeradorStick.Derecha)
+                    if (direccion == Direccion.Derecha)
                     {
                         if (d.X > senc)
                             return true;
@@ -254,70 +254,70 @@ namespace JuegoElectrico
             else
                 return EstadosJug[(int)jugador].Actual.IsButtonDown(boton);
         }
-        public static bool Pulsado(Jugador jugador, SelectorStick stick, EnumeradorStick direccion, float senc)
+        public static bool Pulsado(Jugador jugador, Lado stick, Direccion direccion, float senc)
         {
             if (EstadosJug[(int)jugador] == null)
                 return false;
             else
             {
                 Vector2 d;
-                if (stick == SelectorStick.Izquierdo)
+                if (stick == Lado.Izquierdo)
                     d = EstadosJug[(int)jugador].Actual.ThumbSticks.Left;
                 else
                     d = EstadosJug[(int)jugador].Actual.ThumbSticks.Right;
                 if (d == Vector2.Zero)
                     return false;
                 else
-                    if (direccion == EnumeradorStick.Arriba)
+                    if (direccion == Direccion.Arriba)
                     {
                         if (Math.Abs(d.X) <= 0 && d.Y > senc)
                             return true;
                         return false;
                     }
                     else
-                        if (direccion == EnumeradorStick.ArribaDerecha)
+                        if (direccion == Direccion.ArribaDerecha)
                         {
                             if (d.X > 0 && d.Y > 0 && d.X + d.Y > senc)
                                 return true;
                             return false;
                         }
                         else
-                            if (direccion == EnumeradorStick.Derecha)
+                            if (direccion == Direccion.Derecha)
                             {
                                 if (Math.Abs(d.Y) <= 0 && d.X > senc)
                                     return true;
                                 return false;
                             }
                             else
-                                if (direccion == EnumeradorStick.AbajoDerecha)
+                                if (direccion == Direccion.AbajoDerecha)
                                 {
                                     if (d.X > 0 && d.Y < 0 && d.X + -d.Y > senc)
                                         return true;
                                     return false;
                                 }
                                 else
-                                    if (direccion == EnumeradorStick.Abajo)
+                                    if (direccion == Direccion.Abajo)
                                     {
                                         if (Math.Abs(d.X) <= 0 && d.Y < -senc)
                                             return true;
                                         return false;
                                     }
                                     else
-                                        if (direccion == EnumeradorStick.AbajoIzquierda)
+                                        if (direccion == Direccion.AbajoIzquierda)
                                         {
                                             if (d.X < 0 && d.Y < 0 && -d.X + -d.Y > senc)
                                                 return true;
                                             return false;
                                         }
                                         else
-                                            if (direccion == EnumeradorStick.Izquierda)
+                                            if (direccion == Direccion.Izquierda)
                                             {
                                                 if (Math.Abs(d.Y) <= 0 && d.X < -senc)
                                                     return true;
                                                 return false;
                                             }
                                             else
-                                                if (direccion == EnumeradorStick.ArribaIzquierda)
+                                                if (direccion == Direccion.ArribaIzquierda)
                                                 {
                                                     if (d.X < 0 && d.Y > 0 && -d.X + d.Y > senc)
                                                         return true;
@@ -326,28 +326,28 @@ namespace JuegoElectrico
                                                 else return false;
             }
         }
-        public static bool PulsadoHorizontal(Jugador jugador, SelectorStick stick, EnumeradorStick direccion, float senc)
+        public static bool PulsadoHorizontal(Jugador jugador, Lado stick, Direccion direccion, float senc)
         {
             if (EstadosJug[(int)jugador] == null)
                 return false;
             else
             {
                 Vector2 d;
-                if (stick == SelectorStick.Izquierdo)
+                if (stick == Lado.Izquierdo)
                     d = EstadosJug[(int)jugador].Actual.ThumbSticks.Left;
                 else
                     d = EstadosJug[(int)jugador].Actual.ThumbSticks.Right;
                 if (d == Vector2.Zero)
                     return false;
                 else
-                    if (direccion == EnumeradorStick.Izquierda)
+                    if (direccion == Direccion.Izquierda)
                     {
                         if (d.X < -senc)
                             return true;
                         return false;
                     }
                     else
-                        if (direccion == EnumeradorStick.Derecha)
+                        if (direccion == Direccion.Derecha)
                         {
                             if (d.X > senc)
                                 return true;
@@ -368,7 +368,7 @@ namespace JuegoElectrico
             if ( RecienPresionado( tecla ) )
             {
                 teclaBuscada = tecla;
-                Cronto = new CronometroTiempo();
+                Cronto = new Cronometro();
                 repiteTecla = false;
                 return true;
             }
@@ -384,7 +384,7 @@ namespace JuegoElectrico
                     else
                         if ( repiteTecla && teclaBuscada == tecla && Cronto.tiempotranscurrido().TotalSeconds >= 0.3 )
                         {
-                            Cronto = new CronometroTiempo();
+                            Cronto = new Cronometro();
                             return true;
                         }
                     return false;
@@ -399,7 +399,7 @@ namespace JuegoElectrico
             if ( RecienPresionado( jugador, boton ) )
             {
                 EstadosJug[(int)jugador].botonPulsado = boton;
-                EstadosJug[(int)jugador].Cronometro = new CronometroTiempo();
+                EstadosJug[(int)jugador].Cronometro = new Cronometro();
                 EstadosJug[(int)jugador].frenodeseguridad = false;
                 return true;
             }
@@ -417,13 +417,13 @@ namespace JuegoElectrico
                         if ( EstadosJug[(int)jugador].frenodeseguridad && EstadosJug[(int)jugador].botonPulsado == boton
                         && EstadosJug[(int)jugador].Cronometro.tiempotranscurrido().TotalSeconds >= 0.3 )
                         {
-                            EstadosJug[(int)jugador].Cronometro = new CronometroTiempo();
+                            EstadosJug[(int)jugador].Cronometro = new Cronometro();
                             return true;
                         }
                     return false;
                 }
         }
-        public static bool PresionadoRepetido(Jugador jugador, SelectorStick stick, EnumeradorStick direccion, double veloc)
+        public static bool PresionadoRepetido(Jugador jugador, Lado stick, Direccion direccion, double veloc)
         {
             if (EstadosJug[(int)jugador] == null)
                 return false;
@@ -433,7 +433,7 @@ namespace JuegoElectrico
                 {
                     EstadosJug[(int)jugador].direccion = direccion;
                     EstadosJug[(int)jugador].stick = stick;
-                    EstadosJug[(int)jugador].Cronometro = new CronometroTiempo();
+                    EstadosJug[(int)jugador].Cronometro = new Cronometro();
                     EstadosJug[(int)jugador].frenodeseguridad = false;
                     return true;
                 }
@@ -451,18 +451,18 @@ namespace JuegoElectrico
                             if (EstadosJug[(int)jugador].frenodeseguridad && EstadosJug[(int)jugador].stick == stick
                             && EstadosJug[(int)jugador].direccion == direccion && EstadosJug[(int)jugador].Cronometro.tiempotranscurrido().TotalSeconds >= veloc)
                             {
-                                EstadosJug[(int)jugador].Cronometro = new CronometroTiempo();
+                                EstadosJug[(int)jugador].Cronometro = new Cronometro();
                                 return true;
                             }
                         return false;
                     }
         }
-        public static bool PresionadoRepetido(Jugador jugador, SelectorStick stick, EnumeradorStick direccion)
+        public static bool PresionadoRepetido(Jugador jugador, Lado stick, Direccion direccion)
         {
             return PresionadoRepetido(jugador, stick, direccion, 0.1);
         }
 
-        public static bool PresionadoRepetidoHorizontal(Jugador jugador, SelectorStick stick, EnumeradorStick direccion, double veloc)
+        public static bool PresionadoRepetidoHorizontal(Jugador jugador, Lado stick, Direccion direccion, double veloc)
         {
             if (EstadosJug[(int)jugador] == null)
                 return false;
@@ -472,7 +472,7 @@ namespace JuegoElectrico
                 {
                     EstadosJug[(int)jugador].direccion = direccion;
                     EstadosJug[(int)jugador].stick = stick;
-                    EstadosJug[(int)jugador].Cronometro = new CronometroTiempo();
+                    EstadosJug[(int)jugador].Cronometro = new Cronometro();
                     EstadosJug[(int)jugador].frenodeseguridad = false;
                     return true;
                 }
@@ -490,7 +490,7 @@ namespace JuegoElectrico
                             if (EstadosJug[(int)jugador].frenodeseguridad && EstadosJug[(int)jugador].stick == stick
                             && EstadosJug[(int)jugador].direccion == direccion && EstadosJug[(int)jugador].Cronometro.tiempotranscurrido().TotalSeconds >= veloc)
                             {
-                                EstadosJug[(int)jugador].Cronometro = new CronometroTiempo();
+                                EstadosJug[(int)jugador].Cronometro = new Cronometro();
                                 return true;
                             }
                         return false;

@@ -5,226 +5,226 @@ namespace JuegoElectrico
 {
     class UiRect
     {
-        public static Rectangle ll1ll( lll1I1 recorte ) { return RectSimple( recorte ); }
-        public static Rectangle Obtener( lll1I1 recorte ) { return RectSimple( recorte ); }
-        public static Rectangle ObtRectangBoton( lll1I1 recorte ) { return RectSimple( recorte ); }
-        public static Rectangle RectSimple( TiposGraficosSimple tiposgraficos )
+        public static Rectangle ll1ll( Recorte recorte ) { return RectSimple( recorte ); }
+        public static Rectangle Obtener( Recorte recorte ) { return RectSimple( recorte ); }
+        public static Rectangle ObtRectangBoton( Recorte recorte ) { return RectSimple( recorte ); }
+        public static Rectangle RectSimple( Recorte tiposgraficos )
         {
             switch ( tiposgraficos )
             {
-                case TiposGraficosSimple.BotonEncendido:
+                case Recorte.BotonEncendido:
                     return new Rectangle( 0, 0, 30, 30 );
 
-                case TiposGraficosSimple.BotonApagado:
+                case Recorte.BotonApagado:
                     return new Rectangle( 31, 0, 30, 30 );
 
-                case TiposGraficosSimple.BotonModoApagado:
+                case Recorte.BotonModoApagado:
                     return new Rectangle( 0, 31, 30, 30 );
 
-                case TiposGraficosSimple.BotonModoEncendido:
+                case Recorte.BotonModoEncendido:
                     return new Rectangle( 31, 31, 30, 30 );
 
-                case TiposGraficosSimple.BotonImprimir:
+                case Recorte.BotonImprimir:
                     return new Rectangle( 62, 0, 52, 20 );
 
-                case TiposGraficosSimple.BotonImprimirModo:
+                case Recorte.BotonImprimirModo:
                     return new Rectangle( 62, 21, 52, 20 );
 
-                case TiposGraficosSimple.BotonRueda:
+                case Recorte.BotonRueda:
                     return new Rectangle( 0, 62, 25, 56 );
 
-                case TiposGraficosSimple.BotonRuedaModo:
+                case Recorte.BotonRuedaModo:
                     return new Rectangle( 26, 62, 25, 56 );
 
-                case TiposGraficosSimple.BotonReproducir:
+                case Recorte.BotonReproducir:
                     return new Rectangle( 62, 42, 35, 35 );
 
-                case TiposGraficosSimple.BotonReproducirModo:
+                case Recorte.BotonReproducirModo:
                     return new Rectangle( 115, 0, 35, 35 );
 
-                case TiposGraficosSimple.BotonCanvas:
+                case Recorte.BotonCanvas:
                     return new Rectangle( 0, 119, 36, 29 );
 
-                case TiposGraficosSimple.BotonCanvasModo:
+                case Recorte.BotonCanvasModo:
                     return new Rectangle( 52, 78, 35, 35 );
 
-                case TiposGraficosSimple.BotonDispara:
+                case Recorte.BotonDispara:
                     return new Rectangle( 88, 78, 35, 35 );
 
-                case TiposGraficosSimple.CubitoPuertaDerecha:
+                case Recorte.CubitoPuertaDerecha:
                     return new Rectangle( 98, 60, 15, 10 );
 
-                case TiposGraficosSimple.PuntoRojo:
+                case Recorte.PuntoRojo:
                     return new Rectangle( 98, 42, 19, 17 );
 
-                case TiposGraficosSimple.PuntoVerde:
+                case Recorte.PuntoVerde:
                     return new Rectangle( 118, 36, 15, 19 );
 
-                case TiposGraficosSimple.Laboratorio:
+                case Recorte.Laboratorio:
                     return new Rectangle( 0, 0, 286, 199 );
 
-                case TiposGraficosSimple.Lab:
+                case Recorte.Lab:
                     return new Rectangle( 674, 76, 224, 148 );
 
-                case TiposGraficosSimple.Circuito:
+                case Recorte.Circuito:
                     return new Rectangle( 287, 0, 294, 207 );
 
-                case TiposGraficosSimple.Mod:
+                case Recorte.Mod:
                     return new Rectangle( 582, 76, 91, 134 );
 
-                case TiposGraficosSimple.BotonAyuda:
+                case Recorte.BotonAyuda:
                     return new Rectangle( 880, 0, 39, 39 );
 
-                case TiposGraficosSimple.BotonAyudaMod:
+                case Recorte.BotonAyudaMod:
                     return new Rectangle( 920, 0, 39, 39 );
 
-                case TiposGraficosSimple.BotonAyudaOff:
+                case Recorte.BotonAyudaOff:
                     return new Rectangle( 960, 0, 39, 39 );
 
-                case TiposGraficosSimple.Black:
+                case Recorte.Black:
                     return new Rectangle( 0, 475, 458, 220 );
 
-                case TiposGraficosSimple.SleepingPanda:
+                case Recorte.SleepingPanda:
                     return new Rectangle( 459, 475, 254, 220 );
 
-                case TiposGraficosSimple.Panda:
+                case Recorte.Panda:
                     return new Rectangle( 582, 0, 274, 75 );
 
-                case TiposGraficosSimple.Square:
+                case Recorte.Square:
                     return new Rectangle( 857, 0, 22, 36 );
 
-                case TiposGraficosSimple.Square1x1:
+                case Recorte.Square1x1:
                     return new Rectangle( 857, 37, 1, 1 );
 
-                case TiposGraficosSimple.Square1x6:
+                case Recorte.Square1x6:
                     return new Rectangle( 859, 37, 1, 6 );
 
-                case TiposGraficosSimple.Square6x1:
+                case Recorte.Square6x1:
                     return new Rectangle( 857, 44, 6, 1 );
 
-                case TiposGraficosSimple.Square6x6:
+                case Recorte.Square6x6:
                     return new Rectangle( 861, 37, 6, 6 );
 
-                case TiposGraficosSimple.Square7x6:
+                case Recorte.Square7x6:
                     return new Rectangle( 868, 37, 6, 6 );
 
-                case TiposGraficosSimple.valvulaMod:
+                case Recorte.valvulaMod:
                     return new Rectangle( 717, 225, 134, 378 );
 
-                case TiposGraficosSimple.Portada:
+                case Recorte.Portada:
                     return new Rectangle( 0, 0, 200, 170 );
 
-                case TiposGraficosSimple.Titulo:
+                case Recorte.Titulo:
                     return new Rectangle( 201, 0, 280, 92 );
 
-                case TiposGraficosSimple.BotonMenu1:
+                case Recorte.BotonMenu1:
                     return new Rectangle( 201, 93, 93, 92 );
 
-                case TiposGraficosSimple.BotonMenu2:
+                case Recorte.BotonMenu2:
                     return new Rectangle( 295, 93, 93, 92 );
 
-                case TiposGraficosSimple.Marco:
+                case Recorte.Marco:
                     return new Rectangle( 0, 0, 200, 120 );
 
-                case TiposGraficosSimple.ElementoPila:
+                case Recorte.ElementoPila:
                     return new Rectangle( 0, 0, 140, 92 );
 
-                case TiposGraficosSimple.ElementoPruebaRuido:
+                case Recorte.ElementoPruebaRuido:
                     return new Rectangle( 141, 0, 140, 92 );
 
-                case TiposGraficosSimple.ElementoPruebaVoltaje:
+                case Recorte.ElementoPruebaVoltaje:
                     return new Rectangle( 282, 0, 140, 92 );
 
-                case TiposGraficosSimple.ElementoCondensador:
+                case Recorte.ElementoCondensador:
                     return new Rectangle( 0, 93, 140, 92 );
 
-                case TiposGraficosSimple.ElementoResistencia:
+                case Recorte.ElementoResistencia:
                     return new Rectangle( 141, 93, 140, 92 );
 
-                case TiposGraficosSimple.ElementoBobina:
+                case Recorte.ElementoBobina:
                     return new Rectangle( 282, 93, 140, 92 );
 
-                case TiposGraficosSimple.ElementoCable:
+                case Recorte.ElementoCable:
                     return new Rectangle( 0, 186, 140, 92 );
 
-                case TiposGraficosSimple.ElementoInterruptor:
+                case Recorte.ElementoInterruptor:
                     return new Rectangle( 141, 186, 140, 92 );
 
-                case TiposGraficosSimple.ElementoVacio:
+                case Recorte.ElementoVacio:
                     return new Rectangle( 282, 186, 140, 92 );
 
-                case TiposGraficosSimple.Flecha:
+                case Recorte.Flecha:
                     return new Rectangle( 0, 465, 33, 16 );
 
-                case TiposGraficosSimple.PixelBlanco:
+                case Recorte.PixelBlanco:
                     return new Rectangle( 0, 482, 1, 1 );
 
-                case TiposGraficosSimple.PixelNegro:
+                case Recorte.PixelNegro:
                     return new Rectangle( 2, 482, 1, 1 );
 
-                case TiposGraficosSimple.Fondo:
+                case Recorte.Fondo:
                     return new Rectangle( 0, 0, 512, 512 );
 
-                case TiposGraficosSimple.Icono1:
+                case Recorte.Icono1:
                     return new Rectangle( 0, 0, 100, 100 );
 
-                case TiposGraficosSimple.Icono2:
+                case Recorte.Icono2:
                     return new Rectangle( 0, 101, 100, 100 );
 
-                case TiposGraficosSimple.Icono3:
+                case Recorte.Icono3:
                     return new Rectangle( 0, 202, 100, 100 );
 
-                case TiposGraficosSimple.Icono4:
+                case Recorte.Icono4:
                     return new Rectangle( 0, 303, 100, 100 );
 
-                case TiposGraficosSimple.Cuadro1:
+                case Recorte.Cuadro1:
                     return new Rectangle( 0, 0, 120, 120 );
 
-                case TiposGraficosSimple.Cuadro2:
+                case Recorte.Cuadro2:
                     return new Rectangle( 121, 0, 120, 120 );
 
-                case TiposGraficosSimple.Cuadro3:
+                case Recorte.Cuadro3:
                     return new Rectangle( 0, 121, 120, 120 );
 
                 default: 
                     return Rectangle.Empty;
             }
         }
-        public static Rectangle ll1l1( llIlIl elem ) { return RectElem( elem ); }
+        public static Rectangle ll1l1( CarType elem ) { return RectElem( elem ); }
         public static Rectangle ll111( int pos ) { return UCilindro( pos ); }
-        public static Rectangle RectElem( llIlIl elem )
+        public static Rectangle RectElem( CarType elem )
         {
             switch ( elem )
             {
-                case llIlIl.lIIlI:
-                    return RectSimple( TiposGraficosSimple.ElementoPila );
+                case CarType.lIIlI:
+                    return RectSimple( Recorte.ElementoPila );
 
-                case llIlIl.lIIl1:
-                    return RectSimple( TiposGraficosSimple.ElementoPruebaRuido );
+                case CarType.lIIl1:
+                    return RectSimple( Recorte.ElementoPruebaRuido );
 
-                case llIlIl.lIIIl:
-                    return RectSimple( TiposGraficosSimple.ElementoPruebaVoltaje );
+                case CarType.lIIIl:
+                    return RectSimple( Recorte.ElementoPruebaVoltaje );
 
-                case llIlIl.lIII1:
-                    return RectSimple( TiposGraficosSimple.ElementoResistencia );
+                case CarType.lIII1:
+                    return RectSimple( Recorte.ElementoResistencia );
 
-                case llIlIl.lIIII:
-                    return RectSimple( TiposGraficosSimple.ElementoCondensador );
+                case CarType.lIIII:
+                    return RectSimple( Recorte.ElementoCondensador );
 
-                case llIlIl.lII1l:
-                    return RectSimple( TiposGraficosSimple.ElementoBobina );
+                case CarType.lII1l:
+                    return RectSimple( Recorte.ElementoBobina );
 
-                case llIlIl.lII1I:
-                    return RectSimple( TiposGraficosSimple.ElementoCable );
+                case CarType.lII1I:
+                    return RectSimple( Recorte.ElementoCable );
 
-                case llIlIl.lII11:
-                    return RectSimple( TiposGraficosSimple.ElementoInterruptor );
+                case CarType.lII11:
+                    return RectSimple( Recorte.ElementoInterruptor );
 
-                case llIlIl.lI1ll:
-                    return RectSimple( TiposGraficosSimple.ElementoVacio );
+                case CarType.lI1ll:
+                    return RectSimple( Recorte.ElementoVacio );
 
                 default:
-                    return RectSimple( TiposGraficosSimple.ElementoPila );
+                    return RectSimple( Recorte.ElementoPila );
             }
 
         }
