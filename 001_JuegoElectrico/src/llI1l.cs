@@ -48,9 +48,9 @@ namespace JuegoElectrico {
                     origen0 = new Color[tamano * tamano];
                     origen1 = new Color[tamano / 2 * tamano / 2];
                     origen2 = new Color[tamano / 4 * tamano / 4];
-                    superficies[sup].IlllI.GetData(origen0);
-                    superficies[sup].IlllI.GetData(1, null, origen1, 0, tamano / 2 * tamano / 2);
-                    superficies[sup].IlllI.GetData(2, null, origen2, 0, tamano / 4 * tamano / 4);
+                    superficies[sup].Texture.GetData(origen0);
+                    superficies[sup].Texture.GetData(1, null, origen1, 0, tamano / 2 * tamano / 2);
+                    superficies[sup].Texture.GetData(2, null, origen2, 0, tamano / 4 * tamano / 4);
                     // ciclo para superposición de material sobre circuitos
                     for (int rotacion = 1; rotacion <= 4 && !(rotacion > niveles[sup]); rotacion++) {
                         for (int fila = 0; fila < 24; fila++) {

@@ -19,46 +19,46 @@ namespace JuegoElectrico
         public Matrix Interior;
         public CocheModelo(Model modelo, Texture2D textura) : base(modelo, textura, Matrix.Identity)
         {
-            Illll = modelo;
-            RuedaDelanteraDerecha = Illll.Bones["Rueda-DD"].Transform;
-            RuedaDelanteraIzquierda = Illll.Bones["Rueda-DI"].Transform;
-            RuedaTraseraDerecha = Illll.Bones["Rueda-TD"].Transform;
-            RuedaTraseraIzquierda = Illll.Bones["Rueda-TI"].Transform;
-            Interior = Illll.Bones["Interior"].Transform;
+            Mod = modelo;
+            RuedaDelanteraDerecha = Mod.Bones["Rueda-DD"].Transform;
+            RuedaDelanteraIzquierda = Mod.Bones["Rueda-DI"].Transform;
+            RuedaTraseraDerecha = Mod.Bones["Rueda-TD"].Transform;
+            RuedaTraseraIzquierda = Mod.Bones["Rueda-TI"].Transform;
+            Interior = Mod.Bones["Interior"].Transform;
         }
         public CocheModelo(Model modelo, Texture2D textura, Texture2D texturaBrillo) : base(modelo, textura, texturaBrillo, Matrix.Identity)
         {
-            Illll = modelo;
-            RuedaDelanteraDerecha = Illll.Bones["Rueda-DD"].Transform;
-            RuedaDelanteraIzquierda = Illll.Bones["Rueda-DI"].Transform;
-            RuedaTraseraDerecha = Illll.Bones["Rueda-TD"].Transform;
-            RuedaTraseraIzquierda = Illll.Bones["Rueda-TI"].Transform;
-            Interior = Illll.Bones["Interior"].Transform;
+            Mod = modelo;
+            RuedaDelanteraDerecha = Mod.Bones["Rueda-DD"].Transform;
+            RuedaDelanteraIzquierda = Mod.Bones["Rueda-DI"].Transform;
+            RuedaTraseraDerecha = Mod.Bones["Rueda-TD"].Transform;
+            RuedaTraseraIzquierda = Mod.Bones["Rueda-TI"].Transform;
+            Interior = Mod.Bones["Interior"].Transform;
         }
         public void AplicarTransformaciones(Matrix mundo, Matrix giroRuedas)
         {
-            Illll.Root.Transform = mundo;
-            Illll.Bones["Rueda-DD"].Transform = giroRuedas * RuedaDelanteraDerecha * mundo;
-            Illll.Bones["Rueda-DI"].Transform = giroRuedas * RuedaDelanteraIzquierda * mundo;
-            Illll.Bones["Rueda-TD"].Transform = giroRuedas * RuedaTraseraDerecha * mundo;
-            Illll.Bones["Rueda-TI"].Transform = giroRuedas * RuedaTraseraIzquierda * mundo;
-            Illll.Bones["Interior"].Transform = Interior * mundo;
+            Mod.Root.Transform = mundo;
+            Mod.Bones["Rueda-DD"].Transform = giroRuedas * RuedaDelanteraDerecha * mundo;
+            Mod.Bones["Rueda-DI"].Transform = giroRuedas * RuedaDelanteraIzquierda * mundo;
+            Mod.Bones["Rueda-TD"].Transform = giroRuedas * RuedaTraseraDerecha * mundo;
+            Mod.Bones["Rueda-TI"].Transform = giroRuedas * RuedaTraseraIzquierda * mundo;
+            Mod.Bones["Interior"].Transform = Interior * mundo;
         }
         public static String NombreModelo(CarType tipo)
         {
             switch (tipo)
             {
-                case CarType.lIIlI:
-                case CarType.lIIl1:
-                case CarType.lIIIl:
+                case CarType.Standard1:
+                case CarType.Standard2:
+                case CarType.Standard3:
                     return "Model/Mod_Coche01";
-                case CarType.lIIII:
-                case CarType.lIII1:
-                case CarType.lII1l:
+                case CarType.Light1:
+                case CarType.Light2:
+                case CarType.Light3:
                     return "Model/Mod_Coche02";
-                case CarType.lII1I:
-                case CarType.lII11:
-                case CarType.lI1ll:
+                case CarType.Sport1:
+                case CarType.Sport2:
+                case CarType.Sport3:
                     return "Model/Mod_Coche03";
                 default:
                     return "Model/Mod_Coche01";
@@ -68,23 +68,23 @@ namespace JuegoElectrico
         {
             switch (tipo)
             {
-                case CarType.lIIlI:
+                case CarType.Standard1:
                     return "Model/Tex_Coche01-2";
-                case CarType.lIIl1:
+                case CarType.Standard2:
                     return "Model/Tex_Coche01-1";
-                case CarType.lIIIl:
+                case CarType.Standard3:
                     return "Model/Tex_Coche01-3";
-                case CarType.lIII1:
+                case CarType.Light2:
                     return "Model/Tex_Coche02-1";
-                case CarType.lIIII:
+                case CarType.Light1:
                     return "Model/Tex_Coche02-2";
-                case CarType.lII1l:
+                case CarType.Light3:
                     return "Model/Tex_Coche02-3";
-                case CarType.lII1I:
+                case CarType.Sport1:
                     return "Model/Tex_Coche03-1";
-                case CarType.lII11:
+                case CarType.Sport2:
                     return "Model/Tex_Coche03-2";
-                case CarType.lI1ll:
+                case CarType.Sport3:
                     return "Model/Tex_Coche03-3";
                 default:
                     return "Model/Tex_Coche01-2";
@@ -94,17 +94,17 @@ namespace JuegoElectrico
         {
             switch (tipo)
             {
-                case CarType.lIIlI:
-                case CarType.lIIl1:
-                case CarType.lIIIl:
+                case CarType.Standard1:
+                case CarType.Standard2:
+                case CarType.Standard3:
                     return "Model/Tex_Coche01Brillo";
-                case CarType.lIIII:
-                case CarType.lIII1:
-                case CarType.lII1l:
+                case CarType.Light1:
+                case CarType.Light2:
+                case CarType.Light3:
                     return "Model/Tex_Coche02Brillo";
-                case CarType.lII1I:
-                case CarType.lII11:
-                case CarType.lI1ll:
+                case CarType.Sport1:
+                case CarType.Sport2:
+                case CarType.Sport3:
                     return "Model/Tex_Coche03Brillo";
                 default:
                     return "Model/Tex_Coche01Brillo";

@@ -20,7 +20,6 @@ namespace JuegoElectrico
             Radio = radio;
         }
 
-        public static bool l111I(Circulo primero, Circulo segundo) { return Colisionan(primero, segundo); }
         public static bool Colisionan(Circulo primero, Circulo segundo)
         {
             if (primero.Radio + segundo.Radio >= Vector2.Distance(primero.Centro, segundo.Centro))

@@ -41,7 +41,7 @@ namespace JuegoElectrico
             brillo = 256;
             bajando = true;
             escalaTexto = 1;
-            juego.ll1Il = null;
+            juego.DispositivoConfig = null;
             base.Initialize();
         }
         protected override void LoadContent()
@@ -54,10 +54,10 @@ namespace JuegoElectrico
         {
             if (mensaje != null)
             {
-                int respuesta = mensaje.lIl11();
+                int respuesta = mensaje.LeerRespuesta();
                 if (respuesta == 1)
                 {
-                    juego.ll1l1 = EstadosPrincipales.l1IlI;
+                    juego.Estado = EstadosPrincipales.SalirMenu;
                     mensaje = null;
                 }
                 else if (respuesta == 2)
@@ -69,7 +69,7 @@ namespace JuegoElectrico
             }
             else
             {
-                int indice = EntradaMando.lIlIl();
+                int indice = EntradaMando.BuscaMandoInicio();
                 try
                 {
                     switch (estado)
@@ -86,31 +86,31 @@ namespace JuegoElectrico
                             if (jugador != null && !jugador.IsGuest)
                             {
                                 resultadoSelector = StorageDevice.BeginShowSelector(indiceJugador, null, null);
-                                juego.ll1I1 = true;
+                                juego.DeviceSignedIn = true;
                             }
                             else
                             {
                                 resultadoSelector = StorageDevice.BeginShowSelector(null, null);
-                                juego.ll1I1 = false;
+                                juego.DeviceSignedIn = false;
                             }
                             estado++;
                             break;
                         case 2: // obtener resultado de verificación del dispositivo y actuar
                             if (resultadoSelector.IsCompleted)
                             {
-                                juego.ll1Il = StorageDevice.EndShowSelector(resultadoSelector);
-                                if (juego.ll1Il != null && juego.ll1Il.IsConnected)
+                                juego.DispositivoConfig = StorageDevice.EndShowSelector(resultadoSelector);
+                                if (juego.DispositivoConfig != null && juego.DispositivoConfig.IsConnected)
                                 {
-                                    juego.ll1l1 = EstadosPrincipales.l1IlI;
-                                    EntradaMando.lIlll(Jugador.IlIl1, indiceJugador);
+                                    juego.Estado = EstadosPrincipales.SalirMenu;
+                                    EntradaMando.DefinirJugador(Jugador.Uno, indiceJugador);
                                 }
                                 else
                                 {
-                                    EntradaMando.lIlll(Jugador.IlIl1, indiceJugador);
+                                    EntradaMando.DefinirJugador(Jugador.Uno, indiceJugador);
                                     mensaje = new VentanaMensaje(contenido,
-                                        Traductor.lIlll(Cadena.II11I),
-                                        Traductor.lIlll(Cadena.l111I),
-                                        Traductor.lIlll(Cadena.lII1I));
+                                        Traductor.ObtenerTexto(Cadena.SinDispositivoAlmacenamiento),
+                                        Traductor.ObtenerTexto(Cadena.Aceptar),
+                                        Traductor.ObtenerTexto(Cadena.Volver));
                                 }
                             }
                             break;
@@ -148,9 +148,9 @@ namespace JuegoElectrico
             GraphicsDevice.Clear(Color.Black);
             spriteBatch.Begin();
             spriteBatch.Draw(fondo, new Vector2(0, 0), Color.White);
-            spriteBatch.DrawString(fuente, Traductor.lIlll(Cadena.lIl1l), new Vector2(639, 361), Color.Black, 0, fuente.MeasureString(Traductor.lIlll(Cadena.lIl1l)) / 2, escalaTexto, SpriteEffects.None, 1);
-            spriteBatch.DrawString(fuente, Traductor.lIlll(Cadena.lIl1l), new Vector2(640, 360), new Color(256, 0, 0, 256), 0, fuente.MeasureString(Traductor.lIlll(Cadena.lIl1l)) / 2, escalaTexto, SpriteEffects.None, 1);
-            if (mensaje != null) mensaje.lIIll(spriteBatch);
+            spriteBatch.DrawString(fuente, Traductor.ObtenerTexto(Cadena.PulsaStart), new Vector2(639, 361), Color.Black, 0, fuente.MeasureString(Traductor.ObtenerTexto(Cadena.PulsaStart)) / 2, escalaTexto, SpriteEffects.None, 1);
+            spriteBatch.DrawString(fuente, Traductor.ObtenerTexto(Cadena.PulsaStart), new Vector2(640, 360), new Color(256, 0, 0, 256), 0, fuente.MeasureString(Traductor.ObtenerTexto(Cadena.PulsaStart)) / 2, escalaTexto, SpriteEffects.None, 1);
+            if (mensaje != null) mensaje.Dibujar(spriteBatch);
             spriteBatch.End();
         }
         protected override void UnloadContent()

@@ -14,8 +14,6 @@ namespace JuegoElectrico
     {
         public Vector2 Inicio;
         public Vector2 Fin;
-        public ref Vector2 ll1ll => ref Inicio;
-        public ref Vector2 ll1lI => ref Fin;
 
         public Segmento(Vector2 inicio, Vector2 fin)
         {
@@ -23,7 +21,6 @@ namespace JuegoElectrico
             Fin = fin;
         }
 
-        public static bool ll1II(Segmento primero, Segmento segundo) { return SeIntersectan(primero, segundo); }
         public static bool SeIntersectan(Segmento primero, Segmento segundo)
         {
             bool primeroVertical=false;

@@ -27,18 +27,15 @@ namespace JuegoElectrico
             cronometro = new Cronometro();
             giro = 0;
             duracion = 0;
-            inicio = Contador.ll1ll;
+            inicio = Contador.TiempoJuego;
         }
         public void Iniciar(double segundos)
         {
             cronometro = new Cronometro();
             giro = 0;
             duracion = segundos;
-            inicio = Contador.ll1ll;
+            inicio = Contador.TiempoJuego;
         }
-        public void Empezar() { Iniciar(); }
-        public void Terminar() { Detener(); }
-        public bool EnProceso() { return EstaActivo(); }
         public void Detener()
         {
             cronometro = null;
@@ -52,19 +49,19 @@ namespace JuegoElectrico
             if (cronometro != null)
             {
                 String texto;
-                if (duracion == 0 || cronometro.ll1II().TotalSeconds < duracion)
+                if (duracion == 0 || cronometro.Transcurrido().TotalSeconds < duracion)
                 {
-                    texto = Traductor.lIlll(Cadena.Ill11) + "...";
+                    texto = Traductor.ObtenerTexto(Cadena.Cargando) + "...";
                     spriteBatch.DrawString(fuente, texto,
                         new Vector2(989-fuente.MeasureString(texto).X, 599), Color.Black);
                     spriteBatch.DrawString(fuente, texto,
                         new Vector2(990-fuente.MeasureString(texto).X, 600), Color.White);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.ll1ll(Recorte.IlllI)),
-                        Color.White, 0, new Vector2(UiRect.ll1ll(Recorte.IlllI).Height / 2, UiRect.ll1ll(Recorte.IlllI).Width / 2), 1, SpriteEffects.None, 0);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.ll1ll(Recorte.Illl1)),
-                        Color.White, giro, new Vector2(UiRect.ll1ll(Recorte.Illl1).Height / 2, UiRect.ll1ll(Recorte.Illl1).Width / 2), 1, SpriteEffects.None, 0);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.ll1ll(Recorte.IllIl)),
-                        Color.White, giro * 1.3f, new Vector2(UiRect.ll1ll(Recorte.IllIl).Height / 2, UiRect.ll1ll(Recorte.IllIl).Width / 2), 1, SpriteEffects.None, 0);
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.RectSimple(Recorte.Cuadro1)),
+                        Color.White, 0, new Vector2(UiRect.RectSimple(Recorte.Cuadro1).Height / 2, UiRect.RectSimple(Recorte.Cuadro1).Width / 2), 1, SpriteEffects.None, 0);
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.RectSimple(Recorte.Cuadro2)),
+                        Color.White, giro, new Vector2(UiRect.RectSimple(Recorte.Cuadro2).Height / 2, UiRect.RectSimple(Recorte.Cuadro2).Width / 2), 1, SpriteEffects.None, 0);
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.RectSimple(Recorte.Cuadro3)),
+                        Color.White, giro * 1.3f, new Vector2(UiRect.RectSimple(Recorte.Cuadro3).Height / 2, UiRect.RectSimple(Recorte.Cuadro3).Width / 2), 1, SpriteEffects.None, 0);
                     giro += 0.052333336f;
                 }
                 else if (duracion > 0)
@@ -76,21 +73,21 @@ namespace JuegoElectrico
             if (cronometro != null)
             {
                 String texto;
-                if (duracion == 0 || cronometro.ll1II().TotalSeconds < duracion)
+                if (duracion == 0 || cronometro.Transcurrido().TotalSeconds < duracion)
                 {
-                    texto = Traductor.lIlll(Cadena.lIlI1) + "...";
+                    texto = Traductor.ObtenerTexto(Cadena.Guardando) + "...";
                     spriteBatch.DrawString(fuente, texto,
                         new Vector2(989-fuente.MeasureString(texto).X, 599), Color.Black);
                     spriteBatch.DrawString(fuente, texto,
                         new Vector2(990-fuente.MeasureString(texto).X, 600), Color.White);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.ll1ll(Recorte.IlllI)),
-                        Color.White, 0, new Vector2(UiRect.ll1ll(Recorte.IlllI).Height / 2, UiRect.ll1ll(Recorte.IlllI).Width / 2), 1, SpriteEffects.None, 0);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.ll1ll(Recorte.Illl1)),
-                        Color.White, giro, new Vector2(UiRect.ll1ll(Recorte.Illl1).Height / 2, UiRect.ll1ll(Recorte.Illl1).Width / 2), 1, SpriteEffects.None, 0);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.ll1ll(Recorte.IllIl)),
-                        Color.White, giro * 1.3f, new Vector2(UiRect.ll1ll(Recorte.IllIl).Height / 2, UiRect.ll1ll(Recorte.IllIl).Width / 2), 1, SpriteEffects.None, 0);
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.RectSimple(Recorte.Cuadro1)),
+                        Color.White, 0, new Vector2(UiRect.RectSimple(Recorte.Cuadro1).Height / 2, UiRect.RectSimple(Recorte.Cuadro1).Width / 2), 1, SpriteEffects.None, 0);
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.RectSimple(Recorte.Cuadro2)),
+                        Color.White, giro, new Vector2(UiRect.RectSimple(Recorte.Cuadro2).Height / 2, UiRect.RectSimple(Recorte.Cuadro2).Width / 2), 1, SpriteEffects.None, 0);
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.RectSimple(Recorte.Cuadro3)),
+                        Color.White, giro * 1.3f, new Vector2(UiRect.RectSimple(Recorte.Cuadro3).Height / 2, UiRect.RectSimple(Recorte.Cuadro3).Width / 2), 1, SpriteEffects.None, 0);
                     giro += 0.052333336f;
-                    inicio = Contador.ll1ll;
+                    inicio = Contador.TiempoJuego;
                 }
                 else if (duracion > 0)
                     cronometro = null;

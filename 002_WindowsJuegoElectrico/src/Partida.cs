@@ -14,7 +14,6 @@ namespace JuegoElectrico
         public Principal juegoActual;
         private SpriteBatch coleccionSprite;
         public ContentManager contenedor;
-        public ContentManager Principal { get { return contenedor; } }
         public int Resultado;
         bool pantallaDividida = false;
         int numeroVueltas = 0;
@@ -77,34 +76,34 @@ namespace JuegoElectrico
             juegoActual = (Principal)jueg;
             this.contenedor = new ContentManager(juegoActual.Services, "Content");
 
-            this.pantallaDividida = juegoActual.Args.l1lI1;
-            this.numeroVueltas = juegoActual.Args.l1l1l;
+            this.pantallaDividida = juegoActual.Args.pantallaDividida;
+            this.numeroVueltas = juegoActual.Args.numeroVueltas;
         }
         public override void Initialize()
         {
-            circuito = juegoActual.CargadorHilos.ll1II;
-            elementos = juegoActual.CargadorHilos.ll1I1;
+            circuito = juegoActual.CargadorHilos.Piezas;
+            elementos = juegoActual.CargadorHilos.Elementos;
             camara = new Camara(new Vector3(0, 16, 10), juegoActual.Graphic.GraphicsDevice.Viewport.AspectRatio);
 
             camaraJug1 = new Camara(new Vector3(0, 8, 5), juegoActual.Graphic.GraphicsDevice.Viewport.Width / (juegoActual.Graphic.GraphicsDevice.Viewport.Height / 2), 25);
             camaraJug2 = new Camara(new Vector3(0, 8, 5), juegoActual.Graphic.GraphicsDevice.Viewport.Width / (juegoActual.Graphic.GraphicsDevice.Viewport.Height / 2), 25);
 
-            int indice_coche = 0;
-            while ((indice_coche < circuito.Count) && !(circuito[indice_coche].ll1ll == TipoPista.l11l1))
+            int indicePistaMeta = 0;
+            while ((indicePistaMeta < circuito.Count) && !(circuito[indicePistaMeta].Tipo == TipoPista.Meta))
             {
-                indice_coche++;
+                indicePistaMeta++;
             }
-            coche1 = new Car(circuito[indice_coche], 7.0f, 1, false, (CarType)juegoActual.Args.l1IIl);
-            coche2 = new Car(circuito[indice_coche], 7.0f, 2, false, (CarType)juegoActual.Args.l1III);
-            indice_meta = indice_coche;
-            coche1.l1l11();
-            coche2.l1l11();
+            coche1 = new Car(circuito[indicePistaMeta], 7.0f, 1, false, (CarType)juegoActual.Args.cocheJugador1);
+            coche2 = new Car(circuito[indicePistaMeta], 7.0f, 2, false, (CarType)juegoActual.Args.cocheJugador2);
+            indice_meta = indicePistaMeta;
+            coche1.Reset();
+            coche2.Reset();
 
             numeroVueltasJ1 = 0;
             numeroVueltasJ2 = 0;
             primera_posicion = 0;
             
-            ia_coche = new Score(juegoActual.Args.l1IlI);
+            ia_coche = new Score(juegoActual.Args.dificultad);
 
 
             luces1 = new List<OpcionEfecto>();
@@ -120,9 +119,9 @@ namespace JuegoElectrico
 
             cuentaAtras = new Cronometro();
 
-            camara.l1I1l(coche1.l1III());
-            camaraJug1.l1I1l(coche1.l1III());
-            camaraJug2.l1I1l(coche2.l1III());
+            camara.Enfocar(coche1.GetTrackPosition());
+            camaraJug1.Enfocar(coche1.GetTrackPosition());
+            camaraJug2.Enfocar(coche2.GetTrackPosition());
 
             base.Initialize();
 
@@ -139,11 +138,11 @@ namespace JuegoElectrico
             model_figura06 = contenedor.Load<Model>("Model/Pista06");
             model_figura07 = contenedor.Load<Model>("Model/Pista07");
             model_figura08 = contenedor.Load<Model>("Model/Pista08");
-            model_coche01 = contenedor.Load<Model>(CocheModelo.NombreModelo((CarType)juegoActual.Args.l1IIl));
-            model_coche02 = contenedor.Load<Model>(CocheModelo.NombreModelo((CarType)juegoActual.Args.l1III));
+            model_coche01 = contenedor.Load<Model>(CocheModelo.NombreModelo((CarType)juegoActual.Args.cocheJugador1));
+            model_coche02 = contenedor.Load<Model>(CocheModelo.NombreModelo((CarType)juegoActual.Args.cocheJugador2));
             model_SalaSuelo = contenedor.Load<Model>("Model/Sala-Suelo");
             model_SalaPared = contenedor.Load<Model>("Model/Sala-Pared");
-            textura_coche01 = contenedor.Load<Texture2D>(CocheModelo.NombreTextura((CarType)juegoActual.Args.l1IIl));
+            textura_coche01 = contenedor.Load<Texture2D>(CocheModelo.NombreTextura((CarType)juegoActual.Args.cocheJugador1));
             textura_suelo = contenedor.Load<Texture2D>("Model/Tex_Suelo");
 
             
@@ -174,7 +173,7 @@ namespace JuegoElectrico
         }
         public override void Update(GameTime gameTime)
         {
-            if (EntradaMando.RecienPresionado(Jugador.IlIl1, Buttons.Start))
+            if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Start))
             {
                 fla_pausa = !fla_pausa;
                 if (fla_pausa) cuentaAtras.Detener();
@@ -183,14 +182,14 @@ namespace JuegoElectrico
                 else if (estado == EstadoPartida.Carrera) tiempoCarrera.Reanudar();
 
             }
-            if (fla_pausa && (EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.RecienPresionado(Jugador.IlIl1, Buttons.Back)))
+            if (fla_pausa && (EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Back)))
             {
                 Resultado = 0;
                 juegoActual.Estado = EstadosPrincipales.SalirCorrer;
             }
-            if (fla_pausa && EntradaMando.RecienPresionado(Jugador.IlIl1, Buttons.Y))
+            if (fla_pausa && EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Y))
                 juegoActual.Estado = EstadosPrincipales.ReiniciarCorrer;
-            if (guardarResultado != null && guardarResultado.ll1Il(juegoActual) != 0)
+            if (guardarResultado != null && guardarResultado.Guardar(juegoActual) != 0)
                 guardarResultado = null;
 
             if(!fla_pausa)
@@ -214,65 +213,65 @@ namespace JuegoElectrico
                 else if (estado == EstadoPartida.Carrera || estado == EstadoPartida.Final)
                 {
 
-                    if (EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.RecienPresionado(Jugador.IlIl1, Buttons.Back))
+                    if (EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Back))
                     {
                         Resultado = 0;
                         juegoActual.Estado = EstadosPrincipales.SalirCorrer;
                     }
-                    if (estado == EstadoPartida.Final && (EntradaMando.RecienPresionado(Keys.Enter) || EntradaMando.RecienPresionado(Jugador.IlIl1, Buttons.A) || EntradaMando.RecienPresionado(Jugador.IlIl1, Buttons.Y)))
+                    if (estado == EstadoPartida.Final && (EntradaMando.RecienPresionado(Keys.Enter) || EntradaMando.RecienPresionado(Jugador.Uno, Buttons.A) || EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Y)))
                     {
-                        Resultado = EntradaMando.RecienPresionado(Jugador.IlIl1, Buttons.Y) ? 1 : 2;
+                        Resultado = EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Y) ? 1 : 2;
                         juegoActual.Estado = EstadosPrincipales.SalirCorrer;
                     }
-                    if(EntradaMando.Pulsado(Keys.T) || EntradaMando.Pulsado(Jugador.IlIl1, Buttons.DPadUp))
+                    if(EntradaMando.Pulsado(Keys.T) || EntradaMando.Pulsado(Jugador.Uno, Buttons.DPadUp))
                     {
-                        camara.lI1l1(gameTime);
-                        camaraJug1.lI1l1(gameTime);
+                        camara.Subir(gameTime);
+                        camaraJug1.Subir(gameTime);
                     }
-                    if (EntradaMando.Pulsado(Keys.G) || EntradaMando.Pulsado(Jugador.IlIl1, Buttons.DPadDown))
+                    if (EntradaMando.Pulsado(Keys.G) || EntradaMando.Pulsado(Jugador.Uno, Buttons.DPadDown))
                     {
-                        camara.lI1II(gameTime);
-                        camaraJug1.lI1II(gameTime);
+                        camara.Bajar(gameTime);
+                        camaraJug1.Bajar(gameTime);
                     }
-                    if (EntradaMando.Pulsado(Keys.T) || EntradaMando.Pulsado(Jugador.IlIIl, Buttons.DPadUp))
+                    if (EntradaMando.Pulsado(Keys.T) || EntradaMando.Pulsado(Jugador.Dos, Buttons.DPadUp))
                     {
-                        camaraJug2.lI1l1(gameTime);
+                        camaraJug2.Subir(gameTime);
                     }
-                    if (EntradaMando.Pulsado(Keys.G) || EntradaMando.Pulsado(Jugador.IlIIl, Buttons.DPadDown))
+                    if (EntradaMando.Pulsado(Keys.G) || EntradaMando.Pulsado(Jugador.Dos, Buttons.DPadDown))
                     {
-                        camaraJug2.lI1II(gameTime);
+                        camaraJug2.Bajar(gameTime);
                     }
 
                     if (EntradaMando.Pulsado(Keys.Y))
-                        camara.lI11l(gameTime);
-                    if (EntradaMando.Pulsado(Keys.H) && coche2.lIlII>2)
-                        camara.lI111(gameTime);
+                        camara.InclinarArriba(gameTime);
+                    if (EntradaMando.Pulsado(Keys.H) && coche2.StateTime>2)
+                        camara.InclinarAbajo(gameTime);
 
-                    camara.l1llI(EntradaMando.StickIzquierdo(Jugador.IlIl1), gameTime);
-                    camara.l1lII(EntradaMando.StickDerecho(Jugador.IlIl1), gameTime);
+                    camara.Desplazar(EntradaMando.StickIzquierdo(Jugador.Uno), gameTime);
+                    camara.Rotar(EntradaMando.StickDerecho(Jugador.Uno), gameTime);
 
-                    coche1.l1II1(EntradaMando.GatilloIzquierdo(Jugador.IlIl1));
-                    coche2.l1II1(EntradaMando.GatilloIzquierdo(Jugador.IlIIl));
-                    if (FisicaCoche.Actualizar(coche1, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(Jugador.IlIl1)) == true)
+                    coche1.SetBrake(EntradaMando.GatilloIzquierdo(Jugador.Uno));
+                    coche2.SetBrake(EntradaMando.GatilloIzquierdo(Jugador.Dos));
+                    if (FisicaCoche.Actualizar(coche1, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(Jugador.Uno)) == true)
                         this.numeroVueltasJ1++;
-                    if (pantallaDividida ? FisicaCoche.Actualizar(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(Jugador.IlIIl)) : ia_coche.ScoreBajar(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds))
+                    if (pantallaDividida ? FisicaCoche.Actualizar(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(Jugador.Dos)) : ia_coche.Avanzar(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds))
                         this.numeroVueltasJ2++;
-                    if (Poligono.SeSolapan(Colisiones.l1lII(coche1), Colisiones.l1lII(coche2)))
+                    if (Poligono.SeSolapan(Colisiones.PoligonoDe(coche1), Colisiones.PoligonoDe(coche2)))
                         Colisiones.ColisionDeCoches(coche1, coche2, circuito);
-                    Colisiones.lII1l(coche1, coche2);
+                    Colisiones.SepararCoches(coche1, coche2);
                     foreach (DatosCircuito.Elementos elemento in elementos)
                     {
-                        Colisiones.lI1l1(coche1, elemento);
-                        Colisiones.lI1l1(coche2, elemento);
+                        Colisiones.SepararDeElemento(coche1, elemento);
+                        Colisiones.SepararDeElemento(coche2, elemento);
                     }
-                    if(coche1.lIllI>0 && coche1.lIlII>1.5 )
-                        coche1.l1l11();
-                    if (coche2.lIllI > 0 && coche2.lIlII>1.5)
-                       coche2.l1l11();
+                    if(coche1.State>0 && coche1.StateTime>1.5 )
+                        coche1.Reset();
+                    if (coche2.State > 0 && coche2.StateTime>1.5)
+                       coche2.Reset();
 
-                    camara.l1I1l(coche1.l1III());
-                    camaraJug1.l1I1l(coche1.l1III());
-                    camaraJug2.l1I1l(coche2.l1III());
+                    camara.Enfocar(coche1.GetTrackPosition());
+                    camaraJug1.Enfocar(coche1.GetTrackPosition());
+                    camaraJug2.Enfocar(coche2.GetTrackPosition());
                     if (estado != EstadoPartida.Final)
                     {
                         if (numeroVueltasJ1 > numeroVueltasJ2)
@@ -281,21 +280,21 @@ namespace JuegoElectrico
                             primera_posicion = 2;
                         else
                         {
-                            if (circuito.IndexOf(coche1.ll1ll) == circuito.IndexOf(coche2.ll1ll))
+                            if (circuito.IndexOf(coche1.Piece) == circuito.IndexOf(coche2.Piece))
                             {
-                                float dist1 = coche1.ll1ll.lI1l1(coche1.ll1II, coche1.lIlI1) - coche1.ll1l1;
-                                float dist2 = coche2.ll1ll.lI1l1(coche2.ll1II, coche2.lIlI1) - coche2.ll1l1;
-                                if (dist1 > dist2)
+                                float distanciaRestante1 = coche1.Piece.LongitudCarril(coche1.Lane, coche1.Reversed) - coche1.Progress;
+                                float distanciaRestante2 = coche2.Piece.LongitudCarril(coche2.Lane, coche2.Reversed) - coche2.Progress;
+                                if (distanciaRestante1 > distanciaRestante2)
                                     primera_posicion = 2;
-                                else if (dist1 < dist2)
+                                else if (distanciaRestante1 < distanciaRestante2)
                                     primera_posicion = 1;
                                 else
                                     primera_posicion = 0;
                             }
                             else
                             {
-                                int indice1 = circuito.IndexOf(coche1.ll1ll);
-                                int indice2 = circuito.IndexOf(coche2.ll1ll);
+                                int indice1 = circuito.IndexOf(coche1.Piece);
+                                int indice2 = circuito.IndexOf(coche2.Piece);
                                 if (indice1 > indice_meta) indice1 -= indice_meta;
                                 else indice1 = (indice1 + circuito.Count - indice_meta);
                                 if (indice2 > indice_meta) indice2 -= indice_meta;
@@ -314,8 +313,8 @@ namespace JuegoElectrico
                         if (estado != EstadoPartida.Final)
                         {
                             tiempoCarrera.Detener();
-                            if (!juegoActual.Args.l1Il1 && juegoActual.Args.l1Ill >= 0 && primera_posicion == 1)
-                                GuardarReto(juegoActual.ParConfig.circ, juegoActual.Args.l1Ill, juegoActual.Args.l1IlI);
+                            if (!juegoActual.Args.carreraLibre && juegoActual.Args.modo >= 0 && primera_posicion == 1)
+                                GuardarReto(juegoActual.ParConfig.circ, juegoActual.Args.modo, juegoActual.Args.dificultad);
                         }
                         estado = EstadoPartida.Final;
                     }
@@ -334,8 +333,8 @@ namespace JuegoElectrico
             viewJugador2.Height = viewJugador2.Height / 2-1;
             viewJugador2.Y = viewJugador1.Height + 1;
 
-            camaraJug1.ll11l = viewJugador1.AspectRatio;
-            camaraJug2.ll11l = viewJugador2.AspectRatio;
+            camaraJug1.RelacionAspecto = viewJugador1.AspectRatio;
+            camaraJug2.RelacionAspecto = viewJugador2.AspectRatio;
             GraphicsDevice.Clear(Color.Black);
             
             int indice = 0;
@@ -359,17 +358,17 @@ namespace JuegoElectrico
                 if(circuito!=null)
                 foreach(PiezaPista pist in circuito)
                 {
-                    if (pist.ll1ll == TipoPista.l1I11)
+                    if (pist.Tipo == TipoPista.Recta)
                         modeloActual = model_figura01;
-                    else if (pist.ll1ll == TipoPista.l11l1)
+                    else if (pist.Tipo == TipoPista.Meta)
                         modeloActual = model_figura08;
-                    else if (pist.ll1ll == TipoPista.l11ll)
+                    else if (pist.Tipo == TipoPista.Curva)
                     {
-                         if (pist.ll1Il == 90)
+                         if (pist.AnguloCurva == 90)
                             modeloActual = model_figura02;
-                        else if (pist.ll1Il == 45)
+                        else if (pist.AnguloCurva == 45)
                             modeloActual = model_figura04;
-                        else if (pist.ll1Il == -90)
+                        else if (pist.AnguloCurva == -90)
                             modeloActual = model_figura05;
                         else
                             modeloActual = model_figura06;
@@ -378,13 +377,13 @@ namespace JuegoElectrico
                     else
                         modeloActual = model_figura03;
                
-                    DibujarModelo_Basico(modeloActual, pist.lI11l(),camaraActual);
+                    DibujarModelo_Basico(modeloActual, pist.MatrizMundo(),camaraActual);
                     
                 }
 
-                coche01model.AplicarTransformaciones(Matrix.CreateRotationX(-MathHelper.PiOver2) * coche1.l1lII() * coche1.l1lI1(), Matrix.CreateRotationX(coche1.lI1II));
+                coche01model.AplicarTransformaciones(Matrix.CreateRotationX(-MathHelper.PiOver2) * coche1.GetRotationMatrix() * coche1.GetTranslationMatrix(), Matrix.CreateRotationX(coche1.WheelRotation));
                 DibujarModelo_Basico2(model_coche01, camaraActual);
-                DibujarModelo_Basico(model_coche02,  Matrix.CreateRotationX(-MathHelper.PiOver2) * coche2.l1lII() * coche2.l1lI1(), camaraActual);
+                DibujarModelo_Basico(model_coche02,  Matrix.CreateRotationX(-MathHelper.PiOver2) * coche2.GetRotationMatrix() * coche2.GetTranslationMatrix(), camaraActual);
 
 
                 DibujarModelo_Propio3(model_SalaSuelo2, camaraActual, luces1);
@@ -401,47 +400,47 @@ namespace JuegoElectrico
             GraphicsDevice.Viewport = viewDefecto;
             coleccionSprite.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.LinearClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
 
-            int primero = 2;
-            int segundo = 2;
+            int puestoJugador1 = 2;
+            int puestoJugador2 = 2;
 
-            if (primera_posicion <= 1) primero = 1;
-            if (primera_posicion != 1) segundo = 1;
-            coleccionSprite.DrawString(fuente, primero + "º", new Vector2(66f, 86f), Color.Black);
-            coleccionSprite.DrawString(fuente, primero + "º", new Vector2(65f, 85f), Color.Yellow);
+            if (primera_posicion <= 1) puestoJugador1 = 1;
+            if (primera_posicion != 1) puestoJugador2 = 1;
+            coleccionSprite.DrawString(fuente, puestoJugador1 + "º", new Vector2(66f, 86f), Color.Black);
+            coleccionSprite.DrawString(fuente, puestoJugador1 + "º", new Vector2(65f, 85f), Color.Yellow);
             coleccionSprite.DrawString(fuente, "Jugador 1", new Vector2(101f, 71f), Color.Black);
             coleccionSprite.DrawString(fuente, "Jugador 1", new Vector2(100f, 70f), Color.Yellow);
 
             coleccionSprite.DrawString(fuente, "Vuelta: " + Math.Min(numeroVueltasJ1, numeroVueltas) + "/" + numeroVueltas, new Vector2(101f, 101f), Color.Black);
             coleccionSprite.DrawString(fuente, "Vuelta: " + Math.Min(numeroVueltasJ1, numeroVueltas) + "/" + numeroVueltas, new Vector2(100f, 100f), Color.Yellow);
 
-            Vector2 posicion2_1;
-            Vector2 posicion2_2;
-            Vector2 posicion2_3;
+            Vector2 posicionPuesto2;
+            Vector2 posicionNombre2;
+            Vector2 posicionVueltas2;
             if (!pantallaDividida)
             {
-                posicion2_1 = new Vector2(965f, 85f);
-		        posicion2_2 = new Vector2(1000f, 70f);
-                posicion2_3 = new Vector2(1000f, 100f);
+                posicionPuesto2 = new Vector2(965f, 85f);
+		        posicionNombre2 = new Vector2(1000f, 70f);
+                posicionVueltas2 = new Vector2(1000f, 100f);
             }
             else
             {
-                posicion2_1 = new Vector2(65f, 386f);
-		        posicion2_2 = new Vector2(100f, 370f);
-                posicion2_3 = new Vector2(100f, 400f);
+                posicionPuesto2 = new Vector2(65f, 386f);
+		        posicionNombre2 = new Vector2(100f, 370f);
+                posicionVueltas2 = new Vector2(100f, 400f);
             }
-            coleccionSprite.DrawString(fuente, segundo + "º", posicion2_1 + Vector2.One, Color.Black);
-            coleccionSprite.DrawString(fuente, segundo + "º", posicion2_1, Color.Yellow);
-            coleccionSprite.DrawString(fuente, "Jugador 2", posicion2_2 + Vector2.One, Color.Black);
-            coleccionSprite.DrawString(fuente, "Jugador 2", posicion2_2, Color.Yellow);
+            coleccionSprite.DrawString(fuente, puestoJugador2 + "º", posicionPuesto2 + Vector2.One, Color.Black);
+            coleccionSprite.DrawString(fuente, puestoJugador2 + "º", posicionPuesto2, Color.Yellow);
+            coleccionSprite.DrawString(fuente, "Jugador 2", posicionNombre2 + Vector2.One, Color.Black);
+            coleccionSprite.DrawString(fuente, "Jugador 2", posicionNombre2, Color.Yellow);
             
-            coleccionSprite.DrawString(fuente, "Vuelta: " + Math.Min(numeroVueltasJ2, numeroVueltas) + "/" + numeroVueltas, posicion2_3 + Vector2.One, Color.Black);
-            coleccionSprite.DrawString(fuente, "Vuelta: " + Math.Min(numeroVueltasJ2, numeroVueltas) + "/" + numeroVueltas, posicion2_3, Color.Yellow);
+            coleccionSprite.DrawString(fuente, "Vuelta: " + Math.Min(numeroVueltasJ2, numeroVueltas) + "/" + numeroVueltas, posicionVueltas2 + Vector2.One, Color.Black);
+            coleccionSprite.DrawString(fuente, "Vuelta: " + Math.Min(numeroVueltasJ2, numeroVueltas) + "/" + numeroVueltas, posicionVueltas2, Color.Yellow);
 
 
             if (fla_pausa)
             {
                 coleccionSprite.DrawString(fuente, "PAUSA", new Vector2(600, 300), Color.Red);
-                string ayudaPausa = "Start: " + Traductor.lIlll(Cadena.l1111) + "   Y: " + Traductor.lIlll(Cadena.Illll) + "   Back: " + Traductor.lIlll(Cadena.IlllI);
+                string ayudaPausa = "Start: " + Traductor.ObtenerTexto(Cadena.Continuar) + "   Y: " + Traductor.ObtenerTexto(Cadena.ReiniciarCarrera) + "   Back: " + Traductor.ObtenerTexto(Cadena.AbandonarCarrera);
                 coleccionSprite.DrawString(fuente, ayudaPausa, new Vector2(640 - fuente.MeasureString(ayudaPausa).X / 2, 340), Color.Yellow);
             }
             if (tiempoCarrera != null)
@@ -466,7 +465,7 @@ namespace JuegoElectrico
             {
                 if (!pantallaDividida)
                 {
-                    if (primero == 1)
+                    if (puestoJugador1 == 1)
                         coleccionSprite.DrawString(fuente, "Victoria", new Vector2(600, 200), Color.Red);
                     else
                         coleccionSprite.DrawString(fuente, "Derrota", new Vector2(600, 200), Color.Red);
@@ -474,27 +473,27 @@ namespace JuegoElectrico
                 else
                 {
 
-                    if (primero == 1)
+                    if (puestoJugador1 == 1)
                         coleccionSprite.DrawString(fuente, "Victoria", new Vector2(600, 150), Color.Red);
                     else
                         coleccionSprite.DrawString(fuente, "Derrota", new Vector2(600, 150), Color.Red);
 
-                    if (primero == 2)
+                    if (puestoJugador1 == 2)
                         coleccionSprite.DrawString(fuente, "Victoria", new Vector2(600, 400), Color.Red);
                     else
                         coleccionSprite.DrawString(fuente, "Derrota", new Vector2(600, 400), Color.Red);
                 }
-                coleccionSprite.DrawString(fuente, "A: " + Traductor.lIlll(Cadena.Ill1l) + "   Y: " + Traductor.lIlll(Cadena.IllI1), new Vector2(420, 650), Color.Yellow);
+                coleccionSprite.DrawString(fuente, "A: " + Traductor.ObtenerTexto(Cadena.VolverAlMenu) + "   Y: " + Traductor.ObtenerTexto(Cadena.RepetirCarrera), new Vector2(420, 650), Color.Yellow);
             }
             coleccionSprite.End();
             
         }
         // El reto ganado da la medalla de la dificultad elegida y lo que ésta desbloquea (X 1: circuito Y)
-        void GuardarReto(int[] resultados, int circuito, int medalla)
+        void GuardarReto(int[] resultados, int indiceCircuito, int medalla)
         {
-            foreach (Point desbloqueo in UnlockTable.GetNewUnlocks(circuito, medalla, resultados[circuito]))
+            foreach (Point desbloqueo in UnlockTable.GetNewUnlocks(indiceCircuito, medalla, resultados[indiceCircuito]))
                 if (desbloqueo.X == 1 && resultados[desbloqueo.Y - 1] < 0) resultados[desbloqueo.Y - 1] = 0;
-            resultados[circuito] = Math.Max(resultados[circuito], medalla);
+            resultados[indiceCircuito] = Math.Max(resultados[indiceCircuito], medalla);
             guardarResultado = new GuardadoConfiguracion();
         }
         public void DibujarModelo_Basico(Model modelo, Matrix posicion)
@@ -506,8 +505,8 @@ namespace JuegoElectrico
                 foreach(BasicEffect efecto in mesh.Effects)
                 {
                     efecto.World = posicion;
-                    efecto.View = camara.l1III();
-                    efecto.Projection = camara.l1II1();
+                    efecto.View = camara.CalcularVista();
+                    efecto.Projection = camara.CalcularProyeccion();
 
                     efecto.LightingEnabled = true;
                     efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -530,8 +529,8 @@ namespace JuegoElectrico
                 foreach (BasicEffect efecto in mesh.Effects)
                 {
                     efecto.World = posicion;
-                    efecto.View = camara.l1III();
-                    efecto.Projection = camara.l1II1();
+                    efecto.View = camara.CalcularVista();
+                    efecto.Projection = camara.CalcularProyeccion();
 
                     efecto.LightingEnabled = true;
                     efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -553,8 +552,8 @@ namespace JuegoElectrico
                 foreach (BasicEffect efecto in mesh.Effects)
                 {
                     efecto.World = posicion;
-                    efecto.View = camara.l1III();
-                    efecto.Projection = camara.l1II1();
+                    efecto.View = camara.CalcularVista();
+                    efecto.Projection = camara.CalcularProyeccion();
 
                     efecto.LightingEnabled = true;
                     efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -588,8 +587,8 @@ namespace JuegoElectrico
                 foreach (BasicEffect efecto in mesh.Effects)
                 {
                     efecto.World = modelo.Bones[mesh.Name].Transform;
-                    efecto.View = camara.l1III();
-                    efecto.Projection = camara.l1II1();
+                    efecto.View = camara.CalcularVista();
+                    efecto.Projection = camara.CalcularProyeccion();
 
                     efecto.LightingEnabled = true;
                     efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -621,8 +620,8 @@ namespace JuegoElectrico
             foreach (BasicEffect efecto in modelo.Effects)
             {
                 efecto.World = posicion;
-                efecto.View = camara.l1III();
-                efecto.Projection = camara.l1II1();
+                efecto.View = camara.CalcularVista();
+                efecto.Projection = camara.CalcularProyeccion();
 
                 efecto.LightingEnabled = true;
                 efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -656,9 +655,9 @@ namespace JuegoElectrico
             EffectParameter param_Position = efectoActual.Parameters["cameraPosition"];
 
             param_Mundo.SetValue(posicion);
-            param_Vista.SetValue(camara.l1III());
-            param_Proyec.SetValue(camara.l1II1());
-            param_Position.SetValue(camara.ll1ll);
+            param_Vista.SetValue(camara.CalcularVista());
+            param_Proyec.SetValue(camara.CalcularProyeccion());
+            param_Position.SetValue(camara.Posicion);
 
             ModelMesh mesh = modelo.Meshes[0];
 
@@ -677,8 +676,8 @@ namespace JuegoElectrico
         public void DibujarModelo_Avanzado2(Model modelo, Matrix posicion)
         {
             parametroWorld.SetValue(posicion);
-            parametroVista.SetValue(camara.l1III());
-            parametroProje.SetValue(camara.l1II1());
+            parametroVista.SetValue(camara.CalcularVista());
+            parametroProje.SetValue(camara.CalcularProyeccion());
 
             Color c = new Color(1,1,1,1);
             parametroLuzColor.SetValue(c.ToVector4());
@@ -715,8 +714,8 @@ namespace JuegoElectrico
             EffectParameter param_Textura = efecto2.Parameters["modelTextura"];
             EffectParameter param_LuzDir = efecto2.Parameters["LuzDireccion"];
             param_Mundo.SetValue(posicion);
-            param_Vistas.SetValue(camara.l1III());
-            param_Proyec.SetValue(camara.l1II1());
+            param_Vistas.SetValue(camara.CalcularVista());
+            param_Proyec.SetValue(camara.CalcularProyeccion());
             param_Textura.SetValue(textura);
             Vector3 luz = new Vector3(0, -1, 1);
             luz.Normalize();
@@ -746,8 +745,8 @@ namespace JuegoElectrico
             EffectParameter param_World = efecto3.Parameters["World"];
             EffectParameter param_Vistas = efecto3.Parameters["View"];
             EffectParameter param_Proyec = efecto3.Parameters["Projection"];
-            EffectParameter param_Camara = efecto3.Parameters["Camara_Direccion"];
-            EffectParameter param_Camara2 = efecto3.Parameters["Camara_Posicion"];
+            EffectParameter param_CamaraDireccion = efecto3.Parameters["Camara_Direccion"];
+            EffectParameter param_CamaraPosicion = efecto3.Parameters["Camara_Posicion"];
 
             EffectParameter param_Textura = efecto3.Parameters["ModelTextura"];
 
@@ -805,10 +804,10 @@ namespace JuegoElectrico
             param_LuzDegradado.SetValue(luDeg);
 
             param_World.SetValue(mod3D.transform);
-            param_Vistas.SetValue(camara.l1III());
-            param_Proyec.SetValue(camara.l1II1());
-            param_Camara.SetValue(camara.ll1lI-camara.ll1ll);
-            param_Camara2.SetValue(camara.ll1ll);
+            param_Vistas.SetValue(camara.CalcularVista());
+            param_Proyec.SetValue(camara.CalcularProyeccion());
+            param_CamaraDireccion.SetValue(camara.Objetivo-camara.Posicion);
+            param_CamaraPosicion.SetValue(camara.Posicion);
 
             param_Textura.SetValue(mod3D.Texture);
 
@@ -840,6 +839,5 @@ namespace JuegoElectrico
         {
             UnloadContent();
         }
-        public void Finalizar() { Terminar(); }
     }
 }

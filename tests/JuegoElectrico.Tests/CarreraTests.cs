@@ -25,8 +25,8 @@ public partial class PrincipalTests
     // La pantalla de los controles tras la carga, y A en ella
     Partida EnCarrera()
     {
-        HastaQue(juego, () => juego.Estado == EstadosPrincipales.CargandoCorrer && !juego.Cargando.EnProceso(), 6000);
-        Poner(juego, "TodosArchivos", false);
+        HastaQue(juego, () => juego.Estado == EstadosPrincipales.CargandoCorrer && !juego.Cargando.EstaActivo(), 6000);
+        Poner(juego, "MostrandoControles", false);
         HastaQue(juego, () => juego.Estado == EstadosPrincipales.Corriendo);
         return juego.Components.OfType<Partida>().Single();
     }
@@ -37,8 +37,8 @@ public partial class PrincipalTests
         ElegirDispositivo();
         HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
         // Lo que deja el menú para un reto de una vuelta, un jugador y dificultad 1 en el tercer circuito
-        juego.Args.l1lI1 = false; juego.Args.l1Il1 = false; juego.Args.l1Ill = 2; juego.Args.l1l1l = 1;
-        juego.Args.l1IIl = 0; juego.Args.l1III = 1; juego.Args.l1IlI = 1; juego.Args.l1l1I = "Circuitos/cir03";
+        juego.Args.pantallaDividida = false; juego.Args.carreraLibre = false; juego.Args.modo = 2; juego.Args.numeroVueltas = 1;
+        juego.Args.cocheJugador1 = 0; juego.Args.cocheJugador2 = 1; juego.Args.dificultad = 1; juego.Args.circuito = "Circuitos/cir03";
         SalirDeOpciones(0);
         Partida carrera = EnCarrera();
         HastaQue(juego, () => Campo<EstadoPartida>(carrera, "estado") == EstadoPartida.Carrera, 600);
@@ -46,19 +46,19 @@ public partial class PrincipalTests
         // En pausa la CPU no avanza ni corre el tiempo de carrera; al seguir, sí
         Car cpu = Campo<Car>(carrera, "coche2");
         Pulsar(juego, carrera, 0, Vector2.Zero, Buttons.Start);
-        float recorrido = cpu.ll1l1;
+        float recorrido = cpu.Progress;
         TimeSpan tiempo = Campo<Cronometro>(carrera, "tiempoCarrera").Transcurrido();
         int cuadros = 0;
         HastaQue(juego, () => ++cuadros > 30);
-        Assert.Equal((recorrido, tiempo), (cpu.ll1l1, Campo<Cronometro>(carrera, "tiempoCarrera").Transcurrido()));
+        Assert.Equal((recorrido, tiempo), (cpu.Progress, Campo<Cronometro>(carrera, "tiempoCarrera").Transcurrido()));
         Pulsar(juego, carrera, 0, Vector2.Zero, Buttons.Start);
-        HastaQue(juego, () => cpu.ll1l1 != recorrido, 30);
+        HastaQue(juego, () => cpu.Progress != recorrido, 30);
 
         // El coche que se sale vuelve a la pista pasado segundo y medio
         Car jugador = Campo<Car>(carrera, "coche1");
         double fuera = 0;
-        jugador.lIllI = 2;
-        HastaQue(juego, () => { fuera = Math.Max(fuera, jugador.lIlII); return jugador.lIllI == 0; }, 600);
+        jugador.State = 2;
+        HastaQue(juego, () => { fuera = Math.Max(fuera, jugador.StateTime); return jugador.State == 0; }, 600);
         Assert.True(fuera > 1);
 
         // Con las mismas vueltas, el coche en la meta va delante del que está en la pieza anterior
@@ -66,9 +66,9 @@ public partial class PrincipalTests
         int meta = Campo<int>(carrera, "indice_meta");
         foreach ((Car coche, int pieza) in new[] { (jugador, meta), (cpu, (meta + circuito.Count - 1) % circuito.Count) })
         {
-            coche.ll1ll = circuito[pieza];
-            coche.ll1l1 = 1;
-            coche.l1l11();
+            coche.Piece = circuito[pieza];
+            coche.Progress = 1;
+            coche.Reset();
         }
         Poner(carrera, "numeroVueltasJ1", 1);
         Poner(carrera, "numeroVueltasJ2", 1);
@@ -89,7 +89,7 @@ public partial class PrincipalTests
         HastaQue(juego, () => Campo<EstadoPartida>(carrera, "estado") == EstadoPartida.Final, 5);
         Assert.Equal(1, Campo<int>(carrera, "primera_posicion"));
         Assert.Equal(new[] { 1, 0 }, juego.ParConfig.circ.Skip(2).Take(2));
-        string config = Path.Combine(raiz, juego.FileName, "config.sav");
+        string config = Path.Combine(raiz, juego.NombreContenedorConfig, "config.sav");
         HastaQue(juego, () => File.Exists(config) && new FileInfo(config).Length > 0);
         using (Stream datos = File.OpenRead(config))
             Assert.Equal(new[] { 1, 0 }, ((DatosCircuito.ParConfig)new XmlSerializer(typeof(DatosCircuito.ParConfig)).Deserialize(datos)).circ.Skip(2).Take(2));
@@ -99,6 +99,6 @@ public partial class PrincipalTests
         Assert.Equal(2, carrera.Resultado);
         HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
         Configurar menu = juego.Components.OfType<Configurar>().Single();
-        Assert.Equal(("CircuitSelect", 3), (Campo<object>(menu, "screen").ToString(), menu.ll1Il));
+        Assert.Equal(("CircuitSelect", 3), (Campo<object>(menu, "screen").ToString(), menu.Selection));
     }
 }

@@ -26,7 +26,7 @@ public class EditorTests : IDisposable
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.EnMenu);
         PrincipalTests.ElegirDispositivo(juego);
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
-        juego.Args.Modo = -1;
+        juego.Args.modo = -1;
         SalirDeOpciones(4);
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Editando);
         editor = juego.Components.OfType<EditorCircuito>().Single();
@@ -55,7 +55,7 @@ public class EditorTests : IDisposable
     // Menú de pausa: "Guardar circuito"; con un nombre, lo escribe en el teclado de la Guía cuando se abre
     void Guardar(string nombre = null)
     {
-        if (Campo<bool>("l11Il")) Pulsar(Buttons.Start);
+        if (Campo<bool>("enPausa")) Pulsar(Buttons.Start);
         Pulsar(Buttons.Start);
         Pulsar(Buttons.DPadDown);
         Pulsar(Buttons.A);
@@ -70,10 +70,10 @@ public class EditorTests : IDisposable
     // El texto de la ventana de mensaje que muestra el editor (o null si no hay ninguna)
     string Mensaje()
     {
-        object ventana = Campo<object>("I1IlI");
+        object ventana = Campo<object>("ventanaMensaje");
         return ventana == null ? null : string.Concat(PrincipalTests.Campo<string[]>(ventana, "lineas")).Replace(" ", "");
     }
-    static string Texto(int id) { return Traductor.lIlll((Cadena)id).Replace(" ", ""); }
+    static string Texto(int id) { return Traductor.ObtenerTexto((Cadena)id).Replace(" ", ""); }
 
     // Un óvalo cerrado de ocho piezas: la primera y la segunda como las dejen las pulsaciones de X dadas
     void Ovalo(int xPrimera, int xSegunda)
@@ -102,15 +102,15 @@ public class EditorTests : IDisposable
         Guardar("Ovalo1");
 
         StorageDevice dispositivo = StorageDevice.EndShowSelector(StorageDevice.BeginShowSelector(null, null));
-        StorageContainer circuitos = dispositivo.EndOpenContainer(dispositivo.BeginOpenContainer(juego.ContainerName1, null, null));
+        StorageContainer circuitos = dispositivo.EndOpenContainer(dispositivo.BeginOpenContainer(juego.NombreContenedorCircuitos, null, null));
         CargadorHilos leido = new CargadorHilos(new ContentManager(juego.Services, "Content"), new string[0], 0, CargadorHilos.Lista.EditorCircuito, circuitos, "Ovalo1", juego.GraphicsDevice);
         new Thread(leido.Procesar).Start();
         PrincipalTests.HastaQue(juego, () => leido.Completo);
         circuitos.Dispose();
         Assert.False(leido.Procesado);
-        Assert.Equal(new[] { TipoPista.l11lI, TipoPista.l11l1, TipoPista.l11ll, TipoPista.l11ll, TipoPista.l1I11, TipoPista.l1I11, TipoPista.l11ll, TipoPista.l11ll }, leido.ll1II.Select(p => p.ll1ll));
-        Assert.Equal(new[] { 40f, 70f }, leido.ll1I1.Select(e => (float)Math.Round(e.posicion.X)).OrderBy(x => x));
-        Assert.Equal(1, leido.ll11l[12 * 40 + 34]);
+        Assert.Equal(new[] { TipoPista.Cruce, TipoPista.Meta, TipoPista.Curva, TipoPista.Curva, TipoPista.Recta, TipoPista.Recta, TipoPista.Curva, TipoPista.Curva }, leido.Piezas.Select(p => p.Tipo));
+        Assert.Equal(new[] { 40f, 70f }, leido.Elementos.Select(e => (float)Math.Round(e.posicion.X)).OrderBy(x => x));
+        Assert.Equal(1, leido.Suelo[12 * 40 + 34]);
     }
 
     [Fact]
@@ -118,13 +118,13 @@ public class EditorTests : IDisposable
     {
         Pulsar(Buttons.LeftShoulder);                                           // la primera mira hacia la izquierda
         for (int i = 0; i < 11; i++) Pulsar(Buttons.A);
-        Assert.Equal(10, Campo<System.Collections.Generic.List<PiezaPista>>("l1Ill").Count);
-        Assert.True(Campo<bool>("l11lI"));
+        Assert.Equal(10, Campo<System.Collections.Generic.List<PiezaPista>>("circuito").Count);
+        Assert.True(Campo<bool>("piezaChoca"));
 
         for (int i = 0; i < 10; i++) Pulsar(Buttons.B);
         for (int i = 0; i < 4; i++) { Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.LeftTrigger); Pulsar(Buttons.A); }
         Assert.Equal(Texto(78), Mensaje());
-        Assert.Equal(3, Campo<System.Collections.Generic.List<PiezaPista>>("l1Ill").Count);
+        Assert.Equal(3, Campo<System.Collections.Generic.List<PiezaPista>>("circuito").Count);
         Pulsar(Buttons.A);
         Assert.Null(Mensaje());
     }
@@ -151,11 +151,11 @@ public class EditorTests : IDisposable
             Pulsar(Buttons.A);
             PrincipalTests.HastaQue(juego, () => Guide.IsVisible, 50);     // vuelve a pedir el nombre
             Escribir("\u001b");
-            PrincipalTests.HastaQue(juego, () => Campo<int>("I1Ill") == -1, 50);
+            PrincipalTests.HastaQue(juego, () => Campo<int>("pasoGuardado") == -1, 50);
         }
         Guardar("Bueno1");
         Assert.Equal(Texto(73), Mensaje());
-        Assert.True(File.Exists(Path.Combine(raiz, juego.ContainerName1, "Bueno1")));
+        Assert.True(File.Exists(Path.Combine(raiz, juego.NombreContenedorCircuitos, "Bueno1")));
         Pulsar(Buttons.A);
         Guardar("Bueno1");
         Assert.Equal(Texto(72), Mensaje());
@@ -167,10 +167,10 @@ public class EditorTests : IDisposable
         Ovalo(1, 2);
         Pulsar(Buttons.Y);
         Pulsar(Buttons.X); Pulsar(Buttons.DPadRight); Pulsar(Buttons.A);       // el elemento 1 está bloqueado
-        Assert.Equal(ModoEditor.IIl1l1, Campo<ModoEditor>("l1l1I"));
+        Assert.Equal(ModoEditor.CatalogoDecorado, Campo<ModoEditor>("modo"));
         Pulsar(Buttons.DPadLeft); Pulsar(Buttons.A);
-        Assert.Equal(ModoEditor.IIl1lI, Campo<ModoEditor>("l1l1I"));
-        System.Collections.Generic.List<DatosCircuito.Elementos> elementos = Campo<System.Collections.Generic.List<DatosCircuito.Elementos>>("l1III");
+        Assert.Equal(ModoEditor.Decorado, Campo<ModoEditor>("modo"));
+        System.Collections.Generic.List<DatosCircuito.Elementos> elementos = Campo<System.Collections.Generic.List<DatosCircuito.Elementos>>("elementos");
         Pulsar(Buttons.A);                                                      // encima de la pista
         Assert.Empty(elementos);
         Pulsar(4, Vector2.UnitX); Pulsar(Buttons.A);

@@ -25,7 +25,7 @@ public class GuardadoTests : IDisposable
         juego = PrincipalTests.Juego();
         if (juego.Estado == EstadosPrincipales.Opciones)
         {
-            juego.Components.OfType<Configurar>().Single().ll1Il = -1;
+            juego.Components.OfType<Configurar>().Single().Selection = -1;
             juego.Estado = EstadosPrincipales.SalirOpciones;
         }
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.EnMenu);
@@ -92,7 +92,7 @@ public class GuardadoTests : IDisposable
         Assert.Equal(EstadosPrincipales.EnMenu, juego.Estado);
         Pulsar(Keys.Space);
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
-        Assert.Equal((null, 10), (juego.device, juego.ParConfig.volm));
+        Assert.Equal((null, 10), (juego.DispositivoConfig, juego.ParConfig.volm));
     }
 
     [Fact]
@@ -106,7 +106,7 @@ public class GuardadoTests : IDisposable
         Assert.Equal((0.7f, 1f), (Volumen("Music"), Volumen("Fx")));
         Pulsar(Keys.Escape);
         Assert.Null(juego.Cancion);
-        string config = Path.Combine(raiz, juego.FileName, "config.sav");
+        string config = Path.Combine(raiz, juego.NombreContenedorConfig, "config.sav");
         PrincipalTests.HastaQue(juego, () => File.Exists(config) && new FileInfo(config).Length > 0);
 
         Pulsar(Keys.Escape);
@@ -136,10 +136,10 @@ public class GuardadoTests : IDisposable
     {
         DatosCircuito.CircuitoDatos cir01 = juego.Content.Load<DatosCircuito.CircuitoDatos>("Circuitos/cir01");
         CircuitoGuardado mio = new CircuitoGuardado { Cables = cir01.pistas.Select(p => new PiezaPista((TipoPista)p.tipo, p.angulo, p.posicion, p.anguloCurva, p.longitud)).ToList(), E = new List<DatosCircuito.Elementos>(), Ma = new short[960] };
-        Directory.CreateDirectory(Path.Combine(raiz, juego.ContainerName1));
-        using (Stream datos = File.Create(Path.Combine(raiz, juego.ContainerName1, "Mio")))
+        Directory.CreateDirectory(Path.Combine(raiz, juego.NombreContenedorCircuitos));
+        using (Stream datos = File.Create(Path.Combine(raiz, juego.NombreContenedorCircuitos, "Mio")))
             new XmlSerializer(typeof(CircuitoGuardado)).Serialize(datos, mio);
-        File.WriteAllText(Path.Combine(raiz, juego.ContainerName1, "Roto"), "<X>");
+        File.WriteAllText(Path.Combine(raiz, juego.NombreContenedorCircuitos, "Roto"), "<X>");
     }
 
     // Editor → Mis circuitos, hasta que la lista se lee del dispositivo (un paso por cuadro)
@@ -163,7 +163,7 @@ public class GuardadoTests : IDisposable
         MisCircuitos();
         Pulsar(Keys.Enter);
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Editando);
-        Assert.Equal(("Mio", -9009, 1), (juego.Args.Circuito, juego.Args.Modo, Sonando("Music")));
+        Assert.Equal(("Mio", -9009, 1), (juego.Args.circuito, juego.Args.modo, Sonando("Music")));
 
         juego.Estado = EstadosPrincipales.SalirEditor;
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
@@ -171,11 +171,11 @@ public class GuardadoTests : IDisposable
         MisCircuitos();
         Pulsar(Keys.Down, Keys.Enter);
         PrincipalTests.HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
-        Assert.Equal("Roto", juego.Args.Circuito);
+        Assert.Equal("Roto", juego.Args.circuito);
 
         MisCircuitos();
         Pulsar(Keys.C, Keys.Space);
-        Assert.Equal(new[] { "Roto" }, Directory.GetFiles(Path.Combine(raiz, juego.ContainerName1)).Select(Path.GetFileName));
+        Assert.Equal(new[] { "Roto" }, Directory.GetFiles(Path.Combine(raiz, juego.NombreContenedorCircuitos)).Select(Path.GetFileName));
 
         // Carrera libre → Y: la lista; con el circuito que dejó el editor (-9009), al volver de ella o al fallar
         // un borrado, la elección queda en el primer circuito y se puede correr
@@ -184,35 +184,35 @@ public class GuardadoTests : IDisposable
         Pulsar(Keys.Escape, Keys.Escape, Keys.Enter, Keys.Enter, Keys.Right, Keys.Enter, Keys.V);
         ListaLeida();
         Pulsar(Keys.Escape);
-        Assert.Equal(1, menu.ll1Il);
+        Assert.Equal(1, menu.Selection);
         Pulsar(Keys.V);
         ListaLeida();
         Pulsar(Keys.C);
-        File.Delete(Path.Combine(raiz, juego.ContainerName1, "Roto"));
+        File.Delete(Path.Combine(raiz, juego.NombreContenedorCircuitos, "Roto"));
         Pulsar(Keys.Space);
-        Assert.Equal(("CircuitSelect", 1), (PrincipalTests.Campo<object>(menu, "screen").ToString(), menu.ll1Il));
+        Assert.Equal(("CircuitSelect", 1), (PrincipalTests.Campo<object>(menu, "screen").ToString(), menu.Selection));
         Pulsar(Keys.Enter);
-        Assert.Equal("Circuitos/cir01", juego.Args.l1l1I);
+        Assert.Equal("Circuitos/cir01", juego.Args.circuito);
     }
 
     [Fact]
     public void EnPruebaElCuartoCircuitoAunqueEsteAbiertoDaElAvisoDeCompraYElTerceroSeCorre()
     {
-        Directory.CreateDirectory(Path.Combine(raiz, juego.FileName));
-        using (Stream datos = File.Create(Path.Combine(raiz, juego.FileName, "config.sav")))
+        Directory.CreateDirectory(Path.Combine(raiz, juego.NombreContenedorConfig));
+        using (Stream datos = File.Create(Path.Combine(raiz, juego.NombreContenedorConfig, "config.sav")))
             new XmlSerializer(typeof(DatosCircuito.ParConfig)).Serialize(datos, new DatosCircuito.ParConfig { volm = 10, vole = 10, circ = new int[24] });
         AOpciones();
-        juego.Args.l1l1I = null;
+        juego.Args.circuito = null;
         Configurar menu = juego.Components.OfType<Configurar>().Single();
         Pulsar(Keys.Enter, Keys.Enter, Keys.Enter, Keys.Right, Keys.Right, Keys.Right);
         Pulsar(6, Keys.Z);                                                      // A en el mando: el aviso sigue al soltarla
         Assert.Equal(10, PrincipalTests.Campo<VentanaMensaje>(menu, "messageBox")?.Codigo);
-        Assert.Null(juego.Args.l1l1I);
+        Assert.Null(juego.Args.circuito);
 
         Pulsar(6, Keys.Z);                                                      // "Comprar juego": nadie ha entrado
         Assert.Equal(12, PrincipalTests.Campo<VentanaMensaje>(menu, "messageBox")?.Codigo);
         Pulsar(Keys.Space, Keys.Left, Keys.Enter);
-        Assert.Equal("Circuitos/cir03", juego.Args.l1l1I);
+        Assert.Equal("Circuitos/cir03", juego.Args.circuito);
     }
 
     [Fact]
@@ -220,10 +220,10 @@ public class GuardadoTests : IDisposable
     {
         AOpciones();
         Pulsar(Keys.Enter, Keys.Enter, Keys.Right, Keys.Enter, Keys.V, Keys.Space, Keys.Space);
-        Assert.False(Directory.Exists(Path.Combine(raiz, juego.ContainerName1)));
+        Assert.False(Directory.Exists(Path.Combine(raiz, juego.NombreContenedorCircuitos)));
 
         Guide.SetTrialModeForTests(false);
         Pulsar(Keys.V);
-        PrincipalTests.HastaQue(juego, () => Directory.Exists(Path.Combine(raiz, juego.ContainerName1)));
+        PrincipalTests.HastaQue(juego, () => Directory.Exists(Path.Combine(raiz, juego.NombreContenedorCircuitos)));
     }
 }

@@ -117,15 +117,15 @@ public partial class PrincipalTests : IDisposable
     // Lo que hace la pantalla de inicio al pulsar Start: elige el dispositivo y sale
     internal static void ElegirDispositivo(Principal juego)
     {
-        juego.device = StorageDevice.EndShowSelector(StorageDevice.BeginShowSelector(null, null));
-        EntradaMando.DefinirJugador(Jugador.IlIl1, PlayerIndex.One);
+        juego.DispositivoConfig = StorageDevice.EndShowSelector(StorageDevice.BeginShowSelector(null, null));
+        EntradaMando.DefinirJugador(Jugador.Uno, PlayerIndex.One);
         juego.Estado = EstadosPrincipales.SalirMenu;
     }
     void ElegirDispositivo() { ElegirDispositivo(juego); }
 
     internal static void SalirDeOpciones(Principal juego, int boton)
     {
-        juego.Components.OfType<Configurar>().Single().ll1Il = boton;
+        juego.Components.OfType<Configurar>().Single().Selection = boton;
         juego.Estado = EstadosPrincipales.SalirOpciones;
     }
     void SalirDeOpciones(int boton) { SalirDeOpciones(juego, boton); }
@@ -137,7 +137,7 @@ public partial class PrincipalTests : IDisposable
 
         ElegirDispositivo();
         HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
-        juego.Args.Modo = -1; // nuevo circuito, como lo deja el menú
+        juego.Args.modo = -1; // nuevo circuito, como lo deja el menú
         SalirDeOpciones(4);
         HastaQue(juego, () => juego.Estado == EstadosPrincipales.Editando);
 
@@ -161,8 +161,8 @@ public partial class PrincipalTests : IDisposable
     public void LaConfiguracionSeLeeTrasElInicioYSinElla()
     {
         DatosCircuito.ParConfig guardada = new DatosCircuito.ParConfig { idi = 1, volm = 3, vole = 4, circ = new int[24] };
-        Directory.CreateDirectory(Path.Combine(raiz, juego.FileName));
-        using (Stream datos = File.Create(Path.Combine(raiz, juego.FileName, "config.sav")))
+        Directory.CreateDirectory(Path.Combine(raiz, juego.NombreContenedorConfig));
+        using (Stream datos = File.Create(Path.Combine(raiz, juego.NombreContenedorConfig, "config.sav")))
             new XmlSerializer(typeof(DatosCircuito.ParConfig)).Serialize(datos, guardada);
         ElegirDispositivo();
         HastaQue(juego, () => juego.Estado == EstadosPrincipales.Opciones);
@@ -170,7 +170,7 @@ public partial class PrincipalTests : IDisposable
         Assert.Equal(3, Audio.MusicVolume);
         Assert.Equal(4, Audio.EffectsVolume);
 
-        File.WriteAllText(Path.Combine(raiz, juego.FileName, "config.sav"), "<ParConfig><volm>");
+        File.WriteAllText(Path.Combine(raiz, juego.NombreContenedorConfig, "config.sav"), "<ParConfig><volm>");
         SalirDeOpciones(-1);
         HastaQue(juego, () => juego.Estado == EstadosPrincipales.EnMenu);
         ElegirDispositivo();
@@ -194,25 +194,25 @@ public partial class PrincipalTests : IDisposable
             .Select(f => "Model/" + Path.GetFileNameWithoutExtension(f)).Append("Model/Mod_Base").ToArray();
         CargadorHilos propio = Cargar(CargadorHilos.Lista.Correr, superficies, 32, null, "Circuitos/cir01");
         Assert.False(propio.Procesado);
-        Assert.Single(propio.ll1II, p => p.ll1ll == TipoPista.l11l1);
-        Assert.Equal(960, propio.ll11l.Length);
-        Assert.Equal(2, propio.ll11I.Length);
+        Assert.Single(propio.Piezas, p => p.Tipo == TipoPista.Meta);
+        Assert.Equal(960, propio.Suelo.Length);
+        Assert.Equal(2, propio.MaterialesSuelo.Length);
         // El suelo tiene todos sus mip maps: el de un píxel lleva algo del suelo
         Color[] ultimo = new Color[1];
-        EnElHilo(() => propio.ll11I[0].GetData(propio.ll11I[0].LevelCount - 1, null, ultimo, 0, 1));
+        EnElHilo(() => propio.MaterialesSuelo[0].GetData(propio.MaterialesSuelo[0].LevelCount - 1, null, ultimo, 0, 1));
         Assert.NotEqual(0, ultimo[0].A);
 
         StorageDevice dispositivo = StorageDevice.EndShowSelector(StorageDevice.BeginShowSelector(null, null));
-        StorageContainer circuitos = dispositivo.EndOpenContainer(dispositivo.BeginOpenContainer(juego.ContainerName1, null, null));
-        CircuitoGuardado guardado = new CircuitoGuardado { Cables = propio.ll1II, E = new List<DatosCircuito.Elementos> { new DatosCircuito.Elementos { tipo = 27, posicion = new Vector3(30, 0, 20) } }, Ma = new short[960] };
+        StorageContainer circuitos = dispositivo.EndOpenContainer(dispositivo.BeginOpenContainer(juego.NombreContenedorCircuitos, null, null));
+        CircuitoGuardado guardado = new CircuitoGuardado { Cables = propio.Piezas, E = new List<DatosCircuito.Elementos> { new DatosCircuito.Elementos { tipo = 27, posicion = new Vector3(30, 0, 20) } }, Ma = new short[960] };
         guardado.Ma[41] = 5;
         using (Stream datos = circuitos.CreateFile("Mio"))
             new XmlSerializer(typeof(CircuitoGuardado)).Serialize(datos, guardado);
         CargadorHilos leido = Cargar(CargadorHilos.Lista.EditorCircuito, new string[0], 0, circuitos, "Mio");
         Assert.False(leido.Procesado);
-        Assert.Equal(guardado.Cables.Select(p => (p.ll1ll, p.ll1lI, p.ll1l1, p.ll1Il, p.ll1II)), leido.ll1II.Select(p => (p.ll1ll, p.ll1lI, p.ll1l1, p.ll1Il, p.ll1II)));
-        Assert.Equal(27, leido.ll1I1.Single().tipo);
-        Assert.Equal(5, leido.ll11l[41]);
+        Assert.Equal(guardado.Cables.Select(p => (p.Tipo, p.Angulo, p.Posicion, p.AnguloCurva, p.Longitud)), leido.Piezas.Select(p => (p.Tipo, p.Angulo, p.Posicion, p.AnguloCurva, p.Longitud)));
+        Assert.Equal(27, leido.Elementos.Single().tipo);
+        Assert.Equal(5, leido.Suelo[41]);
 
         Assert.True(Cargar(CargadorHilos.Lista.CorrerCircuito, new string[0], 0, circuitos, "NoExiste").Procesado);
         using (Stream datos = circuitos.CreateFile("Roto"))

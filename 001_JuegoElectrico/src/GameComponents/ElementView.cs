@@ -16,166 +16,166 @@ namespace JuegoElectrico
     {
         public override void Update(GameTime gameTime)
         {
-            if (I1IlI != null)
+            if (ventanaMensaje != null)
             {
-                int result = I1IlI.lIl11();
+                int result = ventanaMensaje.LeerRespuesta();
 
-                if (I1Ill == 7)
+                if (pasoGuardado == 7)
                 {
                     if (result == 1)
                     {
                         try
                         {
-                            l1lll.lIlll.l1l11.DeleteFile(I1l11);
+                            JuegoActual.Args.circuitos.DeleteFile(nombreCircuito);
                         }
                         catch
                         {
-                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1l1), Traductor.lIlll(Cadena.l111I), "");
-                            l1lll.lIlll.l1l11.Dispose();
-                            l1lll.lIlll.l1l11 = null;
-                            I1Ill = -1;
+                            ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.ErrorAlGuardarCircuito), Traductor.ObtenerTexto(Cadena.Aceptar), "");
+                            JuegoActual.Args.circuitos.Dispose();
+                            JuegoActual.Args.circuitos = null;
+                            pasoGuardado = -1;
                             result = 0; // la respuesta ya se atendió: el mensaje de error queda a la vista
                         }
                     }
                     else if (result == 2)
                     {
-                        I1Ill = -1;
-                        l1lll.lIlll.l1l11.Dispose();
+                        pasoGuardado = -1;
+                        JuegoActual.Args.circuitos.Dispose();
                     }
                 }
 
                 if (result >= 1)
                 {
-                    if (I1IlI.ll11I == 1)
+                    if (ventanaMensaje.Codigo == 1)
                     {
                         if (result == 1)
                         {
-                            l1l1I = ModoEditor.IIlI11;
-                            l1IIl = l1Ill[0];
+                            modo = ModoEditor.RevisarPista;
+                            piezaActual = circuito[0];
                         }
                         else
                         {
-                            l1IIl = l1Ill[l1Ill.Count - 1];
-                            l1Ill.RemoveAt(l1Ill.Count - 1);
+                            piezaActual = circuito[circuito.Count - 1];
+                            circuito.RemoveAt(circuito.Count - 1);
                         }
                     }
-                    else if (I1IlI.ll11I == 2)
+                    else if (ventanaMensaje.Codigo == 2)
                     {
-                        if (result == 1) l1lll.ll1l1 = EstadosPrincipales.l11I1;
+                        if (result == 1) JuegoActual.Estado = EstadosPrincipales.SalirEditor;
                     }
 
-                    I1IlI = null;
+                    ventanaMensaje = null;
                 }
             }
-            else if (I1Ill == 1)
+            else if (pasoGuardado == 1)
             {
                 if (!Guide.IsVisible)
                 {
-                    I1l1I = StorageDevice.BeginShowSelector(null, null);
-                    I1Ill = 2;
+                    resultadoAsincrono = StorageDevice.BeginShowSelector(null, null);
+                    pasoGuardado = 2;
                 }
             }
-            else if (I1Ill == 2)
+            else if (pasoGuardado == 2)
             {
-                if (I1l1I.IsCompleted)
+                if (resultadoAsincrono.IsCompleted)
                 {
-                    l1lll.ll11l = StorageDevice.EndShowSelector(I1l1I);
+                    JuegoActual.DispositivoCircuitos = StorageDevice.EndShowSelector(resultadoAsincrono);
 
-                    if (l1lll.ll11l != null && l1lll.ll11l.IsConnected)
-                        I1Ill = 3;
+                    if (JuegoActual.DispositivoCircuitos != null && JuegoActual.DispositivoCircuitos.IsConnected)
+                        pasoGuardado = 3;
                     else
                     {
-                        l1lll.ll11l = null;
-                        I1Ill = -1;
+                        JuegoActual.DispositivoCircuitos = null;
+                        pasoGuardado = -1;
                     }
 
-                    I1l1I = null;
+                    resultadoAsincrono = null;
                 }
             }
-            else if (I1Ill == 3 && !Guide.IsVisible)
+            else if (pasoGuardado == 3 && !Guide.IsVisible)
             {
-                I1l1I = Guide.BeginShowKeyboardInput(EntradaMando.ll1I1[0].Illll, Traductor.lIlll(Cadena.IlI1I), Traductor.lIlll(Cadena.IlI11), I1l11, null, null);
-                I1Ill = 4;
+                resultadoAsincrono = Guide.BeginShowKeyboardInput(EntradaMando.EstadosJug[0].Mando, Traductor.ObtenerTexto(Cadena.GuardarCircuito), Traductor.ObtenerTexto(Cadena.EscribeNombreCircuito), nombreCircuito, null, null);
+                pasoGuardado = 4;
             }
-            else if (I1Ill == 4)
+            else if (pasoGuardado == 4)
             {
-                if (I1l1I.IsCompleted)
+                if (resultadoAsincrono.IsCompleted)
                 {
-                    string name = Guide.EndShowKeyboardInput(I1l1I);
+                    string name = Guide.EndShowKeyboardInput(resultadoAsincrono);
 
                     if (name == null)
-                        I1Ill = -1;
+                        pasoGuardado = -1;
                     else if (name.Length <= 0 || name.Length > 20 || !Regex.IsMatch(name, "^[a-zA-Z0-9]*$"))
                     {
-                        I1Ill = 3;
+                        pasoGuardado = 3;
 
                         if (name.Length > 20)
-                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1lI), Traductor.lIlll(Cadena.l111I), "");
+                            ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.NombreDemasiadoLargo), Traductor.ObtenerTexto(Cadena.Aceptar), "");
                         else
-                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1ll), Traductor.lIlll(Cadena.l111I), "");
+                            ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.NombreNoValido), Traductor.ObtenerTexto(Cadena.Aceptar), "");
                     }
                     else
                     {
-                        I1Ill = 5;
-                        I1l11 = name;
+                        pasoGuardado = 5;
+                        nombreCircuito = name;
                     }
 
-                    I1l1I = null;
+                    resultadoAsincrono = null;
 
-                    if (!l1lll.ll11l.IsConnected)
+                    if (!JuegoActual.DispositivoCircuitos.IsConnected)
                     {
-                        I1Ill = -1;
-                        I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1l1), Traductor.lIlll(Cadena.l111I), "");
+                        pasoGuardado = -1;
+                        ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.ErrorAlGuardarCircuito), Traductor.ObtenerTexto(Cadena.Aceptar), "");
                     }
                 }
             }
-            else if (I1Ill == 5)
+            else if (pasoGuardado == 5)
             {
-                if (l1lll.ll11l != null && l1lll.ll11l.IsConnected)
+                if (JuegoActual.DispositivoCircuitos != null && JuegoActual.DispositivoCircuitos.IsConnected)
                 {
                     try
                     {
-                        I1l1I = l1lll.ll11l.BeginOpenContainer(l1lll.ll11I, null, null);
-                        I1Ill = 6;
+                        resultadoAsincrono = JuegoActual.DispositivoCircuitos.BeginOpenContainer(JuegoActual.NombreContenedorCircuitos, null, null);
+                        pasoGuardado = 6;
                     }
                     catch
                     {
-                        if (l1lll.lIlll.l1l11 != null) l1lll.lIlll.l1l11.Dispose();
-                        I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1l1), Traductor.lIlll(Cadena.l111I), "");
-                        I1Ill = -1;
+                        if (JuegoActual.Args.circuitos != null) JuegoActual.Args.circuitos.Dispose();
+                        ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.ErrorAlGuardarCircuito), Traductor.ObtenerTexto(Cadena.Aceptar), "");
+                        pasoGuardado = -1;
                     }
                 }
             }
-            else if (I1Ill == 6)
+            else if (pasoGuardado == 6)
             {
-                if (I1l1I.IsCompleted)
+                if (resultadoAsincrono.IsCompleted)
                 {
                     try
                     {
-                        l1lll.lIlll.l1l11 = l1lll.ll11l.EndOpenContainer(I1l1I);
-                        I1Ill = 7;
+                        JuegoActual.Args.circuitos = JuegoActual.DispositivoCircuitos.EndOpenContainer(resultadoAsincrono);
+                        pasoGuardado = 7;
                     }
                     catch
                     {
-                        if (l1lll.lIlll.l1l11 != null) l1lll.lIlll.l1l11.Dispose();
-                        I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1l1), Traductor.lIlll(Cadena.l111I), "");
-                        I1Ill = -1;
+                        if (JuegoActual.Args.circuitos != null) JuegoActual.Args.circuitos.Dispose();
+                        ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.ErrorAlGuardarCircuito), Traductor.ObtenerTexto(Cadena.Aceptar), "");
+                        pasoGuardado = -1;
                     }
 
-                    if (l1lll.lIlll.l1l11 == null)
+                    if (JuegoActual.Args.circuitos == null)
                     {
-                        I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1l1), Traductor.lIlll(Cadena.l111I), "");
-                        I1Ill = -1;
+                        ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.ErrorAlGuardarCircuito), Traductor.ObtenerTexto(Cadena.Aceptar), "");
+                        pasoGuardado = -1;
                     }
                 }
             }
-            else if (I1Ill == 7)
+            else if (pasoGuardado == 7)
             {
                 try
                 {
-                    if (l1lll.lIlll.l1l11.FileExists(I1l11))
+                    if (JuegoActual.Args.circuitos.FileExists(nombreCircuito))
                     {
-                        I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1Il), Traductor.lIlll(Cadena.IIll1), Traductor.lIlll(Cadena.IIlIl));
+                        ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.CircuitoYaExiste), Traductor.ObtenerTexto(Cadena.Si), Traductor.ObtenerTexto(Cadena.No));
                     }
                     else
                     {
@@ -183,815 +183,815 @@ namespace JuegoElectrico
 
                         try
                         {
-                            stream = l1lll.lIlll.l1l11.CreateFile(I1l11);
+                            stream = JuegoActual.Args.circuitos.CreateFile(nombreCircuito);
                             XmlSerializer serializer = new XmlSerializer(typeof(CircuitoGuardado));
                             CircuitoGuardado data = new CircuitoGuardado();
-                            data.IIl1I1 = l1Ill;
+                            data.Cables = circuito;
                             List<Elementos> elements = new List<Elementos>();
-                            elements.AddRange(l1III);
-                            elements.Sort(Il1ll1);
-                            data.IIl11l = elements;
-                            data.IIl11I = I1Il1;
+                            elements.AddRange(elementos);
+                            elements.Sort(CompararProfundidad);
+                            data.E = elements;
+                            data.Ma = baldosasSuelo;
                             serializer.Serialize(stream, data);
                             stream.Close();
-                            l1lll.lIlll.l1l11.Dispose();
-                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1II), Traductor.lIlll(Cadena.l111I), "");
+                            JuegoActual.Args.circuitos.Dispose();
+                            ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.CircuitoGuardadoAviso), Traductor.ObtenerTexto(Cadena.Aceptar), "");
                         }
                         catch
                         {
                             if (stream != null) stream.Close();
-                            l1lll.lIlll.l1l11.Dispose();
-                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1l1), Traductor.lIlll(Cadena.l111I), "");
+                            JuegoActual.Args.circuitos.Dispose();
+                            ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.ErrorAlGuardarCircuito), Traductor.ObtenerTexto(Cadena.Aceptar), "");
                         }
 
-                        I1Ill = -1;
+                        pasoGuardado = -1;
                     }
                 }
                 catch
                 {
-                    l1lll.lIlll.l1l11.Dispose();
-                    I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1l1), Traductor.lIlll(Cadena.l111I), "");
-                    I1Ill = -1;
+                    JuegoActual.Args.circuitos.Dispose();
+                    ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.ErrorAlGuardarCircuito), Traductor.ObtenerTexto(Cadena.Aceptar), "");
+                    pasoGuardado = -1;
                 }
             }
-            else if (!l11Il)
+            else if (!enPausa)
             {
-                if (l1l1I != ModoEditor.IIl1l1 && l1l1I != ModoEditor.IIl1II)
+                if (modo != ModoEditor.CatalogoDecorado && modo != ModoEditor.CatalogoSuelo)
                 {
-                    if (EntradaMando.lIIII(Keys.Escape) || EntradaMando.lIIII(Jugador.IlIl1, Buttons.Start))
+                    if (EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Start))
                     {
-                        l11Il = !l11Il;
-                        l11II = 0;
+                        enPausa = !enPausa;
+                        opcionPausa = 0;
                     }
 
-                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.Back))
-                        I1I1I = !I1I1I;
+                    if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Back))
+                        mostrarAyuda = !mostrarAyuda;
 
-                    l1l11.l1llI(EntradaMando.l1IIl(Jugador.IlIl1), gameTime);
-                    l1l11.l1Ill(new Vector2(-90, -30), new Vector2(90, 100));
+                    camara.Desplazar(EntradaMando.StickDerecho(Jugador.Uno), gameTime);
+                    camara.LimitarPosicion(new Vector2(-90, -30), new Vector2(90, 100));
 
-                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.RightStick))
-                        I1I1l = !I1I1l;
+                    if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.RightStick))
+                        camaraLibre = !camaraLibre;
                 }
 
-                if (l1l1I == ModoEditor.IIlI1I)
+                if (modo == ModoEditor.TrazarPista)
                 {
-                    if (l1Ill.Count == 0)
+                    if (circuito.Count == 0)
                     {
-                        if ((EntradaMando.l1lI1(Keys.Up) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickUp)) && l1IIl.ll1l1.Z > -50)
-                            l1IIl.ll1l1.Z -= 10;
+                        if ((EntradaMando.PresionadoRepetido(Keys.Up) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftThumbstickUp)) && piezaActual.Posicion.Z > -50)
+                            piezaActual.Posicion.Z -= 10;
 
-                        if ((EntradaMando.l1lI1(Keys.Down) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickDown)) && l1IIl.ll1l1.Z < 50)
-                            l1IIl.ll1l1.Z += 10;
+                        if ((EntradaMando.PresionadoRepetido(Keys.Down) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftThumbstickDown)) && piezaActual.Posicion.Z < 50)
+                            piezaActual.Posicion.Z += 10;
 
-                        if ((EntradaMando.l1lI1(Keys.Left) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickLeft)) && l1IIl.ll1l1.X > -90)
-                            l1IIl.ll1l1.X -= 10;
+                        if ((EntradaMando.PresionadoRepetido(Keys.Left) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftThumbstickLeft)) && piezaActual.Posicion.X > -90)
+                            piezaActual.Posicion.X -= 10;
 
-                        if ((EntradaMando.l1lI1(Keys.Right) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickRight)) && l1IIl.ll1l1.X < 90)
-                            l1IIl.ll1l1.X += 10;
+                        if ((EntradaMando.PresionadoRepetido(Keys.Right) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftThumbstickRight)) && piezaActual.Posicion.X < 90)
+                            piezaActual.Posicion.X += 10;
 
-                        if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.RightShoulder))
-                            l1IIl.ll1lI -= 90;
-                        else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.LeftShoulder))
-                            l1IIl.ll1lI += 90;
+                        if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.RightShoulder))
+                            piezaActual.Angulo -= 90;
+                        else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.LeftShoulder))
+                            piezaActual.Angulo += 90;
 
-                        if (l1IIl.ll1lI >= 360)
+                        if (piezaActual.Angulo >= 360)
                         {
-                            l1IIl.ll1lI -= 360;
+                            piezaActual.Angulo -= 360;
                         }
-                        else if (l1IIl.ll1lI < 0)
+                        else if (piezaActual.Angulo < 0)
                         {
-                            l1IIl.ll1lI += 360;
+                            piezaActual.Angulo += 360;
                         }
                     }
 
-                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.RightTrigger))
+                    if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.RightTrigger))
                     {
-                        if (l1IIl.ll1ll == TipoPista.l1I11 || l1IIl.ll1ll == TipoPista.l11lI || l1IIl.ll1ll == TipoPista.l11l1)
+                        if (piezaActual.Tipo == TipoPista.Recta || piezaActual.Tipo == TipoPista.Cruce || piezaActual.Tipo == TipoPista.Meta)
                         {
-                            if (l1IIl.ll1ll == TipoPista.l11l1) l1I1I = false;
-                            if (l1IIl.ll1ll == TipoPista.l11lI) l1I11 = !l1I11;
-                            l1IIl.ll1ll = TipoPista.l11ll;
-                            l1IIl.ll1Il = -45;
+                            if (piezaActual.Tipo == TipoPista.Meta) hayMeta = false;
+                            if (piezaActual.Tipo == TipoPista.Cruce) crucesImpares = !crucesImpares;
+                            piezaActual.Tipo = TipoPista.Curva;
+                            piezaActual.AnguloCurva = -45;
                         }
-                        else if (l1IIl.ll1ll == TipoPista.l11ll)
+                        else if (piezaActual.Tipo == TipoPista.Curva)
                         {
-                            switch (l1IIl.ll1Il)
+                            switch (piezaActual.AnguloCurva)
                             {
                                 case 90:
-                                    l1IIl.ll1Il = 45;
+                                    piezaActual.AnguloCurva = 45;
                                     break;
                                 case 45:
-                                    l1IIl.ll1ll = TipoPista.l1I11;
-                                    l1IIl.ll1Il = 0;
+                                    piezaActual.Tipo = TipoPista.Recta;
+                                    piezaActual.AnguloCurva = 0;
                                     break;
                                 case -45:
-                                    l1IIl.ll1Il = -90;
+                                    piezaActual.AnguloCurva = -90;
                                     break;
                             }
                         }
 
-                        Ill11I();
+                        ComprobarColisionPieza();
                     }
 
-                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.LeftTrigger))
+                    if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.LeftTrigger))
                     {
-                        if (l1IIl.ll1ll == TipoPista.l1I11 || l1IIl.ll1ll == TipoPista.l11lI || l1IIl.ll1ll == TipoPista.l11l1)
+                        if (piezaActual.Tipo == TipoPista.Recta || piezaActual.Tipo == TipoPista.Cruce || piezaActual.Tipo == TipoPista.Meta)
                         {
-                            if (l1IIl.ll1ll == TipoPista.l11l1) l1I1I = false;
-                            if (l1IIl.ll1ll == TipoPista.l11lI) l1I11 = !l1I11;
-                            l1IIl.ll1ll = TipoPista.l11ll;
-                            l1IIl.ll1Il = 45;
+                            if (piezaActual.Tipo == TipoPista.Meta) hayMeta = false;
+                            if (piezaActual.Tipo == TipoPista.Cruce) crucesImpares = !crucesImpares;
+                            piezaActual.Tipo = TipoPista.Curva;
+                            piezaActual.AnguloCurva = 45;
                         }
-                        else if (l1IIl.ll1ll == TipoPista.l11ll)
+                        else if (piezaActual.Tipo == TipoPista.Curva)
                         {
-                            switch (l1IIl.ll1Il)
+                            switch (piezaActual.AnguloCurva)
                             {
                                 case -45:
-                                    l1IIl.ll1ll = TipoPista.l1I11;
-                                    l1IIl.ll1Il = 0;
+                                    piezaActual.Tipo = TipoPista.Recta;
+                                    piezaActual.AnguloCurva = 0;
                                     break;
                                 case 45:
-                                    l1IIl.ll1Il = 90;
+                                    piezaActual.AnguloCurva = 90;
                                     break;
                                 case -90:
-                                    l1IIl.ll1Il = -45;
+                                    piezaActual.AnguloCurva = -45;
                                     break;
                             }
                         }
 
-                        Ill11I();
+                        ComprobarColisionPieza();
                     }
 
-                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.X))
+                    if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.X))
                     {
-                        if (l1IIl.ll1ll == TipoPista.l1I11)
+                        if (piezaActual.Tipo == TipoPista.Recta)
                         {
-                            l1IIl.ll1ll = TipoPista.l11lI;
-                            l1IIl.ll1II = 10;
-                            l1I11 = !l1I11;
+                            piezaActual.Tipo = TipoPista.Cruce;
+                            piezaActual.Longitud = 10;
+                            crucesImpares = !crucesImpares;
                         }
-                        else if (l1IIl.ll1ll == TipoPista.l11lI)
+                        else if (piezaActual.Tipo == TipoPista.Cruce)
                         {
-                            l1I11 = !l1I11;
+                            crucesImpares = !crucesImpares;
 
-                            if (!l1I1I)
+                            if (!hayMeta)
                             {
-                                l1IIl.ll1ll = TipoPista.l11l1;
-                                l1IIl.ll1II = 10;
-                                l1I1I = true;
+                                piezaActual.Tipo = TipoPista.Meta;
+                                piezaActual.Longitud = 10;
+                                hayMeta = true;
                             }
-                            else l1IIl.ll1ll = TipoPista.l1I11;
+                            else piezaActual.Tipo = TipoPista.Recta;
                         }
-                        else if (l1IIl.ll1ll == TipoPista.l11l1)
+                        else if (piezaActual.Tipo == TipoPista.Meta)
                         {
-                            l1I1I = false;
-                            l1IIl.ll1ll = TipoPista.l1I11;
+                            hayMeta = false;
+                            piezaActual.Tipo = TipoPista.Recta;
                         }
 
-                        Ill11I();
+                        ComprobarColisionPieza();
                     }
 
-                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.Y) && l1IIl.ll1ll == TipoPista.l1I11)
+                    if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Y) && piezaActual.Tipo == TipoPista.Recta)
                     {
-                        if (l1IIl.ll1lI == 0 || l1IIl.ll1lI == 360)
+                        if (piezaActual.Angulo == 0 || piezaActual.Angulo == 360)
                         {
-                            int gridZ = (int)(l1IIl.ll1l1.Z / 10);
+                            int gridZ = (int)(piezaActual.Posicion.Z / 10);
                             gridZ *= 10;
-                            if (gridZ >= l1IIl.ll1l1.Z) gridZ -= 10;
-                            l1IIl.ll1II = l1IIl.ll1l1.Z - gridZ;
+                            if (gridZ >= piezaActual.Posicion.Z) gridZ -= 10;
+                            piezaActual.Longitud = piezaActual.Posicion.Z - gridZ;
                         }
-                        else if (l1IIl.ll1lI == 180 || l1IIl.ll1lI == -180)
+                        else if (piezaActual.Angulo == 180 || piezaActual.Angulo == -180)
                         {
-                            int gridZ = (int)(l1IIl.ll1l1.Z / 10);
+                            int gridZ = (int)(piezaActual.Posicion.Z / 10);
                             gridZ *= 10;
-                            if (gridZ <= l1IIl.ll1l1.Z) gridZ += 10;
-                            l1IIl.ll1II = gridZ - l1IIl.ll1l1.Z;
+                            if (gridZ <= piezaActual.Posicion.Z) gridZ += 10;
+                            piezaActual.Longitud = gridZ - piezaActual.Posicion.Z;
                         }
-                        else if (l1IIl.ll1lI == 90 || l1IIl.ll1lI == -270)
+                        else if (piezaActual.Angulo == 90 || piezaActual.Angulo == -270)
                         {
-                            int gridX = (int)(l1IIl.ll1l1.X / 10);
+                            int gridX = (int)(piezaActual.Posicion.X / 10);
                             gridX *= 10;
-                            if (gridX >= l1IIl.ll1l1.X) gridX -= 10;
-                            l1IIl.ll1II = l1IIl.ll1l1.X - gridX;
+                            if (gridX >= piezaActual.Posicion.X) gridX -= 10;
+                            piezaActual.Longitud = piezaActual.Posicion.X - gridX;
                         }
-                        else if (l1IIl.ll1lI == -90 || l1IIl.ll1lI == 270)
+                        else if (piezaActual.Angulo == -90 || piezaActual.Angulo == 270)
                         {
-                            int gridX = (int)(l1IIl.ll1l1.X / 10);
+                            int gridX = (int)(piezaActual.Posicion.X / 10);
                             gridX *= 10;
-                            if (gridX <= l1IIl.ll1l1.X) gridX += 10;
-                            l1IIl.ll1II = gridX - l1IIl.ll1l1.X;
+                            if (gridX <= piezaActual.Posicion.X) gridX += 10;
+                            piezaActual.Longitud = gridX - piezaActual.Posicion.X;
                         }
-                        else if (l1IIl.ll1lI == 45)
+                        else if (piezaActual.Angulo == 45)
                         {
-                            if (l1Ill[0].ll1lI == 0 || l1Ill[0].ll1lI == 180)
+                            if (circuito[0].Angulo == 0 || circuito[0].Angulo == 180)
                             {
-                                float gridLine = (int)(l1IIl.ll1l1.X / 10);
+                                float gridLine = (int)(piezaActual.Posicion.X / 10);
                                 gridLine *= 10;
                                 gridLine += (float)(-Math.Sin(45d * (Math.PI / 180d)) * 5 - -Math.Sin(45d * (Math.PI / 180d)) * 2.0711f);
-                                if (gridLine >= l1IIl.ll1l1.X) gridLine -= 10;
-                                l1IIl.ll1II = (float)Math.Sqrt(2 * Math.Pow((l1IIl.ll1l1.X - gridLine), 2));
+                                if (gridLine >= piezaActual.Posicion.X) gridLine -= 10;
+                                piezaActual.Longitud = (float)Math.Sqrt(2 * Math.Pow((piezaActual.Posicion.X - gridLine), 2));
                             }
                             else
                             {
-                                float gridLine = (int)(l1IIl.ll1l1.Z / 10);
+                                float gridLine = (int)(piezaActual.Posicion.Z / 10);
                                 gridLine *= 10;
                                 gridLine += (float)(-Math.Sin(45d * (Math.PI / 180d)) * 5 - -Math.Sin(45d * (Math.PI / 180d)) * 2.0711f);
-                                if (gridLine >= l1IIl.ll1l1.Z) gridLine -= 10;
-                                l1IIl.ll1II = (float)Math.Sqrt(2 * Math.Pow((l1IIl.ll1l1.Z - gridLine), 2));
+                                if (gridLine >= piezaActual.Posicion.Z) gridLine -= 10;
+                                piezaActual.Longitud = (float)Math.Sqrt(2 * Math.Pow((piezaActual.Posicion.Z - gridLine), 2));
                             }
                         }
-                        else if (l1IIl.ll1lI == 135)
+                        else if (piezaActual.Angulo == 135)
                         {
-                            if (l1Ill[0].ll1lI == 0 || l1Ill[0].ll1lI == 180)
+                            if (circuito[0].Angulo == 0 || circuito[0].Angulo == 180)
                             {
-                                float gridLine = (int)(l1IIl.ll1l1.X / 10);
+                                float gridLine = (int)(piezaActual.Posicion.X / 10);
                                 gridLine *= 10;
                                 gridLine += (float)(-Math.Sin(45d * (Math.PI / 180d)) * 5 - -Math.Sin(45d * (Math.PI / 180d)) * 2.0711f);
-                                if (gridLine >= l1IIl.ll1l1.X) gridLine -= 10;
-                                l1IIl.ll1II = (float)Math.Sqrt(2 * Math.Pow((l1IIl.ll1l1.X - gridLine), 2));
+                                if (gridLine >= piezaActual.Posicion.X) gridLine -= 10;
+                                piezaActual.Longitud = (float)Math.Sqrt(2 * Math.Pow((piezaActual.Posicion.X - gridLine), 2));
                             }
                             else
                             {
-                                float gridLine = (int)(l1IIl.ll1l1.Z / 10);
+                                float gridLine = (int)(piezaActual.Posicion.Z / 10);
                                 gridLine *= 10;
                                 gridLine -= (float)(-Math.Sin(45d * (Math.PI / 180d)) * 5 - -Math.Sin(45d * (Math.PI / 180d)) * 2.0711f);
-                                if (gridLine <= l1IIl.ll1l1.Z) gridLine += 10;
-                                l1IIl.ll1II = (float)Math.Sqrt(2 * Math.Pow((gridLine - l1IIl.ll1l1.Z), 2));
+                                if (gridLine <= piezaActual.Posicion.Z) gridLine += 10;
+                                piezaActual.Longitud = (float)Math.Sqrt(2 * Math.Pow((gridLine - piezaActual.Posicion.Z), 2));
                             }
                         }
-                        else if (l1IIl.ll1lI == 225)
+                        else if (piezaActual.Angulo == 225)
                         {
-                            if (l1Ill[0].ll1lI == 0 || l1Ill[0].ll1lI == 180)
+                            if (circuito[0].Angulo == 0 || circuito[0].Angulo == 180)
                             {
-                                float gridLine = (int)(l1IIl.ll1l1.X / 10);
+                                float gridLine = (int)(piezaActual.Posicion.X / 10);
                                 gridLine *= 10;
                                 gridLine -= (float)(-Math.Sin(45d * (Math.PI / 180d)) * 5 - -Math.Sin(45d * (Math.PI / 180d)) * 2.0711f);
-                                if (gridLine <= l1IIl.ll1l1.X) gridLine += 10;
-                                l1IIl.ll1II = (float)Math.Sqrt(2 * Math.Pow((gridLine - l1IIl.ll1l1.X), 2));
+                                if (gridLine <= piezaActual.Posicion.X) gridLine += 10;
+                                piezaActual.Longitud = (float)Math.Sqrt(2 * Math.Pow((gridLine - piezaActual.Posicion.X), 2));
                             }
                             else
                             {
-                                float gridLine = (int)(l1IIl.ll1l1.Z / 10);
+                                float gridLine = (int)(piezaActual.Posicion.Z / 10);
                                 gridLine *= 10;
                                 gridLine -= (float)(-Math.Sin(45d * (Math.PI / 180d)) * 5 - -Math.Sin(45d * (Math.PI / 180d)) * 2.0711f);
-                                if (gridLine <= l1IIl.ll1l1.Z) gridLine += 10;
-                                l1IIl.ll1II = (float)Math.Sqrt(2 * Math.Pow((gridLine - l1IIl.ll1l1.Z), 2));
+                                if (gridLine <= piezaActual.Posicion.Z) gridLine += 10;
+                                piezaActual.Longitud = (float)Math.Sqrt(2 * Math.Pow((gridLine - piezaActual.Posicion.Z), 2));
                             }
                         }
-                        else if (l1IIl.ll1lI == 315)
+                        else if (piezaActual.Angulo == 315)
                         {
-                            if (l1Ill[0].ll1lI == 0 || l1Ill[0].ll1lI == 180)
+                            if (circuito[0].Angulo == 0 || circuito[0].Angulo == 180)
                             {
-                                float gridLine = (int)(l1IIl.ll1l1.X / 10);
+                                float gridLine = (int)(piezaActual.Posicion.X / 10);
                                 gridLine *= 10;
                                 gridLine -= (float)(-Math.Sin(45d * (Math.PI / 180d)) * 5 - -Math.Sin(45d * (Math.PI / 180d)) * 2.0711f);
-                                if (gridLine <= l1IIl.ll1l1.X) gridLine += 10;
-                                l1IIl.ll1II = (float)Math.Sqrt(2 * Math.Pow((gridLine - l1IIl.ll1l1.X), 2));
+                                if (gridLine <= piezaActual.Posicion.X) gridLine += 10;
+                                piezaActual.Longitud = (float)Math.Sqrt(2 * Math.Pow((gridLine - piezaActual.Posicion.X), 2));
                             }
                             else
                             {
-                                float gridLine = (int)(l1IIl.ll1l1.Z / 10);
+                                float gridLine = (int)(piezaActual.Posicion.Z / 10);
                                 gridLine *= 10;
                                 gridLine += (float)(-Math.Sin(45d * (Math.PI / 180d)) * 5 - -Math.Sin(45d * (Math.PI / 180d)) * 2.0711f);
-                                if (gridLine >= l1IIl.ll1l1.Z) gridLine -= 10;
-                                l1IIl.ll1II = (float)Math.Sqrt(2 * Math.Pow((l1IIl.ll1l1.Z - gridLine), 2));
+                                if (gridLine >= piezaActual.Posicion.Z) gridLine -= 10;
+                                piezaActual.Longitud = (float)Math.Sqrt(2 * Math.Pow((piezaActual.Posicion.Z - gridLine), 2));
                             }
                         }
 
-                        if (l1IIl.ll1II <= 0.01) l1IIl.ll1II = 10;
-                        if (l1IIl.ll1II > 10) l1IIl.ll1II = 10;
+                        if (piezaActual.Longitud <= 0.01) piezaActual.Longitud = 10;
+                        if (piezaActual.Longitud > 10) piezaActual.Longitud = 10;
 
-                        Ill11I();
+                        ComprobarColisionPieza();
                     }
 
-                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.DPadLeft))
+                    if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.DPadLeft))
                     {
-                        if (l1IIl.ll1ll == TipoPista.l1I11)
+                        if (piezaActual.Tipo == TipoPista.Recta)
                         {
-                            l1IIl.ll1II--;
-                            if (l1IIl.ll1II < 1) l1IIl.ll1II = 1;
-                            Ill11I();
-                        }
-                    }
-
-                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.DPadRight))
-                    {
-                        if (l1IIl.ll1ll == TipoPista.l1I11)
-                        {
-                            l1IIl.ll1II++;
-                            if (l1IIl.ll1II > 10) l1IIl.ll1II = 10;
-                            Ill11I();
+                            piezaActual.Longitud--;
+                            if (piezaActual.Longitud < 1) piezaActual.Longitud = 1;
+                            ComprobarColisionPieza();
                         }
                     }
 
-                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.A) && l1IIl.ll1l1.Z >= -60 && l1IIl.ll1l1.Z <= 60 && l1IIl.ll1l1.X >= -100 && l1IIl.ll1l1.X <= 100 && !l11lI)
+                    if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.DPadRight))
                     {
-                        PiezaPista segment = l1IIl;
-
-                        if (l1Ill.Count > 0 && segment.ll1ll == TipoPista.l1I11 && l1Ill[l1Ill.Count - 1].ll1ll == TipoPista.l1I11 && segment.ll1II + l1Ill[l1Ill.Count - 1].ll1II <= 10)
+                        if (piezaActual.Tipo == TipoPista.Recta)
                         {
-                            segment = l1Ill[l1Ill.Count - 1];
-                            segment.ll1II += l1IIl.ll1II;
-                            l1Ill.RemoveAt(l1Ill.Count - 1);
-                            l1IlI.Add(new PiezaPista());
+                            piezaActual.Longitud++;
+                            if (piezaActual.Longitud > 10) piezaActual.Longitud = 10;
+                            ComprobarColisionPieza();
+                        }
+                    }
+
+                    if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.A) && piezaActual.Posicion.Z >= -60 && piezaActual.Posicion.Z <= 60 && piezaActual.Posicion.X >= -100 && piezaActual.Posicion.X <= 100 && !piezaChoca)
+                    {
+                        PiezaPista segment = piezaActual;
+
+                        if (circuito.Count > 0 && segment.Tipo == TipoPista.Recta && circuito[circuito.Count - 1].Tipo == TipoPista.Recta && segment.Longitud + circuito[circuito.Count - 1].Longitud <= 10)
+                        {
+                            segment = circuito[circuito.Count - 1];
+                            segment.Longitud += piezaActual.Longitud;
+                            circuito.RemoveAt(circuito.Count - 1);
+                            circuitoOrdenado.Add(new PiezaPista());
                         }
 
-                        l1Ill.Add(segment);
-                        Audio.ll1II.PlayCue("ColocarPista3");
+                        circuito.Add(segment);
+                        Audio.SoundBank.PlayCue("ColocarPista3");
 
-                        if (!l11ll)
+                        if (!circuitoCerrado)
                         {
-                            l1IIl = new PiezaPista(TipoPista.l1I11, segment.ll1lI, segment.ll1l1);
+                            piezaActual = new PiezaPista(TipoPista.Recta, segment.Angulo, segment.Posicion);
 
-                            if (segment.ll1ll == TipoPista.l11ll)
+                            if (segment.Tipo == TipoPista.Curva)
                             {
-                                if (segment.ll1Il == 90)
+                                if (segment.AnguloCurva == 90)
                                 {
-                                    l1IIl.ll1lI += 90;
-                                    l1IIl.ll1l1.X -= (float)Math.Sin(MathHelper.ToRadians(l1IIl.ll1lI)) * 10;
-                                    l1IIl.ll1l1.Z -= (float)Math.Cos(MathHelper.ToRadians(l1IIl.ll1lI)) * 10;
+                                    piezaActual.Angulo += 90;
+                                    piezaActual.Posicion.X -= (float)Math.Sin(MathHelper.ToRadians(piezaActual.Angulo)) * 10;
+                                    piezaActual.Posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(piezaActual.Angulo)) * 10;
                                 }
-                                else if (segment.ll1Il == 45)
+                                else if (segment.AnguloCurva == 45)
                                 {
-                                    l1IIl.ll1lI += 45;
-                                    l1IIl.ll1l1.X -= (float)Math.Sin(MathHelper.ToRadians(l1IIl.ll1lI)) * 5;
-                                    l1IIl.ll1l1.Z -= (float)Math.Cos(MathHelper.ToRadians(l1IIl.ll1lI)) * 5;
-                                    l1IIl.ll1l1.X -= (float)Math.Sin(MathHelper.ToRadians(l1IIl.ll1lI + 90)) * 2.0711f;
-                                    l1IIl.ll1l1.Z -= (float)Math.Cos(MathHelper.ToRadians(l1IIl.ll1lI + 90)) * 2.0711f;
+                                    piezaActual.Angulo += 45;
+                                    piezaActual.Posicion.X -= (float)Math.Sin(MathHelper.ToRadians(piezaActual.Angulo)) * 5;
+                                    piezaActual.Posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(piezaActual.Angulo)) * 5;
+                                    piezaActual.Posicion.X -= (float)Math.Sin(MathHelper.ToRadians(piezaActual.Angulo + 90)) * 2.0711f;
+                                    piezaActual.Posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(piezaActual.Angulo + 90)) * 2.0711f;
                                 }
-                                else if (segment.ll1Il == -90)
+                                else if (segment.AnguloCurva == -90)
                                 {
-                                    l1IIl.ll1lI -= 90;
-                                    l1IIl.ll1l1.X -= (float)Math.Sin(MathHelper.ToRadians(l1IIl.ll1lI)) * 10;
-                                    l1IIl.ll1l1.Z -= (float)Math.Cos(MathHelper.ToRadians(l1IIl.ll1lI)) * 10;
+                                    piezaActual.Angulo -= 90;
+                                    piezaActual.Posicion.X -= (float)Math.Sin(MathHelper.ToRadians(piezaActual.Angulo)) * 10;
+                                    piezaActual.Posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(piezaActual.Angulo)) * 10;
                                 }
                                 else
                                 {
-                                    l1IIl.ll1lI -= 45;
-                                    l1IIl.ll1l1.X -= (float)Math.Sin(MathHelper.ToRadians(l1IIl.ll1lI)) * 5;
-                                    l1IIl.ll1l1.Z -= (float)Math.Cos(MathHelper.ToRadians(l1IIl.ll1lI)) * 5;
-                                    l1IIl.ll1l1.X -= (float)Math.Sin(MathHelper.ToRadians(l1IIl.ll1lI - 90)) * 2.0711f;
-                                    l1IIl.ll1l1.Z -= (float)Math.Cos(MathHelper.ToRadians(l1IIl.ll1lI - 90)) * 2.0711f;
+                                    piezaActual.Angulo -= 45;
+                                    piezaActual.Posicion.X -= (float)Math.Sin(MathHelper.ToRadians(piezaActual.Angulo)) * 5;
+                                    piezaActual.Posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(piezaActual.Angulo)) * 5;
+                                    piezaActual.Posicion.X -= (float)Math.Sin(MathHelper.ToRadians(piezaActual.Angulo - 90)) * 2.0711f;
+                                    piezaActual.Posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(piezaActual.Angulo - 90)) * 2.0711f;
                                 }
 
-                                if (l1IIl.ll1lI >= 360)
+                                if (piezaActual.Angulo >= 360)
                                 {
-                                    l1IIl.ll1lI -= 360;
+                                    piezaActual.Angulo -= 360;
                                 }
-                                else if (l1IIl.ll1lI < 0)
+                                else if (piezaActual.Angulo < 0)
                                 {
-                                    l1IIl.ll1lI += 360;
+                                    piezaActual.Angulo += 360;
                                 }
                             }
                             else
                             {
-                                l1IIl.ll1l1.X -= (float)Math.Sin(MathHelper.ToRadians(l1IIl.ll1lI)) * segment.ll1II;
-                                l1IIl.ll1l1.Z -= (float)Math.Cos(MathHelper.ToRadians(l1IIl.ll1lI)) * segment.ll1II;
+                                piezaActual.Posicion.X -= (float)Math.Sin(MathHelper.ToRadians(piezaActual.Angulo)) * segment.Longitud;
+                                piezaActual.Posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(piezaActual.Angulo)) * segment.Longitud;
                             }
 
-                            Ill11I();
+                            ComprobarColisionPieza();
                         }
                         else
                         {
-                            if (Ill1II())
+                            if (HayDosRectasCompletas())
                             {
-                                I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.IIllI), Traductor.lIlll(Cadena.IIll1), Traductor.lIlll(Cadena.IIlIl), 1);
+                                ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.PreguntaCerrarCircuito), Traductor.ObtenerTexto(Cadena.Si), Traductor.ObtenerTexto(Cadena.No), 1);
                             }
                             else
                             {
-                                I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.IIlll), Traductor.lIlll(Cadena.l111I), "");
-                                l1IIl = l1Ill[l1Ill.Count - 1];
-                                l1Ill.RemoveAt(l1Ill.Count - 1);
+                                ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.FaltanRectasParaCerrar), Traductor.ObtenerTexto(Cadena.Aceptar), "");
+                                piezaActual = circuito[circuito.Count - 1];
+                                circuito.RemoveAt(circuito.Count - 1);
                             }
                         }
 
-                        if (l1Ill.Count != l1IlI.Count)
+                        if (circuito.Count != circuitoOrdenado.Count)
                         {
-                            l1IlI = new List<PiezaPista>();
-                            l1IlI.AddRange(l1Ill);
-                            l1IlI.Sort(Ill1lI);
+                            circuitoOrdenado = new List<PiezaPista>();
+                            circuitoOrdenado.AddRange(circuito);
+                            circuitoOrdenado.Sort(CompararPiezas);
 
-                            l1Il1 = new Matrix[l1IlI.Count];
-                            for (int j = 0; j < l1IlI.Count; j++)
-                                l1Il1[j] = l1IlI[j].lI11l();
+                            mundoPiezasOrdenadas = new Matrix[circuitoOrdenado.Count];
+                            for (int j = 0; j < circuitoOrdenado.Count; j++)
+                                mundoPiezasOrdenadas[j] = circuitoOrdenado[j].MatrizMundo();
                         }
                     }
-                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.A))
-                        Audio.ll1II.PlayCue("ErrorColocar01");
+                    else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.A))
+                        Audio.SoundBank.PlayCue("ErrorColocar01");
 
-                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.B) && l1Ill.Count > 0)
+                    if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.B) && circuito.Count > 0)
                     {
-                        if (l1IIl.ll1ll == TipoPista.l11l1) l1I1I = false;
-                        else if (l1IIl.ll1ll == TipoPista.l11lI) l1I11 = !l1I11;
-                        l1IIl = l1Ill[l1Ill.Count - 1];
-                        l1Ill.RemoveAt(l1Ill.Count - 1);
-                        l11ll = false;
-                        l11lI = false;
-                        Audio.ll1II.PlayCue("QuitarPista");
-                        l1IlI = new List<PiezaPista>();
-                        l1IlI.AddRange(l1Ill);
-                        l1IlI.Sort(Ill1lI);
-                        l1Il1 = new Matrix[l1IlI.Count];
+                        if (piezaActual.Tipo == TipoPista.Meta) hayMeta = false;
+                        else if (piezaActual.Tipo == TipoPista.Cruce) crucesImpares = !crucesImpares;
+                        piezaActual = circuito[circuito.Count - 1];
+                        circuito.RemoveAt(circuito.Count - 1);
+                        circuitoCerrado = false;
+                        piezaChoca = false;
+                        Audio.SoundBank.PlayCue("QuitarPista");
+                        circuitoOrdenado = new List<PiezaPista>();
+                        circuitoOrdenado.AddRange(circuito);
+                        circuitoOrdenado.Sort(CompararPiezas);
+                        mundoPiezasOrdenadas = new Matrix[circuitoOrdenado.Count];
 
-                        for (int j = 0; j < l1IlI.Count; j++)
-                            l1Il1[j] = l1IlI[j].lI11l();
+                        for (int j = 0; j < circuitoOrdenado.Count; j++)
+                            mundoPiezasOrdenadas[j] = circuitoOrdenado[j].MatrizMundo();
                     }
 
-                    if (EntradaMando.l1IIl(Jugador.IlIl1).X == 0 && EntradaMando.l1IIl(Jugador.IlIl1).Y == 0 && !I1I1l)
+                    if (EntradaMando.StickDerecho(Jugador.Uno).X == 0 && EntradaMando.StickDerecho(Jugador.Uno).Y == 0 && !camaraLibre)
                     {
-                        l1l11.l1I11(l1IIl.ll1l1 + new Vector3(0, 0, 40), 0.6f, gameTime);
+                        camara.AcercarA(piezaActual.Posicion + new Vector3(0, 0, 40), 0.6f, gameTime);
                     }
                 }
-                else if (l1l1I == ModoEditor.IIlI11)
+                else if (modo == ModoEditor.RevisarPista)
                 {
-                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.A))
+                    if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.A))
                     {
-                        l11l1++;
-                        if (l11l1 == l1Ill.Count) l11l1 = 0;
-                        l1IIl = l1Ill[l11l1];
+                        indicePiezaRevisada++;
+                        if (indicePiezaRevisada == circuito.Count) indicePiezaRevisada = 0;
+                        piezaActual = circuito[indicePiezaRevisada];
                     }
-                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.B))
+                    else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.B))
                     {
-                        l11l1--;
-                        if (l11l1 == -1) l11l1 = l1Ill.Count - 1;
-                        l1IIl = l1Ill[l11l1];
+                        indicePiezaRevisada--;
+                        if (indicePiezaRevisada == -1) indicePiezaRevisada = circuito.Count - 1;
+                        piezaActual = circuito[indicePiezaRevisada];
                     }
-                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.Y))
+                    else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Y))
                     {
-                        l1l1I = ModoEditor.IIl1lI;
+                        modo = ModoEditor.Decorado;
                     }
-                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.X))
+                    else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.X))
                     {
-                        if (l1IIl.ll1ll == TipoPista.l1I11 && l1IIl.ll1II == 10)
+                        if (piezaActual.Tipo == TipoPista.Recta && piezaActual.Longitud == 10)
                         {
-                            l1IIl.ll1ll = TipoPista.l11lI;
-                            l1I11 = !l1I11;
+                            piezaActual.Tipo = TipoPista.Cruce;
+                            crucesImpares = !crucesImpares;
                         }
-                        else if (l1IIl.ll1ll == TipoPista.l11lI)
+                        else if (piezaActual.Tipo == TipoPista.Cruce)
                         {
-                            l1I11 = !l1I11;
+                            crucesImpares = !crucesImpares;
 
-                            if (!l1I1I)
+                            if (!hayMeta)
                             {
-                                l1IIl.ll1ll = TipoPista.l11l1;
-                                l1I1I = true;
+                                piezaActual.Tipo = TipoPista.Meta;
+                                hayMeta = true;
                             }
-                            else l1IIl.ll1ll = TipoPista.l1I11;
+                            else piezaActual.Tipo = TipoPista.Recta;
                         }
-                        else if (l1IIl.ll1ll == TipoPista.l11l1)
+                        else if (piezaActual.Tipo == TipoPista.Meta)
                         {
-                            l1I1I = false;
-                            l1IIl.ll1ll = TipoPista.l1I11;
+                            hayMeta = false;
+                            piezaActual.Tipo = TipoPista.Recta;
                         }
                     }
 
-                    if (EntradaMando.l1IIl(Jugador.IlIl1).X == 0 && EntradaMando.l1IIl(Jugador.IlIl1).Y == 0 && !I1I1l)
+                    if (EntradaMando.StickDerecho(Jugador.Uno).X == 0 && EntradaMando.StickDerecho(Jugador.Uno).Y == 0 && !camaraLibre)
                     {
-                        l1l11.l1I11(l1IIl.ll1l1 + new Vector3(0, 0, 40), 0.6f, gameTime);
+                        camara.AcercarA(piezaActual.Posicion + new Vector3(0, 0, 40), 0.6f, gameTime);
                     }
                 }
-                else if (l1l1I == ModoEditor.IIl1lI)
+                else if (modo == ModoEditor.Decorado)
                 {
-                    if (l1II1 != null)
+                    if (elementoSeleccionado != null)
                     {
                         // Element already selected
 
-                        l1II1.posicion.X += EntradaMando.l1II1(Jugador.IlIl1).X * (float)gameTime.ElapsedGameTime.TotalSeconds * 10;
-                        l1II1.posicion.Z -= EntradaMando.l1II1(Jugador.IlIl1).Y * (float)gameTime.ElapsedGameTime.TotalSeconds * 10;
-                        l1II1.angulo -= EntradaMando.l1I1I(Jugador.IlIl1) * (float)gameTime.ElapsedGameTime.TotalSeconds;
-                        l1II1.angulo += EntradaMando.l11ll(Jugador.IlIl1) * (float)gameTime.ElapsedGameTime.TotalSeconds;
+                        elementoSeleccionado.posicion.X += EntradaMando.StickIzquierdo(Jugador.Uno).X * (float)gameTime.ElapsedGameTime.TotalSeconds * 10;
+                        elementoSeleccionado.posicion.Z -= EntradaMando.StickIzquierdo(Jugador.Uno).Y * (float)gameTime.ElapsedGameTime.TotalSeconds * 10;
+                        elementoSeleccionado.angulo -= EntradaMando.GatilloDerecho(Jugador.Uno) * (float)gameTime.ElapsedGameTime.TotalSeconds;
+                        elementoSeleccionado.angulo += EntradaMando.GatilloIzquierdo(Jugador.Uno) * (float)gameTime.ElapsedGameTime.TotalSeconds;
 
-                        if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.RightShoulder))
+                        if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.RightShoulder))
                         {
-                            float degrees = MathHelper.ToDegrees(l1II1.angulo) % 360;
+                            float degrees = MathHelper.ToDegrees(elementoSeleccionado.angulo) % 360;
                             if (degrees < 0) degrees += 360;
                             degrees -= 0.0001f;
 
-                            if (degrees <= 0) l1II1.angulo = MathHelper.ToRadians(315);
-                            else if (degrees <= 45) l1II1.angulo = MathHelper.ToRadians(0);
-                            else if (degrees <= 90) l1II1.angulo = MathHelper.ToRadians(45);
-                            else if (degrees <= 135) l1II1.angulo = MathHelper.ToRadians(90);
-                            else if (degrees <= 180) l1II1.angulo = MathHelper.ToRadians(135);
-                            else if (degrees <= 225) l1II1.angulo = MathHelper.ToRadians(180);
-                            else if (degrees <= 270) l1II1.angulo = MathHelper.ToRadians(225);
-                            else if (degrees <= 315) l1II1.angulo = MathHelper.ToRadians(270);
-                            else if (degrees <= 360) l1II1.angulo = MathHelper.ToRadians(315);
+                            if (degrees <= 0) elementoSeleccionado.angulo = MathHelper.ToRadians(315);
+                            else if (degrees <= 45) elementoSeleccionado.angulo = MathHelper.ToRadians(0);
+                            else if (degrees <= 90) elementoSeleccionado.angulo = MathHelper.ToRadians(45);
+                            else if (degrees <= 135) elementoSeleccionado.angulo = MathHelper.ToRadians(90);
+                            else if (degrees <= 180) elementoSeleccionado.angulo = MathHelper.ToRadians(135);
+                            else if (degrees <= 225) elementoSeleccionado.angulo = MathHelper.ToRadians(180);
+                            else if (degrees <= 270) elementoSeleccionado.angulo = MathHelper.ToRadians(225);
+                            else if (degrees <= 315) elementoSeleccionado.angulo = MathHelper.ToRadians(270);
+                            else if (degrees <= 360) elementoSeleccionado.angulo = MathHelper.ToRadians(315);
                         }
-                        else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.LeftShoulder))
+                        else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.LeftShoulder))
                         {
-                            float degrees = MathHelper.ToDegrees(l1II1.angulo) % 360;
+                            float degrees = MathHelper.ToDegrees(elementoSeleccionado.angulo) % 360;
                             if (degrees < 0) degrees += 360;
                             degrees += 0.0001f;
 
-                            if (degrees < 45) l1II1.angulo = MathHelper.ToRadians(45);
-                            else if (degrees < 90) l1II1.angulo = MathHelper.ToRadians(90);
-                            else if (degrees < 135) l1II1.angulo = MathHelper.ToRadians(135);
-                            else if (degrees < 180) l1II1.angulo = MathHelper.ToRadians(180);
-                            else if (degrees < 225) l1II1.angulo = MathHelper.ToRadians(225);
-                            else if (degrees < 270) l1II1.angulo = MathHelper.ToRadians(270);
-                            else if (degrees < 315) l1II1.angulo = MathHelper.ToRadians(315);
-                            else if (degrees < 360) l1II1.angulo = MathHelper.ToRadians(0);
+                            if (degrees < 45) elementoSeleccionado.angulo = MathHelper.ToRadians(45);
+                            else if (degrees < 90) elementoSeleccionado.angulo = MathHelper.ToRadians(90);
+                            else if (degrees < 135) elementoSeleccionado.angulo = MathHelper.ToRadians(135);
+                            else if (degrees < 180) elementoSeleccionado.angulo = MathHelper.ToRadians(180);
+                            else if (degrees < 225) elementoSeleccionado.angulo = MathHelper.ToRadians(225);
+                            else if (degrees < 270) elementoSeleccionado.angulo = MathHelper.ToRadians(270);
+                            else if (degrees < 315) elementoSeleccionado.angulo = MathHelper.ToRadians(315);
+                            else if (degrees < 360) elementoSeleccionado.angulo = MathHelper.ToRadians(0);
                         }
 
-                        if (l1II1.posicion.X < -100) l1II1.posicion.X = -100;
-                        if (l1II1.posicion.X > 100) l1II1.posicion.X = 100;
-                        if (l1II1.posicion.Z < -60) l1II1.posicion.Z = -60;
-                        if (l1II1.posicion.Z > 60) l1II1.posicion.Z = 60;
+                        if (elementoSeleccionado.posicion.X < -100) elementoSeleccionado.posicion.X = -100;
+                        if (elementoSeleccionado.posicion.X > 100) elementoSeleccionado.posicion.X = 100;
+                        if (elementoSeleccionado.posicion.Z < -60) elementoSeleccionado.posicion.Z = -60;
+                        if (elementoSeleccionado.posicion.Z > 60) elementoSeleccionado.posicion.Z = 60;
                     }
                     else
                     {
                         // (No hay ningún elemento seleccionado)
 
-                        l11I1.X += EntradaMando.l1II1(Jugador.IlIl1).X * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
-                        l11I1.Z -= EntradaMando.l1II1(Jugador.IlIl1).Y * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
+                        posicionCursor.X += EntradaMando.StickIzquierdo(Jugador.Uno).X * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
+                        posicionCursor.Z -= EntradaMando.StickIzquierdo(Jugador.Uno).Y * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
 
-                        if (l11I1.X < -100) l11I1.X = -100;
-                        if (l11I1.X > 100) l11I1.X = 100;
-                        if (l11I1.Z < -60) l11I1.Z = -60;
-                        if (l11I1.Z > 60) l11I1.Z = 60;
+                        if (posicionCursor.X < -100) posicionCursor.X = -100;
+                        if (posicionCursor.X > 100) posicionCursor.X = 100;
+                        if (posicionCursor.Z < -60) posicionCursor.Z = -60;
+                        if (posicionCursor.Z > 60) posicionCursor.Z = 60;
                     }
 
-                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.A))
+                    if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.A))
                     {
-                        if (l1II1 != null)
+                        if (elementoSeleccionado != null)
                         {
                             // Si hay un elemento seleccionado
 
-                            if (IlIll1() && l1III.Count < I11lI)
+                            if (PuedeColocarElemento() && elementos.Count < MaximoElementos)
                             {
-                                Elementos placed = l1II1;
-                                l1III.Add(placed);
-                                l1II1 = new Elementos();
-                                l1II1.posicion = placed.posicion;
-                                l1II1.angulo = placed.angulo;
-                                l1II1.tipo = placed.tipo;
-                                Audio.ll1II.PlayCue("ColocarElemento2");
-                                l1I1l = new List<Elementos>();
-                                l1I1l.AddRange(l1III);
-                                l1I1l.Sort(Il1ll1);
+                                Elementos placed = elementoSeleccionado;
+                                elementos.Add(placed);
+                                elementoSeleccionado = new Elementos();
+                                elementoSeleccionado.posicion = placed.posicion;
+                                elementoSeleccionado.angulo = placed.angulo;
+                                elementoSeleccionado.tipo = placed.tipo;
+                                Audio.SoundBank.PlayCue("ColocarElemento2");
+                                elementosOrdenados = new List<Elementos>();
+                                elementosOrdenados.AddRange(elementos);
+                                elementosOrdenados.Sort(CompararProfundidad);
                             }
-                            else Audio.ll1II.PlayCue("ErrorColocar01");
+                            else Audio.SoundBank.PlayCue("ErrorColocar01");
                         }
                         else
                         {
                             // Si no hay ningún elemento seleccionado
 
-                            int index = IlIl1l();
+                            int index = ElementoBajoCursor();
 
                             if (index >= 0)
                             {
-                                l1II1 = l1III[index];
-                                l1III.RemoveAt(index);
-                                l1I1l = new List<Elementos>();
-                                l1I1l.AddRange(l1III);
-                                l1I1l.Sort(Il1ll1);
+                                elementoSeleccionado = elementos[index];
+                                elementos.RemoveAt(index);
+                                elementosOrdenados = new List<Elementos>();
+                                elementosOrdenados.AddRange(elementos);
+                                elementosOrdenados.Sort(CompararProfundidad);
                             }
                         }
                     }
-                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.B))
+                    else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.B))
                     {
-                        if (l1II1 != null)
+                        if (elementoSeleccionado != null)
                         {
                             // Si hay un elemento seleccionado
 
-                            l11I1 = l1II1.posicion;
-                            l1II1 = null;
+                            posicionCursor = elementoSeleccionado.posicion;
+                            elementoSeleccionado = null;
                         }
                         else
                         {
                             // Si no hay ningún elemento seleccionado
 
-                            int index = IlIl1l();
+                            int index = ElementoBajoCursor();
 
                             if (index >= 0)
                             {
-                                l1III.RemoveAt(index);
-                                l1I1l = new List<Elementos>();
-                                l1I1l.AddRange(l1III);
-                                l1I1l.Sort(Il1ll1);
-                                Audio.ll1II.PlayCue("QuitarPista");
+                                elementos.RemoveAt(index);
+                                elementosOrdenados = new List<Elementos>();
+                                elementosOrdenados.AddRange(elementos);
+                                elementosOrdenados.Sort(CompararProfundidad);
+                                Audio.SoundBank.PlayCue("QuitarPista");
                             }
                         }
                     }
-                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.X))
+                    else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.X))
                     {
-                        l1l1I = ModoEditor.IIl1l1;
-                        if (l1II1 != null) I1II1 = l1II1.tipo;
-                        else I1II1 = 0;
+                        modo = ModoEditor.CatalogoDecorado;
+                        if (elementoSeleccionado != null) indiceCatalogo = elementoSeleccionado.tipo;
+                        else indiceCatalogo = 0;
                     }
-                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.Y))
+                    else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Y))
                     {
-                        l1l1I = ModoEditor.IIl1Il;
-                        if (l1II1 != null) l11I1 = l1II1.posicion;
+                        modo = ModoEditor.Suelo;
+                        if (elementoSeleccionado != null) posicionCursor = elementoSeleccionado.posicion;
                     }
 
-                    if (EntradaMando.l1IIl(Jugador.IlIl1).X == 0 && EntradaMando.l1IIl(Jugador.IlIl1).Y == 0 && !I1I1l)
+                    if (EntradaMando.StickDerecho(Jugador.Uno).X == 0 && EntradaMando.StickDerecho(Jugador.Uno).Y == 0 && !camaraLibre)
                     {
-                        if (l1II1 != null)
-                            l1l11.l1I11(l1II1.posicion + new Vector3(0, 0, 40), 0.6f, gameTime);
+                        if (elementoSeleccionado != null)
+                            camara.AcercarA(elementoSeleccionado.posicion + new Vector3(0, 0, 40), 0.6f, gameTime);
                         else
-                            l1l11.l1I11(l11I1 + new Vector3(0, 0, 40), 0.6f, gameTime);
+                            camara.AcercarA(posicionCursor + new Vector3(0, 0, 40), 0.6f, gameTime);
                     }
                 }
-                else if (l1l1I == ModoEditor.IIl1l1)
+                else if (modo == ModoEditor.CatalogoDecorado)
                 {
-                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.B))
+                    if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.B))
                     {
-                        l1l1I = ModoEditor.IIl1lI;
+                        modo = ModoEditor.Decorado;
                     }
-                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.A) && I1II1 <= 31 && I11ll.l1ll1((UnlockableItem)I1II1))
+                    else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.A) && indiceCatalogo <= 31 && tablaDesbloqueos.IsItemUnlocked((UnlockableItem)indiceCatalogo))
                     {
-                        l1l1I = ModoEditor.IIl1lI;
+                        modo = ModoEditor.Decorado;
 
-                        if (l1II1 == null)
+                        if (elementoSeleccionado == null)
                         {
-                            l1II1 = new Elementos();
-                            l1II1.posicion = l11I1;
-                            l1II1.angulo = 0;
-                            l1II1.tipo = I1II1;
+                            elementoSeleccionado = new Elementos();
+                            elementoSeleccionado.posicion = posicionCursor;
+                            elementoSeleccionado.angulo = 0;
+                            elementoSeleccionado.tipo = indiceCatalogo;
                         }
                         else
                         {
-                            l1II1.tipo = I1II1;
+                            elementoSeleccionado.tipo = indiceCatalogo;
                         }
                     }
-                    else if (EntradaMando.l1lI1(Keys.Left) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadLeft) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickLeft))
+                    else if (EntradaMando.PresionadoRepetido(Keys.Left) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadLeft) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftThumbstickLeft))
                     {
-                        if (I1II1 - 1 < (I1II1 / 8) * 8) I1II1 = (I1II1 / 8) * 8 + 7;
-                        else I1II1--;
+                        if (indiceCatalogo - 1 < (indiceCatalogo / 8) * 8) indiceCatalogo = (indiceCatalogo / 8) * 8 + 7;
+                        else indiceCatalogo--;
                     }
-                    else if (EntradaMando.l1lI1(Keys.Right) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadRight) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickRight))
+                    else if (EntradaMando.PresionadoRepetido(Keys.Right) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadRight) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftThumbstickRight))
                     {
-                        if (I1II1 + 1 > (I1II1 / 8) * 8 + 7) I1II1 = (I1II1 / 8) * 8;
-                        else I1II1++;
+                        if (indiceCatalogo + 1 > (indiceCatalogo / 8) * 8 + 7) indiceCatalogo = (indiceCatalogo / 8) * 8;
+                        else indiceCatalogo++;
                     }
-                    else if (EntradaMando.l1lI1(Keys.Down) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadDown) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickDown))
+                    else if (EntradaMando.PresionadoRepetido(Keys.Down) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadDown) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftThumbstickDown))
                     {
-                        I1II1 += 8;
-                        if (I1II1 >= 32) I1II1 -= 32;
+                        indiceCatalogo += 8;
+                        if (indiceCatalogo >= 32) indiceCatalogo -= 32;
                     }
-                    else if (EntradaMando.l1lI1(Keys.Up) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadUp) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickUp))
+                    else if (EntradaMando.PresionadoRepetido(Keys.Up) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadUp) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftThumbstickUp))
                     {
-                        I1II1 -= 8;
-                        if (I1II1 < 0) I1II1 += 32;
+                        indiceCatalogo -= 8;
+                        if (indiceCatalogo < 0) indiceCatalogo += 32;
                     }
                 }
-                else if (l1l1I == ModoEditor.IIl1Il)
+                else if (modo == ModoEditor.Suelo)
                 {
-                    l11I1.X += EntradaMando.l1II1(Jugador.IlIl1).X * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
-                    l11I1.Z -= EntradaMando.l1II1(Jugador.IlIl1).Y * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
+                    posicionCursor.X += EntradaMando.StickIzquierdo(Jugador.Uno).X * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
+                    posicionCursor.Z -= EntradaMando.StickIzquierdo(Jugador.Uno).Y * (float)gameTime.ElapsedGameTime.TotalSeconds * 30;
 
-                    if (l11I1.X < -100) l11I1.X = -100;
-                    if (l11I1.X > 100) l11I1.X = 100;
-                    if (l11I1.Z < -60) l11I1.Z = -60;
-                    if (l11I1.Z > 60) l11I1.Z = 60;
+                    if (posicionCursor.X < -100) posicionCursor.X = -100;
+                    if (posicionCursor.X > 100) posicionCursor.X = 100;
+                    if (posicionCursor.Z < -60) posicionCursor.Z = -60;
+                    if (posicionCursor.Z > 60) posicionCursor.Z = 60;
 
-                    I1IIl = GridMath.ll111(l11I1);
+                    celdaCursor = GridMath.WorldToCell(posicionCursor);
 
-                    if (EntradaMando.lI1Il(Jugador.IlIl1, Buttons.A))
+                    if (EntradaMando.Pulsado(Jugador.Uno, Buttons.A))
                     {
-                        if (I1Il1[I1IIl.Y * 40 + I1IIl.X] != I1III)
+                        if (baldosasSuelo[celdaCursor.Y * 40 + celdaCursor.X] != baldosaSeleccionada)
                         {
-                            I1Il1[I1IIl.Y * 40 + I1IIl.X] = I1III;
-                            Audio.ll1II.PlayCue("Suelo01");
+                            baldosasSuelo[celdaCursor.Y * 40 + celdaCursor.X] = baldosaSeleccionada;
+                            Audio.SoundBank.PlayCue("Suelo01");
                         }
                     }
-                    else if (EntradaMando.lI1Il(Jugador.IlIl1, Buttons.B))
+                    else if (EntradaMando.Pulsado(Jugador.Uno, Buttons.B))
                     {
-                        if (I1Il1[I1IIl.Y * 40 + I1IIl.X] != 0)
+                        if (baldosasSuelo[celdaCursor.Y * 40 + celdaCursor.X] != 0)
                         {
-                            I1Il1[I1IIl.Y * 40 + I1IIl.X] = 0;
-                            Audio.ll1II.PlayCue("Suelo02");
+                            baldosasSuelo[celdaCursor.Y * 40 + celdaCursor.X] = 0;
+                            Audio.SoundBank.PlayCue("Suelo02");
                         }
                     }
-                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.X))
+                    else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.X))
                     {
-                        l1l1I = ModoEditor.IIl1II;
+                        modo = ModoEditor.CatalogoSuelo;
 
-                        if (I1III >= 0)
-                            I1II1 = IIll1I(I1III) - 1;
+                        if (baldosaSeleccionada >= 0)
+                            indiceCatalogo = MaterialDeBaldosa(baldosaSeleccionada) - 1;
                         else
-                            I1II1 = 0;
+                            indiceCatalogo = 0;
                     }
-                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.LeftShoulder))
+                    else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.LeftShoulder))
                     {
-                        int material = IIll1I(I1III);
-                        I1III++;
-                        if (material < IIll1I(I1III))
+                        int material = MaterialDeBaldosa(baldosaSeleccionada);
+                        baldosaSeleccionada++;
+                        if (material < MaterialDeBaldosa(baldosaSeleccionada))
                         {
-                            I1III = (short)IIlIll(material);
+                            baldosaSeleccionada = (short)PrimeraBaldosaDeMaterial(material);
                         }
                     }
-                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.RightShoulder))
+                    else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.RightShoulder))
                     {
-                        int material = IIll1I(I1III);
-                        I1III--;
-                        if (material > IIll1I(I1III))
+                        int material = MaterialDeBaldosa(baldosaSeleccionada);
+                        baldosaSeleccionada--;
+                        if (material > MaterialDeBaldosa(baldosaSeleccionada))
                         {
-                            I1III = (short)(IIlIll(material) + 3);
+                            baldosaSeleccionada = (short)(PrimeraBaldosaDeMaterial(material) + 3);
                         }
                     }
-                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.Y))
+                    else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Y))
                     {
-                        l1l1I = ModoEditor.IIlI11;
-                        if (l1II1 != null) l1II1.posicion = l11I1;
+                        modo = ModoEditor.RevisarPista;
+                        if (elementoSeleccionado != null) elementoSeleccionado.posicion = posicionCursor;
                     }
 
-                    if (EntradaMando.l1IIl(Jugador.IlIl1).X == 0 && EntradaMando.l1IIl(Jugador.IlIl1).Y == 0 && !I1I1l)
+                    if (EntradaMando.StickDerecho(Jugador.Uno).X == 0 && EntradaMando.StickDerecho(Jugador.Uno).Y == 0 && !camaraLibre)
                     {
-                        l1l11.l1I11(l11I1 + new Vector3(0, 0, 40), 0.6f, gameTime);
+                        camara.AcercarA(posicionCursor + new Vector3(0, 0, 40), 0.6f, gameTime);
                     }
                 }
-                else if (l1l1I == ModoEditor.IIl1II)
+                else if (modo == ModoEditor.CatalogoSuelo)
                 {
-                    if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.B))
+                    if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.B))
                     {
-                        l1l1I = ModoEditor.IIl1Il;
-                        EntradaMando.l1ll1(Jugador.IlIl1, Buttons.B);
+                        modo = ModoEditor.Suelo;
+                        EntradaMando.IgnoraHastaSoltar(Jugador.Uno, Buttons.B);
                     }
-                    else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.A) && I1II1 < II1l1.Length && I11ll.l1lII(I1II1))
+                    else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.A) && indiceCatalogo < modelosMaterialSuelo.Length && tablaDesbloqueos.IsPieceUnlocked(indiceCatalogo))
                     {
-                        l1l1I = ModoEditor.IIl1Il;
-                        I1III = (short)(I1II1 * 4 + 1);
-                        EntradaMando.l1ll1(Jugador.IlIl1, Buttons.A);
+                        modo = ModoEditor.Suelo;
+                        baldosaSeleccionada = (short)(indiceCatalogo * 4 + 1);
+                        EntradaMando.IgnoraHastaSoltar(Jugador.Uno, Buttons.A);
                     }
-                    else if (EntradaMando.l1lI1(Keys.Left) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadLeft) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickLeft))
+                    else if (EntradaMando.PresionadoRepetido(Keys.Left) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadLeft) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftThumbstickLeft))
                     {
-                        if (I1II1 - 1 < (I1II1 / 8) * 8) I1II1 = (I1II1 / 8) * 8 + 7;
-                        else I1II1--;
+                        if (indiceCatalogo - 1 < (indiceCatalogo / 8) * 8) indiceCatalogo = (indiceCatalogo / 8) * 8 + 7;
+                        else indiceCatalogo--;
                     }
-                    else if (EntradaMando.l1lI1(Keys.Right) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadRight) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickRight))
+                    else if (EntradaMando.PresionadoRepetido(Keys.Right) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadRight) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftThumbstickRight))
                     {
-                        if (I1II1 + 1 > (I1II1 / 8) * 8 + 7) I1II1 = (I1II1 / 8) * 8;
-                        else I1II1++;
+                        if (indiceCatalogo + 1 > (indiceCatalogo / 8) * 8 + 7) indiceCatalogo = (indiceCatalogo / 8) * 8;
+                        else indiceCatalogo++;
                     }
-                    else if (EntradaMando.l1lI1(Keys.Down) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadDown) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickDown))
+                    else if (EntradaMando.PresionadoRepetido(Keys.Down) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadDown) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftThumbstickDown))
                     {
-                        I1II1 += 8;
-                        if (I1II1 >= 32) I1II1 -= 32;
+                        indiceCatalogo += 8;
+                        if (indiceCatalogo >= 32) indiceCatalogo -= 32;
                     }
-                    else if (EntradaMando.l1lI1(Keys.Up) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadUp) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickUp))
+                    else if (EntradaMando.PresionadoRepetido(Keys.Up) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadUp) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftThumbstickUp))
                     {
-                        I1II1 -= 8;
-                        if (I1II1 < 0) I1II1 += 32;
+                        indiceCatalogo -= 8;
+                        if (indiceCatalogo < 0) indiceCatalogo += 32;
                     }
                 }
             }
             else
             {
-                if (EntradaMando.lIIII(Keys.Enter) || EntradaMando.lIIII(Jugador.IlIl1, Buttons.A))
+                if (EntradaMando.RecienPresionado(Keys.Enter) || EntradaMando.RecienPresionado(Jugador.Uno, Buttons.A))
                 {
-                    EntradaMando.l1ll1(Jugador.IlIl1, Buttons.A);
+                    EntradaMando.IgnoraHastaSoltar(Jugador.Uno, Buttons.A);
 
-                    if (l11II == 0)
-                        l11Il = false;
-                    else if (l11II == 1)
+                    if (opcionPausa == 0)
+                        enPausa = false;
+                    else if (opcionPausa == 1)
                     {
-                        if (l11ll && l1I11 && l1I1I && l1l1I != ModoEditor.IIlI1I)
+                        if (circuitoCerrado && crucesImpares && hayMeta && modo != ModoEditor.TrazarPista)
                         {
-                            I1Ill = 1;
+                            pasoGuardado = 1;
                         }
-                        else if (!l11ll)
-                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il1I1), Traductor.lIlll(Cadena.l111I), "");
-                        else if (!l1I1I)
-                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il11l), Traductor.lIlll(Cadena.l111I), "");
+                        else if (!circuitoCerrado)
+                            ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.CircuitoNoCerrado), Traductor.ObtenerTexto(Cadena.Aceptar), "");
+                        else if (!hayMeta)
+                            ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.CircuitoSinMeta), Traductor.ObtenerTexto(Cadena.Aceptar), "");
                         else
-                            I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il11I), Traductor.lIlll(Cadena.l111I), "");
+                            ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.CrucesDebenSerImpares), Traductor.ObtenerTexto(Cadena.Aceptar), "");
                     }
                     else
-                        I1IlI = new VentanaMensaje(l1ll1, Traductor.lIlll(Cadena.Il111), Traductor.lIlll(Cadena.lIIl1), Traductor.lIlll(Cadena.lII1I), 2);
+                        ventanaMensaje = new VentanaMensaje(Contenedor, Traductor.ObtenerTexto(Cadena.PreguntaSalirEditor), Traductor.ObtenerTexto(Cadena.Salir), Traductor.ObtenerTexto(Cadena.Volver), 2);
                 }
-                else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.Start) || EntradaMando.lIIII(Jugador.IlIl1, Buttons.B))
+                else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Start) || EntradaMando.RecienPresionado(Jugador.Uno, Buttons.B))
                 {
-                    EntradaMando.l1ll1(Jugador.IlIl1, Buttons.B);
-                    l11Il = !l11Il;
+                    EntradaMando.IgnoraHastaSoltar(Jugador.Uno, Buttons.B);
+                    enPausa = !enPausa;
                 }
-                else if (EntradaMando.l1lI1(Keys.Up) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadUp) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickUp))
+                else if (EntradaMando.PresionadoRepetido(Keys.Up) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadUp) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftThumbstickUp))
                 {
-                    l11II--;
-                    Audio.ll1II.PlayCue("MenuMover");
+                    opcionPausa--;
+                    Audio.SoundBank.PlayCue("MenuMover");
                 }
-                else if (EntradaMando.l1lI1(Keys.Down) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadDown) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftThumbstickDown))
+                else if (EntradaMando.PresionadoRepetido(Keys.Down) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadDown) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftThumbstickDown))
                 {
-                    l11II++;
-                    Audio.ll1II.PlayCue("MenuMover");
+                    opcionPausa++;
+                    Audio.SoundBank.PlayCue("MenuMover");
                 }
 
-                if (l11II < 0) l11II = 2;
-                else if (l11II > 2) l11II = 0;
+                if (opcionPausa < 0) opcionPausa = 2;
+                else if (opcionPausa > 2) opcionPausa = 0;
             }
 
-            if (I1I11 != null && I1I11.IsStopped || (I1I11 == null && Audio.ll1ll > 0))
+            if (musica != null && musica.IsStopped || (musica == null && Audio.MusicVolume > 0))
             {
-                I1I11 = Audio.ll1II.GetCue("Musica07-V2");
-                I1I11.Play();
+                musica = Audio.SoundBank.GetCue("Musica07-V2");
+                musica.Play();
             }
 
-            if (I1I11 != null && Audio.ll1ll == 0)
+            if (musica != null && Audio.MusicVolume == 0)
             {
-                I1I11.Stop(AudioStopOptions.AsAuthored);
-                I1I11 = null;
+                musica.Stop(AudioStopOptions.AsAuthored);
+                musica = null;
             }
 
             base.Update(gameTime);

@@ -19,9 +19,6 @@ namespace JuegoElectrico
         String textoAceptar, textoVolver;
         string[] lineas;
         public int Codigo;
-        public ref int ll11I => ref Codigo;
-        public int lIl11() { return LeerRespuesta(); }
-        public void lIIll(SpriteBatch spriteBatch) { Dibujar(spriteBatch); }
 
         public VentanaMensaje(ContentManager content, string mensaje, string aceptar, string volver)
         {
@@ -69,12 +66,12 @@ namespace JuegoElectrico
             }
             if (textoAceptar != "")
             {
-                spriteBatch.Draw(botones, new Vector2(470 - (fuenteBotones.MeasureString(textoAceptar).X + 50) / 2, 430), UiRect.Obtener(Recorte.BotonA), Color.White);
+                spriteBatch.Draw(botones, new Vector2(470 - (fuenteBotones.MeasureString(textoAceptar).X + 50) / 2, 430), UiRect.RectSimple(Recorte.BotonA), Color.White);
                 spriteBatch.DrawString(fuenteBotones, textoAceptar, new Vector2(520 - (fuenteBotones.MeasureString(textoAceptar).X + 50) / 2, 430), Color.Black);
             }
             if (textoVolver != "")
             {
-                spriteBatch.Draw(botones, new Vector2(810 - (fuenteBotones.MeasureString(textoVolver).X + 50) / 2, 430), UiRect.Obtener(Recorte.BotonB), Color.White);
+                spriteBatch.Draw(botones, new Vector2(810 - (fuenteBotones.MeasureString(textoVolver).X + 50) / 2, 430), UiRect.RectSimple(Recorte.BotonB), Color.White);
                 spriteBatch.DrawString(fuenteBotones, textoVolver, new Vector2(860 - (fuenteBotones.MeasureString(textoVolver).X + 50) / 2, 430), Color.Black);
             }
         }

@@ -43,13 +43,13 @@ namespace JuegoElectrico
         public void Dibujar_Suelo(ModelEjem unObjeto, Camara laCamara)
         {
             //Dibujo de modelos 3D con un Efecto
-            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            foreach (ModelMesh malla in unObjeto.Mod.Meshes)
             {
                 //Modificación de Parámetros
-                EF_Sala_Suelo.Parameters["World"].SetValue(unObjeto.MundoObjeto);
-                EF_Sala_Suelo.Parameters["View"].SetValue(laCamara.vista);
-                EF_Sala_Suelo.Parameters["Projection"].SetValue(laCamara.proyeccion);
-                EF_Sala_Suelo.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
+                EF_Sala_Suelo.Parameters["World"].SetValue(unObjeto.transform);
+                EF_Sala_Suelo.Parameters["View"].SetValue(laCamara.Vista);
+                EF_Sala_Suelo.Parameters["Projection"].SetValue(laCamara.Proyeccion);
+                EF_Sala_Suelo.Parameters["TexturaColor"].SetValue(unObjeto.Texture);
                 EF_Sala_Suelo.Parameters["LuzAmbiental"].SetValue(new Vector4(1.0f, 1.0f, 1.0f, 1.0f));
                 //Fin Modificación Parámetros
 
@@ -74,14 +74,14 @@ namespace JuegoElectrico
             List<OpcionEfecto> lasLuces, Vector4 laLuzAmbiente)
         {
             //Dibujo de modelos 3D con un Efecto
-            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            foreach (ModelMesh malla in unObjeto.Mod.Meshes)
             {
                 //Modificación de Parámetros
-                EF_Sala_Pared.Parameters["World"].SetValue(unObjeto.MundoObjeto);
-                EF_Sala_Pared.Parameters["View"].SetValue(laCamara.vista);
-                EF_Sala_Pared.Parameters["Projection"].SetValue(laCamara.proyeccion);
-                EF_Sala_Pared.Parameters["Camara_Direccion"].SetValue(laCamara.Eye - laCamara.Target);
-                EF_Sala_Pared.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
+                EF_Sala_Pared.Parameters["World"].SetValue(unObjeto.transform);
+                EF_Sala_Pared.Parameters["View"].SetValue(laCamara.Vista);
+                EF_Sala_Pared.Parameters["Projection"].SetValue(laCamara.Proyeccion);
+                EF_Sala_Pared.Parameters["Camara_Direccion"].SetValue(laCamara.Posicion - laCamara.Objetivo);
+                EF_Sala_Pared.Parameters["TexturaColor"].SetValue(unObjeto.Texture);
                 EF_Sala_Pared.Parameters["LuzAmbiental"].SetValue(laLuzAmbiente);
                 EF_Sala_Pared.Parameters["NumeroLuces"].SetValue(lasLuces.Count);
                 Vector3[] Direcciones = new Vector3[lasLuces.Count];
@@ -90,10 +90,10 @@ namespace JuegoElectrico
                 float[] SpecularP = new float[lasLuces.Count];
                 for (int i = 0; i < lasLuces.Count; i++)
                 {
-                    Direcciones[i] = lasLuces[i].Dir;
-                    Diffuses[i] = lasLuces[i].Diffuse;
-                    Speculars[i] = lasLuces[i].Specular;
-                    SpecularP[i] = lasLuces[i].SpecularP;
+                    Direcciones[i] = lasLuces[i].posicionLuzDefault;
+                    Diffuses[i] = lasLuces[i].ColorLuz;
+                    Speculars[i] = lasLuces[i].ColorSombra;
+                    SpecularP[i] = lasLuces[i].IntensidadSombra;
                 }
                 EF_Sala_Pared.Parameters["LuzDireccion"].SetValue(Direcciones);
                 EF_Sala_Pared.Parameters["LuzColorDiffuse"].SetValue(Diffuses);
@@ -121,13 +121,13 @@ namespace JuegoElectrico
         public void Dibujar_Cilindro(ModelEjem unObjeto, Camara laCamara, Vector3 laLuz)
         {
             //Dibujo de modelos 3D con un Efecto
-            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            foreach (ModelMesh malla in unObjeto.Mod.Meshes)
             {
                 foreach (BasicEffect elEF in malla.Effects)
                 {                    
-                    elEF.World = unObjeto.MundoObjeto;
-                    elEF.View = laCamara.vista;
-                    elEF.Projection = laCamara.proyeccion;
+                    elEF.World = unObjeto.transform;
+                    elEF.View = laCamara.Vista;
+                    elEF.Projection = laCamara.Proyeccion;
                     // Coloco la Luz                    
                     elEF.LightingEnabled = true;
                     elEF.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -141,7 +141,7 @@ namespace JuegoElectrico
                     elEF.DirectionalLight0.SpecularColor = new Vector3(1f, 1f, 1f);
                     //Le pongo textura
                     elEF.TextureEnabled = true;
-                    elEF.Texture = unObjeto.laTextura;
+                    elEF.Texture = unObjeto.Texture;
                 }
                 malla.Draw();
             }
@@ -150,19 +150,19 @@ namespace JuegoElectrico
         public void Dibujar_Sol(ModelEjem unObjeto, Camara laCamara, Vector3 laLuz)
         {
             //Dibujo de modelos 3D con un Efecto
-            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            foreach (ModelMesh malla in unObjeto.Mod.Meshes)
             {
                 foreach (BasicEffect elEF in malla.Effects)
                 {
-                    elEF.World = unObjeto.MundoObjeto;
-                    elEF.View = laCamara.vista;
-                    elEF.Projection = laCamara.proyeccion;
+                    elEF.World = unObjeto.transform;
+                    elEF.View = laCamara.Vista;
+                    elEF.Projection = laCamara.Proyeccion;
                     // Coloco la Luz                    
                     elEF.AmbientLightColor = new Vector3(1f, 1f, 1f);
                     elEF.DiffuseColor = laLuz;
                     //Le pongo textura
                     elEF.TextureEnabled = true;
-                    elEF.Texture = unObjeto.laTextura;                    
+                    elEF.Texture = unObjeto.Texture;                    
                 }
                 malla.Draw();
             }
@@ -171,20 +171,20 @@ namespace JuegoElectrico
         public void Dibujar_Baliza(ModelEjem unObjeto, Camara laCamara, Vector3 laLuz)
         {
             //Dibujo de modelos 3D con un Efecto
-            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            foreach (ModelMesh malla in unObjeto.Mod.Meshes)
             {
                 if (malla.Name != "Transparente")
                 {
                     foreach (BasicEffect elEF in malla.Effects)
                     {
-                        elEF.World = unObjeto.MundoObjeto;
-                        elEF.View = laCamara.vista;
-                        elEF.Projection = laCamara.proyeccion;
+                        elEF.World = unObjeto.transform;
+                        elEF.View = laCamara.Vista;
+                        elEF.Projection = laCamara.Proyeccion;
                         elEF.AmbientLightColor = new Vector3(1f, 1f, 1f);
                         elEF.DiffuseColor = laLuz;
                         //Le pongo textura
                         elEF.TextureEnabled = true;
-                        elEF.Texture = unObjeto.laTextura;
+                        elEF.Texture = unObjeto.Texture;
                     }
                     malla.Draw();
                 }
@@ -194,20 +194,20 @@ namespace JuegoElectrico
         public void Dibujar_BalizaT(ModelEjem unObjeto, Camara laCamara, Vector3 laLuz)
         {
             //Dibujo de modelos 3D con un Efecto
-            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            foreach (ModelMesh malla in unObjeto.Mod.Meshes)
             {
                 if (malla.Name == "Transparente")
                 {
                     foreach (BasicEffect elEF in malla.Effects)
                     {
-                        elEF.World = unObjeto.MundoObjeto;
-                        elEF.View = laCamara.vista;
-                        elEF.Projection = laCamara.proyeccion;
+                        elEF.World = unObjeto.transform;
+                        elEF.View = laCamara.Vista;
+                        elEF.Projection = laCamara.Proyeccion;
                         elEF.AmbientLightColor = new Vector3(1f, 1f, 1f);
                         elEF.DiffuseColor = laLuz;
                         //Le pongo textura
                         elEF.TextureEnabled = true;
-                        elEF.Texture = unObjeto.laTextura;
+                        elEF.Texture = unObjeto.Texture;
                     }
                     malla.Draw();
                 }
@@ -217,13 +217,13 @@ namespace JuegoElectrico
         public void Dibujar_Brillo(ModelEjem unObjeto, Camara laCamara, Vector3 laLuz, float laT)
         {
             //Dibujo de modelos 3D con un Efecto
-            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            foreach (ModelMesh malla in unObjeto.Mod.Meshes)
             {
                 foreach (BasicEffect elEF in malla.Effects)
                 {
-                    elEF.World = unObjeto.MundoObjeto;
-                    elEF.View = laCamara.vista;
-                    elEF.Projection = laCamara.proyeccion;
+                    elEF.World = unObjeto.transform;
+                    elEF.View = laCamara.Vista;
+                    elEF.Projection = laCamara.Proyeccion;
                     elEF.AmbientLightColor = new Vector3(1f, 1f, 1f);
                     elEF.DiffuseColor = laLuz;
                     elEF.Alpha = laT;                    
@@ -235,13 +235,13 @@ namespace JuegoElectrico
         public void Dibujar_Pista2(ModelEjem unObjeto, Camara laCamara)
         {
             //Dibujo de modelos 3D con un Efecto
-            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            foreach (ModelMesh malla in unObjeto.Mod.Meshes)
             {
                 //Modificación de Parámetros
-                EF_Pista.Parameters["World"].SetValue(unObjeto.MundoObjeto);
-                EF_Pista.Parameters["View"].SetValue(laCamara.vista);
-                EF_Pista.Parameters["Projection"].SetValue(laCamara.proyeccion);
-                EF_Pista.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
+                EF_Pista.Parameters["World"].SetValue(unObjeto.transform);
+                EF_Pista.Parameters["View"].SetValue(laCamara.Vista);
+                EF_Pista.Parameters["Projection"].SetValue(laCamara.Proyeccion);
+                EF_Pista.Parameters["TexturaColor"].SetValue(unObjeto.Texture);
                 EF_Pista.Parameters["LuzAmbiental"].SetValue(new Vector4(1.0f, 1.0f, 1.0f, 1.0f));
                 //Fin Modificación Parámetros
 
@@ -271,7 +271,7 @@ namespace JuegoElectrico
                     elEF = EF_Pista_Brillo;
                     if(!P_EF_Pista_Brillo)
                     {
-                        EF_Pista_Brillo.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
+                        EF_Pista_Brillo.Parameters["TexturaColor"].SetValue(unObjeto.Texture);
                         P_EF_Pista_Brillo= true; 
                     }
                     break;
@@ -279,7 +279,7 @@ namespace JuegoElectrico
                     elEF = EF_Pista2;
                     if (!P_EF_Pista2)
                     {
-                        EF_Pista2.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
+                        EF_Pista2.Parameters["TexturaColor"].SetValue(unObjeto.Texture);
                         P_EF_Pista2 = true;
                     }
                     break;
@@ -287,7 +287,7 @@ namespace JuegoElectrico
                     elEF = EF_Pista4;
                     if (!P_EF_Pista4)
                     {
-                        EF_Pista4.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
+                        EF_Pista4.Parameters["TexturaColor"].SetValue(unObjeto.Texture);
                         P_EF_Pista4 = true;
                     }
                     break;
@@ -295,7 +295,7 @@ namespace JuegoElectrico
                     elEF = EF_Pista3;
                     if (!P_EF_Pista3)
                     {
-                        EF_Pista3.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
+                        EF_Pista3.Parameters["TexturaColor"].SetValue(unObjeto.Texture);
                         P_EF_Pista3 = true;
                     }
                     break;
@@ -304,11 +304,11 @@ namespace JuegoElectrico
                     break;
             }
             //Dibujo de modelos 3D con un Efecto
-            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            foreach (ModelMesh malla in unObjeto.Mod.Meshes)
             {
-                elEF.Parameters["World"].SetValue(unObjeto.MundoObjeto);
-                elEF.Parameters["View"].SetValue(laCamara.vista);
-                elEF.Parameters["Projection"].SetValue(laCamara.proyeccion);
+                elEF.Parameters["World"].SetValue(unObjeto.transform);
+                elEF.Parameters["View"].SetValue(laCamara.Vista);
+                elEF.Parameters["Projection"].SetValue(laCamara.Proyeccion);
                 elEF.Parameters["LuzAmbiental"].SetValue(new Vector4(1.0f, 1.0f, 1.0f, 1.0f));
 
                 foreach (ModelMeshPart parteMalla in malla.MeshParts)
@@ -323,13 +323,13 @@ namespace JuegoElectrico
         public void Dibujar_Color(ModelEjem unObjeto, Camara laCamara, Vector3 laLuz)
         {
             //Dibujo de modelos 3D con un Efecto
-            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            foreach (ModelMesh malla in unObjeto.Mod.Meshes)
             {
                 foreach (BasicEffect elEF in malla.Effects)
                 {
-                    elEF.World = unObjeto.MundoObjeto;
-                    elEF.View = laCamara.vista;
-                    elEF.Projection = laCamara.proyeccion;
+                    elEF.World = unObjeto.transform;
+                    elEF.View = laCamara.Vista;
+                    elEF.Projection = laCamara.Proyeccion;
                     // Coloco la Luz
                     elEF.LightingEnabled = true;
                     elEF.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -349,15 +349,15 @@ namespace JuegoElectrico
         public void Dibujar_Texto(ModelEjem unObjeto, Camara laCamara, List<OpcionEfecto> lasLuces)
         {
             //Dibujo de modelos 3D con un Efecto
-            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            foreach (ModelMesh malla in unObjeto.Mod.Meshes)
             {
                 //Modificación de Parámetros
-                EF_PS_TextCB.Parameters["World"].SetValue(unObjeto.elModelo.Bones[malla.Name].Transform);
-                EF_PS_TextCB.Parameters["View"].SetValue(laCamara.vista);
-                EF_PS_TextCB.Parameters["Projection"].SetValue(laCamara.proyeccion);
-                EF_PS_TextCB.Parameters["Camara_Direccion"].SetValue(laCamara.Eye - laCamara.Target);
-                EF_PS_TextCB.Parameters["TexturaColor"].SetValue(unObjeto.laTextura);
-                EF_PS_TextCB.Parameters["TexturaBrillo"].SetValue(unObjeto.laTextBrillo);
+                EF_PS_TextCB.Parameters["World"].SetValue(unObjeto.Mod.Bones[malla.Name].Transform);
+                EF_PS_TextCB.Parameters["View"].SetValue(laCamara.Vista);
+                EF_PS_TextCB.Parameters["Projection"].SetValue(laCamara.Proyeccion);
+                EF_PS_TextCB.Parameters["Camara_Direccion"].SetValue(laCamara.Posicion - laCamara.Objetivo);
+                EF_PS_TextCB.Parameters["TexturaColor"].SetValue(unObjeto.Texture);
+                EF_PS_TextCB.Parameters["TexturaBrillo"].SetValue(unObjeto.TextureEnv);
                 EF_PS_TextCB.Parameters["NumeroLuces"].SetValue(lasLuces.Count);
                 Vector3[] Direcciones = new Vector3[lasLuces.Count];
                 Vector4[] Diffuses = new Vector4[lasLuces.Count];
@@ -365,10 +365,10 @@ namespace JuegoElectrico
                 float[] SpecularP = new float[lasLuces.Count];
                 for (int i = 0; i < lasLuces.Count; i++)
                 {
-                    Direcciones[i] = lasLuces[i].Dir;
-                    Diffuses[i] = lasLuces[i].Diffuse;
-                    Speculars[i] = lasLuces[i].Specular;
-                    SpecularP[i] = lasLuces[i].SpecularP;
+                    Direcciones[i] = lasLuces[i].posicionLuzDefault;
+                    Diffuses[i] = lasLuces[i].ColorLuz;
+                    Speculars[i] = lasLuces[i].ColorSombra;
+                    SpecularP[i] = lasLuces[i].IntensidadSombra;
                 }
                 EF_PS_TextCB.Parameters["LuzDireccion"].SetValue(Direcciones);
                 EF_PS_TextCB.Parameters["LuzColorDiffuse"].SetValue(Diffuses);
@@ -396,13 +396,13 @@ namespace JuegoElectrico
         public void Dibujar_Vertical(ModelEjem unObjeto, Camara laCamara, Vector3 laLuz)
         {
             //Dibujo de modelos 3D con un Efecto
-            foreach (ModelMesh malla in unObjeto.elModelo.Meshes)
+            foreach (ModelMesh malla in unObjeto.Mod.Meshes)
             {
                 foreach (BasicEffect elEF in malla.Effects)
                 {
-                    elEF.World = unObjeto.MundoObjeto;
-                    elEF.View = laCamara.ObtenerVista();
-                    elEF.Projection = laCamara.ObtenerProyeccion();
+                    elEF.World = unObjeto.transform;
+                    elEF.View = laCamara.CalcularVista();
+                    elEF.Projection = laCamara.CalcularProyeccion();
                     // Coloco la Luz
                     elEF.LightingEnabled = true;
                     elEF.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -413,7 +413,7 @@ namespace JuegoElectrico
                     elEF.DirectionalLight0.SpecularColor = new Vector3(1f, 1f, 1f);
                     //Le pongo textura
                     elEF.TextureEnabled = true;
-                    elEF.Texture = unObjeto.laTextura;
+                    elEF.Texture = unObjeto.Texture;
                 }
                 malla.Draw();
             }

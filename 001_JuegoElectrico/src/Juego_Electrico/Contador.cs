@@ -9,10 +9,8 @@ namespace JuegoElectrico
     {
         public static void Tiempo(TimeSpan elTiempo)
         {
-            ll1ll = elTiempo;
+            TiempoJuego = elTiempo;
         }
-        public static TimeSpan ll1ll = TimeSpan.Zero;
-        public static ref TimeSpan tiempo => ref ll1ll;
-        public static void Actualizar(TimeSpan elTiempo) { Tiempo(elTiempo); }
+        public static TimeSpan TiempoJuego = TimeSpan.Zero;
     }
 }

@@ -37,7 +37,6 @@ namespace JuegoElectrico
                 return (float)Math.PI / 2 * GetRotationIndex(tileId);
         }
 
-        public static Point ll111(Vector3 position) { return WorldToCell(position); }
         public static Point WorldToCell(Vector3 position)
         {
             Point point = Point.Zero;

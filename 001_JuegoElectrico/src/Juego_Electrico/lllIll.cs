@@ -12,8 +12,6 @@ namespace JuegoElectrico
             Results = results;
         }
 
-        public bool l1ll1(UnlockableItem item) { return IsItemUnlocked(item); }
-        public bool l1lII(int index) { return IsPieceUnlocked(index); }
         public bool IsItemUnlocked(UnlockableItem item)
         {
             switch (item)

@@ -14,7 +14,7 @@ namespace JuegoElectrico
             if (coche.fueraDePista == 0)
             {
                 //calculo calculo posicion actual XYZ
-                Vector3 posicion_antigua = coche.idPista.PosicionEnPista(coche, coche.invertirDireccion);
+                Vector3 posicion_antigua = coche.pistaActual.PosicionEnPista(coche, coche.invertirDireccion);
 
                 float fuerza_motor_ajustada = coche.fuerza_motor * fuerza,
                 frenada_ajustada = coche.frenada,
@@ -32,36 +32,36 @@ namespace JuegoElectrico
 
                 //si castamos una pista y pasamos a la siguiente pista
                 //primero comprobamos si la hemos pasado para no perder el recorrido
-                while (coche.distancia >= coche.idPista.DistanciaDePista(coche.carrril, coche.invertirDireccion))
+                while (coche.distancia >= coche.pistaActual.DistanciaDePista(coche.carril, coche.invertirDireccion))
                 {
                     //comprobamos si es la linera de meta
-                    if (coche.idPista.tipo == TipoPista.Meta) metaPasada = true;
+                    if (coche.pistaActual.tipo == TipoPista.Meta) metaPasada = true;
                     //reajustamos la distancia
-                    coche.distancia -= coche.idPista.DistanciaDePista(coche.carrril, coche.invertirDireccion);
+                    coche.distancia -= coche.pistaActual.DistanciaDePista(coche.carril, coche.invertirDireccion);
 
-                    int indexaux = circuito.IndexOf(coche.idPista);
+                    int indiceSiguiente = circuito.IndexOf(coche.pistaActual);
                     //calculamos el indice de la siguiente pista
                     if (!coche.invertirDireccion)
                     {
-                        indexaux++;
-                        if (indexaux >= circuito.Count) indexaux = 0;
+                        indiceSiguiente++;
+                        if (indiceSiguiente >= circuito.Count) indiceSiguiente = 0;
                     }
                     else
                     {
-                        indexaux--;
-                        if (indexaux < 0) indexaux = circuito.Count - 1;
+                        indiceSiguiente--;
+                        if (indiceSiguiente < 0) indiceSiguiente = circuito.Count - 1;
                     }
                     //cambiamos de carril si es cruce
-                    if (coche.idPista.tipo == TipoPista.Cruce)
+                    if (coche.pistaActual.tipo == TipoPista.Cruce)
                     {
-                        if (coche.carrril == 1) coche.carrril = 2; else coche.carrril = 1;
+                        if (coche.carril == 1) coche.carril = 2; else coche.carril = 1;
                     }
                     //pasamos a la siguiente pista
-                    coche.idPista = circuito[indexaux];
+                    coche.pistaActual = circuito[indiceSiguiente];
                 }
 
                 //calculamos posivion en pista nueva
-                Vector3 posicion_nueva = coche.idPista.PosicionEnPista(coche, coche.invertirDireccion);
+                Vector3 posicion_nueva = coche.pistaActual.PosicionEnPista(coche, coche.invertirDireccion);
 
                 //orientacion del coche en radianes
                 float giro_antiguo = coche.giro;
@@ -87,12 +87,12 @@ namespace JuegoElectrico
                         else coche.giro -= MathHelper.PiOver2;
                     }
 
-                    coche.giro = AngleHelper.NormalizarAnguloRadianesCeroMedio(coche.giro);
+                    coche.giro = AngleHelper.NormalizarAngulo(coche.giro);
                 }
                 //derrape
                 if (coche.velocidad > 0)
                 {
-                    coche.giro_desviacion += (float)AngleHelper.DiferenciaEntreAnguloRadianes(coche.giro, giro_antiguo) * coche.indice_derrape;
+                    coche.giro_desviacion += (float)AngleHelper.DiferenciaAngulos(coche.giro, giro_antiguo) * coche.indice_derrape;
 
                     if (coche.giro_desviacion >= 0.02f) coche.giro_desviacion -= 1.2f * (float)tiempo;
                     else if (coche.giro_desviacion <= -0.02f) coche.giro_desviacion += 1.2f * (float)tiempo;
@@ -100,7 +100,7 @@ namespace JuegoElectrico
                 }
 
                 //paso por curva en recta o excede agarre
-                if (Math.Abs(AngleHelper.DiferenciaEntreAnguloRadianes(coche.giro, giro_antiguo)) >= coche.indice_salidaRecta* tiempo && coche.idPista.tipo!= TipoPista.Cruce)
+                if (Math.Abs(AngleHelper.DiferenciaAngulos(coche.giro, giro_antiguo)) >= coche.indice_salidaRecta* tiempo && coche.pistaActual.tipo!= TipoPista.Cruce)
                 {
                     coche.fueraDePista = 1;
                     coche.fueraDePistaPosicion = posicion_nueva;
@@ -146,18 +146,18 @@ namespace JuegoElectrico
     // El coche de la física de 002 (Correr, IA, Pista, Editor); la partida usa llIIl.
     public class Coche
     {
-        public Pista idPista;
+        public Pista pistaActual;
         public float distancia, velocidad, fuerza_motor, frenada, peso, giro, giro_desviacion, indice_derrape, indice_agarre, indice_salidaRecta, inclinacionY, rotacion_rueda;
-        public int carrril, fueraDePista;
+        public int carril, fueraDePista;
         public bool invertirDireccion;
         public Vector3 fueraDePistaPosicion;
         public double fueraDePistaTiempo;
 
-        public Coche(Pista pista, float dist, int carril, bool invertir = false)
+        public Coche(Pista pista, float dist, int carrilInicial, bool invertir = false)
         {
-            idPista = pista;
+            pistaActual = pista;
             distancia = dist;
-            carrril = carril;
+            carril = carrilInicial;
             invertirDireccion = invertir;
         }
     }

@@ -57,20 +57,20 @@ namespace JuegoElectrico
                 inicio = false;
             }
 
-            if (tiempo.Tiempo().TotalSeconds > 6.5 || EntradaMando.Pulsada(Keys.Escape) || EntradaMando.PulsadoEnCualquierMando(Buttons.A))
+            if (tiempo.Transcurrido().TotalSeconds > 6.5 || EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.AlgunMandoPulsa(Buttons.A))
             {
                 juegoActual.estadoJuego = EstadoJuego.IntroduccionFin;
             }
 
 
 
-            if (transparenciaColor < 255 && tiempo.Tiempo().TotalSeconds > 0.5 && tiempo.Tiempo().TotalSeconds < 5)
+            if (transparenciaColor < 255 && tiempo.Transcurrido().TotalSeconds > 0.5 && tiempo.Transcurrido().TotalSeconds < 5)
             {
                 transparenciaColor += 5;
                 if (transparenciaColor>255) transparenciaColor=255;
                 transparenciaLogo = new Color((int)transparenciaColor, (int)transparenciaColor, (int)transparenciaColor, 255);
             }
-            if (transparenciaColor > 0 && tiempo.Tiempo().TotalSeconds > 5)
+            if (transparenciaColor > 0 && tiempo.Transcurrido().TotalSeconds > 5)
             {
                 transparenciaColor -= 5;
                 if (transparenciaColor < 0) transparenciaColor = 0;

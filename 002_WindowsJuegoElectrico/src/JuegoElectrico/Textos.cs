@@ -11,8 +11,8 @@ namespace JuegoElectrico
 
         public static string IdiomaSeleccionado()
         {
-            if (idioma == Idiomas.Español) return Tra(Cadena.Español);
-            else return Tra(Cadena.Ingles);
+            if (idioma == Idiomas.Español) return Traducir(Cadena.Español);
+            else return Traducir(Cadena.Ingles);
         }
 
 
@@ -29,9 +29,9 @@ namespace JuegoElectrico
             idioma = seleccionado;
         }
 
-        public static string Tra(Cadena fras)
+        public static string Traducir(Cadena frase)
         {
-            return frases[((int)fras * 2) + (short)idioma];
+            return frases[((int)frase * 2) + (short)idioma];
         }
     }
 }

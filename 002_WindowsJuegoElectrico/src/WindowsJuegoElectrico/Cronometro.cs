@@ -9,11 +9,11 @@ namespace JuegoElectrico
         private bool enPausa = false;
         public Temporizador()
         {
-            tiempo_inicial = Contador.tiempo;
+            tiempo_inicial = Contador.TiempoJuego;
         }
         public Temporizador(TimeSpan increment)
         {
-            tiempo_inicial = Contador.tiempo;
+            tiempo_inicial = Contador.TiempoJuego;
             incremento = increment;
         }
         public TimeSpan Tiempo()
@@ -21,17 +21,17 @@ namespace JuegoElectrico
             if (enPausa)
                 return incremento;
             else
-                return Contador.tiempo.Subtract(tiempo_inicial).Add(incremento);
+                return Contador.TiempoJuego.Subtract(tiempo_inicial).Add(incremento);
         }
         public void Pausa()
         {
-            incremento += Contador.tiempo.Subtract(tiempo_inicial);
+            incremento += Contador.TiempoJuego.Subtract(tiempo_inicial);
             enPausa = true;
         }
         public void Reanudar()
         {
             enPausa = false;
-            tiempo_inicial = Contador.tiempo;
+            tiempo_inicial = Contador.TiempoJuego;
         }
     }
 }

@@ -23,7 +23,7 @@ namespace JuegoElectrico
 
             if (nivel <= 1)
             {
-                if (coche.idPista.tipo == TipoPista.Curva)
+                if (coche.pistaActual.tipo == TipoPista.Curva)
                     maxAcelera = 0.2f;
                 else if (Pista.SiguientePista(circuito, coche, 1).tipo == TipoPista.Curva)
                     maxAcelera = 0.3f;
@@ -32,7 +32,7 @@ namespace JuegoElectrico
             }
             else if (nivel == 2)
             {
-                if (coche.idPista.tipo == TipoPista.Curva)
+                if (coche.pistaActual.tipo == TipoPista.Curva)
                     maxAcelera = 0.2f;
             }
 

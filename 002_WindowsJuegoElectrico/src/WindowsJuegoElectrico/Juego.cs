@@ -73,8 +73,8 @@ namespace JuegoElectrico
 
             cargando = false;
 
-            EntradaMando.IniciarMando(Jugador.Jugador1, PlayerIndex.One);
-            EntradaMando.IniciarMando(Jugador.Jugador2, PlayerIndex.Two);
+            EntradaMando.DefinirJugador(Jugador.Uno, PlayerIndex.One);
+            EntradaMando.DefinirJugador(Jugador.Dos, PlayerIndex.Two);
 
             partidaOpciones = new PartidaOpciones(false, 4);
 
@@ -118,8 +118,8 @@ namespace JuegoElectrico
         /// <param name="gameTime">Provides a snapshot of timing values.</param>
         protected override void Update(GameTime gameTime)
         {
-            EntradaMando.Actualizar();
-            Contador.Actualizar(gameTime.TotalGameTime);
+            EntradaMando.Actualiza();
+            Contador.Tiempo(gameTime.TotalGameTime);
 
             switch (estadoJuego)
             {
@@ -149,7 +149,7 @@ namespace JuegoElectrico
                 case EstadoJuego.MenuInicio:
                     if (cargando)
                     {
-                        CargarTexturas(menuPrincipal.ll1l1);
+                        CargarTexturas(menuPrincipal.MenuContent);
                     }
                     else
                     {
@@ -160,17 +160,17 @@ namespace JuegoElectrico
                 case EstadoJuego.Menu:
                     break;
                 case EstadoJuego.MenuFin:
-                    if (menuPrincipal.ll1Il == 3)
+                    if (menuPrincipal.Selection == 3)
                         this.Exit();
-                    else if (menuPrincipal.ll1Il == 0)
+                    else if (menuPrincipal.Selection == 0)
                         estadoJuego = EstadoJuego.PartidaCargar;
-                    else if (menuPrincipal.ll1Il == 4)
+                    else if (menuPrincipal.Selection == 4)
                         estadoJuego = EstadoJuego.EditorCargar;
-                    else if (menuPrincipal.ll1Il == -1)
+                    else if (menuPrincipal.Selection == -1)
                         estadoJuego = EstadoJuego.ElegirPerfilInicio;
 
                     Components.Remove(menuPrincipal);
-                    menuPrincipal.III1I();
+                    menuPrincipal.Finish();
                     menuPrincipal = null;
                     break;
                 //PARTIDA
@@ -195,13 +195,13 @@ namespace JuegoElectrico
                     break;
                 case EstadoJuego.PartidaFin:
                     Components.Remove(partida);
-                    partida.Finalizar();
+                    partida.Terminar();
                     partida = null;
                     estadoJuego = EstadoJuego.MenuCargar;
                     break;
                 case EstadoJuego.PartidaFinyCarga:
                     Components.Remove(partida);
-                    partida.Finalizar();
+                    partida.Terminar();
                     partida = null;
                     estadoJuego = EstadoJuego.PartidaCargar;
                     break;
@@ -286,7 +286,7 @@ namespace JuegoElectrico
 
             cargaContador = 0;
             cargando = true;
-            cargarTexto = Textos.Tra(Cadena.Cargando);
+            cargarTexto = Textos.Traducir(Cadena.Cargando);
             cargarTiempo = new Cronometro();
         }
 
@@ -304,13 +304,13 @@ namespace JuegoElectrico
                 cargando = false;
             }
 
-            if (cargarTiempo.Tiempo().TotalSeconds >= 0.2)
+            if (cargarTiempo.Transcurrido().TotalSeconds >= 0.2)
             {
                 cargarTiempo = new Cronometro();
                 cargarTexto += ".";
 
-                if (cargarTexto == Textos.Tra(Cadena.Cargando) + "....")
-                    cargarTexto = Textos.Tra(Cadena.Cargando);
+                if (cargarTexto == Textos.Traducir(Cadena.Cargando) + "....")
+                    cargarTexto = Textos.Traducir(Cadena.Cargando);
             }
 
             iconoCarga_rotacion += 0.07f;

@@ -42,18 +42,18 @@ namespace JuegoElectrico
                     posicionFinal.Z -= (float)Math.Cos(MathHelper.ToRadians(anguloHorizontal)) * longitud;
                 }
 
-                float panAcarenar;
+                float desplazamientoCarril;
 
-                if (coche.carrril == 1)
-                    panAcarenar = -1.5f;
+                if (coche.carril == 1)
+                    desplazamientoCarril = -1.5f;
                 else
-                    panAcarenar = 1.5f;
+                    desplazamientoCarril = 1.5f;
 
                 if (circuitoInvertido)
-                    panAcarenar = -panAcarenar;
+                    desplazamientoCarril = -desplazamientoCarril;
 
-                posicionFinal.X += (float)Math.Cos(MathHelper.ToRadians(anguloHorizontal)) * panAcarenar;
-                posicionFinal.Z -= (float)Math.Sin(MathHelper.ToRadians(anguloHorizontal)) * panAcarenar;
+                posicionFinal.X += (float)Math.Cos(MathHelper.ToRadians(anguloHorizontal)) * desplazamientoCarril;
+                posicionFinal.Z -= (float)Math.Sin(MathHelper.ToRadians(anguloHorizontal)) * desplazamientoCarril;
                 if (!circuitoInvertido)
                 {
                     posicionFinal.X -= (float)Math.Sin(MathHelper.ToRadians(anguloHorizontal)) * coche.distancia;
@@ -75,28 +75,28 @@ namespace JuegoElectrico
                 posicionFinal.X = (float)Math.Sin(MathHelper.ToRadians(anguloHorizontal)) * 5;
                 posicionFinal.Z = (float)Math.Cos(MathHelper.ToRadians(anguloHorizontal)) * 5;
 
-                float panAcarenar;
+                float desplazamientoCarril;
 
-                if (coche.carrril == 1)
-                    panAcarenar = -1.5f;
+                if (coche.carril == 1)
+                    desplazamientoCarril = -1.5f;
                 else
-                    panAcarenar = 1.5f;
+                    desplazamientoCarril = 1.5f;
 
                 if (circuitoInvertido)
-                    panAcarenar = -panAcarenar;
+                    desplazamientoCarril = -desplazamientoCarril;
 
                 float avanzar = coche.distancia;
                 if (coche.invertirDireccion)
                 {
                     avanzar = 10.71f - coche.distancia;
-                    panAcarenar = -panAcarenar;
+                    desplazamientoCarril = -desplazamientoCarril;
                 }
 
                 if (avanzar >= 8.71f)
-                    panAcarenar = -panAcarenar;
+                    desplazamientoCarril = -desplazamientoCarril;
 
-                posicionFinal.X += (float)Math.Cos(MathHelper.ToRadians(anguloHorizontal)) * panAcarenar;
-                posicionFinal.Z -= (float)Math.Sin(MathHelper.ToRadians(anguloHorizontal)) * panAcarenar;
+                posicionFinal.X += (float)Math.Cos(MathHelper.ToRadians(anguloHorizontal)) * desplazamientoCarril;
+                posicionFinal.Z -= (float)Math.Sin(MathHelper.ToRadians(anguloHorizontal)) * desplazamientoCarril;
 
                 if (avanzar < 2 || avanzar >= 8.71f)
                 {
@@ -112,7 +112,7 @@ namespace JuegoElectrico
                     posicionFinal.Z -= (float)Math.Cos(MathHelper.ToRadians(anguloHorizontal)) * 2;
 
                     int multiAngulo = 1;
-                    if (coche.carrril == 1)
+                    if (coche.carril == 1)
                         multiAngulo = -1;
 
                     posicionFinal.X -= (float)Math.Sin(MathHelper.ToRadians(anguloHorizontal + multiAngulo * 26.525f)) * (avanzar - 2);
@@ -134,87 +134,87 @@ namespace JuegoElectrico
                     posicionFinal.X -= (float)Math.Cos(MathHelper.ToRadians(anguloHorizontal)) * 5;
                     posicionFinal.Z += (float)Math.Sin(MathHelper.ToRadians(anguloHorizontal)) * 5;
 
-                    float avanzar, radio, nuevoRadio;
+                    float avanzar, radio, longitudCurva;
                     if (!circuitoInvertido)
                     {
                         avanzar = coche.distancia;
 
-                        if (coche.carrril == 1)
+                        if (coche.carril == 1)
                         {
                             radio = 3.5f;
-                            nuevoRadio = 5.49f;
+                            longitudCurva = 5.49f;
                         }
                         else
                         {
                             radio = 6.5f;
-                            nuevoRadio = 10.21f;
+                            longitudCurva = 10.21f;
                         }
                     }
                     else
                     {
-                        if (coche.carrril == 1)
+                        if (coche.carril == 1)
                         {
                             radio = 6.5f;
-                            nuevoRadio = 10.21f;
+                            longitudCurva = 10.21f;
                         }
                         else
                         {
                             radio = 3.5f;
-                            nuevoRadio = 5.49f;
+                            longitudCurva = 5.49f;
                         }
 
                         if (anguloCurva == 90)
-                            avanzar = nuevoRadio - coche.distancia;
+                            avanzar = longitudCurva - coche.distancia;
                         else
-                            avanzar = nuevoRadio / 2 - coche.distancia;
+                            avanzar = longitudCurva / 2 - coche.distancia;
                     }
 
-                    posicionFinal.X += (float)Math.Cos((MathHelper.PiOver2 * avanzar / nuevoRadio) + MathHelper.ToRadians(anguloHorizontal)) * radio;
-                    posicionFinal.Z -= (float)Math.Sin((MathHelper.PiOver2 * avanzar / nuevoRadio) + MathHelper.ToRadians(anguloHorizontal)) * radio;
+                    posicionFinal.X += (float)Math.Cos((MathHelper.PiOver2 * avanzar / longitudCurva) + MathHelper.ToRadians(anguloHorizontal)) * radio;
+                    posicionFinal.Z -= (float)Math.Sin((MathHelper.PiOver2 * avanzar / longitudCurva) + MathHelper.ToRadians(anguloHorizontal)) * radio;
                 }
                 else
                 {
                     posicionFinal.X += (float)Math.Cos(MathHelper.ToRadians(anguloHorizontal)) * 5;
                     posicionFinal.Z -= (float)Math.Sin(MathHelper.ToRadians(anguloHorizontal)) * 5;
 
-                    float avanzar, radio, nuevoRadio;
+                    float avanzar, radio, longitudCurva;
 
                     if (!circuitoInvertido)
                     {
                         avanzar = coche.distancia;
 
-                        if (coche.carrril == 1)
+                        if (coche.carril == 1)
                         {
                             radio = 6.5f;
-                            nuevoRadio = 10.21f;
+                            longitudCurva = 10.21f;
                         }
                         else
                         {
                             radio = 3.5f;
-                            nuevoRadio = 5.49f;
+                            longitudCurva = 5.49f;
                         }
                     }
                     else
                     {
-                        if (coche.carrril == 1)
+                        if (coche.carril == 1)
                         {
                             radio = 3.5f;
-                            nuevoRadio = 5.49f;
+                            longitudCurva = 5.49f;
                         }
                         else
                         {
                             radio = 6.5f;
-                            nuevoRadio = 10.21f;
+                            longitudCurva = 10.21f;
                         }
 
                         if (anguloCurva == -90)
-                            avanzar = nuevoRadio - coche.distancia;
+                            avanzar = longitudCurva - coche.distancia;
                         else
-                            avanzar = nuevoRadio / 2 - coche.distancia;
+                            avanzar = longitudCurva / 2 - coche.distancia;
                     }
 
-                    posicionFinal.X -= (float)Math.Cos((MathHelper.PiOver2 * avanzar / nuevoRadio) - MathHelper.ToRadians(anguloHorizontal)) * radio;
-                    posicionFinal.Z -= (float)Math.Sin((MathHelper.PiOver2 * avanzar / nuevoRadio) - MathHelper.ToRadians(anguloHorizontal)) * radio;
+                    posicionFinal.X -= (float)Math.Cos((MathHelper.PiOver2 * avanzar / longitudCurva) - MathHelper.ToRadians(anguloHorizontal)) * radio;
+                    posicionFinal.Z -= (float)Math.Sin((MathHelper.PiOver2 * avanzar / longitudCurva) - MathHelper.ToRadians(anguloHorizontal)) * radio;
                 }
 
                 return posicion + posicionFinal;
@@ -233,23 +233,23 @@ namespace JuegoElectrico
                 return 10.71f;
             else if (tipo == TipoPista.Curva)
             {
-                float radio = 0;
+                float longitudCurva = 0;
 
                 if (anguloCurva > 0)
                 {
                     if (carril == 1)
                     {
                         if (!direccionInvertida)
-                            radio = 5.49f;
+                            longitudCurva = 5.49f;
                         else
-                            radio = 10.21f;
+                            longitudCurva = 10.21f;
                     }
                     else
                     {
                         if (!direccionInvertida)
-                            radio = 10.21f;
+                            longitudCurva = 10.21f;
                         else
-                            radio = 5.49f;
+                            longitudCurva = 5.49f;
                     }
                 }
                 else
@@ -257,23 +257,23 @@ namespace JuegoElectrico
                     if (carril == 1)
                     {
                         if (!direccionInvertida)
-                            radio = 10.21f;
+                            longitudCurva = 10.21f;
                         else
-                            radio = 5.49f;
+                            longitudCurva = 5.49f;
                     }
                     else
                     {
                         if (!direccionInvertida)
-                            radio = 5.49f;
+                            longitudCurva = 5.49f;
                         else
-                            radio = 10.21f;
+                            longitudCurva = 10.21f;
                     }
                 }
 
                 if (anguloCurva == 45 || anguloCurva == -45)
-                    return radio / 2;
+                    return longitudCurva / 2;
                 else
-                    return radio;
+                    return longitudCurva;
             }
 
             return 0;
@@ -296,7 +296,7 @@ namespace JuegoElectrico
 
         public static Pista SiguientePista(List<Pista> circuito, Coche coche, int numero)
         {
-            int siguiente = circuito.IndexOf(coche.idPista);
+            int siguiente = circuito.IndexOf(coche.pistaActual);
 
             if (!coche.invertirDireccion)
             {

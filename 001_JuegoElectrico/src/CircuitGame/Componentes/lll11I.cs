@@ -2,25 +2,25 @@ namespace JuegoElectrico
 {
     internal partial class EditorCircuito : Microsoft.Xna.Framework.DrawableGameComponent
     {
-        private static int Ill1lI(PiezaPista first, PiezaPista second)
+        private static int CompararPiezas(PiezaPista first, PiezaPista second)
         {
-            if (first.ll1l1.Z == second.ll1l1.Z)
+            if (first.Posicion.Z == second.Posicion.Z)
                 return 0;
-            else if (first.ll1l1.Z < second.ll1l1.Z)
+            else if (first.Posicion.Z < second.Posicion.Z)
                 return -1;
             else
                 return 1;
         }
 
 
-        private bool Ill1II()
+        private bool HayDosRectasCompletas()
         {
             int index = 0;
             int count = 0;
 
-            while (index < this.l1Ill.Count)
+            while (index < this.circuito.Count)
             {
-                if (this.l1Ill[index].ll1ll != TipoPista.l11ll && this.l1Ill[index].ll1II == 10)
+                if (this.circuito[index].Tipo != TipoPista.Curva && this.circuito[index].Longitud == 10)
                     count++;
 
                 if (count >= 2)
@@ -31,87 +31,87 @@ namespace JuegoElectrico
 
             return false;
         }
-        private void Ill11I()
+        private void ComprobarColisionPieza()
         {
-            this.l11lI = false;
-            this.l11ll = false;
+            this.piezaChoca = false;
+            this.circuitoCerrado = false;
 
-            Poligono shape = this.IlIII1(this.l1IIl);
-            Circulo circle = this.IlI1lI(this.l1IIl);
+            Poligono shape = this.FormaPieza(this.piezaActual);
+            Circulo circle = this.CirculoPieza(this.piezaActual);
 
             Poligono topShape = shape;
             int i;
-            if (Poligono.ll1l1(topShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -90f), new Microsoft.Xna.Framework.Vector2(-120f, -90f) })))
-                this.l11lI = true;
+            if (Poligono.SeSolapan(topShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -90f), new Microsoft.Xna.Framework.Vector2(-120f, -90f) })))
+                this.piezaChoca = true;
 
             Poligono bottomShape = shape;
-            if (Poligono.ll1l1(bottomShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(-120f, 60f) })))
-                this.l11lI = true;
+            if (Poligono.SeSolapan(bottomShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(-120f, 60f) })))
+                this.piezaChoca = true;
 
             Poligono leftShape = shape;
-            if (Poligono.ll1l1(leftShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, -60f), new Microsoft.Xna.Framework.Vector2(-120f, -60f) })))
-                this.l11lI = true;
+            if (Poligono.SeSolapan(leftShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, -60f), new Microsoft.Xna.Framework.Vector2(-120f, -60f) })))
+                this.piezaChoca = true;
 
             Poligono rightShape = shape;
-            if (Poligono.ll1l1(rightShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(100f, 60f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(100f, -60f) })))
-                this.l11lI = true;
+            if (Poligono.SeSolapan(rightShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(100f, 60f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(100f, -60f) })))
+                this.piezaChoca = true;
 
-            for (i = 0; i < this.l1Ill.Count - 2 && !this.l11lI; i++)
+            for (i = 0; i < this.circuito.Count - 2 && !this.piezaChoca; i++)
             {
-                if (Circulo.l111I(circle, this.IlI1lI(this.l1Ill[i])) && Poligono.ll1l1(shape, this.IlIII1(this.l1Ill[i])))
-                    this.l11lI = true;
+                if (Circulo.Colisionan(circle, this.CirculoPieza(this.circuito[i])) && Poligono.SeSolapan(shape, this.FormaPieza(this.circuito[i])))
+                    this.piezaChoca = true;
 
-                if (i == 0 && this.IlI11I())
-                    this.l11lI = false;
+                if (i == 0 && this.TerminalesCoinciden())
+                    this.piezaChoca = false;
             }
         }
 
-        private bool IlIll1()
+        private bool PuedeColocarElemento()
         {
-            Poligono shape = Colisiones.l1lII(this.l1II1);
-            Circulo circle = Colisiones.l11ll(this.l1II1);
+            Poligono shape = Colisiones.PoligonoDe(this.elementoSeleccionado);
+            Circulo circle = Colisiones.CirculoDe(this.elementoSeleccionado);
 
             Poligono topShape = shape;
             int i;
-            if (Poligono.ll1l1(topShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -90f), new Microsoft.Xna.Framework.Vector2(-120f, -90f) })))
+            if (Poligono.SeSolapan(topShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -90f), new Microsoft.Xna.Framework.Vector2(-120f, -90f) })))
                 return false;
 
             Poligono bottomShape = shape;
-            if (Poligono.ll1l1(bottomShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(-120f, 60f) })))
+            if (Poligono.SeSolapan(bottomShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(-120f, 60f) })))
                 return false;
 
             Poligono leftShape = shape;
-            if (Poligono.ll1l1(leftShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, -60f), new Microsoft.Xna.Framework.Vector2(-120f, -60f) })))
+            if (Poligono.SeSolapan(leftShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, -60f), new Microsoft.Xna.Framework.Vector2(-120f, -60f) })))
                 return false;
 
             Poligono rightShape = shape;
-            if (Poligono.ll1l1(rightShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(100f, 60f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(100f, -60f) })))
+            if (Poligono.SeSolapan(rightShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(100f, 60f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(100f, -60f) })))
                 return false;
 
-            for (i = 0; i < this.l1III.Count; i++)
+            for (i = 0; i < this.elementos.Count; i++)
             {
-                if (Circulo.l111I(circle, Colisiones.l11ll(this.l1III[i])) && Poligono.ll1l1(shape, Colisiones.l1lII(this.l1III[i])))
+                if (Circulo.Colisionan(circle, Colisiones.CirculoDe(this.elementos[i])) && Poligono.SeSolapan(shape, Colisiones.PoligonoDe(this.elementos[i])))
                     return false;
             }
 
-            for (i = 0; i < this.l1Ill.Count; i++)
+            for (i = 0; i < this.circuito.Count; i++)
             {
-                if (Circulo.l111I(circle, this.IlI1lI(this.l1Ill[i])) && Poligono.ll1l1(shape, this.IlIII1(this.l1Ill[i])))
+                if (Circulo.Colisionan(circle, this.CirculoPieza(this.circuito[i])) && Poligono.SeSolapan(shape, this.FormaPieza(this.circuito[i])))
                     return false;
             }
 
             return true;
         }
-        private int IlIl1l()
+        private int ElementoBajoCursor()
         {
-            Poligono pointShape = this.IlI1Il(new Microsoft.Xna.Framework.Vector2(this.l11I1.X, this.l11I1.Z), 1f);
-            Circulo pointCircle = new Circulo(new Microsoft.Xna.Framework.Vector2(this.l11I1.X, this.l11I1.Z), 1f);
+            Poligono pointShape = this.CrearCuadrado(new Microsoft.Xna.Framework.Vector2(this.posicionCursor.X, this.posicionCursor.Z), 1f);
+            Circulo pointCircle = new Circulo(new Microsoft.Xna.Framework.Vector2(this.posicionCursor.X, this.posicionCursor.Z), 1f);
 
             System.Collections.Generic.List<int> candidates = new System.Collections.Generic.List<int>();
 
-            for (int i = 0; i < this.l1III.Count; i++)
+            for (int i = 0; i < this.elementos.Count; i++)
             {
-                if (Circulo.l111I(pointCircle, Colisiones.l11ll(this.l1III[i])) && Poligono.ll1l1(pointShape, Colisiones.l1lII(this.l1III[i])))
+                if (Circulo.Colisionan(pointCircle, Colisiones.CirculoDe(this.elementos[i])) && Poligono.SeSolapan(pointShape, Colisiones.PoligonoDe(this.elementos[i])))
                     candidates.Add(i);
             }
 
@@ -120,7 +120,7 @@ namespace JuegoElectrico
 
             for (int i = 0; i < candidates.Count; i++)
             {
-                float distance = Microsoft.Xna.Framework.Vector2.Distance(new Microsoft.Xna.Framework.Vector2(this.l11I1.X, this.l11I1.Z), new Microsoft.Xna.Framework.Vector2(this.l1III[candidates[i]].posicion.X, this.l1III[candidates[i]].posicion.Z));
+                float distance = Microsoft.Xna.Framework.Vector2.Distance(new Microsoft.Xna.Framework.Vector2(this.posicionCursor.X, this.posicionCursor.Z), new Microsoft.Xna.Framework.Vector2(this.elementos[candidates[i]].posicion.X, this.elementos[candidates[i]].posicion.Z));
 
                 if (distance < minDistance)
                 {
@@ -131,85 +131,85 @@ namespace JuegoElectrico
 
             return nearest;
         }
-        private Poligono IlIII1(PiezaPista element)
+        private Poligono FormaPieza(PiezaPista piece)
         {
             System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2> result = new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>();
 
-            switch (element.ll1ll)
+            switch (piece.Tipo)
             {
-                case TipoPista.l1I11:
-                case TipoPista.l11lI:
-                case TipoPista.l11l1:
-                    float halfLength = element.ll1II / 2f;
-                    Microsoft.Xna.Framework.Vector2 origin = new Microsoft.Xna.Framework.Vector2(element.ll1l1.X, element.ll1l1.Z);
+                case TipoPista.Recta:
+                case TipoPista.Cruce:
+                case TipoPista.Meta:
+                    float halfLength = piece.Longitud / 2f;
+                    Microsoft.Xna.Framework.Vector2 origin = new Microsoft.Xna.Framework.Vector2(piece.Posicion.X, piece.Posicion.Z);
 
-                    if (element.ll1II < 10f)
-                        origin = (new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + (10f - element.ll1II) / 2 * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + (10f - element.ll1II) / 2 * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
+                    if (piece.Longitud < 10f)
+                        origin = (new Microsoft.Xna.Framework.Vector2(piece.Posicion.X + (10f - piece.Longitud) / 2 * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z + (10f - piece.Longitud) / 2 * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
 
-                    result.Add(new Microsoft.Xna.Framework.Vector2(origin.X - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + halfLength * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), origin.Y + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + halfLength * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                    result.Add(new Microsoft.Xna.Framework.Vector2(origin.X + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + halfLength * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), origin.Y - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + halfLength * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                    result.Add(new Microsoft.Xna.Framework.Vector2(origin.X + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - halfLength * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), origin.Y - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - halfLength * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                    result.Add(new Microsoft.Xna.Framework.Vector2(origin.X - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - halfLength * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), origin.Y + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - halfLength * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
+                    result.Add(new Microsoft.Xna.Framework.Vector2(origin.X - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + halfLength * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), origin.Y + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + halfLength * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                    result.Add(new Microsoft.Xna.Framework.Vector2(origin.X + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + halfLength * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), origin.Y - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + halfLength * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                    result.Add(new Microsoft.Xna.Framework.Vector2(origin.X + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - halfLength * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), origin.Y - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - halfLength * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                    result.Add(new Microsoft.Xna.Framework.Vector2(origin.X - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - halfLength * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), origin.Y + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - halfLength * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
                     return new Poligono(result);
-                case TipoPista.l11ll:
-                    if (element.ll1Il == 90)
+                case TipoPista.Curva:
+                    if (piece.AnguloCurva == 90)
                     {
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 0.64f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.64f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 0.64f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.64f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X - 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X - 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z + 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X + 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z - 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X + 0.64f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 0.64f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z - 0.64f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 0.64f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X - 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z + 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X - 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
                         return new Poligono(result);
                     }
 
-                    if (element.ll1Il == 45)
+                    if (piece.AnguloCurva == 45)
                     {
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 0.66f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.66f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 0.66f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.66f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X + 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z - 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X + 0.66f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 0.66f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z - 0.66f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 0.66f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X - 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z + 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
                         return new Poligono(result);
                     }
 
-                    if (element.ll1Il == -90)
+                    if (piece.AnguloCurva == -90)
                     {
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 0.64f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.64f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 0.64f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.64f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                        result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X + 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z - 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z - 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z - 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X + 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z - 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X - 0.64f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 0.64f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z + 0.64f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 0.64f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                        result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X - 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z + 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
                         return new Poligono(result);
                     }
 
-                    result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                    result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                    result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X + 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z - 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                    result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 0.66f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.66f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 0.66f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) - 0.66f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
-                    result.Add(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X - 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)), element.ll1l1.Z + 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI)) + 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(element.ll1lI))));
+                    result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X - 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z + 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                    result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X + 3f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z - 3f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 5f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                    result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X + 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z - 3.59f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 3.59f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                    result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X - 0.66f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 0.66f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z + 0.66f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) - 0.66f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
+                    result.Add(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X - 2.37f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 1.95f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)), piece.Posicion.Z + 2.37f * (float)System.Math.Sin(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo)) + 1.95f * (float)System.Math.Cos(Microsoft.Xna.Framework.MathHelper.ToRadians(piece.Angulo))));
                     return new Poligono(result);
             }
 
             return new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>());
         }
-        private Circulo IlI1lI(PiezaPista element)
+        private Circulo CirculoPieza(PiezaPista piece)
         {
-            switch (element.ll1ll)
+            switch (piece.Tipo)
             {
-                case TipoPista.l1I11:
-                case TipoPista.l11lI:
-                case TipoPista.l11l1:
-                    return new Circulo(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X, element.ll1l1.Z), 5.84f);
-                case TipoPista.l11ll:
-                    return new Circulo(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X, element.ll1l1.Z), 7.08f);
+                case TipoPista.Recta:
+                case TipoPista.Cruce:
+                case TipoPista.Meta:
+                    return new Circulo(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X, piece.Posicion.Z), 5.84f);
+                case TipoPista.Curva:
+                    return new Circulo(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X, piece.Posicion.Z), 7.08f);
                 default:
-                    return new Circulo(new Microsoft.Xna.Framework.Vector2(element.ll1l1.X, element.ll1l1.Z), 8f);
+                    return new Circulo(new Microsoft.Xna.Framework.Vector2(piece.Posicion.X, piece.Posicion.Z), 8f);
             }
         }
     }

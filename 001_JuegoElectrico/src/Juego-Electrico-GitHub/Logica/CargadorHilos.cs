@@ -13,12 +13,12 @@ namespace JuegoElectrico
     {
         public enum Lista { Opciones, Correr, CorrerCircuito, Editor, EditorCircuito }
 
-        public Dictionary<string, Texture2D> ll1ll = new Dictionary<string, Texture2D>();
-        public Dictionary<string, Model> ll1lI = new Dictionary<string, Model>();
-        public List<PiezaPista> ll1II;
-        public List<DatosCircuito.Elementos> ll1I1;
-        public short[] ll11l;
-        public Texture2D[] ll11I;
+        public Dictionary<string, Texture2D> Texturas = new Dictionary<string, Texture2D>();
+        public Dictionary<string, Model> Modelos = new Dictionary<string, Model>();
+        public List<PiezaPista> Piezas;
+        public List<DatosCircuito.Elementos> Elementos;
+        public short[] Suelo;
+        public Texture2D[] MaterialesSuelo;
         public bool Completo;
         public bool Procesado;
 
@@ -53,35 +53,35 @@ namespace JuegoElectrico
             {
                 for (int n = 0; n < Archivos.Length; n++)
                 {
-                    if (n < NumTexturas) ll1ll[Archivos[n]] = Contenido.Load<Texture2D>(Archivos[n]);
-                    else ll1lI[Archivos[n]] = Contenido.Load<Model>(Archivos[n]);
+                    if (n < NumTexturas) Texturas[Archivos[n]] = Contenido.Load<Texture2D>(Archivos[n]);
+                    else Modelos[Archivos[n]] = Contenido.Load<Model>(Archivos[n]);
                 }
                 if (Tipo == Lista.CorrerCircuito || Tipo == Lista.EditorCircuito)
                 {
                     CircuitoGuardado guardado;
                     using (System.IO.Stream datos = Circuitos.OpenFile(Circuito, System.IO.FileMode.Open))
                         guardado = (CircuitoGuardado)new XmlSerializer(typeof(CircuitoGuardado)).Deserialize(datos);
-                    ll1II = guardado.Cables;
-                    ll1I1 = guardado.E;
-                    ll11l = guardado.Ma;
+                    Piezas = guardado.Cables;
+                    Elementos = guardado.E;
+                    Suelo = guardado.Ma;
                 }
                 else if (Tipo == Lista.Correr)
                 {
                     DatosCircuito.CircuitoDatos datos = Contenido.Load<DatosCircuito.CircuitoDatos>(Circuito);
-                    ll1II = new List<PiezaPista>();
+                    Piezas = new List<PiezaPista>();
                     foreach (DatosCircuito.PistasDatos pista in datos.pistas)
-                        ll1II.Add(new PiezaPista((TipoPista)pista.tipo, pista.angulo, pista.posicion, pista.anguloCurva, pista.longitud));
-                    ll1I1 = new List<DatosCircuito.Elementos>(datos.elementos);
-                    ll11l = datos.suelo;
+                        Piezas.Add(new PiezaPista((TipoPista)pista.tipo, pista.angulo, pista.posicion, pista.anguloCurva, pista.longitud));
+                    Elementos = new List<DatosCircuito.Elementos>(datos.elementos);
+                    Suelo = datos.suelo;
                 }
-                if (ll1II != null && (ll1II.Count == 0 || ll1I1 == null || ll11l == null || ll11l.Length != 960))
+                if (Piezas != null && (Piezas.Count == 0 || Elementos == null || Suelo == null || Suelo.Length != 960))
                     throw new InvalidOperationException("Circuito incompleto: " + Circuito);
                 if (Tipo == Lista.Correr || Tipo == Lista.CorrerCircuito)
                 {
                     ModelEjem[] superficies = new ModelEjem[Superficies.Length];
                     for (int n = 0; n < Superficies.Length; n++)
-                        superficies[n] = new ModelEjem(ll1lI["Model/Mod_Base"], ll1ll["Model/Tex_Base" + Superficies[n]], Matrix.Identity);
-                    ll11I = GeneradorMateriales.GenerarMateriales(ll11l, Dispositivo, superficies);
+                        superficies[n] = new ModelEjem(Modelos["Model/Mod_Base"], Texturas["Model/Tex_Base" + Superficies[n]], Matrix.Identity);
+                    MaterialesSuelo = GeneradorMateriales.GenerarMateriales(Suelo, Dispositivo, superficies);
                 }
             }
             catch (Exception error)

@@ -25,46 +25,31 @@ namespace JuegoElectrico
         PantallaInicio Menu;
         public IndicadorEspera Cargando;
         string[] Archivos;
-        int Terminado;
+        int ArchivosCargados;
         int NumTexturas;
         Texture2D FondoAviso;
-        bool TodosArchivos;
+        bool MostrandoControles;
         public Texture2D Botones;
         public Cue Cancion;
-        Thread Carga;
+        Thread HiloCarga;
         public CargadorHilos CargadorHilos;
         public DatosCircuito.ParConfig ParConfig;
         public StorageContainer ContainerConfig;
         SpriteFont Fuente2;
-        public StorageDevice device = null;
+        public StorageDevice DispositivoConfig = null;
         public StorageContainer Container = null;
         public bool DeviceSignedIn = false;
-        public StorageDevice device2 = null;
-        public string ContainerName1 = "ElectricRacingCar_Circuits";
-        public string FileName = "ElectricRacingCar_Save";
+        public StorageDevice DispositivoCircuitos = null;
+        public string NombreContenedorCircuitos = "ElectricRacingCar_Circuits";
+        public string NombreContenedorConfig = "ElectricRacingCar_Save";
         public float VolFinal = 1f;
-        int ContLeerAlmacenamiento;
+        int PasoLecturaConfig;
         IAsyncResult Resultado;
-        bool ProcContenAbierto;
+        bool MusicaSilenciada;
         int FramesSegundo;
         int FramesAcumulados;
         double AcumuladoSegundos;
         bool Depurar = false;
-        // Nombres con que llaman al juego las pantallas (lllll)
-        public ref GraphicsDeviceManager ll1ll => ref Graphic;
-        public ref EstadosPrincipales ll1l1 => ref Estado;
-        public ref StorageDevice ll1Il => ref device;
-        public ref bool ll1I1 => ref DeviceSignedIn;
-        public ref StorageDevice ll11l => ref device2;
-        public ref string ll11I => ref ContainerName1;
-        public ref string ll111 => ref FileName;
-        public ref Argumentos lIlll => ref Args;
-        public ref bool lIllI => ref JuegoEmpezado;
-        public ref Texture2D lIIII => ref Botones;
-        public ref Cue lIII1 => ref Cancion;
-        public ref float lII1l => ref VolFinal;
-        public ref CargadorHilos lII11 => ref CargadorHilos;
-        public ref DatosCircuito.ParConfig lI1l1 => ref ParConfig;
 
         public Principal()
         {
@@ -80,11 +65,11 @@ namespace JuegoElectrico
 
         protected override void Initialize()
         {            
-            Traductor.Inicializar(Content);
-            Traductor.Cambiar(Traductor.Idiomas.lIll1);
+            Traductor.ElegirIdiomaSistema(Content);
+            Traductor.ElegirIdioma(Traductor.Idiomas.Español);
             Args = new Argumentos(false, 4);
             JuegoEmpezado = false;
-            TodosArchivos = false;
+            MostrandoControles = false;
             CrearPorDefecto();
             base.Initialize();
         }
@@ -96,7 +81,7 @@ namespace JuegoElectrico
             Cargando = new IndicadorEspera(Content.Load<Texture2D>("Graficos/IconoCarga01"), Fuente2);
             FondoAviso = Content.Load<Texture2D>("Graficos/Mando");
             Botones = Content.Load<Texture2D>("Graficos/Botones");
-            Audio.CargarSonidos();            
+            Audio.Init();            
         }
 
         protected override void UnloadContent()
@@ -106,17 +91,17 @@ namespace JuegoElectrico
 
         protected override void Update(GameTime gameTime)
         {
-            EntradaMando.Update();
+            EntradaMando.Actualiza();
             Contador.Tiempo(gameTime.TotalGameTime);
-            if (EntradaMando.Jugadores[0] != null)
+            if (EntradaMando.EstadosJug[0] != null)
             {                
-                if (DeviceSignedIn && Microsoft.Xna.Framework.GamerServices.Gamer.SignedInGamers[EntradaMando.Jugadores[0].PlayerIndex] == null)
+                if (DeviceSignedIn && Microsoft.Xna.Framework.GamerServices.Gamer.SignedInGamers[EntradaMando.EstadosJug[0].Mando] == null)
                 {
                     if (Estado == EstadosPrincipales.Opciones)
                     {
                         Estado = EstadosPrincipales.Menu;
                         Components.Remove(Opciones);
-                        Opciones.Terminar();
+                        Opciones.Finish();
                         Opciones = null;
                         if (Cancion != null)
                         {
@@ -134,50 +119,50 @@ namespace JuegoElectrico
                 }
 
             }
-            if (ContLeerAlmacenamiento == 1)
+            if (PasoLecturaConfig == 1)
             {
-                if (this.device != null || this.device.IsConnected)
+                if (this.DispositivoConfig != null || this.DispositivoConfig.IsConnected)
                 {                    
                     try
                     {
-                        Resultado = this.device.BeginOpenContainer(FileName, null, null);
-                        ContLeerAlmacenamiento = 2;
+                        Resultado = this.DispositivoConfig.BeginOpenContainer(NombreContenedorConfig, null, null);
+                        PasoLecturaConfig = 2;
                     }
                     catch
                     {
                         CrearPorDefecto();
-                        ContLeerAlmacenamiento = 0;
+                        PasoLecturaConfig = 0;
                     }
                 }
                 else
                 {
                     CrearPorDefecto();
-                    ContLeerAlmacenamiento = 0;
+                    PasoLecturaConfig = 0;
                 }
             }
-            else if (ContLeerAlmacenamiento == 2)
+            else if (PasoLecturaConfig == 2)
             {
                 if (Resultado.IsCompleted)
                 {
                     try
                     {
-                        ContainerConfig = this.device.EndOpenContainer(Resultado);
-                        ContLeerAlmacenamiento = 3;
+                        ContainerConfig = this.DispositivoConfig.EndOpenContainer(Resultado);
+                        PasoLecturaConfig = 3;
                     }
                     catch
                     {
                         if (ContainerConfig != null) ContainerConfig.Dispose();
                         CrearPorDefecto();
-                        ContLeerAlmacenamiento = 0;
+                        PasoLecturaConfig = 0;
                     }
                     if (ContainerConfig == null)
                     {
                         CrearPorDefecto();
-                        ContLeerAlmacenamiento = 0;
+                        PasoLecturaConfig = 0;
                     }
                 }
             }
-            else if (ContLeerAlmacenamiento == 3)
+            else if (PasoLecturaConfig == 3)
             {
                 if (ContainerConfig.FileExists("config.sav"))
                 {
@@ -188,8 +173,8 @@ namespace JuegoElectrico
                         {
                             XmlSerializer Serializador = new XmlSerializer(typeof(DatosCircuito.ParConfig));
                             ParConfig = (DatosCircuito.ParConfig)Serializador.Deserialize(Data);
-                            if (MediaPlayer.GameHasControl) Audio.ActualizarVolumenCanciones(ParConfig.vole, ParConfig.volm);
-                            else Audio.ActualizarVolumenCanciones(ParConfig.vole, 0);
+                            if (MediaPlayer.GameHasControl) Audio.SetVolumen(ParConfig.vole, ParConfig.volm);
+                            else Audio.SetVolumen(ParConfig.vole, 0);
                         }
                         catch
                         {
@@ -207,7 +192,7 @@ namespace JuegoElectrico
                     CrearPorDefecto();
                 }
                 ContainerConfig.Dispose();
-                ContLeerAlmacenamiento = 0;
+                PasoLecturaConfig = 0;
             }
             else
             {
@@ -244,9 +229,9 @@ namespace JuegoElectrico
                         Components.Remove(Menu);
                         Menu.Descargar();
                         Menu = null;
-                        if (device != null && device.IsConnected)
+                        if (DispositivoConfig != null && DispositivoConfig.IsConnected)
                         {
-                            ContLeerAlmacenamiento = 1;
+                            PasoLecturaConfig = 1;
                         }
                         else
                         {
@@ -259,9 +244,9 @@ namespace JuegoElectrico
                         IniciarCargaElementos(0);                            
                         Opciones = new Configurar(this);                       
                         Estado = EstadosPrincipales.TerminandoCargaOpciones;
-                        CargadorHilos = new CargadorHilos(Opciones.Principal, Archivos, NumTexturas, CargadorHilos.Lista.Opciones, null, null, GraphicsDevice);
-                        Carga = new Thread(new ThreadStart(CargadorHilos.Procesar));
-                        Carga.Start();
+                        CargadorHilos = new CargadorHilos(Opciones.MenuContent, Archivos, NumTexturas, CargadorHilos.Lista.Opciones, null, null, GraphicsDevice);
+                        HiloCarga = new Thread(new ThreadStart(CargadorHilos.Procesar));
+                        HiloCarga.Start();
                         break;
 
                     case EstadosPrincipales.TerminandoCargaOpciones:
@@ -269,7 +254,7 @@ namespace JuegoElectrico
                         {
                             Components.Add(Opciones);
                             Estado = EstadosPrincipales.Opciones;
-                            Cargando.Terminar();
+                            Cargando.Detener();
                         }
                         break;
 
@@ -278,41 +263,41 @@ namespace JuegoElectrico
                         break;
 
                     case EstadosPrincipales.SalirOpciones:
-                        if (Opciones.Boton == 3)
+                        if (Opciones.Selection == 3)
                         {
                             this.Exit();
                         }
-                        else if (Opciones.Boton == 0)
+                        else if (Opciones.Selection == 0)
                         {
                             Estado = EstadosPrincipales.Correr;
                         }
-                        else if (Opciones.Boton == 4)
+                        else if (Opciones.Selection == 4)
                         {
                             Estado = EstadosPrincipales.Editor;
                         }
-                        else if (Opciones.Boton == -1)
+                        else if (Opciones.Selection == -1)
                         {
                             Estado = EstadosPrincipales.Menu;
                         }
                         Components.Remove(Opciones);
-                        Opciones.Terminar();
+                        Opciones.Finish();
                         Opciones = null;
                         CargadorHilos = null;
-                        Carga = null;
+                        HiloCarga = null;
                         break;
 
 
                     case EstadosPrincipales.Correr:
                         IniciarCargaElementos(1);
-                        TodosArchivos = true;
+                        MostrandoControles = true;
                         Correr = new Partida(this);
                         Estado = EstadosPrincipales.CargandoCorrer;
-                        if(Args.Modo < 0)
-                            CargadorHilos = new CargadorHilos(Correr.Principal, Archivos, NumTexturas, CargadorHilos.Lista.CorrerCircuito, Args.Circuitos, Args.Circuito, GraphicsDevice);
+                        if(Args.modo < 0)
+                            CargadorHilos = new CargadorHilos(Correr.contenedor, Archivos, NumTexturas, CargadorHilos.Lista.CorrerCircuito, Args.circuitos, Args.circuito, GraphicsDevice);
                         else
-                            CargadorHilos = new CargadorHilos(Correr.Principal, Archivos, NumTexturas, CargadorHilos.Lista.Correr, Args.Circuitos, Args.Circuito, GraphicsDevice);
-                        Carga = new Thread(new ThreadStart(CargadorHilos.Procesar));
-                        Carga.Start();
+                            CargadorHilos = new CargadorHilos(Correr.contenedor, Archivos, NumTexturas, CargadorHilos.Lista.Correr, Args.circuitos, Args.circuito, GraphicsDevice);
+                        HiloCarga = new Thread(new ThreadStart(CargadorHilos.Procesar));
+                        HiloCarga.Start();
                         break;
 
                     case EstadosPrincipales.CargandoCorrer:
@@ -320,7 +305,7 @@ namespace JuegoElectrico
                         {
                             if (!CargadorHilos.Procesado)
                             {                                
-                                Cargando.Terminar();
+                                Cargando.Detener();
                             }
                             else
                             {
@@ -329,13 +314,13 @@ namespace JuegoElectrico
                             }
 
                         }
-                        if (!Cargando.EnProceso())
+                        if (!Cargando.EstaActivo())
                         {
-                            if (TodosArchivos && (EntradaMando.Pulsado(Jugador.Jugador1, Buttons.A) || EntradaMando.Pulsado(Jugador.Jugador1, Buttons.Start)))
+                            if (MostrandoControles && (EntradaMando.Pulsado(Jugador.Uno, Buttons.A) || EntradaMando.Pulsado(Jugador.Uno, Buttons.Start)))
                             {
-                                TodosArchivos = false;
+                                MostrandoControles = false;
                             }
-                            else if (!TodosArchivos)
+                            else if (!MostrandoControles)
                             {
                                 Components.Add(Correr);
                                 Estado = EstadosPrincipales.Corriendo;
@@ -370,7 +355,7 @@ namespace JuegoElectrico
                             JuegoEmpezado = true;
                         }
                         CargadorHilos = null;
-                        Carga = null;
+                        HiloCarga = null;
                         break;
 
                     case EstadosPrincipales.ReiniciarCorrer:
@@ -384,12 +369,12 @@ namespace JuegoElectrico
                         IniciarCargaElementos(2);
                         Editor = new EditorCircuito(this);
                         Estado = EstadosPrincipales.TerminarEditor;
-                        if(Args.Modo == -1)
-                            CargadorHilos = new CargadorHilos(Editor.l1ll1, Archivos, NumTexturas, CargadorHilos.Lista.Editor, null, null, GraphicsDevice);
+                        if(Args.modo == -1)
+                            CargadorHilos = new CargadorHilos(Editor.Contenedor, Archivos, NumTexturas, CargadorHilos.Lista.Editor, null, null, GraphicsDevice);
                         else
-                            CargadorHilos = new CargadorHilos(Editor.l1ll1, Archivos, NumTexturas, CargadorHilos.Lista.EditorCircuito, Args.Circuitos, Args.Circuito, GraphicsDevice);
-                        Carga = new Thread(new ThreadStart(CargadorHilos.Procesar));
-                        Carga.Start();
+                            CargadorHilos = new CargadorHilos(Editor.Contenedor, Archivos, NumTexturas, CargadorHilos.Lista.EditorCircuito, Args.circuitos, Args.circuito, GraphicsDevice);
+                        HiloCarga = new Thread(new ThreadStart(CargadorHilos.Procesar));
+                        HiloCarga.Start();
                         break;
 
                     case EstadosPrincipales.TerminarEditor:
@@ -397,7 +382,7 @@ namespace JuegoElectrico
                         {
                             if (!CargadorHilos.Procesado)
                             {
-                                Cargando.Terminar();
+                                Cargando.Detener();
                                 Components.Add(Editor);
                                 Estado = EstadosPrincipales.Editando;
                             }
@@ -424,62 +409,62 @@ namespace JuegoElectrico
             }
             if (!MediaPlayer.GameHasControl)
             {
-                if (!ProcContenAbierto)
+                if (!MusicaSilenciada)
                 {
-                    Audio.ActualizarVolumenCanciones(Audio.VolumenSonidos, 0);
-                    ProcContenAbierto = true;
+                    Audio.SetVolumen(Audio.EffectsVolume, 0);
+                    MusicaSilenciada = true;
                 }
             }
             else
             {
-                if (ProcContenAbierto)
+                if (MusicaSilenciada)
                 {
-                    Audio.ActualizarVolumenCanciones(Audio.VolumenSonidos, ParConfig.volm);
-                    ProcContenAbierto = false;
+                    Audio.SetVolumen(Audio.EffectsVolume, ParConfig.volm);
+                    MusicaSilenciada = false;
                 }
             }
-            Audio.Motor.Update();
+            Audio.AudioEngine.Update();
             base.Update(gameTime);
         }
 
         void CrearPorDefecto()
         {
             ParConfig = new DatosCircuito.ParConfig();
-            ParConfig.idi = (short)Traductor.Idioma;
+            ParConfig.idi = (short)Traductor.IdiomaActual;
             ParConfig.volm = 10;
             ParConfig.vole = 10;
             ParConfig.circ = new int[] { 0, 0, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1 };
-            if (Audio.Inicializado)
+            if (Audio.InitDone)
             {
-                if (MediaPlayer.GameHasControl) Audio.ActualizarVolumenCanciones(ParConfig.vole, ParConfig.volm);
-                else Audio.ActualizarVolumenCanciones(ParConfig.vole, 0);
+                if (MediaPlayer.GameHasControl) Audio.SetVolumen(ParConfig.vole, ParConfig.volm);
+                else Audio.SetVolumen(ParConfig.vole, 0);
             }
         }
 
         protected override void Draw(GameTime gameTime)
         {
             GraphicsDevice.Clear(Color.Black);
-            if (Cargando.EnProceso())
+            if (Cargando.EstaActivo())
             {
                 Batch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.LinearClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
                 Cargando.Dibujar(Batch);
                 Batch.End();
             }
-            if (Estado == EstadosPrincipales.CargandoCorrer && TodosArchivos)
+            if (Estado == EstadosPrincipales.CargandoCorrer && MostrandoControles)
             {
                 Batch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.LinearClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
                 Batch.Draw(FondoAviso, new Vector2(0, 0), Color.White);
-                Batch.DrawString(Fuente2, Traductor.Texto(Cadena.Acelerar), new Vector2(750, 206), Color.White, 0, Fuente2.MeasureString(Traductor.Texto(Cadena.Acelerar)) / 2, 1, SpriteEffects.None, 0);
-                Batch.DrawString(Fuente2, Traductor.Texto(Cadena.Frenar), new Vector2(525, 206), Color.White, 0, Fuente2.MeasureString(Traductor.Texto(Cadena.Frenar)) / 2, 1, SpriteEffects.None, 0);
-                Batch.DrawString(Fuente2, Traductor.Texto(Cadena.Girar), new Vector2(543, 500), Color.White, 0, Fuente2.MeasureString(Traductor.Texto(Cadena.Girar)) / 2, 1, SpriteEffects.None, 0);
-                Batch.DrawString(Fuente2, Traductor.Texto(Cadena.Turbo), new Vector2(735, 500), Color.White, 0, Fuente2.MeasureString(Traductor.Texto(Cadena.Turbo)) / 2, 1, SpriteEffects.None, 0);
-                if (!Cargando.EnProceso())
+                Batch.DrawString(Fuente2, Traductor.ObtenerTexto(Cadena.Acelerar), new Vector2(750, 206), Color.White, 0, Fuente2.MeasureString(Traductor.ObtenerTexto(Cadena.Acelerar)) / 2, 1, SpriteEffects.None, 0);
+                Batch.DrawString(Fuente2, Traductor.ObtenerTexto(Cadena.Frenar), new Vector2(525, 206), Color.White, 0, Fuente2.MeasureString(Traductor.ObtenerTexto(Cadena.Frenar)) / 2, 1, SpriteEffects.None, 0);
+                Batch.DrawString(Fuente2, Traductor.ObtenerTexto(Cadena.Girar), new Vector2(543, 500), Color.White, 0, Fuente2.MeasureString(Traductor.ObtenerTexto(Cadena.Girar)) / 2, 1, SpriteEffects.None, 0);
+                Batch.DrawString(Fuente2, Traductor.ObtenerTexto(Cadena.Turbo), new Vector2(735, 500), Color.White, 0, Fuente2.MeasureString(Traductor.ObtenerTexto(Cadena.Turbo)) / 2, 1, SpriteEffects.None, 0);
+                if (!Cargando.EstaActivo())
                 {
-                    Batch.DrawString(Fuente2, Traductor.Texto(Cadena.PulsaContinuar), new Vector2(640 - Fuente2.MeasureString(Traductor.Texto(Cadena.PulsaContinuar)).X / 2, 600), Color.Orange);
-                    if (Traductor.Idioma == Traductor.Idiomas.Fran)
-                        Batch.Draw(Botones, new Vector2(580, 608), new Rectangle?(UiRect.ObtRectangBoton(Recorte.A)), Color.White);
+                    Batch.DrawString(Fuente2, Traductor.ObtenerTexto(Cadena.PulsaContinuar), new Vector2(640 - Fuente2.MeasureString(Traductor.ObtenerTexto(Cadena.PulsaContinuar)).X / 2, 600), Color.Orange);
+                    if (Traductor.IdiomaActual == Traductor.Idiomas.Fran)
+                        Batch.Draw(Botones, new Vector2(580, 608), new Rectangle?(UiRect.RectSimple(Recorte.BotonA)), Color.White);
                     else
-                        Batch.Draw(Botones, new Vector2(605, 608), new Rectangle?(UiRect.ObtRectangBoton(Recorte.A)), Color.White);
+                        Batch.Draw(Botones, new Vector2(605, 608), new Rectangle?(UiRect.RectSimple(Recorte.BotonA)), Color.White);
                 }
                 Batch.End();
             }
@@ -501,8 +486,8 @@ namespace JuegoElectrico
 
         void IniciarCargaElementos(int Tipo)
         {
-            Cargando.Empezar();
-            Terminado = 0;
+            Cargando.Iniciar();
+            ArchivosCargados = 0;
             if (Tipo == 0)
             {
                 Archivos = new string[8]
@@ -760,19 +745,19 @@ namespace JuegoElectrico
 
         void CargarElemento(Microsoft.Xna.Framework.Content.ContentManager cont)
         {
-            if (Terminado < Archivos.Length)
+            if (ArchivosCargados < Archivos.Length)
             {
-                if (Terminado < NumTexturas)
+                if (ArchivosCargados < NumTexturas)
                 {
-                    cont.Load<Texture2D>(Archivos[Terminado]);
+                    cont.Load<Texture2D>(Archivos[ArchivosCargados]);
                 }
                 else
                 {
-                    cont.Load<Model>(Archivos[Terminado]);
+                    cont.Load<Model>(Archivos[ArchivosCargados]);
                 }
-                Terminado++;
+                ArchivosCargados++;
             }
-            else Cargando.Terminar();
+            else Cargando.Detener();
         }
     }
 }

@@ -6,304 +6,304 @@ namespace JuegoElectrico
 {
     public class Score
     {
-        private int cScore;
-        public float FactordeBajada = 0;
-        public float Shake = 0;
-        public ClaseCurva Estado = ClaseCurva.todofalla;
-        private float randomvoltaje = 1;
-        private float voltajeAnt = 0;
+        private int nivelDificultad;
+        public float Acelerador = 0;
+        public float Temblor = 0;
+        public ClaseCurva Estado = ClaseCurva.Exterior45;
+        private float factorAleatorio = 1;
+        private float distanciaAnterior = 0;
 
-        public Score(int dif)
+        public Score(int nivel)
         {
-            cScore = dif;
-            this.FactordeBajada = 0;
-            this.Shake = 0;
+            nivelDificultad = nivel;
+            this.Acelerador = 0;
+            this.Temblor = 0;
         }
 
-        public bool ScoreBajar(Car lSimuladorD, List<PiezaPista> lResistencias, double GameT)
+        public bool Avanzar(Car coche, List<PiezaPista> piezas, double tiempo)
         {
-            if (lSimuladorD.cantPilinas <= 0)
+            if (coche.CurrentSpeed <= 0)
             {
-                this.FactordeBajada = FacatorBateriaItem(lSimuladorD);
-                this.Shake = 0;
+                this.Acelerador = AceleradorMinimo(coche);
+                this.Temblor = 0;
             }
             else
             {
-                float lFactorBateria;
-                float lVoltaje;
-                ClaseCurva lbrillarobajar;
-                int lRpos = 2;
-                lVoltaje = PiezaPista.l1lIl(lResistencias, lSimuladorD, 1, out lbrillarobajar);
-                lFactorBateria = FactorBateria(lSimuladorD, lbrillarobajar);
-                if (Math.Abs(AngleHelper.Calculadora(lSimuladorD.nFuente, lSimuladorD.nFuenteInvertida)) > 0.1f)
+                float velocidadObjetivo;
+                float distancia;
+                ClaseCurva tipoCurva;
+                int numCurvas = 2;
+                distancia = PiezaPista.DistanciaHastaCurva(piezas, coche, 1, out tipoCurva);
+                velocidadObjetivo = VelocidadEnCurva(coche, tipoCurva);
+                if (Math.Abs(AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading)) > 0.1f)
                 {
-                    lFactorBateria = FactorBateriaII(lSimuladorD, lFactorBateria);
+                    velocidadObjetivo = ReducirPorDerrape(coche, velocidadObjetivo);
                 }
-                if (lFactorBateria <= 0.1f) lFactorBateria = 0.1f;
-                List<Vector2> ModificadoDelFBateria = new List<Vector2>();        //El primero es el Factor Bateria y el segundo es el voltaje en esta instancia
-                ModificadoDelFBateria.Add(new Vector2(lFactorBateria, lVoltaje));
-                while (lSimuladorD.cantPilinas * 5 > lVoltaje)
+                if (velocidadObjetivo <= 0.1f) velocidadObjetivo = 0.1f;
+                List<Vector2> objetivos = new List<Vector2>();        //El primero es el Factor Bateria y el segundo es el voltaje en esta instancia
+                objetivos.Add(new Vector2(velocidadObjetivo, distancia));
+                while (coche.CurrentSpeed * 5 > distancia)
                 {
-                    lVoltaje = PiezaPista.l1lIl(lResistencias, lSimuladorD, lRpos, out lbrillarobajar);
-                    lFactorBateria = FactorBateria(lSimuladorD, lbrillarobajar);
-                    if (Math.Abs(AngleHelper.Calculadora(lSimuladorD.nFuente, lSimuladorD.nFuenteInvertida)) > 0.1f)
+                    distancia = PiezaPista.DistanciaHastaCurva(piezas, coche, numCurvas, out tipoCurva);
+                    velocidadObjetivo = VelocidadEnCurva(coche, tipoCurva);
+                    if (Math.Abs(AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading)) > 0.1f)
                     {
-                        lFactorBateria = FactorBateriaII(lSimuladorD, lFactorBateria);
+                        velocidadObjetivo = ReducirPorDerrape(coche, velocidadObjetivo);
                     }
-                    if (lFactorBateria <= 0.1f) lFactorBateria = 0.1f;
-                    ModificadoDelFBateria.Add(new Vector2(lFactorBateria, lVoltaje));
-                    lRpos++;
+                    if (velocidadObjetivo <= 0.1f) velocidadObjetivo = 0.1f;
+                    objetivos.Add(new Vector2(velocidadObjetivo, distancia));
+                    numCurvas++;
                 }
 
-                bool lEsfallado = true;
-                bool lEsCutoff = false;
+                bool puedeAcelerar = true;
+                bool temblar = false;
 
                 //Extra Codigo para calcular
-                foreach (Vector2 d in ModificadoDelFBateria)
+                foreach (Vector2 objetivo in objetivos)
                 {
-                    if (lSimuladorD.cantPilinas > d.X * randomvoltaje && NoDivision(lSimuladorD.cantPilinas, d.X * randomvoltaje) >= (d.Y / lSimuladorD.cantPilinas) - 0.6f)
+                    if (coche.CurrentSpeed > objetivo.X * factorAleatorio && TiempoFrenado(coche.CurrentSpeed, objetivo.X * factorAleatorio) >= (objetivo.Y / coche.CurrentSpeed) - 0.6f)
                     {
-                        lEsfallado = false;
-                        if (SiDivision(lSimuladorD.cantPilinas, d.X * randomvoltaje, lSimuladorD.IdivisorIni / lSimuladorD.IdivisorElementos) > d.Y / lSimuladorD.cantPilinas - 0.5f)
-                            lEsCutoff = true;
+                        puedeAcelerar = false;
+                        if (TiempoFrenadoConPerdida(coche.CurrentSpeed, objetivo.X * factorAleatorio, coche.IdivisorIni / coche.IdivisorElementos) > objetivo.Y / coche.CurrentSpeed - 0.5f)
+                            temblar = true;
                     }
                 }
                 //si no hay problema sube el factor de bajada. 
-                if (lEsfallado)
+                if (puedeAcelerar)
                 {
-                    if (cScore == 1) FactordeBajada += 0.05f;
-                    else FactordeBajada += 0.1f;
-                    Shake = 0;
+                    if (nivelDificultad == 1) Acelerador += 0.05f;
+                    else Acelerador += 0.1f;
+                    Temblor = 0;
                 }
                 else
                 {
-                    if (cScore == 1) FactordeBajada -= 0.05f;
-                    else FactordeBajada -= 0.1f;
-                    if (lEsCutoff)
-                        Shake = 1;
+                    if (nivelDificultad == 1) Acelerador -= 0.05f;
+                    else Acelerador -= 0.1f;
+                    if (temblar)
+                        Temblor = 1;
                 }
 
                 //Correjir Score
-                if (cScore == 1 && FactordeBajada > 0.8f && lSimuladorD.cantPilinas > 0)
-                    FactordeBajada = 0.8f;
-                else if (cScore == 2 && FactordeBajada > 0.9f && lSimuladorD.cantPilinas > 0)
-                    FactordeBajada = 0.9f;
-                else if (cScore == 3 && FactordeBajada > 1)
-                    FactordeBajada = 1;
-                else if (FactordeBajada < 0)
-                    FactordeBajada = 0;
+                if (nivelDificultad == 1 && Acelerador > 0.8f && coche.CurrentSpeed > 0)
+                    Acelerador = 0.8f;
+                else if (nivelDificultad == 2 && Acelerador > 0.9f && coche.CurrentSpeed > 0)
+                    Acelerador = 0.9f;
+                else if (nivelDificultad == 3 && Acelerador > 1)
+                    Acelerador = 1;
+                else if (Acelerador < 0)
+                    Acelerador = 0;
 
                 //Aqui le es asignado distintos valores de voltajes a distintas pilas sabiendo que el codigo se ejecuta constantemente
-                int randomvolTemp;
-                if (voltajeAnt < ModificadoDelFBateria[0].Y)
+                int tirada;
+                if (distanciaAnterior < objetivos[0].Y)
                 {
-                    randomvolTemp = test.random.Next(1, 11);      //random entre 1 y 10 usando el generador de aleatorios de la clase test
-                    if (cScore == 1)          //para novatos
+                    tirada = test.random.Next(1, 11);      //random entre 1 y 10 usando el generador de aleatorios de la clase test
+                    if (nivelDificultad == 1)          //para novatos
                     {
-                        if (randomvolTemp <= 6)
-                            randomvoltaje = 1 - (test.random.Next(5, 21)) / 100.0f;
-                        else if (randomvolTemp >= 8)
-                            randomvoltaje = 1 + (test.random.Next(5, 21)) / 100.0f;
+                        if (tirada <= 6)
+                            factorAleatorio = 1 - (test.random.Next(5, 21)) / 100.0f;
+                        else if (tirada >= 8)
+                            factorAleatorio = 1 + (test.random.Next(5, 21)) / 100.0f;
                         else
-                            randomvoltaje = randomvoltaje = 1 + (test.random.Next(-5, 6)) / 100.0f;
+                            factorAleatorio = factorAleatorio = 1 + (test.random.Next(-5, 6)) / 100.0f;
                     }
-                    else if (cScore == 2)    //para adicionales
+                    else if (nivelDificultad == 2)    //para adicionales
                     {
-                        if (randomvolTemp <= 5)
-                            randomvoltaje = 1 - (test.random.Next(5, 10)) / 100.0f;
-                        else if (randomvolTemp >= 9)
-                            randomvoltaje = 1 + (test.random.Next(5, 10)) / 100.0f;
+                        if (tirada <= 5)
+                            factorAleatorio = 1 - (test.random.Next(5, 10)) / 100.0f;
+                        else if (tirada >= 9)
+                            factorAleatorio = 1 + (test.random.Next(5, 10)) / 100.0f;
                         else
-                            randomvoltaje = 1f;
+                            factorAleatorio = 1f;
                     }
                     else //Voltaje normal
-                        randomvoltaje = 1f;
+                        factorAleatorio = 1f;
                 }
-                voltajeAnt = ModificadoDelFBateria[0].Y;
+                distanciaAnterior = objetivos[0].Y;
             }
-            lSimuladorD.SCutOFFtemp(Shake);
-            return FisicaCoche.Actualizar(lSimuladorD, lResistencias, GameT, FactordeBajada);
+            coche.SetShake(Temblor);
+            return FisicaCoche.Actualizar(coche, piezas, tiempo, Acelerador);
         }
 
-        private float NoDivision(float IpilaIni, float IpilaActual)      //Retorna cobra Pilas
+        private float TiempoFrenado(float velocidadInicial, float velocidadFinal)      //Retorna cobra Pilas
         {
-            float aa = 0;
-            float a2 = IpilaIni;
-            if (IpilaActual < 0)
-                IpilaActual = 0.0f;
-            while (a2 - 0.5f > IpilaActual)
+            float tiempo = 0;
+            float velocidad = velocidadInicial;
+            if (velocidadFinal < 0)
+                velocidadFinal = 0.0f;
+            while (velocidad - 0.5f > velocidadFinal)
             {
-                a2 *= 0.5f;
-                aa++;
+                velocidad *= 0.5f;
+                tiempo++;
             }
-            if (IpilaActual - a2 > 0.5f)
+            if (velocidadFinal - velocidad > 0.5f)
             {
-                aa--;
-                a2 /= 0.5f;
-                while (a2 - 0.5f > IpilaActual)
+                tiempo--;
+                velocidad /= 0.5f;
+                while (velocidad - 0.5f > velocidadFinal)
                 {
-                    a2 *= 0.008333334f;
-                    aa += 0.016666668f;
+                    velocidad *= 0.008333334f;
+                    tiempo += 0.016666668f;
                 }
             }
-            return aa;
+            return tiempo;
         }
 
-        private float SiDivision(float aa, float cc, float bb)          //retorna cobra Pilas
+        private float TiempoFrenadoConPerdida(float velocidadInicial, float velocidadFinal, float perdidaPorPaso)          //retorna cobra Pilas
         {
-            float SD2 = 0.0f;
-            float nnpilas = aa;
-            if (cc < 0)
-                cc = 0.0f;
-            while ((nnpilas - 0.5f) > cc)
+            float tiempo = 0.0f;
+            float velocidad = velocidadInicial;
+            if (velocidadFinal < 0)
+                velocidadFinal = 0.0f;
+            while ((velocidad - 0.5f) > velocidadFinal)
             {
-                nnpilas -= nnpilas * 0.5f + bb;
-                SD2 += 1.0f;
+                velocidad -= velocidad * 0.5f + perdidaPorPaso;
+                tiempo += 1.0f;
             }
-            if (cc - nnpilas > 0.5f)
+            if (velocidadFinal - velocidad > 0.5f)
             {
-                SD2 -= 1.0f;
-                nnpilas += bb;
-                nnpilas /= 0.5f;
-                while ((nnpilas - 0.5f) > cc)
+                tiempo -= 1.0f;
+                velocidad += perdidaPorPaso;
+                velocidad /= 0.5f;
+                while ((velocidad - 0.5f) > velocidadFinal)
                 {
-                    nnpilas *= 0.008333334f;
-                    nnpilas -= bb / 60.0f;
-                    SD2 += 0.016666668f;
+                    velocidad *= 0.008333334f;
+                    velocidad -= perdidaPorPaso / 60.0f;
+                    tiempo += 0.016666668f;
                 }
             }
-            return SD2;
+            return tiempo;
         }
 
-        private static float FactorBateria(Car lSimuladorD, ClaseCurva l)
+        private static float VelocidadEnCurva(Car coche, ClaseCurva tipoCurva)
         {
-            switch (l)
+            switch (tipoCurva)
             {
-                case (ClaseCurva.todofalla):
-                    switch (lSimuladorD.Dificultad())
+                case (ClaseCurva.Exterior45):
+                    switch (coche.GetModel())
                     {
-                        case (CarModel.avanzado):
+                        case (CarModel.Standard):
                             return 180.0f;
-                        case (CarModel.adicional):
+                        case (CarModel.Light):
                             return 150.0f;
-                        case (CarModel.novato):
+                        case (CarModel.Sport):
                             return 170.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.sobrecarga):
-                    switch (lSimuladorD.Dificultad())
+                case (ClaseCurva.Exterior90):
+                    switch (coche.GetModel())
                     {
-                        case (CarModel.avanzado):
+                        case (CarModel.Standard):
                             return 180.0f;
-                        case (CarModel.adicional):
+                        case (CarModel.Light):
                             return 150.0f;
-                        case (CarModel.novato):
+                        case (CarModel.Sport):
                             return 160.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.Seguro):
-                    switch (lSimuladorD.Dificultad())
+                case (ClaseCurva.Exterior135):
+                    switch (coche.GetModel())
                     {
-                        case (CarModel.avanzado):
+                        case (CarModel.Standard):
                             return 75.0f;
-                        case (CarModel.adicional):
+                        case (CarModel.Light):
                             return 130.0f;
-                        case (CarModel.novato):
+                        case (CarModel.Sport):
                             return 80.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.normal):
-                    switch (lSimuladorD.Dificultad())
+                case (ClaseCurva.Exterior180):
+                    switch (coche.GetModel())
                     {
-                        case (CarModel.avanzado):
+                        case (CarModel.Standard):
                             return 70.0f;
-                        case (CarModel.adicional):
+                        case (CarModel.Light):
                             return 60.0f;
-                        case (CarModel.novato):
+                        case (CarModel.Sport):
                             return 75.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.brillante):
-                    switch (lSimuladorD.Dificultad())
+                case (ClaseCurva.ExteriorMasDe180):
+                    switch (coche.GetModel())
                     {
-                        case (CarModel.avanzado):
+                        case (CarModel.Standard):
                             return 65.0f;
-                        case (CarModel.adicional):
+                        case (CarModel.Light):
                             return 55.0f;
-                        case (CarModel.novato):
+                        case (CarModel.Sport):
                             return 70.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.tenue):
-                    switch (lSimuladorD.Dificultad())
+                case (ClaseCurva.Interior45):
+                    switch (coche.GetModel())
                     {
-                        case (CarModel.avanzado):
+                        case (CarModel.Standard):
                             return 55.0f;
-                        case (CarModel.adicional):
+                        case (CarModel.Light):
                             return 45.0f;
-                        case (CarModel.novato):
+                        case (CarModel.Sport):
                             return 60.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.estable):
-                    switch (lSimuladorD.Dificultad())
+                case (ClaseCurva.Interior90):
+                    switch (coche.GetModel())
                     {
-                        case (CarModel.avanzado):
+                        case (CarModel.Standard):
                             return 65.0f;
-                        case (CarModel.adicional):
+                        case (CarModel.Light):
                             return 55.0f;
-                        case (CarModel.novato):
+                        case (CarModel.Sport):
                             return 70.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.apagado):
-                    switch (lSimuladorD.Dificultad())
+                case (ClaseCurva.Interior135):
+                    switch (coche.GetModel())
                     {
-                        case (CarModel.avanzado):
+                        case (CarModel.Standard):
                             return 50.0f;
-                        case (CarModel.adicional):
+                        case (CarModel.Light):
                             return 45.0f;
-                        case (CarModel.novato):
+                        case (CarModel.Sport):
                             return 45.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.parpadeo):
-                    switch (lSimuladorD.Dificultad())
+                case (ClaseCurva.Interior180):
+                    switch (coche.GetModel())
                     {
-                        case (CarModel.avanzado):
+                        case (CarModel.Standard):
                             return 65.0f;
-                        case (CarModel.adicional):
+                        case (CarModel.Light):
                             return 55.0f;
-                        case (CarModel.novato):
+                        case (CarModel.Sport):
                             return 70.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.minimo):
-                    switch (lSimuladorD.Dificultad())
+                case (ClaseCurva.InteriorMasDe180):
+                    switch (coche.GetModel())
                     {
-                        case (CarModel.avanzado):
+                        case (CarModel.Standard):
                             return 50.0f;
-                        case (CarModel.adicional):
+                        case (CarModel.Light):
                             return 45.0f;
-                        case (CarModel.novato):
+                        case (CarModel.Sport):
                             return 45.0f;
                         default:
                             break;
@@ -315,22 +315,22 @@ namespace JuegoElectrico
             return 60.0f;
         }
 
-        private static float FactorBateriaII(Car lSimuladorD, float FBI)
+        private static float ReducirPorDerrape(Car coche, float velocidad)
         {
-            float lFB;
-            lFB = FBI - (float)Math.Sqrt((double)Math.Abs(AngleHelper.Calculadora(lSimuladorD.nFuente, lSimuladorD.nFuenteInvertida))) / 1.773f * FBI;
-            return lFB;
+            float velocidadReducida;
+            velocidadReducida = velocidad - (float)Math.Sqrt((double)Math.Abs(AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading))) / 1.773f * velocidad;
+            return velocidadReducida;
              
         }
-        public static float FacatorBateriaItem(Car lSimuladorD)
+        public static float AceleradorMinimo(Car coche)
         {
-            switch (lSimuladorD.Dificultad())
+            switch (coche.GetModel())
             {
-                case (CarModel.avanzado):
+                case (CarModel.Standard):
                     return 0.67f;
-                case (CarModel.adicional):
+                case (CarModel.Light):
                     return 0.93f;
-                case (CarModel.novato):
+                case (CarModel.Sport):
                     return 0.53f;
                 default:
                     return 1f;

@@ -14,101 +14,88 @@ namespace JuegoElectrico
     }
 
     /// <summary>
-    /// Esta clase contiene parametros de la simulacion como nombre de archivo para guardar datos, 
-    /// cantidad de fuentes y resistencias, etc.
+    /// Esta clase contiene los parametros de la carrera y del editor: pantalla dividida, vueltas,
+    /// circuito, dificultad, coches, etc.
     /// </summary>
     public class Argumentos
     {
         //Inicio propiedades principales
         /// <summary>
-        /// Esta variable nos indica si el usuario activo el modo "Avanzado".
+        /// Esta variable nos indica si juegan dos jugadores con la pantalla dividida.
         /// </summary>
-        public bool modoAvanzado;
+        public bool pantallaDividida;
 
         //Inicio Propiedades Adicionales
         /// <summary>
-        /// Esta variable booleana nos indica si el archivo actual fue cargado.
+        /// Esta variable booleana nos indica si la carrera es libre (no un reto).
         /// </summary>
-        public bool archivoCargado;
+        public bool carreraLibre;
 
         /// <summary>
-        /// Indentificador del jugador para guardar las partidas.
+        /// Numero de vueltas de la carrera.
         /// </summary>
-        public int jugadorID;
+        public int numeroVueltas;
 
         /// <summary>
-        /// Nombre de archivo con el que se guardara los datos del circuito.
+        /// Circuito de contenido ("Circuitos/cirNN") o nombre del archivo del circuito guardado.
         /// </summary>
-        public string nombreArchivo;
+        public string circuito;
 
         /// <summary>
-        /// Contenedor de Caracteristicas de archivos.
+        /// Contenedor de los circuitos guardados.
         /// </summary>
-        public StorageContainer contenedorCarcAcrhivos;
+        public StorageContainer circuitos;
 
         /// <summary>
-        /// Indicador de la cantidad de fuentes.
+        /// Indice del circuito de contenido; -1 circuito guardado o nuevo, -9009 editar un circuito guardado.
         /// </summary>
-        public int cantFuentes;
+        public int modo;
 
         /// <summary>
-        /// Indicador de la cantidad de resistencias.
+        /// Dificultad de la carrera.
         /// </summary>
-        public int cantResistencias;
+        public int dificultad;
 
-        public int DuplicacionDeElemeto;
-        public int IDDuplicado;
+        public int cocheJugador1;
+        public int cocheJugador2;
 
-        // Nombres con que lo leen el menú, el editor y la carrera (Argumentos)
-        public ref bool l1lI1 => ref modoAvanzado;
-        public ref int l1l1l => ref jugadorID;
-        public ref string l1l1I => ref nombreArchivo;
-        public ref string Circuito => ref nombreArchivo;
-        public ref StorageContainer l1l11 => ref contenedorCarcAcrhivos;
-        public ref StorageContainer Circuitos => ref contenedorCarcAcrhivos;
-        public ref int l1Ill => ref cantFuentes;
-        public ref int Modo => ref cantFuentes;
-        public ref int l1IlI => ref cantResistencias;
-        public ref bool l1Il1 => ref archivoCargado;
-        public ref int l1IIl => ref DuplicacionDeElemeto;
-        public ref int l1III => ref IDDuplicado;
 
         /// <summary>
-        /// Constructor del circuito que carga un nuevo archivo.
+        /// Constructor de los parametros de una partida.
         /// </summary>
-        /// <param name="EsModoAvanzado">Esta variable nos indica si el usuario activo el modo "Avanzado".</param>
-        public Argumentos(bool EsModoAvanzado)
+        /// <param name="esPantallaDividida">Esta variable nos indica si juegan dos jugadores con la pantalla dividida.</param>
+        public Argumentos(bool esPantallaDividida)
         {
             //Propiedades Principales
-            modoAvanzado = EsModoAvanzado;
+            pantallaDividida = esPantallaDividida;
 
             //Propiedades Adicionales
-            jugadorID = 0;
-            nombreArchivo = "circuito";
-            cantFuentes = 1;
-            cantResistencias = 1;
-            DuplicacionDeElemeto = -1;
-            IDDuplicado = -1;
+            numeroVueltas = 0;
+            circuito = "circuito";
+            modo = 1;
+            dificultad = 1;
+            cocheJugador1 = -1;
+            cocheJugador2 = -1;
         }
 
         /// <summary>
-        /// Constructor del circuito que carga el archivo indicado.
+        /// Constructor de los parametros de una partida con las vueltas indicadas.
         /// </summary>
-        /// <param name="EsModoAvanzado">Esta variable nos indica si el usuario activo el modo "Avanzado".</param>
-        /// <param name="id">id del archivo a cargar</param>
-        public Argumentos(bool EsModoAvanzado, int id)
+        /// <param name="esPantallaDividida">Esta variable nos indica si juegan dos jugadores con la pantalla dividida.</param>
+        /// <param name="vueltas">numero de vueltas</param>
+        public Argumentos(bool esPantallaDividida, int vueltas)
         {
             //Propiedades Principales
-            modoAvanzado = EsModoAvanzado;
+            pantallaDividida = esPantallaDividida;
 
             //Propiedades Adicionales
-            jugadorID = id;
-            nombreArchivo = "circuito";
-            cantFuentes = 1;
-            cantResistencias = 1;
-            archivoCargado = false;
-            DuplicacionDeElemeto = -1;
-            IDDuplicado = -1;
+            numeroVueltas = vueltas;
+            circuito = "circuito";
+            modo = 1;
+            dificultad = 1;
+            carreraLibre = false;
+            cocheJugador1 = -1;
+            cocheJugador2 = -1;
         }
         
     }

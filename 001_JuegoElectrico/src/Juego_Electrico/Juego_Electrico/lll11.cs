@@ -17,7 +17,7 @@ namespace JuegoElectrico
         Principal game;
         Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch;
 
-        public ContentManager ll1l1;
+        public ContentManager MenuContent;
         SpriteFont fontMenu30, fontNormal16, fontMenu40, fontNormal18, fontEditor14;
         Texture2D mainBackground, raceBackground, creditsBackground, optionsBackground, editorBackground, buttonsTexture, menuTexture;
         Texture2D carsTexture, circuitsTexture;
@@ -43,7 +43,7 @@ namespace JuegoElectrico
         {
             Play,
             Sound,
-            Race,
+            Exit,
             Credits,
             Editor,
             TrialNote,
@@ -58,10 +58,7 @@ namespace JuegoElectrico
 
         int[] circuitProgress;
 
-        public int ll1Il = 0;
-        public ContentManager Principal => ll1l1;
-        public int Boton => ll1Il;
-        public void Terminar() { III1I(); }
+        public int Selection = 0;
         int pulse = 0;
         bool pulseGrowing = true;
         int storageStep = -1;
@@ -81,20 +78,20 @@ namespace JuegoElectrico
             this.Visible = true;
             this.Enabled = true;
 
-            ll1l1 = new Microsoft.Xna.Framework.Content.ContentManager(game.Services, "Content");
-            buttonsTexture = game.lIIII;
+            MenuContent = new Microsoft.Xna.Framework.Content.ContentManager(game.Services, "Content");
+            buttonsTexture = game.Botones;
         }
 
         public override void Initialize()
         {
             screen = MenuScreen.Main;
-            circuitProgress = game.lI1l1.circ;
-            if (game.lIII1 == null && Audio.ll1ll > 0) { }
-            else game.lIII1 = null;
+            circuitProgress = game.ParConfig.circ;
+            if (game.Cancion == null && Audio.MusicVolume > 0) { }
+            else game.Cancion = null;
 
-            if (game.lIllI) III1l();
+            if (game.JuegoEmpezado) ResumeAfterRace();
 
-            game.lIllI = false;
+            game.JuegoEmpezado = false;
 
             base.Initialize();
         }
@@ -104,51 +101,51 @@ namespace JuegoElectrico
             spriteBatch = new SpriteBatch(base.GraphicsDevice);
 
             //Fuentes
-            fontMenu30 = ll1l1.Load<SpriteFont>("Fuentes/Menu30");
-            fontNormal16 = ll1l1.Load<SpriteFont>("Fuentes/Normal16N");
-            fontMenu40 = ll1l1.Load<SpriteFont>("Fuentes/Menu40");
-            fontNormal18 = ll1l1.Load<SpriteFont>("Fuentes/Normal18");
-            fontEditor14 = ll1l1.Load<SpriteFont>("Fuentes/Editor14");
+            fontMenu30 = MenuContent.Load<SpriteFont>("Fuentes/Menu30");
+            fontNormal16 = MenuContent.Load<SpriteFont>("Fuentes/Normal16N");
+            fontMenu40 = MenuContent.Load<SpriteFont>("Fuentes/Menu40");
+            fontNormal18 = MenuContent.Load<SpriteFont>("Fuentes/Normal18");
+            fontEditor14 = MenuContent.Load<SpriteFont>("Fuentes/Editor14");
 
-            mainBackground = game.lII11.ll1ll["Graficos/MenuPrincipal"];
-            raceBackground = game.lII11.ll1ll["Graficos/MenuCorrer"];
-            creditsBackground = game.lII11.ll1ll["Graficos/MenuCreditos"];
-            optionsBackground = game.lII11.ll1ll["Graficos/MenuOpciones"];
-            editorBackground = game.lII11.ll1ll["Graficos/MenuCrear"];
-            menuTexture = game.lII11.ll1ll["Graficos/Menu"];
-            carsTexture = game.lII11.ll1ll["Graficos/ImagCoches"];
-            circuitsTexture = game.lII11.ll1ll["Graficos/ImgCircuitos"];
+            mainBackground = game.CargadorHilos.Texturas["Graficos/MenuPrincipal"];
+            raceBackground = game.CargadorHilos.Texturas["Graficos/MenuCorrer"];
+            creditsBackground = game.CargadorHilos.Texturas["Graficos/MenuCreditos"];
+            optionsBackground = game.CargadorHilos.Texturas["Graficos/MenuOpciones"];
+            editorBackground = game.CargadorHilos.Texturas["Graficos/MenuCrear"];
+            menuTexture = game.CargadorHilos.Texturas["Graficos/Menu"];
+            carsTexture = game.CargadorHilos.Texturas["Graficos/ImagCoches"];
+            circuitsTexture = game.CargadorHilos.Texturas["Graficos/ImgCircuitos"];
         }
 
         public override void Update(GameTime gameTime)
         {
             if (messageBox != null)
             {
-                int result = messageBox.lIl11();
+                int result = messageBox.LeerRespuesta();
                 if (result == 1)
                 {
-                    if (messageBox.ll11I == 10)
+                    if (messageBox.Codigo == 10)
                     {
                         try
                         {
                             if (!Guide.IsVisible && Guide.IsTrialMode)
                             {
-                                if (Gamer.SignedInGamers[EntradaMando.ll1I1[0].Illll] != null && !Gamer.SignedInGamers[EntradaMando.ll1I1[0].Illll].IsGuest && Gamer.SignedInGamers[EntradaMando.ll1I1[0].Illll].Privileges.AllowPurchaseContent)
+                                if (Gamer.SignedInGamers[EntradaMando.EstadosJug[0].Mando] != null && !Gamer.SignedInGamers[EntradaMando.EstadosJug[0].Mando].IsGuest && Gamer.SignedInGamers[EntradaMando.EstadosJug[0].Mando].Privileges.AllowPurchaseContent)
                                 {
-                                    Guide.ShowMarketplace(EntradaMando.ll1I1[0].Illll);
+                                    Guide.ShowMarketplace(EntradaMando.EstadosJug[0].Mando);
                                     messageBox = null;
                                 }
                                 else
                                 {
-                                    messageBox = new VentanaMensaje(ll1l1, Traductor.lIlll(Cadena.I1llI), Traductor.lIlll(Cadena.l111I), "", 12);
-                                    EntradaMando.l1ll1(Jugador.IlIl1, Buttons.A);
+                                    messageBox = new VentanaMensaje(MenuContent, Traductor.ObtenerTexto(Cadena.PerfilSinPermisoCompra), Traductor.ObtenerTexto(Cadena.Aceptar), "", 12);
+                                    EntradaMando.IgnoraHastaSoltar(Jugador.Uno, Buttons.A);
                                 }
                             }
                             else messageBox = null;
                         }
                         catch { messageBox = null; }
                     }
-                    else if (messageBox.ll11I == 12)
+                    else if (messageBox.Codigo == 12)
                     {
                         messageBox = null;
                     }
@@ -156,22 +153,22 @@ namespace JuegoElectrico
                     {
                         try
                         {
-                            game.lIlll.l1l11.DeleteFile(game.lIlll.l1l1I);
+                            game.Args.circuitos.DeleteFile(game.Args.circuito);
                             storageStep = 1;
-                            if (!(ll1Il + 1 < savedFiles.Length)) ll1Il--;
-                            if (ll1Il < 0) ll1Il = 0;
+                            if (!(Selection + 1 < savedFiles.Length)) Selection--;
+                            if (Selection < 0) Selection = 0;
                             savedFiles = null;
-                            game.lIlll.l1l11.Dispose();
+                            game.Args.circuitos.Dispose();
                         }
                         catch
                         {
-                            game.lIlll.l1l11.Dispose();
-                            game.lIlll.l1l11 = null;
+                            game.Args.circuitos.Dispose();
+                            game.Args.circuitos = null;
                             if (option != MenuOption.Editor)
                             {
                                 screen = MenuScreen.CircuitSelect;
-                                ll1Il = game.lIlll.l1Ill + 1;
-                                if (!(ll1Il > 0)) ll1Il = 1;
+                                Selection = game.Args.modo + 1;
+                                if (!(Selection > 0)) Selection = 1;
                             }
                             else
                             {
@@ -187,7 +184,7 @@ namespace JuegoElectrico
             }
             else if (settingsSaver != null)
             {
-                int saveResult = settingsSaver.ll1Il(game);
+                int saveResult = settingsSaver.Guardar(game);
                 if (saveResult != 0)
                 {
                     settingsSaver = null;
@@ -197,7 +194,7 @@ namespace JuegoElectrico
             {
                 if (storageStep == 1)
                 {
-                    if (game.ll11l == null || !game.ll11l.IsConnected)
+                    if (game.DispositivoCircuitos == null || !game.DispositivoCircuitos.IsConnected)
                     {
                         if (!Guide.IsVisible)
                         {
@@ -211,14 +208,14 @@ namespace JuegoElectrico
                 {
                     if (storageResult.IsCompleted)
                     {
-                        game.ll11l = Microsoft.Xna.Framework.Storage.StorageDevice.EndShowSelector(storageResult);
-                        if (game.ll11l != null && game.ll11l.IsConnected)
+                        game.DispositivoCircuitos = Microsoft.Xna.Framework.Storage.StorageDevice.EndShowSelector(storageResult);
+                        if (game.DispositivoCircuitos != null && game.DispositivoCircuitos.IsConnected)
                         {
                             storageStep = 3;
                         }
                         else
                         {
-                            game.ll11l = null;
+                            game.DispositivoCircuitos = null;
                             storageStep = -1;
                             savedFiles = null;
                         }
@@ -227,16 +224,16 @@ namespace JuegoElectrico
                 }
                 else if (storageStep == 3)
                 {
-                    if (game.ll11l != null && game.ll11l.IsConnected)
+                    if (game.DispositivoCircuitos != null && game.DispositivoCircuitos.IsConnected)
                     {
                         try
                         {
-                            storageResult = game.ll11l.BeginOpenContainer(game.ll11I, null, null);
+                            storageResult = game.DispositivoCircuitos.BeginOpenContainer(game.NombreContenedorCircuitos, null, null);
                             storageStep = 4;
                         }
                         catch
                         {
-                            if (game.lIlll.l1l11 != null) game.lIlll.l1l11.Dispose();
+                            if (game.Args.circuitos != null) game.Args.circuitos.Dispose();
                             savedFiles = null;
                             storageStep = -1;
                         }
@@ -253,17 +250,17 @@ namespace JuegoElectrico
                     {
                         try
                         {
-                            game.lIlll.l1l11 = game.ll11l.EndOpenContainer(storageResult);
+                            game.Args.circuitos = game.DispositivoCircuitos.EndOpenContainer(storageResult);
                             storageStep = 5;
                         }
                         catch
                         {
-                            if (game.lIlll.l1l11 != null) game.lIlll.l1l11.Dispose();
+                            if (game.Args.circuitos != null) game.Args.circuitos.Dispose();
                             savedFiles = null;
                             storageStep = -1;
                         }
 
-                        if (game.lIlll.l1l11 == null)
+                        if (game.Args.circuitos == null)
                         {
                             storageStep = -1;
                             savedFiles = null;
@@ -274,11 +271,11 @@ namespace JuegoElectrico
                 {
                     try
                     {
-                        savedFiles = game.lIlll.l1l11.GetFileNames();
+                        savedFiles = game.Args.circuitos.GetFileNames();
                     }
                     catch
                     {
-                        game.lIlll.l1l11.Dispose();
+                        game.Args.circuitos.Dispose();
                         savedFiles = null;
                     }
                     storageStep = -1;
@@ -294,7 +291,7 @@ namespace JuegoElectrico
                     }
                 }
 
-                else if (EntradaMando.lIIII(Keys.Enter) || EntradaMando.lIIII(Jugador.IlIl1, Buttons.A) || EntradaMando.lIIII(Jugador.IlIl1, Buttons.Start))
+                else if (EntradaMando.RecienPresionado(Keys.Enter) || EntradaMando.RecienPresionado(Jugador.Uno, Buttons.A) || EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Start))
                 {
                     bool selected = false;
                     switch (screen)
@@ -312,10 +309,10 @@ namespace JuegoElectrico
                                 option = MenuOption.NewCircuit;
                                 selected = true;
                             }
-                            else if (option == MenuOption.Race)
+                            else if (option == MenuOption.Exit)
                             {
-                                ll1Il = 3;
-                                game.ll1l1 = EstadosPrincipales.l1II1;
+                                Selection = 3;
+                                game.Estado = EstadosPrincipales.SalirOpciones;
                                 selected = true;
                             }
                             else if (option == MenuOption.Credits)
@@ -328,167 +325,167 @@ namespace JuegoElectrico
                             {
                                 screen = MenuScreen.Sound;
                                 option = MenuOption.Sound;
-                                ll1Il = 1;
+                                Selection = 1;
                                 selected = true;
                             }
                             break;
                         case MenuScreen.PlayerCount:
                             if (option == MenuOption.OnePlayer)
                             {
-                                game.lIlll.l1lI1 = false;
+                                game.Args.pantallaDividida = false;
                                 screen = MenuScreen.RaceMode;
                                 selected = true;
                                 option = MenuOption.Challenge;
                             }
                             else if (option == MenuOption.TwoPlayers)
                             {
-                                game.lIlll.l1lI1 = true;
+                                game.Args.pantallaDividida = true;
                                 screen = MenuScreen.Players;
-                                game.lIlll.l1Ill = 0;
-                                game.lIlll.l1l1I = GetCircuitPath(1);
-                                game.lIlll.l1l1l = GetLaps(1);
-                                game.lIlll.l1IIl = 0;
-                                game.lIlll.l1III = 1;
-                                game.lIlll.l1Il1 = true;
+                                game.Args.modo = 0;
+                                game.Args.circuito = GetCircuitPath(1);
+                                game.Args.numeroVueltas = GetLaps(1);
+                                game.Args.cocheJugador1 = 0;
+                                game.Args.cocheJugador2 = 1;
+                                game.Args.carreraLibre = true;
                                 selected = true;
                             }
                             break;
                         case MenuScreen.RaceMode:
                             if (option == MenuOption.Challenge)
                             {
-                                game.lIlll.l1Il1 = false;
+                                game.Args.carreraLibre = false;
                                 screen = MenuScreen.CircuitSelect;
-                                ll1Il = 1;
+                                Selection = 1;
                                 selected = true;
                             }
                             else if (option == MenuOption.FreeRace)
                             {
-                                game.lIlll.l1Il1 = true;
+                                game.Args.carreraLibre = true;
                                 screen = MenuScreen.CircuitSelect;
-                                ll1Il = 1;
+                                Selection = 1;
                                 selected = true;
                             }
                             break;
                         case MenuScreen.CircuitSelect:
-                            if (circuitProgress[ll1Il - 1] >= 0 && (!Guide.IsTrialMode || ll1Il < 4))
+                            if (circuitProgress[Selection - 1] >= 0 && (!Guide.IsTrialMode || Selection < 4))
                             {
-                                game.lIlll.l1l1I = GetCircuitPath(ll1Il);
-                                game.lIlll.l1Ill = ll1Il - 1;
-                                if (game.lIlll.l1lI1)
+                                game.Args.circuito = GetCircuitPath(Selection);
+                                game.Args.modo = Selection - 1;
+                                if (game.Args.pantallaDividida)
                                 {
                                     screen = MenuScreen.Players;
                                 }
                                 else
                                 {
-                                    game.lIlll.l1l1l = GetLaps(ll1Il);
-                                    if (game.lIlll.l1Il1)
+                                    game.Args.numeroVueltas = GetLaps(Selection);
+                                    if (game.Args.carreraLibre)
                                     {
                                         screen = MenuScreen.LapSelect;
-                                        ll1Il = game.lIlll.l1l1l;
+                                        Selection = game.Args.numeroVueltas;
                                     }
                                     else
                                     {
                                         screen = MenuScreen.CarSelect;
-                                        ll1Il = 0;
-                                        game.lIlll.l1IIl = -1;
-                                        game.lIlll.l1III = -1;
+                                        Selection = 0;
+                                        game.Args.cocheJugador1 = -1;
+                                        game.Args.cocheJugador2 = -1;
                                     }
                                 }
                                 selected = true;
                             }
-                            else if (Guide.IsTrialMode && ll1Il >= 4)
+                            else if (Guide.IsTrialMode && Selection >= 4)
                             {
-                                messageBox = new VentanaMensaje(ll1l1, Traductor.lIlll(Cadena.II111), Traductor.lIlll(Cadena.I1lll), Traductor.lIlll(Cadena.lII1I), 10);
-                                EntradaMando.l1ll1(Jugador.IlIl1, Buttons.A);
+                                messageBox = new VentanaMensaje(MenuContent, Traductor.ObtenerTexto(Cadena.SoloVersionCompleta), Traductor.ObtenerTexto(Cadena.ComprarJuego), Traductor.ObtenerTexto(Cadena.Volver), 10);
+                                EntradaMando.IgnoraHastaSoltar(Jugador.Uno, Buttons.A);
                             }
                             break;
                         case MenuScreen.CarSelect:
-                            if (!game.lIlll.l1lI1)
+                            if (!game.Args.pantallaDividida)
                             {
-                                if (game.lIlll.l1IIl < 0)
+                                if (game.Args.cocheJugador1 < 0)
                                 {
-                                    if (!game.lIlll.l1Il1)
+                                    if (!game.Args.carreraLibre)
                                     {
-                                        game.lIlll.l1IIl = ll1Il + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1);
-                                        if (ll1Il != 1)
-                                            game.lIlll.l1III = 1 + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1);
+                                        game.Args.cocheJugador1 = Selection + 3 * (int)GetCircuitCategory(game.Args.modo + 1);
+                                        if (Selection != 1)
+                                            game.Args.cocheJugador2 = 1 + 3 * (int)GetCircuitCategory(game.Args.modo + 1);
                                         else
-                                            game.lIlll.l1III = 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1);
+                                            game.Args.cocheJugador2 = 3 * (int)GetCircuitCategory(game.Args.modo + 1);
                                         screen = MenuScreen.Difficulty;
-                                        ll1Il = 2;
+                                        Selection = 2;
                                     }
                                     else
                                     {
-                                        game.lIlll.l1IIl = ll1Il;
-                                        ll1Il = 0;
+                                        game.Args.cocheJugador1 = Selection;
+                                        Selection = 0;
                                     }
                                 }
                                 else
                                 {
-                                    game.lIlll.l1III = ll1Il;
+                                    game.Args.cocheJugador2 = Selection;
                                     screen = MenuScreen.Difficulty;
-                                    ll1Il = 2;
+                                    Selection = 2;
                                 }
                                 selected = true;
                             }
                             else if (option == MenuOption.OnePlayer)
                             {
-                                game.lIlll.l1IIl = ll1Il;
+                                game.Args.cocheJugador1 = Selection;
                                 screen = MenuScreen.Players;
                                 selected = true;
                             }
                             break;
                         case MenuScreen.Difficulty:
-                            if (ll1Il > 0)
+                            if (Selection > 0)
                             {
-                                game.lIlll.l1IlI = ll1Il;
-                                ll1Il = 0;
-                                game.ll1l1 = EstadosPrincipales.l1II1;
+                                game.Args.dificultad = Selection;
+                                Selection = 0;
+                                game.Estado = EstadosPrincipales.SalirOpciones;
                                 selected = true;
                             }
                             break;
                         case MenuScreen.Players:
-                            if (EntradaMando.ll1I1[1] != null)
+                            if (EntradaMando.EstadosJug[1] != null)
                             {
-                                ll1Il = 0;
-                                game.ll1l1 = EstadosPrincipales.l1II1;
+                                Selection = 0;
+                                game.Estado = EstadosPrincipales.SalirOpciones;
                                 selected = true;
                             }
                             break;
                         case MenuScreen.SavedCircuits:
                             if (savedFiles != null && savedFiles.Length > 0)
                             {
-                                game.lIlll.l1l1I = savedFiles[ll1Il];
+                                game.Args.circuito = savedFiles[Selection];
                                 if (option == MenuOption.Play)
                                 {
-                                    if (game.lIlll.l1lI1)
+                                    if (game.Args.pantallaDividida)
                                     {
                                         screen = MenuScreen.Players;
                                     }
                                     else
                                     {
                                         screen = MenuScreen.LapSelect;
-                                        ll1Il = 20;
+                                        Selection = 20;
                                     }
-                                    game.lIlll.l1Ill = -1;
+                                    game.Args.modo = -1;
                                 }
                                 else
                                 {
-                                    game.lIlll.l1Ill = -9009;
-                                    ll1Il = 4;
-                                    game.ll1l1 = EstadosPrincipales.l1II1;
+                                    game.Args.modo = -9009;
+                                    Selection = 4;
+                                    game.Estado = EstadosPrincipales.SalirOpciones;
                                 }
                                 selected = true;
                             }
                             break;
                         case MenuScreen.LapSelect:
-                            game.lIlll.l1l1l = ll1Il;
-                            if (!game.lIlll.l1lI1)
+                            game.Args.numeroVueltas = Selection;
+                            if (!game.Args.pantallaDividida)
                             {
                                 screen = MenuScreen.CarSelect;
-                                game.lIlll.l1IIl = -1;
-                                game.lIlll.l1III = -1;
-                                ll1Il = 0;
+                                game.Args.cocheJugador1 = -1;
+                                game.Args.cocheJugador2 = -1;
+                                Selection = 0;
                             }
                             else screen = MenuScreen.Players;
                             selected = true;
@@ -496,9 +493,9 @@ namespace JuegoElectrico
                         case MenuScreen.Editor:
                             if (option == MenuOption.NewCircuit)
                             {
-                                game.lIlll.l1Ill = -1;
-                                ll1Il = 4;
-                                game.ll1l1 = EstadosPrincipales.l1II1;
+                                game.Args.modo = -1;
+                                Selection = 4;
+                                game.Estado = EstadosPrincipales.SalirOpciones;
                                 selected = true;
                             }
                             else
@@ -506,23 +503,23 @@ namespace JuegoElectrico
                                 storageStep = 1;
                                 screen = MenuScreen.SavedCircuits;
                                 option = MenuOption.Editor;
-                                ll1Il = 0;
+                                Selection = 0;
                                 selected = true;
                             }
                             break;
 
                     }
 
-                    if (selected) Audio.ll1II.PlayCue("Seleccionar05");
+                    if (selected) Audio.SoundBank.PlayCue("Seleccionar05");
                 }
 
-                else if (EntradaMando.lIIII(Keys.Escape) || EntradaMando.lIIII(Jugador.IlIl1, Buttons.B) || EntradaMando.lIIII(Jugador.IlIl1, Buttons.Back))
+                else if (EntradaMando.RecienPresionado(Keys.Escape) || EntradaMando.RecienPresionado(Jugador.Uno, Buttons.B) || EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Back))
                 {
                     switch (screen)
                     {
                         case MenuScreen.Main:
-                            ll1Il = -1;
-                            game.ll1l1 = EstadosPrincipales.l1II1;
+                            Selection = -1;
+                            game.Estado = EstadosPrincipales.SalirOpciones;
                             break;
                         case MenuScreen.PlayerCount:
                         case MenuScreen.Credits:
@@ -537,14 +534,14 @@ namespace JuegoElectrico
                         case MenuScreen.Players:
                             screen = MenuScreen.PlayerCount;
                             option = MenuOption.TwoPlayers;
-                            EntradaMando.ll1I1[1] = null;
-                            if (game.lIlll.l1l11 != null) game.lIlll.l1l11.Dispose();
+                            EntradaMando.EstadosJug[1] = null;
+                            if (game.Args.circuitos != null) game.Args.circuitos.Dispose();
                             break;
                         case MenuScreen.CircuitSelect:
-                            if (!game.lIlll.l1lI1)
+                            if (!game.Args.pantallaDividida)
                             {
                                 screen = MenuScreen.RaceMode;
-                                if (game.lIlll.l1Il1)
+                                if (game.Args.carreraLibre)
                                     option = MenuOption.FreeRace;
                                 else
                                     option = MenuOption.Challenge;
@@ -555,27 +552,27 @@ namespace JuegoElectrico
                             }
                             break;
                         case MenuScreen.CarSelect:
-                            if (!game.lIlll.l1lI1)
+                            if (!game.Args.pantallaDividida)
                             {
-                                if (game.lIlll.l1IIl < 0)
+                                if (game.Args.cocheJugador1 < 0)
                                 {
                                     screen = MenuScreen.CircuitSelect;
-                                    if (game.lIlll.l1Il1)
+                                    if (game.Args.carreraLibre)
                                     {
                                         screen = MenuScreen.LapSelect;
-                                        ll1Il = game.lIlll.l1l1l;
+                                        Selection = game.Args.numeroVueltas;
                                     }
                                     else
                                     {
                                         screen = MenuScreen.CircuitSelect;
-                                        ll1Il = game.lIlll.l1Ill + 1;
-                                        if (!(ll1Il > 0)) ll1Il = 1;
+                                        Selection = game.Args.modo + 1;
+                                        if (!(Selection > 0)) Selection = 1;
                                     }
                                 }
                                 else
                                 {
-                                    ll1Il = game.lIlll.l1IIl;
-                                    game.lIlll.l1IIl = -1;
+                                    Selection = game.Args.cocheJugador1;
+                                    game.Args.cocheJugador1 = -1;
                                 }
                             }
                             else if (option == MenuOption.OnePlayer)
@@ -585,100 +582,100 @@ namespace JuegoElectrico
                             break;
                         case MenuScreen.Difficulty:
                             screen = MenuScreen.CarSelect;
-                            if (!game.lIlll.l1Il1)
+                            if (!game.Args.carreraLibre)
                             {
-                                game.lIlll.l1III = -1;
-                                ll1Il = game.lIlll.l1IIl - 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1);
-                                game.lIlll.l1IIl = -1;
+                                game.Args.cocheJugador2 = -1;
+                                Selection = game.Args.cocheJugador1 - 3 * (int)GetCircuitCategory(game.Args.modo + 1);
+                                game.Args.cocheJugador1 = -1;
                             }
                             else
                             {
-                                ll1Il = game.lIlll.l1III;
-                                game.lIlll.l1III = -1;
+                                Selection = game.Args.cocheJugador2;
+                                game.Args.cocheJugador2 = -1;
                             }
                             break;
                         case MenuScreen.SavedCircuits:
                             if (!(option == MenuOption.Editor))
                             {
                                 screen = MenuScreen.CircuitSelect;
-                                ll1Il = game.lIlll.l1Ill + 1;
-                                if (!(ll1Il > 0)) ll1Il = 1;
+                                Selection = game.Args.modo + 1;
+                                if (!(Selection > 0)) Selection = 1;
                             }
                             else
                             {
                                 screen = MenuScreen.Editor;
                                 option = MenuOption.LoadCircuit;
                             }
-                            if (game.lIlll.l1l11 != null) game.lIlll.l1l11.Dispose();
+                            if (game.Args.circuitos != null) game.Args.circuitos.Dispose();
                             break;
                         case MenuScreen.Sound:
                             screen = MenuScreen.Main;
                             option = MenuOption.Play;
-                            if (game.lIII1 != null)
+                            if (game.Cancion != null)
                             {
-                                game.lIII1.Stop(AudioStopOptions.Immediate);
-                                game.lIII1 = null;
+                                game.Cancion.Stop(AudioStopOptions.Immediate);
+                                game.Cancion = null;
                             }
                             else musicDelay = null;
-                            if (game.lI1l1.volm != Audio.ll1ll && MediaPlayer.GameHasControl ||
-                                game.lI1l1.vole != Audio.ll1lI ||
-                                game.lI1l1.idi != (short)Traductor.ll1ll)
+                            if (game.ParConfig.volm != Audio.MusicVolume && MediaPlayer.GameHasControl ||
+                                game.ParConfig.vole != Audio.EffectsVolume ||
+                                game.ParConfig.idi != (short)Traductor.IdiomaActual)
                             {
                                 settingsSaver = new GuardadoConfiguracion();
                             }
                             break;
                         case MenuScreen.LapSelect:
-                            if (game.lIlll.l1lI1)
+                            if (game.Args.pantallaDividida)
                             {
                                 screen = MenuScreen.Players;
                             }
                             else
                             {
                                 screen = MenuScreen.CircuitSelect;
-                                ll1Il = game.lIlll.l1Ill + 1;
-                                if (!(ll1Il > 0)) ll1Il = 1;
-                                if (game.lIlll.l1l11 != null) game.lIlll.l1l11.Dispose();
+                                Selection = game.Args.modo + 1;
+                                if (!(Selection > 0)) Selection = 1;
+                                if (game.Args.circuitos != null) game.Args.circuitos.Dispose();
                             }
                             break;
                     }
                 }
 
-                else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.Y))
+                else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Y))
                 {
                     switch (screen)
                     {
                         case MenuScreen.CircuitSelect:
-                            if (game.lIlll.l1Il1)
+                            if (game.Args.carreraLibre)
                             {
                                 if (!Guide.IsTrialMode)
                                 {
                                     storageStep = 1;
                                     screen = MenuScreen.SavedCircuits;
-                                    ll1Il = 0;
+                                    Selection = 0;
                                     option = MenuOption.Play;
-                                    if (game.lIlll.l1l11 != null) game.lIlll.l1l11.Dispose();
-                                    if (game.lIlll.l1lI1)
+                                    if (game.Args.circuitos != null) game.Args.circuitos.Dispose();
+                                    if (game.Args.pantallaDividida)
                                     {
-                                        game.lIlll.l1Ill = 0;
-                                        game.lIlll.l1l1I = GetCircuitPath(1);
+                                        game.Args.modo = 0;
+                                        game.Args.circuito = GetCircuitPath(1);
                                     }
                                 }
                                 else
                                 {
-                                    messageBox = new VentanaMensaje(ll1l1, Traductor.lIlll(Cadena.II111), Traductor.lIlll(Cadena.I1lll), Traductor.lIlll(Cadena.lII1I), 10);
+                                    messageBox = new VentanaMensaje(MenuContent, Traductor.ObtenerTexto(Cadena.SoloVersionCompleta), Traductor.ObtenerTexto(Cadena.ComprarJuego), Traductor.ObtenerTexto(Cadena.Volver), 10);
                                 }
                             }
                             break;
                         case MenuScreen.Players:
                             screen = MenuScreen.CircuitSelect;
-                            ll1Il = game.lIlll.l1Ill + 1;
-                            if (ll1Il < 1) ll1Il = 1;
+                            Selection = game.Args.modo + 1;
+                            if (Selection < 1) Selection = 1;
                             break;
                         case MenuScreen.SavedCircuits:
-                            if (game.lIlll.l1l11 != null) game.lIlll.l1l11.Dispose();
-                            game.ll11l = null;
+                            if (game.Args.circuitos != null) game.Args.circuitos.Dispose();
+                            game.DispositivoCircuitos = null;
                             storageStep = 1;
-                            ll1Il = 0;
+                            Selection = 0;
                             break;
                         case MenuScreen.Credits:
                             if (Guide.IsTrialMode)
@@ -687,13 +684,13 @@ namespace JuegoElectrico
                                 {
                                     if (!Guide.IsVisible && Guide.IsTrialMode)
                                     {
-                                        if (Gamer.SignedInGamers[EntradaMando.ll1I1[0].Illll] != null && !Gamer.SignedInGamers[EntradaMando.ll1I1[0].Illll].IsGuest && Gamer.SignedInGamers[EntradaMando.ll1I1[0].Illll].Privileges.AllowPurchaseContent)
+                                        if (Gamer.SignedInGamers[EntradaMando.EstadosJug[0].Mando] != null && !Gamer.SignedInGamers[EntradaMando.EstadosJug[0].Mando].IsGuest && Gamer.SignedInGamers[EntradaMando.EstadosJug[0].Mando].Privileges.AllowPurchaseContent)
                                         {
-                                            Guide.ShowMarketplace(EntradaMando.ll1I1[0].Illll);
+                                            Guide.ShowMarketplace(EntradaMando.EstadosJug[0].Mando);
                                         }
                                         else
                                         {
-                                            messageBox = new VentanaMensaje(ll1l1, Traductor.lIlll(Cadena.I1llI), Traductor.lIlll(Cadena.l111I), "", 12);
+                                            messageBox = new VentanaMensaje(MenuContent, Traductor.ObtenerTexto(Cadena.PerfilSinPermisoCompra), Traductor.ObtenerTexto(Cadena.Aceptar), "", 12);
                                         }
                                     }
                                 }
@@ -702,20 +699,20 @@ namespace JuegoElectrico
                             break;
                     }
                 }
-                else if (EntradaMando.lIIII(Jugador.IlIl1, Buttons.X))
+                else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.X))
                 {
                     switch (screen)
                     {
                         case MenuScreen.SavedCircuits:
                             if (savedFiles != null && savedFiles.Length > 0)
                             {
-                                game.lIlll.l1l1I = savedFiles[ll1Il];
-                                messageBox = new VentanaMensaje(ll1l1, Traductor.lIlll(Cadena.l1ll1) + " \"" + savedFiles[ll1Il] + "\"?", Traductor.lIlll(Cadena.l1llI), Traductor.lIlll(Cadena.lII1I));
+                                game.Args.circuito = savedFiles[Selection];
+                                messageBox = new VentanaMensaje(MenuContent, Traductor.ObtenerTexto(Cadena.PreguntaBorrarCircuito) + " \"" + savedFiles[Selection] + "\"?", Traductor.ObtenerTexto(Cadena.Borrar), Traductor.ObtenerTexto(Cadena.Volver));
                             }
                             break;
                         case MenuScreen.Players:
                             screen = MenuScreen.CarSelect;
-                            ll1Il = game.lIlll.l1IIl;
+                            Selection = game.Args.cocheJugador1;
                             option = MenuOption.OnePlayer;
                             break;
                     }
@@ -726,116 +723,116 @@ namespace JuegoElectrico
                     double stickThreshold = 0.1;
                     if (screen == MenuScreen.CarSelect) stickThreshold = 0.26;
 
-                    if (EntradaMando.l1lI1(Jugador.IlIl1, Buttons.RightShoulder) && screen != MenuScreen.CircuitSelect)
+                    if (EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.RightShoulder) && screen != MenuScreen.CircuitSelect)
                     {
                         if (MoveNext()) PlayMoveSound();
                     }
-                    else if (EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftShoulder) && screen != MenuScreen.CircuitSelect && screen != MenuScreen.Players)
+                    else if (EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftShoulder) && screen != MenuScreen.CircuitSelect && screen != MenuScreen.Players)
                     {
                         if (MovePrevious()) PlayMoveSound();
                     }
-                    else if (EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftShoulder) && screen == MenuScreen.Players)
+                    else if (EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftShoulder) && screen == MenuScreen.Players)
                     {
                         screen = MenuScreen.LapSelect;
-                        ll1Il = game.lIlll.l1l1l;
+                        Selection = game.Args.numeroVueltas;
                     }
-                    else if (EntradaMando.l1lI1(Keys.Down) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadDown) || EntradaMando.l1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.IllI1))
+                    else if (EntradaMando.PresionadoRepetido(Keys.Down) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadDown) || EntradaMando.PresionadoRepetido(Jugador.Uno, Lado.Izquierdo, Direccion.Abajo))
                     {
                         if (MoveDown()) PlayMoveSound();
                     }
-                    else if (EntradaMando.l1lI1(Keys.Up) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadUp) || EntradaMando.l1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.IlllI))
+                    else if (EntradaMando.PresionadoRepetido(Keys.Up) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadUp) || EntradaMando.PresionadoRepetido(Jugador.Uno, Lado.Izquierdo, Direccion.Arriba))
                     {
                         if (MoveUp()) PlayMoveSound();
                     }
-                    else if (EntradaMando.l1lI1(Keys.Left) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadLeft) || EntradaMando.Il1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.Ill1I, stickThreshold))
+                    else if (EntradaMando.PresionadoRepetido(Keys.Left) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadLeft) || EntradaMando.PresionadoRepetidoHorizontal(Jugador.Uno, Lado.Izquierdo, Direccion.Izquierda, stickThreshold))
                     {
                         if (MovePrevious()) PlayMoveSound();
                     }
-                    else if (EntradaMando.l1lI1(Keys.Right) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadRight) || EntradaMando.Il1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.IllIl, stickThreshold))
+                    else if (EntradaMando.PresionadoRepetido(Keys.Right) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadRight) || EntradaMando.PresionadoRepetidoHorizontal(Jugador.Uno, Lado.Izquierdo, Direccion.Derecha, stickThreshold))
                     {
                         if (MoveNext()) PlayMoveSound();
                     }
-                    else if (EntradaMando.l1lI1(Jugador.IlIl1, Buttons.LeftShoulder))
+                    else if (EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.LeftShoulder))
                     {
                         if (PreviousPage()) PlayMoveSound();
                     }
-                    else if (EntradaMando.l1lI1(Jugador.IlIl1, Buttons.RightShoulder))
+                    else if (EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.RightShoulder))
                     {
                         if (NextPage()) PlayMoveSound();
                     }
                 }
                 else if (screen == MenuScreen.Sound)
                 {
-                    if (EntradaMando.l1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.Ill1I) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadLeft)) // BAJAR SONIDO
+                    if (EntradaMando.PresionadoRepetido(Jugador.Uno, Lado.Izquierdo, Direccion.Izquierda) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadLeft)) // BAJAR SONIDO
                     {
-                        if (ll1Il == 1)
+                        if (Selection == 1)
                         {
-                            if (Audio.ll1lI > 0)
+                            if (Audio.EffectsVolume > 0)
                             {
-                                Audio.lIl11();
+                                Audio.EffectDown();
                                 PlayMoveSound();
                             }
                         }
-                        if (ll1Il == 2)
+                        if (Selection == 2)
                         {
-                            if (Audio.ll1ll > 0)
+                            if (Audio.MusicVolume > 0)
                             {
-                                Audio.lIlll();
-                                if (Audio.ll1ll == 0 && game.lIII1 != null)
+                                Audio.MusicDown();
+                                if (Audio.MusicVolume == 0 && game.Cancion != null)
                                 {
-                                    game.lIII1.Stop(AudioStopOptions.AsAuthored);
-                                    game.lIII1 = null;
+                                    game.Cancion.Stop(AudioStopOptions.AsAuthored);
+                                    game.Cancion = null;
                                 }
                                 PlayMoveSound();
                             }
                         }
                     }
-                    else if (EntradaMando.l1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.IllIl) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadRight)) // SUBIR SONIDO
+                    else if (EntradaMando.PresionadoRepetido(Jugador.Uno, Lado.Izquierdo, Direccion.Derecha) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadRight)) // SUBIR SONIDO
                     {
-                        if (ll1Il == 1)
+                        if (Selection == 1)
                         {
-                            if (Audio.ll1lI < 10)
+                            if (Audio.EffectsVolume < 10)
                             {
-                                Audio.lIl1l();
+                                Audio.EffectUp();
                                 PlayMoveSound();
                             }
                         }
-                        if (ll1Il == 2)
+                        if (Selection == 2)
                         {
-                            if (Audio.ll1ll < 10 && MediaPlayer.GameHasControl)
+                            if (Audio.MusicVolume < 10 && MediaPlayer.GameHasControl)
                             {
-                                Audio.ll11I();
-                                if (Audio.ll1ll > 0 && game.lIII1 == null && musicDelay == null)
+                                Audio.MusicUp();
+                                if (Audio.MusicVolume > 0 && game.Cancion == null && musicDelay == null)
                                 {
-                                    game.lIII1 = Audio.ll1II.GetCue("Musica04-V1");
-                                    game.lIII1.Play();
+                                    game.Cancion = Audio.SoundBank.GetCue("Musica04-V1");
+                                    game.Cancion.Play();
                                 }
                                 PlayMoveSound();
                             }
                         }
                     }
-                    else if (EntradaMando.l1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.IlllI) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadUp))
+                    else if (EntradaMando.PresionadoRepetido(Jugador.Uno, Lado.Izquierdo, Direccion.Arriba) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadUp))
                     {
-                        if (ll1Il == 1) ll1Il = 2;
-                        else ll1Il--;
-                        if (ll1Il == 2) musicDelay = new Cronometro();
-                        else if (game.lIII1 != null)
+                        if (Selection == 1) Selection = 2;
+                        else Selection--;
+                        if (Selection == 2) musicDelay = new Cronometro();
+                        else if (game.Cancion != null)
                         {
-                            game.lIII1.Stop(AudioStopOptions.Immediate);
-                            game.lIII1 = null;
+                            game.Cancion.Stop(AudioStopOptions.Immediate);
+                            game.Cancion = null;
                         }
                         else musicDelay = null;
                         PlayMoveSound();
                     }
-                    else if (EntradaMando.l1lI1(Jugador.IlIl1, Lado.IlIll, Direccion.IllI1) || EntradaMando.l1lI1(Jugador.IlIl1, Buttons.DPadDown))
+                    else if (EntradaMando.PresionadoRepetido(Jugador.Uno, Lado.Izquierdo, Direccion.Abajo) || EntradaMando.PresionadoRepetido(Jugador.Uno, Buttons.DPadDown))
                     {
-                        if (ll1Il == 2) ll1Il = 1;
-                        else ll1Il++;
-                        if (ll1Il == 2) musicDelay = new Cronometro();
-                        else if (game.lIII1 != null)
+                        if (Selection == 2) Selection = 1;
+                        else Selection++;
+                        if (Selection == 2) musicDelay = new Cronometro();
+                        else if (game.Cancion != null)
                         {
-                            game.lIII1.Stop(AudioStopOptions.Immediate);
-                            game.lIII1 = null;
+                            game.Cancion.Stop(AudioStopOptions.Immediate);
+                            game.Cancion = null;
                         }
                         else musicDelay = null;
                         PlayMoveSound();
@@ -845,45 +842,45 @@ namespace JuegoElectrico
 
             if (screen == MenuScreen.Players)
             {
-                if (EntradaMando.ll1I1[1] == null)
+                if (EntradaMando.EstadosJug[1] == null)
                 {
-                    int pad = EntradaMando.lIlIl();
-                    if (pad >= 0 && (int)EntradaMando.ll1I1[0].Illll != pad) EntradaMando.lIlll(Jugador.IlIIl, (PlayerIndex)pad);
+                    int pad = EntradaMando.BuscaMandoInicio();
+                    if (pad >= 0 && (int)EntradaMando.EstadosJug[0].Mando != pad) EntradaMando.DefinirJugador(Jugador.Dos, (PlayerIndex)pad);
                 }
-                else if (EntradaMando.lIIII(Jugador.IlIIl, Buttons.B)) EntradaMando.ll1I1[1] = null;
-                else if (EntradaMando.lIIII(Jugador.IlIIl, Buttons.X))
+                else if (EntradaMando.RecienPresionado(Jugador.Dos, Buttons.B)) EntradaMando.EstadosJug[1] = null;
+                else if (EntradaMando.RecienPresionado(Jugador.Dos, Buttons.X))
                 {
                     screen = MenuScreen.CarSelect;
-                    ll1Il = game.lIlll.l1III;
+                    Selection = game.Args.cocheJugador2;
                     option = MenuOption.TwoPlayers;
                 }
             }
-            else if (EntradaMando.ll1I1[1] != null)
+            else if (EntradaMando.EstadosJug[1] != null)
             {
                 if (screen == MenuScreen.CarSelect && option == MenuOption.TwoPlayers)
                 {
-                    if (EntradaMando.lIIII(Jugador.IlIIl, Buttons.B)) screen = MenuScreen.Players;
-                    else if (EntradaMando.lIIII(Jugador.IlIIl, Buttons.A))
+                    if (EntradaMando.RecienPresionado(Jugador.Dos, Buttons.B)) screen = MenuScreen.Players;
+                    else if (EntradaMando.RecienPresionado(Jugador.Dos, Buttons.A))
                     {
                         screen = MenuScreen.Players;
-                        game.lIlll.l1III = ll1Il;
-                        Audio.ll1II.PlayCue("Seleccionar05");
+                        game.Args.cocheJugador2 = Selection;
+                        Audio.SoundBank.PlayCue("Seleccionar05");
                     }
-                    else if (EntradaMando.l1lI1(Keys.Left) || EntradaMando.l1lI1(Jugador.IlIIl, Buttons.DPadLeft) || EntradaMando.Il1lI1(Jugador.IlIIl, Lado.IlIll, Direccion.Ill1I, 0.26))
+                    else if (EntradaMando.PresionadoRepetido(Keys.Left) || EntradaMando.PresionadoRepetido(Jugador.Dos, Buttons.DPadLeft) || EntradaMando.PresionadoRepetidoHorizontal(Jugador.Dos, Lado.Izquierdo, Direccion.Izquierda, 0.26))
                     {
                         if (MovePrevious()) PlayMoveSound();
                     }
-                    else if (EntradaMando.l1lI1(Keys.Right) || EntradaMando.l1lI1(Jugador.IlIIl, Buttons.DPadRight) || EntradaMando.Il1lI1(Jugador.IlIIl, Lado.IlIll, Direccion.IllIl, 0.26))
+                    else if (EntradaMando.PresionadoRepetido(Keys.Right) || EntradaMando.PresionadoRepetido(Jugador.Dos, Buttons.DPadRight) || EntradaMando.PresionadoRepetidoHorizontal(Jugador.Dos, Lado.Izquierdo, Direccion.Derecha, 0.26))
                     {
                         if (MoveNext()) PlayMoveSound();
                     }
                 }
             }
 
-            if (musicDelay != null && musicDelay.ll1II().TotalSeconds >= 1.5)
+            if (musicDelay != null && musicDelay.Transcurrido().TotalSeconds >= 1.5)
             {
-                game.lIII1 = Audio.ll1II.GetCue("Musica04-V1");
-                game.lIII1.Play();
+                game.Cancion = Audio.SoundBank.GetCue("Musica04-V1");
+                game.Cancion.Play();
                 musicDelay = null;
             }
             base.Update(gameTime);
@@ -896,10 +893,10 @@ namespace JuegoElectrico
                 case MenuScreen.Main:
                     switch (option)
                     {
-                        case MenuOption.Race:
+                        case MenuOption.Exit:
                             option = MenuOption.Editor; return true;
                         case MenuOption.Play:
-                            option = MenuOption.Race; return true;
+                            option = MenuOption.Exit; return true;
                         case MenuOption.Credits:
                             option = MenuOption.Play; return true;
                         case MenuOption.Sound:
@@ -921,7 +918,7 @@ namespace JuegoElectrico
                     }
                     break;
                 case MenuScreen.CircuitSelect:
-                    if (ll1Il - 1 > 0) { ll1Il--; return true; }
+                    if (Selection - 1 > 0) { Selection--; return true; }
                     break;
                 case MenuScreen.Editor:
                     switch (option)
@@ -931,10 +928,10 @@ namespace JuegoElectrico
                     }
                     break;
                 case MenuScreen.LapSelect:
-                    if (ll1Il >= 4) { ll1Il -= 2; return true; }
+                    if (Selection >= 4) { Selection -= 2; return true; }
                     break;
                 case MenuScreen.CarSelect:
-                    if (ll1Il > 0) { ll1Il--; return true; }
+                    if (Selection > 0) { Selection--; return true; }
                     break;
             }
             return false;
@@ -950,10 +947,10 @@ namespace JuegoElectrico
                             option = MenuOption.Sound; return true;
                         case MenuOption.Play:
                             option = MenuOption.Credits; return true;
-                        case MenuOption.Race:
+                        case MenuOption.Exit:
                             option = MenuOption.Play; return true;
                         case MenuOption.Editor:
-                            option = MenuOption.Race; return true;
+                            option = MenuOption.Exit; return true;
                     }
                     break;
                 case MenuScreen.PlayerCount:
@@ -971,8 +968,8 @@ namespace JuegoElectrico
                     }
                     break;
                 case MenuScreen.CircuitSelect:
-                    if (ll1Il + 1 > circuitProgress.Length) return false;
-                    ll1Il++;
+                    if (Selection + 1 > circuitProgress.Length) return false;
+                    Selection++;
                     return true;
                 case MenuScreen.Editor:
                     switch (option)
@@ -982,16 +979,16 @@ namespace JuegoElectrico
                     }
                     break;
                 case MenuScreen.LapSelect:
-                    if (ll1Il <= 98) { ll1Il += 2; return true; }
+                    if (Selection <= 98) { Selection += 2; return true; }
                     break;
                 case MenuScreen.CarSelect:
-                    if (game.lIlll.l1Il1)
+                    if (game.Args.carreraLibre)
                     {
-                        if (ll1Il < 8) { ll1Il++; return true; }
+                        if (Selection < 8) { Selection++; return true; }
                     }
                     else
                     {
-                        if (ll1Il < 2) { ll1Il++; return true; }
+                        if (Selection < 2) { Selection++; return true; }
                     }
                     break;
             }
@@ -1003,23 +1000,23 @@ namespace JuegoElectrico
             switch (screen)
             {
                 case MenuScreen.CircuitSelect:
-                    int pageStart = ((ll1Il - 1) / 6) * 6;
-                    if (ll1Il - 3 <= pageStart) return false;
-                    ll1Il -= 3;
+                    int pageStart = ((Selection - 1) / 6) * 6;
+                    if (Selection - 3 <= pageStart) return false;
+                    Selection -= 3;
                     return true;
                 case MenuScreen.Difficulty:
-                    if (ll1Il == 1) ll1Il = 3;
-                    else ll1Il--;
+                    if (Selection == 1) Selection = 3;
+                    else Selection--;
                     return true;
                 case MenuScreen.SavedCircuits:
-                    if (ll1Il > 0)
+                    if (Selection > 0)
                     {
-                        ll1Il--;
+                        Selection--;
                         return true;
                     }
                     return false;
                 case MenuScreen.LapSelect:
-                    if (ll1Il <= 90) { ll1Il += 10; return true; }
+                    if (Selection <= 90) { Selection += 10; return true; }
                     break;
             }
             return false;
@@ -1029,23 +1026,23 @@ namespace JuegoElectrico
             switch (screen)
             {
                 case MenuScreen.CircuitSelect:
-                    int pageEnd = ((ll1Il - 1) / 6) * 6 + 7;
-                    if (ll1Il + 3 >= pageEnd) return false;
-                    ll1Il += 3;
+                    int pageEnd = ((Selection - 1) / 6) * 6 + 7;
+                    if (Selection + 3 >= pageEnd) return false;
+                    Selection += 3;
                     return true;
                 case MenuScreen.Difficulty:
-                    if (ll1Il == 3) ll1Il = 1;
-                    else ll1Il++;
+                    if (Selection == 3) Selection = 1;
+                    else Selection++;
                     return true;
                 case MenuScreen.SavedCircuits:
-                    if (savedFiles != null && ll1Il < savedFiles.Length - 1)
+                    if (savedFiles != null && Selection < savedFiles.Length - 1)
                     {
-                        ll1Il++;
+                        Selection++;
                         return true;
                     }
                     return false;
                 case MenuScreen.LapSelect:
-                    if (ll1Il > 10) { ll1Il -= 10; return true; }
+                    if (Selection > 10) { Selection -= 10; return true; }
                     break;
             }
             return false;
@@ -1055,9 +1052,9 @@ namespace JuegoElectrico
             switch (screen)
             {
                 case MenuScreen.CircuitSelect:
-                    int pageStart = ((ll1Il - 1) / 6) * 6;
+                    int pageStart = ((Selection - 1) / 6) * 6;
                     if (pageStart < 1) return false;
-                    ll1Il = pageStart;
+                    Selection = pageStart;
                     return true;
             }
             return false;
@@ -1067,9 +1064,9 @@ namespace JuegoElectrico
             switch (screen)
             {
                 case MenuScreen.CircuitSelect:
-                    int pageStart = ((ll1Il - 1) / 6) * 6;
+                    int pageStart = ((Selection - 1) / 6) * 6;
                     if (pageStart + 7 > circuitProgress.Length) return false;
-                    ll1Il = pageStart + 7;
+                    Selection = pageStart + 7;
                     return true;
             }
             return false;
@@ -1082,11 +1079,11 @@ namespace JuegoElectrico
                 case MenuScreen.CircuitSelect:
                 case MenuScreen.SavedCircuits:
                 case MenuScreen.Difficulty:
-                    Audio.ll1II.PlayCue("MenuMover"); break;
+                    Audio.SoundBank.PlayCue("MenuMover"); break;
                 case MenuScreen.CarSelect:
-                    Audio.ll1II.PlayCue("MenuMover5"); break;
+                    Audio.SoundBank.PlayCue("MenuMover5"); break;
                 default:
-                    Audio.ll1II.PlayCue("MenuMover6"); break;
+                    Audio.SoundBank.PlayCue("MenuMover6"); break;
             }
         }
 
@@ -1100,7 +1097,7 @@ namespace JuegoElectrico
                 spriteBatch.Draw(mainBackground, Vector2.Zero, Color.White);
                 if (Guide.IsTrialMode)
                 {
-                    spriteBatch.Draw(menuTexture, new Vector2(814, 250), UiRect.ll1ll(Recorte.l1lI1), Color.White, 0f, Vector2.Zero, 0.23f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(menuTexture, new Vector2(814, 250), UiRect.RectSimple(Recorte.valvulaMod), Color.White, 0f, Vector2.Zero, 0.23f, SpriteEffects.None, 0f);
                 }
 
                 DrawSelectedOption();
@@ -1111,111 +1108,111 @@ namespace JuegoElectrico
                     option = MenuOption.Credits;
                 }
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.RectSimple(Recorte.BotonA), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), UiRect.RectSimple(Recorte.BotonB), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1146 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1145 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.PlayerCount)
             {
                 spriteBatch.Draw(raceBackground, Vector2.Zero, Color.White);
-                string title = Traductor.lIlll(Cadena.lIl1I);
+                string title = Traductor.ObtenerTexto(Cadena.Correr);
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 120, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 117), Color.Black);
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 115), Color.Red);
 
                 DrawSelectedOption();
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.RectSimple(Recorte.BotonA), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), UiRect.RectSimple(Recorte.BotonB), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1146 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1145 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.RaceMode)
             {
                 spriteBatch.Draw(raceBackground, Vector2.Zero, Color.White);
-                string title = Traductor.lIlll(Cadena.lIl1I);
+                string title = Traductor.ObtenerTexto(Cadena.Correr);
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 120, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 117), Color.Black);
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 115), Color.Red);
 
-                title = Traductor.lIlll(Cadena.lIIII);
+                title = Traductor.ObtenerTexto(Cadena.UnJugador);
                 spriteBatch.DrawString(fontMenu30, title, new Vector2(400, 275) - Vector2.One, Color.Green, 0, new Vector2(fontMenu30.MeasureString(title).X / 2, 0), 1f, SpriteEffects.None, 1f);
                 spriteBatch.DrawString(fontMenu30, title, new Vector2(400, 275), Color.Orange, 0, new Vector2(fontMenu30.MeasureString(title).X / 2, 0), 1f, SpriteEffects.None, 1f);
 
                 DrawSelectedOption();
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.RectSimple(Recorte.BotonA), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), UiRect.RectSimple(Recorte.BotonB), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1146 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1145 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.Players)
             {
                 // MENU PLAYERS
                 spriteBatch.Draw(raceBackground, Vector2.Zero, Color.White);
-                spriteBatch.Draw(menuTexture, new Vector2(640, 131), UiRect.ll1ll(Recorte.lI1I1), Color.White, 0f, new Vector2(UiRect.ll1ll(Recorte.lI1I1).Width / 2, 0), 1f, SpriteEffects.None, 1f);
-                string playerTitle = Traductor.lIlll(Cadena.lI1ll) + " 1";
+                spriteBatch.Draw(menuTexture, new Vector2(640, 131), UiRect.RectSimple(Recorte.Black), Color.White, 0f, new Vector2(UiRect.RectSimple(Recorte.Black).Width / 2, 0), 1f, SpriteEffects.None, 1f);
+                string playerTitle = Traductor.ObtenerTexto(Cadena.Jugador) + " 1";
                 DrawFrame(new Rectangle(610 - (int)fontMenu30.MeasureString(playerTitle).X / 2, 72, (int)fontMenu30.MeasureString(playerTitle).X + 60, 60));
                 spriteBatch.DrawString(fontMenu30, playerTitle, new Vector2(640 - fontMenu30.MeasureString(playerTitle).X / 2, 77), Color.DarkRed);
                 string gamerName = "";
-                if (EntradaMando.ll1I1[0] != null)
+                if (EntradaMando.EstadosJug[0] != null)
                 {
-                    SignedInGamer gamer = Gamer.SignedInGamers[EntradaMando.ll1I1[0].Illll];
-                    if (gamer != null && !gamer.IsGuest) gamerName = gamer.Gamertag; else gamerName = "Game Pad " + (1 + (int)EntradaMando.ll1I1[0].Illll);
+                    SignedInGamer gamer = Gamer.SignedInGamers[EntradaMando.EstadosJug[0].Mando];
+                    if (gamer != null && !gamer.IsGuest) gamerName = gamer.Gamertag; else gamerName = "Game Pad " + (1 + (int)EntradaMando.EstadosJug[0].Mando);
                 }
                 spriteBatch.DrawString(fontMenu30, gamerName, new Vector2(640 - fontMenu30.MeasureString(gamerName).X / 2, 200), Color.Black);
-                spriteBatch.Draw(buttonsTexture, new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 - 40 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 303), UiRect.ll1ll(Recorte.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 + 1 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 302), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 303), Color.Red);
-                spriteBatch.Draw(menuTexture, new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 10, 131), UiRect.ll1ll(Recorte.lI11l), Color.White);
-                spriteBatch.Draw(carsTexture, new Vector2(930, 195), UiRect.ll1l1((CarType)game.lIlll.l1IIl), Color.White, 0, Vector2.Zero, 0.8f, SpriteEffects.None, 1f);
-                spriteBatch.Draw(buttonsTexture, new Vector2(880, 303), UiRect.ll1ll(Recorte.lIll1), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1Il1), new Vector2(920, 302), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1Il1), new Vector2(920, 303), Color.Red);
-                spriteBatch.Draw(menuTexture, new Vector2(640 - UiRect.ll1ll(Recorte.lI1I1).Width / 2 - UiRect.ll1ll(Recorte.lI11l).Width + 10, 131), UiRect.ll1ll(Recorte.lI11l), Color.White);
+                spriteBatch.Draw(buttonsTexture, new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 20 - 40 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 303), UiRect.RectSimple(Recorte.BotonB), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 20 + 1 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 302), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 20 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 303), Color.Red);
+                spriteBatch.Draw(menuTexture, new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 10, 131), UiRect.RectSimple(Recorte.SleepingPanda), Color.White);
+                spriteBatch.Draw(carsTexture, new Vector2(930, 195), UiRect.RectElem((CarType)game.Args.cocheJugador1), Color.White, 0, Vector2.Zero, 0.8f, SpriteEffects.None, 1f);
+                spriteBatch.Draw(buttonsTexture, new Vector2(880, 303), UiRect.RectSimple(Recorte.BotonModoApagado), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.CambiarCoche), new Vector2(920, 302), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.CambiarCoche), new Vector2(920, 303), Color.Red);
+                spriteBatch.Draw(menuTexture, new Vector2(640 - UiRect.RectSimple(Recorte.Black).Width / 2 - UiRect.RectSimple(Recorte.SleepingPanda).Width + 10, 131), UiRect.RectSimple(Recorte.SleepingPanda), Color.White);
 
-                spriteBatch.Draw(menuTexture, new Vector2(182, 146), UiRect.ll1ll(Recorte.lII11), Color.White);
-                if (game.lIlll.l1Ill >= 0)
-                    DrawCircuitThumbnail(game.lIlll.l1Ill, new Vector2(172, 136), Color.White);
+                spriteBatch.Draw(menuTexture, new Vector2(182, 146), UiRect.RectSimple(Recorte.Lab), Color.White);
+                if (game.Args.modo >= 0)
+                    DrawCircuitThumbnail(game.Args.modo, new Vector2(172, 136), Color.White);
                 else
-                    spriteBatch.DrawString(fontEditor14, game.lIlll.l1l1I, new Vector2(286 - fontEditor14.MeasureString(game.lIlll.l1l1I).X / 2, 210), Color.Orange);
-                spriteBatch.Draw(buttonsTexture, new Vector2(190, 158), UiRect.ll1ll(Recorte.lIlIl), Color.White);
-                spriteBatch.DrawString(fontNormal16, "" + game.lIlll.l1l1l, new Vector2(640 - UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 + 1 - fontNormal16.MeasureString("" + game.lIlll.l1l1l).X, 302), Color.White);
-                spriteBatch.DrawString(fontNormal16, "" + game.lIlll.l1l1l, new Vector2(640 - UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 - fontNormal16.MeasureString("" + game.lIlll.l1l1l).X, 303), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(195, 308), UiRect.ll1ll(Recorte.lIlII), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l11Il) + ":", new Vector2(256, 302), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l11Il) + ":", new Vector2(255, 303), Color.Red);
+                    spriteBatch.DrawString(fontEditor14, game.Args.circuito, new Vector2(286 - fontEditor14.MeasureString(game.Args.circuito).X / 2, 210), Color.Orange);
+                spriteBatch.Draw(buttonsTexture, new Vector2(190, 158), UiRect.RectSimple(Recorte.BotonModoEncendido), Color.White);
+                spriteBatch.DrawString(fontNormal16, "" + game.Args.numeroVueltas, new Vector2(640 - UiRect.RectSimple(Recorte.Black).Width / 2 - 20 + 1 - fontNormal16.MeasureString("" + game.Args.numeroVueltas).X, 302), Color.White);
+                spriteBatch.DrawString(fontNormal16, "" + game.Args.numeroVueltas, new Vector2(640 - UiRect.RectSimple(Recorte.Black).Width / 2 - 20 - fontNormal16.MeasureString("" + game.Args.numeroVueltas).X, 303), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(195, 308), UiRect.RectSimple(Recorte.BotonImprimir), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Vueltas) + ":", new Vector2(256, 302), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Vueltas) + ":", new Vector2(255, 303), Color.Red);
 
-                spriteBatch.Draw(menuTexture, new Vector2(640, 429), UiRect.ll1ll(Recorte.lI1I1), Color.White, 0f, new Vector2(UiRect.ll1ll(Recorte.lI1I1).Width / 2, 0), 1f, SpriteEffects.None, 1f);
-                playerTitle = Traductor.lIlll(Cadena.lI1ll) + " 2";
+                spriteBatch.Draw(menuTexture, new Vector2(640, 429), UiRect.RectSimple(Recorte.Black), Color.White, 0f, new Vector2(UiRect.RectSimple(Recorte.Black).Width / 2, 0), 1f, SpriteEffects.None, 1f);
+                playerTitle = Traductor.ObtenerTexto(Cadena.Jugador) + " 2";
                 DrawFrame(new Rectangle(610 - (int)fontMenu30.MeasureString(playerTitle).X / 2, 370, (int)fontMenu30.MeasureString(playerTitle).X + 60, 60));
                 spriteBatch.DrawString(fontMenu30, playerTitle, new Vector2(640 - fontMenu30.MeasureString(playerTitle).X / 2, 375), Color.DarkRed);
 
-                if (EntradaMando.ll1I1[1] != null)
+                if (EntradaMando.EstadosJug[1] != null)
                 {
-                    spriteBatch.Draw(buttonsTexture, new Vector2(640 - UiRect.ll1ll(Recorte.lI1I1).Width / 2 + 20, 303), UiRect.ll1ll(Recorte.lIlll), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lI1l1), new Vector2(640 - UiRect.ll1ll(Recorte.lI1I1).Width / 2 + 20 + 40 + 1, 302), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lI1l1), new Vector2(640 - UiRect.ll1ll(Recorte.lI1I1).Width / 2 + 20 + 40, 303), Color.Red);
-                    spriteBatch.Draw(buttonsTexture, new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 - 40 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lI1Il)).X, 601), UiRect.ll1ll(Recorte.lIllI), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lI1Il), new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 + 1 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lI1Il)).X, 600), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lI1Il), new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 20 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lI1Il)).X, 601), Color.Red);
-                    spriteBatch.Draw(menuTexture, new Vector2(640 + UiRect.ll1ll(Recorte.lI1I1).Width / 2 - 10, 429), UiRect.ll1ll(Recorte.lI11l), Color.White);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(640 - UiRect.RectSimple(Recorte.Black).Width / 2 + 20, 303), UiRect.RectSimple(Recorte.BotonA), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Empezar), new Vector2(640 - UiRect.RectSimple(Recorte.Black).Width / 2 + 20 + 40 + 1, 302), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Empezar), new Vector2(640 - UiRect.RectSimple(Recorte.Black).Width / 2 + 20 + 40, 303), Color.Red);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 20 - 40 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Retirarse)).X, 601), UiRect.RectSimple(Recorte.BotonB), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Retirarse), new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 20 + 1 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Retirarse)).X, 600), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Retirarse), new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 20 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Retirarse)).X, 601), Color.Red);
+                    spriteBatch.Draw(menuTexture, new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 10, 429), UiRect.RectSimple(Recorte.SleepingPanda), Color.White);
 
-                    spriteBatch.Draw(carsTexture, new Vector2(930, 493), UiRect.ll1l1((CarType)game.lIlll.l1III), Color.White, 0f, Vector2.Zero, 0.8f, SpriteEffects.None, 1f);
-                    spriteBatch.Draw(buttonsTexture, new Vector2(880, 601), UiRect.ll1ll(Recorte.lIll1), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1Il1), new Vector2(920, 600), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1Il1), new Vector2(920, 601), Color.Red);
-                    SignedInGamer gamer = Gamer.SignedInGamers[EntradaMando.ll1I1[1].Illll];
-                    if (gamer != null && !gamer.IsGuest) gamerName = gamer.Gamertag; else gamerName = "Game Pad " + (1 + (int)EntradaMando.ll1I1[1].Illll);
+                    spriteBatch.Draw(carsTexture, new Vector2(930, 493), UiRect.RectElem((CarType)game.Args.cocheJugador2), Color.White, 0f, Vector2.Zero, 0.8f, SpriteEffects.None, 1f);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(880, 601), UiRect.RectSimple(Recorte.BotonModoApagado), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.CambiarCoche), new Vector2(920, 600), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.CambiarCoche), new Vector2(920, 601), Color.Red);
+                    SignedInGamer gamer = Gamer.SignedInGamers[EntradaMando.EstadosJug[1].Mando];
+                    if (gamer != null && !gamer.IsGuest) gamerName = gamer.Gamertag; else gamerName = "Game Pad " + (1 + (int)EntradaMando.EstadosJug[1].Mando);
                 }
-                else gamerName = Traductor.lIlll(Cadena.lIl1l);
+                else gamerName = Traductor.ObtenerTexto(Cadena.PulsaStart);
                 spriteBatch.DrawString(fontMenu30, gamerName, new Vector2(640 - fontMenu30.MeasureString(gamerName).X / 2, 498), Color.Black);
             }
             else if (screen == MenuScreen.CircuitSelect)
@@ -1223,18 +1220,18 @@ namespace JuegoElectrico
                 //MENU SELECCIÓN CIRCUITO
                 bool showProgress = false;
                 spriteBatch.Draw(raceBackground, Vector2.Zero, Color.White);
-                string title = Traductor.lIlll(Cadena.l1l1l);
-                if (game.lIlll.l1lI1) title = title + " - " + Traductor.lIlll(Cadena.lIII1);
-                else if (game.lIlll.l1Il1) title = title + " - " + Traductor.lIlll(Cadena.l1lI1);
+                string title = Traductor.ObtenerTexto(Cadena.Circuito);
+                if (game.Args.pantallaDividida) title = title + " - " + Traductor.ObtenerTexto(Cadena.DosJugadores);
+                else if (game.Args.carreraLibre) title = title + " - " + Traductor.ObtenerTexto(Cadena.CarreraLibre);
                 else
                 {
-                    title = title + " - "+ Traductor.lIlll(Cadena.l1lII);showProgress = true;
+                    title = title + " - "+ Traductor.ObtenerTexto(Cadena.Reto);showProgress = true;
                 }
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 70, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 67), Color.Black);
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 65), Color.Red);
-                if (ll1Il < 0) ll1Il = 0;
-                int pageStart = ((ll1Il - 1) / 6) * 6;
+                if (Selection < 0) Selection = 0;
+                int pageStart = ((Selection - 1) / 6) * 6;
 
                 DrawCircuitTile(new Vector2(191, 160), pageStart, showProgress);
                 DrawCircuitTile(new Vector2(498, 160), pageStart + 1, showProgress);
@@ -1242,41 +1239,41 @@ namespace JuegoElectrico
                 DrawCircuitTile(new Vector2(191, 384), pageStart + 3, showProgress);
                 DrawCircuitTile(new Vector2(498, 384), pageStart + 4, showProgress);
                 DrawCircuitTile(new Vector2(805, 384), pageStart + 5, showProgress);
-                if (pageStart > 5) spriteBatch.Draw(menuTexture, new Vector2(149, 353), UiRect.ll1ll(Recorte.lI111), Color.White);
-                if (pageStart + 7 < circuitProgress.Length) spriteBatch.Draw(menuTexture, new Vector2(1111, 353), UiRect.ll1ll(Recorte.lI111), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
+                if (pageStart > 5) spriteBatch.Draw(menuTexture, new Vector2(149, 353), UiRect.RectSimple(Recorte.Square), Color.White);
+                if (pageStart + 7 < circuitProgress.Length) spriteBatch.Draw(menuTexture, new Vector2(1111, 353), UiRect.RectSimple(Recorte.Square), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
 
-                if (game.lIlll.l1Il1 || game.lIlll.l1lI1)
+                if (game.Args.carreraLibre || game.Args.pantallaDividida)
                 {
-                    spriteBatch.Draw(buttonsTexture, new Vector2(640 - (fontMenu30.MeasureString(Traductor.lIlll(Cadena.lII11)).X + 40) / 2, 610), UiRect.ll1ll(Recorte.lIlIl), Color.White);
-                    spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.lII11), new Vector2(679 - (fontMenu30.MeasureString(Traductor.lIlll(Cadena.lII11)).X + 40) / 2, 599), Color.Black);
-                    spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.lII11), new Vector2(680 - (fontMenu30.MeasureString(Traductor.lIlll(Cadena.lII11)).X + 40) / 2, 600), Color.Orange);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(640 - (fontMenu30.MeasureString(Traductor.ObtenerTexto(Cadena.MisCircuitos)).X + 40) / 2, 610), UiRect.RectSimple(Recorte.BotonModoEncendido), Color.White);
+                    spriteBatch.DrawString(fontMenu30, Traductor.ObtenerTexto(Cadena.MisCircuitos), new Vector2(679 - (fontMenu30.MeasureString(Traductor.ObtenerTexto(Cadena.MisCircuitos)).X + 40) / 2, 599), Color.Black);
+                    spriteBatch.DrawString(fontMenu30, Traductor.ObtenerTexto(Cadena.MisCircuitos), new Vector2(680 - (fontMenu30.MeasureString(Traductor.ObtenerTexto(Cadena.MisCircuitos)).X + 40) / 2, 600), Color.Orange);
                 }
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.RectSimple(Recorte.BotonA), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), UiRect.RectSimple(Recorte.BotonB), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1146 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1145 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.Difficulty)
             {
                 spriteBatch.Draw(raceBackground, Vector2.Zero, Color.White);
-                string title = Traductor.lIlll(Cadena.lI1II);
+                string title = Traductor.ObtenerTexto(Cadena.Dificultad);
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 120, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 117), Color.Black);
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 115), Color.Red);
 
                 // Opciones
-                DrawDifficultyOption(1, 300, Traductor.lIlll(Cadena.lI1I1), UiRect.ll1ll(Recorte.lI1II));
-                DrawDifficultyOption(2, 400, Traductor.lIlll(Cadena.lI11l), UiRect.ll1ll(Recorte.lI1Il));
-                DrawDifficultyOption(3, 500, Traductor.lIlll(Cadena.lI11I), UiRect.ll1ll(Recorte.lI1l1));
+                DrawDifficultyOption(1, 300, Traductor.ObtenerTexto(Cadena.Facil), UiRect.RectSimple(Recorte.BotonAyudaOff));
+                DrawDifficultyOption(2, 400, Traductor.ObtenerTexto(Cadena.Normal), UiRect.RectSimple(Recorte.BotonAyudaMod));
+                DrawDifficultyOption(3, 500, Traductor.ObtenerTexto(Cadena.Dificil), UiRect.RectSimple(Recorte.BotonAyuda));
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.RectSimple(Recorte.BotonA), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), UiRect.RectSimple(Recorte.BotonB), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1146 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1145 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.SavedCircuits)
             {
@@ -1284,16 +1281,16 @@ namespace JuegoElectrico
                 else spriteBatch.Draw(editorBackground, Vector2.Zero, Color.White);
                 Color selectedTextColor = Color.Yellow;
                 Color textColor = Color.Green;
-                Rectangle box = UiRect.ll1ll(Recorte.lI11I);
+                Rectangle box = UiRect.RectSimple(Recorte.Panda);
                 if (savedFiles != null && savedFiles.Length > 0)
                 {
-                    int first = ll1Il - 4;
+                    int first = Selection - 4;
                     if (first < 0) first = 0;
-                    for (int index = first; index < savedFiles.Length && index < ll1Il + 5; index++)
+                    for (int index = first; index < savedFiles.Length && index < Selection + 5; index++)
                     {
                         Color lineColor;
                         Color boxColor;
-                        if (ll1Il == index)
+                        if (Selection == index)
                         {
                             lineColor = selectedTextColor;
                             boxColor = Color.White;
@@ -1303,165 +1300,165 @@ namespace JuegoElectrico
                             lineColor = textColor;
                             boxColor = new Color(180, 200, 200, 255);
                         }
-                        spriteBatch.Draw(menuTexture, new Vector2(640, 360 + (index - ll1Il) * 70), box, boxColor, 0f, new Vector2(box.Width / 2, box.Height / 2), 1f, SpriteEffects.None, 1f);
-                        spriteBatch.DrawString(fontNormal16, savedFiles[index], new Vector2(640 - fontNormal16.MeasureString(savedFiles[index]).X / 2, 350 + (index - ll1Il) * 70), lineColor);
+                        spriteBatch.Draw(menuTexture, new Vector2(640, 360 + (index - Selection) * 70), box, boxColor, 0f, new Vector2(box.Width / 2, box.Height / 2), 1f, SpriteEffects.None, 1f);
+                        spriteBatch.DrawString(fontNormal16, savedFiles[index], new Vector2(640 - fontNormal16.MeasureString(savedFiles[index]).X / 2, 350 + (index - Selection) * 70), lineColor);
                     }
-                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
-                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 570), UiRect.ll1ll(Recorte.lIll1), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1llI), new Vector2(176, 569), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1llI), new Vector2(175, 570), Color.Red);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.RectSimple(Recorte.BotonA), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(176, 609), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(175, 610), Color.Red);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 570), UiRect.RectSimple(Recorte.BotonModoApagado), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Borrar), new Vector2(176, 569), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Borrar), new Vector2(175, 570), Color.Red);
                 }
                 else
                 {
                     spriteBatch.Draw(menuTexture, new Vector2(640, 360), box, Color.White, 0f, new Vector2(box.Width / 2, box.Height / 2), 1f, SpriteEffects.None, 1f);
-                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lI111), new Vector2(640 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lI111)).X / 2, 350), selectedTextColor);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.NoHayCircuitosGuardados), new Vector2(640 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.NoHayCircuitosGuardados)).X / 2, 350), selectedTextColor);
                 }
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 530), UiRect.ll1ll(Recorte.lIlIl), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1lll), new Vector2(176, 529), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l1lll), new Vector2(175, 530), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 530), UiRect.RectSimple(Recorte.BotonModoEncendido), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.CambiarDispositivo), new Vector2(176, 529), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.CambiarDispositivo), new Vector2(175, 530), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), UiRect.RectSimple(Recorte.BotonB), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1146 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1145 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.Editor)
             {
                 spriteBatch.Draw(editorBackground, Vector2.Zero, Color.White);
-                string title = Traductor.lIlll(Cadena.lIl11);
+                string title = Traductor.ObtenerTexto(Cadena.Editor);
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 100, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 97), Color.Black);
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 95), Color.Red);
 
                 DrawSelectedOption();
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.RectSimple(Recorte.BotonA), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), UiRect.RectSimple(Recorte.BotonB), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1146 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1145 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.LapSelect)
             {
                 spriteBatch.Draw(raceBackground, Vector2.Zero, Color.White);
-                string title = Traductor.lIlll(Cadena.l11Il);
+                string title = Traductor.ObtenerTexto(Cadena.Vueltas);
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 120, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 117), Color.Black);
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 115), Color.Red);
 
-                spriteBatch.Draw(carsTexture, new Rectangle(540, 300, 200, 60), UiRect.ll1ll(Recorte.l11Il), Color.White);
-                string laps = "< " +  ll1Il + " >";
+                spriteBatch.Draw(carsTexture, new Rectangle(540, 300, 200, 60), UiRect.RectSimple(Recorte.PixelBlanco), Color.White);
+                string laps = "< " +  Selection + " >";
                 spriteBatch.DrawString(fontMenu40, laps, new Vector2(639 - fontMenu40.MeasureString(laps).X / 2, 299), Color.Red);
                 spriteBatch.DrawString(fontMenu40, laps, new Vector2(641 - fontMenu40.MeasureString(laps).X / 2, 299), Color.Red);
                 spriteBatch.DrawString(fontMenu40, laps, new Vector2(639 - fontMenu40.MeasureString(laps).X / 2, 301), Color.Red);
                 spriteBatch.DrawString(fontMenu40, laps, new Vector2(641 - fontMenu40.MeasureString(laps).X / 2, 301), Color.Red);
                 spriteBatch.DrawString(fontMenu40, laps, new Vector2(640 - fontMenu40.MeasureString(laps).X / 2, 300), Color.Gray);
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l111I), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.l111I), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.RectSimple(Recorte.BotonA), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Aceptar), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Aceptar), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), UiRect.RectSimple(Recorte.BotonB), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1146 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1145 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.CarSelect)
             {
                 //MENU SELECCIÓN COCHE
                 spriteBatch.Draw(raceBackground, Vector2.Zero, Color.White);
-                string title = Traductor.lIlll(Cadena.l1l1I);
+                string title = Traductor.ObtenerTexto(Cadena.Coche);
 
-                if (game.lIlll.l1IIl < 0) title = title + " - " + Traductor.lIlll(Cadena.l1l11);
-                else if (game.lIlll.l1lI1)
+                if (game.Args.cocheJugador1 < 0) title = title + " - " + Traductor.ObtenerTexto(Cadena.Jugador1);
+                else if (game.Args.pantallaDividida)
                 {
-                    if (option == MenuOption.OnePlayer) title = title + " - " + Traductor.lIlll(Cadena.l1l11);
-                    else title = title + " - " + Traductor.lIlll(Cadena.l1Ill);
+                    if (option == MenuOption.OnePlayer) title = title + " - " + Traductor.ObtenerTexto(Cadena.Jugador1);
+                    else title = title + " - " + Traductor.ObtenerTexto(Cadena.Jugador2);
                 }
-                else title = title + " - " + Traductor.lIlll(Cadena.l1IlI);
+                else title = title + " - " + Traductor.ObtenerTexto(Cadena.Rival);
 
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 120, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 117), Color.Black);
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 115), Color.Red);
 
-                spriteBatch.Draw(carsTexture, new Rectangle(0, 380, 1280, 140), UiRect.ll1ll(Recorte.l11Il), Color.White);
-                spriteBatch.Draw(carsTexture, new Rectangle(540, 380, 200, 140), UiRect.ll1ll(Recorte.l11II), Color.White);
-                if (game.lIlll.l1Il1)
+                spriteBatch.Draw(carsTexture, new Rectangle(0, 380, 1280, 140), UiRect.RectSimple(Recorte.PixelBlanco), Color.White);
+                spriteBatch.Draw(carsTexture, new Rectangle(540, 380, 200, 140), UiRect.RectSimple(Recorte.PixelNegro), Color.White);
+                if (game.Args.carreraLibre)
                 {
-                    if (ll1Il - 2 >= 0) spriteBatch.Draw(carsTexture, new Vector2(30, 400), UiRect.ll1l1((CarType)(ll1Il - 2)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (ll1Il - 1 >= 0) spriteBatch.Draw(carsTexture, new Vector2(300, 400), UiRect.ll1l1((CarType)(ll1Il - 1)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    spriteBatch.Draw(carsTexture, new Vector2(570, 400), UiRect.ll1l1((CarType)ll1Il), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (ll1Il + 1 <= 8) spriteBatch.Draw(carsTexture, new Vector2(840, 400), UiRect.ll1l1((CarType)(ll1Il + 1)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (ll1Il + 2 <= 8) spriteBatch.Draw(carsTexture, new Vector2(1110, 400), UiRect.ll1l1((CarType)(ll1Il + 2)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection - 2 >= 0) spriteBatch.Draw(carsTexture, new Vector2(30, 400), UiRect.RectElem((CarType)(Selection - 2)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection - 1 >= 0) spriteBatch.Draw(carsTexture, new Vector2(300, 400), UiRect.RectElem((CarType)(Selection - 1)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(carsTexture, new Vector2(570, 400), UiRect.RectElem((CarType)Selection), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection + 1 <= 8) spriteBatch.Draw(carsTexture, new Vector2(840, 400), UiRect.RectElem((CarType)(Selection + 1)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection + 2 <= 8) spriteBatch.Draw(carsTexture, new Vector2(1110, 400), UiRect.RectElem((CarType)(Selection + 2)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
                 }
                 else
                 {
-                    if (ll1Il - 2 >= 0) spriteBatch.Draw(carsTexture, new Vector2(30, 400), UiRect.ll1l1((CarType)(ll1Il - 2 + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (ll1Il - 1 >= 0) spriteBatch.Draw(carsTexture, new Vector2(300, 400), UiRect.ll1l1((CarType)(ll1Il - 1 + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    spriteBatch.Draw(carsTexture, new Vector2(570, 400), UiRect.ll1l1((CarType)(ll1Il + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (ll1Il + 1 <= 2) spriteBatch.Draw(carsTexture, new Vector2(840, 400), UiRect.ll1l1((CarType)(ll1Il + 1 + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (ll1Il + 2 <= 2) spriteBatch.Draw(carsTexture, new Vector2(1110, 400), UiRect.ll1l1((CarType)(ll1Il + 2 + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection - 2 >= 0) spriteBatch.Draw(carsTexture, new Vector2(30, 400), UiRect.RectElem((CarType)(Selection - 2 + 3 * (int)GetCircuitCategory(game.Args.modo + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection - 1 >= 0) spriteBatch.Draw(carsTexture, new Vector2(300, 400), UiRect.RectElem((CarType)(Selection - 1 + 3 * (int)GetCircuitCategory(game.Args.modo + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(carsTexture, new Vector2(570, 400), UiRect.RectElem((CarType)(Selection + 3 * (int)GetCircuitCategory(game.Args.modo + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection + 1 <= 2) spriteBatch.Draw(carsTexture, new Vector2(840, 400), UiRect.RectElem((CarType)(Selection + 1 + 3 * (int)GetCircuitCategory(game.Args.modo + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection + 2 <= 2) spriteBatch.Draw(carsTexture, new Vector2(1110, 400), UiRect.RectElem((CarType)(Selection + 2 + 3 * (int)GetCircuitCategory(game.Args.modo + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
                 }
 
-                spriteBatch.Draw(carsTexture, new Rectangle(450, 260, 380, 118), UiRect.ll1ll(Recorte.l11II), Color.White);
+                spriteBatch.Draw(carsTexture, new Rectangle(450, 260, 380, 118), UiRect.RectSimple(Recorte.PixelNegro), Color.White);
                 
-                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1IIl), new Vector2(501, 281), Color.Green);
-                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1IIl), new Vector2(500, 280), Color.Yellow);
-                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1III), new Vector2(501, 311), Color.Green);
-                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1III), new Vector2(500, 310), Color.Yellow);
+                spriteBatch.DrawString(fontMenu30, Traductor.ObtenerTexto(Cadena.Potencia), new Vector2(501, 281), Color.Green);
+                spriteBatch.DrawString(fontMenu30, Traductor.ObtenerTexto(Cadena.Potencia), new Vector2(500, 280), Color.Yellow);
+                spriteBatch.DrawString(fontMenu30, Traductor.ObtenerTexto(Cadena.Peso), new Vector2(501, 311), Color.Green);
+                spriteBatch.DrawString(fontMenu30, Traductor.ObtenerTexto(Cadena.Peso), new Vector2(500, 310), Color.Yellow);
 
                 int rating;
-                if (game.lIlll.l1Il1) rating = Car.l11ll((CarType)ll1Il);
-                else rating = Car.l11ll((CarType)(ll1Il + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1)));
+                if (game.Args.carreraLibre) rating = Car.GetPowerRating((CarType)Selection);
+                else rating = Car.GetPowerRating((CarType)(Selection + 3 * (int)GetCircuitCategory(game.Args.modo + 1)));
                 for (int i = 0; i < rating; i++)
                 {
-                    spriteBatch.Draw(carsTexture, new Vector2(700 + i * 27, 300), UiRect.ll1ll(Recorte.l11l1), Color.White);
+                    spriteBatch.Draw(carsTexture, new Vector2(700 + i * 27, 300), UiRect.RectSimple(Recorte.Flecha), Color.White);
                 }
-                if (game.lIlll.l1Il1) rating = Car.l11l1((CarType)ll1Il);
-                else rating = Car.l11l1((CarType)(ll1Il + 3 * (int)GetCircuitCategory(game.lIlll.l1Ill + 1)));
+                if (game.Args.carreraLibre) rating = Car.GetWeightRating((CarType)Selection);
+                else rating = Car.GetWeightRating((CarType)(Selection + 3 * (int)GetCircuitCategory(game.Args.modo + 1)));
                 for (int i = 0; i < rating; i++)
                 {
-                    spriteBatch.Draw(carsTexture, new Vector2(700 + i * 27, 330), UiRect.ll1ll(Recorte.l11l1), Color.White);
+                    spriteBatch.Draw(carsTexture, new Vector2(700 + i * 27, 330), UiRect.RectSimple(Recorte.Flecha), Color.White);
                 }
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlll), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(176, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1l), new Vector2(175, 610), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.RectSimple(Recorte.BotonA), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(176, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(175, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), UiRect.RectSimple(Recorte.BotonB), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1146 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1145 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), Color.Red);
             }
             else if (screen == MenuScreen.Credits)
             {
                 spriteBatch.Draw(creditsBackground, Vector2.Zero, Color.White);
-                string title = Traductor.lIlll(Cadena.lIIIl);
+                string title = Traductor.ObtenerTexto(Cadena.Creditos);
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(title).X / 2) - 30, 120, (int)fontMenu40.MeasureString(title).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 117), Color.Black);
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 115), Color.Red);
 
                 if (Guide.IsTrialMode)
                 {
-                    spriteBatch.Draw(menuTexture, new Vector2(529, 218), UiRect.ll1ll(Recorte.l1lI1), Color.White);
-                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.ll1ll(Recorte.lIlIl), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.I1lll), new Vector2(176, 609), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.I1lll), new Vector2(175, 610), Color.Red);
+                    spriteBatch.Draw(menuTexture, new Vector2(529, 218), UiRect.RectSimple(Recorte.valvulaMod), Color.White);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.RectSimple(Recorte.BotonModoEncendido), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.ComprarJuego), new Vector2(176, 609), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.ComprarJuego), new Vector2(175, 610), Color.Red);
                 }
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), UiRect.RectSimple(Recorte.BotonB), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1146 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1145 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), Color.Red);
 
                 spriteBatch.DrawString(fontNormal16, "Version 1.0", new Vector2(175, 500), Color.Black);
             }
             else if (screen == MenuScreen.Sound)
             {
                 spriteBatch.Draw(optionsBackground, Vector2.Zero, Color.White);
-                string text = Traductor.lIlll(Cadena.lIIll);
+                string text = Traductor.ObtenerTexto(Cadena.Opciones);
                 DrawFrame(new Rectangle(640 - (int)(fontMenu40.MeasureString(text).X / 2) - 30, 120, (int)fontMenu40.MeasureString(text).X + 60, 60));
                 spriteBatch.DrawString(fontMenu40, text, new Vector2(640 - fontMenu40.MeasureString(text).X / 2, 117), Color.Black);
                 spriteBatch.DrawString(fontMenu40, text, new Vector2(640 - fontMenu40.MeasureString(text).X / 2, 115), Color.Red);
-                text = Audio.ll1lI < 10 ? " " + Audio.ll1lI : "" + Audio.ll1lI;
+                text = Audio.EffectsVolume < 10 ? " " + Audio.EffectsVolume : "" + Audio.EffectsVolume;
 
                 Color labelColor, valueColor;
-                if (ll1Il == 1)
+                if (Selection == 1)
                 {
                     labelColor = Color.Red;
                     valueColor = Color.YellowGreen;
@@ -1475,14 +1472,14 @@ namespace JuegoElectrico
                     labelColor = Color.Orange;
                     valueColor = Color.Yellow;
                 }
-                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1I1I) + ":", new Vector2(640 - fontMenu30.MeasureString(Traductor.lIlll(Cadena.l1I1I)).X - 2, 349), Color.Green);
-                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1I1I) + ":", new Vector2(640 - fontMenu30.MeasureString(Traductor.lIlll(Cadena.l1I1I)).X, 350), labelColor);
+                spriteBatch.DrawString(fontMenu30, Traductor.ObtenerTexto(Cadena.Efectos) + ":", new Vector2(640 - fontMenu30.MeasureString(Traductor.ObtenerTexto(Cadena.Efectos)).X - 2, 349), Color.Green);
+                spriteBatch.DrawString(fontMenu30, Traductor.ObtenerTexto(Cadena.Efectos) + ":", new Vector2(640 - fontMenu30.MeasureString(Traductor.ObtenerTexto(Cadena.Efectos)).X, 350), labelColor);
                 spriteBatch.DrawString(fontMenu30, text, new Vector2(678, 349), Color.Green);
                 spriteBatch.DrawString(fontMenu30, text, new Vector2(680, 350), valueColor);
 
                 // Música
 
-                if (ll1Il == 2)
+                if (Selection == 2)
                 {
                     labelColor = Color.Red;
                     valueColor = Color.YellowGreen;
@@ -1496,17 +1493,17 @@ namespace JuegoElectrico
                     labelColor = Color.Orange;
                     valueColor = Color.Yellow;
                 }
-                text = Audio.ll1ll < 10 ? " " + Audio.ll1ll : "" + Audio.ll1ll;
-                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1I1l) + ":", new Vector2(640 - fontMenu30.MeasureString(Traductor.lIlll(Cadena.l1I1l)).X - 2, 399), Color.Green);
-                spriteBatch.DrawString(fontMenu30, Traductor.lIlll(Cadena.l1I1l) + ":", new Vector2(640 - fontMenu30.MeasureString(Traductor.lIlll(Cadena.l1I1l)).X, 400), labelColor);
+                text = Audio.MusicVolume < 10 ? " " + Audio.MusicVolume : "" + Audio.MusicVolume;
+                spriteBatch.DrawString(fontMenu30, Traductor.ObtenerTexto(Cadena.Musica) + ":", new Vector2(640 - fontMenu30.MeasureString(Traductor.ObtenerTexto(Cadena.Musica)).X - 2, 399), Color.Green);
+                spriteBatch.DrawString(fontMenu30, Traductor.ObtenerTexto(Cadena.Musica) + ":", new Vector2(640 - fontMenu30.MeasureString(Traductor.ObtenerTexto(Cadena.Musica)).X, 400), labelColor);
                 spriteBatch.DrawString(fontMenu30, text, new Vector2(678, 399), Color.Green);
                 spriteBatch.DrawString(fontMenu30, text, new Vector2(680, 400), valueColor);
 
-                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), UiRect.ll1ll(Recorte.lIllI), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1146 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 609), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.lIlll(Cadena.lII1I), new Vector2(1145 - fontNormal16.MeasureString(Traductor.lIlll(Cadena.lII1I)).X, 610), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), UiRect.RectSimple(Recorte.BotonB), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1146 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 609), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(1145 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), Color.Red);
             }
-            if (messageBox != null) messageBox.lIIll(spriteBatch);
+            if (messageBox != null) messageBox.Dibujar(spriteBatch);
             spriteBatch.End();
         }
 
@@ -1514,7 +1511,7 @@ namespace JuegoElectrico
         {
             Color textColor;
             Color boxColor;
-            if (ll1Il == index)
+            if (Selection == index)
             {
                 textColor = Color.Yellow;
                 boxColor = Color.White;
@@ -1524,12 +1521,12 @@ namespace JuegoElectrico
                 textColor = Color.Green;
                 boxColor = new Color(180, 200, 200, 255);
             }
-            Rectangle box = UiRect.ll1ll(Recorte.lI11I);
+            Rectangle box = UiRect.RectSimple(Recorte.Panda);
             spriteBatch.Draw(menuTexture, new Vector2(640, y), box, boxColor, 0f, new Vector2(box.Width / 2, box.Height / 2), 1f, SpriteEffects.None, 1f);
             spriteBatch.DrawString(fontMenu30, text, new Vector2(640 - fontMenu30.MeasureString(text).X / 2, y - 25), textColor);
-            if (ll1Il == index)
+            if (Selection == index)
             {
-                Rectangle medal = UiRect.ll1ll(Recorte.lI1II);
+                Rectangle medal = UiRect.RectSimple(Recorte.BotonAyudaOff);
                 spriteBatch.Draw(menuTexture, new Vector2(520, y - medal.Height / 2), icon, boxColor);
                 spriteBatch.Draw(menuTexture, new Vector2(760 - medal.Width, y - medal.Height / 2), icon, boxColor);
             }
@@ -1547,29 +1544,29 @@ namespace JuegoElectrico
                     switch (option)
                     {
                         case MenuOption.Play:
-                            text = Traductor.lIlll(Cadena.lIl1I);
+                            text = Traductor.ObtenerTexto(Cadena.Correr);
                             position = new Vector2(640, 470);
                             break;
                         case MenuOption.Editor:
-                            text = Traductor.lIlll(Cadena.lIl11);
+                            text = Traductor.ObtenerTexto(Cadena.Editor);
                             position = new Vector2(255, 363);
                             leftArrow = false;
                             break;
                         case MenuOption.Sound:
-                            text = Traductor.lIlll(Cadena.lIIll);
+                            text = Traductor.ObtenerTexto(Cadena.Opciones);
                             position = new Vector2(1056, 407);
                             rightArrow = false;
                             break;
-                        case MenuOption.Race:
-                            text = Traductor.lIlll(Cadena.lIIl1);
+                        case MenuOption.Exit:
+                            text = Traductor.ObtenerTexto(Cadena.Salir);
                             position = new Vector2(430, 275);
                             break;
                         case MenuOption.Credits:
-                            text = Traductor.lIlll(Cadena.lIIIl);
+                            text = Traductor.ObtenerTexto(Cadena.Creditos);
                             position = new Vector2(840, 264);
                             break;
                         case MenuOption.TrialNote:
-                            text = Traductor.lIlll(Cadena.lIIlI);
+                            text = Traductor.ObtenerTexto(Cadena.NotaVersionPrueba);
                             position = new Vector2(840, 294);
                             break;
                     }
@@ -1578,12 +1575,12 @@ namespace JuegoElectrico
                     switch (option)
                     {
                         case MenuOption.OnePlayer:
-                            text = Traductor.lIlll(Cadena.lIIII);
+                            text = Traductor.ObtenerTexto(Cadena.UnJugador);
                             position = new Vector2(400, 285);
                             leftArrow = false;
                             break;
                         case MenuOption.TwoPlayers:
-                            text = Traductor.lIlll(Cadena.lIII1);
+                            text = Traductor.ObtenerTexto(Cadena.DosJugadores);
                             position = new Vector2(890, 285);
                             rightArrow = false;
                             break;
@@ -1593,12 +1590,12 @@ namespace JuegoElectrico
                     switch (option)
                     {
                         case MenuOption.Challenge:
-                            text = Traductor.lIlll(Cadena.l1lII);
+                            text = Traductor.ObtenerTexto(Cadena.Reto);
                             position = new Vector2(290, 410);
                             leftArrow = false;
                             break;
                         case MenuOption.FreeRace:
-                            text = Traductor.lIlll(Cadena.l1lI1);
+                            text = Traductor.ObtenerTexto(Cadena.CarreraLibre);
                             position = new Vector2(700, 448);
                             rightArrow = false;
                             break;
@@ -1608,12 +1605,12 @@ namespace JuegoElectrico
                     switch (option)
                     {
                         case MenuOption.NewCircuit:
-                            text = Traductor.lIlll(Cadena.l1lIl);
+                            text = Traductor.ObtenerTexto(Cadena.NuevoCircuito);
                             position = new Vector2(420, 230);
                             leftArrow = false;
                             break;
                         case MenuOption.LoadCircuit:
-                            text = Traductor.lIlll(Cadena.lII11);
+                            text = Traductor.ObtenerTexto(Cadena.MisCircuitos);
                             position = new Vector2(800, 360);
                             rightArrow = false;
                             break;
@@ -1670,7 +1667,7 @@ namespace JuegoElectrico
             Color tileColor;
             Color lockedTileColor;
             string laps = "";
-            if (ll1Il == index + 1)
+            if (Selection == index + 1)
             {
                 tileColor = Color.White;
                 lockedTileColor = lockedSelectedColor;
@@ -1684,21 +1681,21 @@ namespace JuegoElectrico
             {
                 if (circuitProgress[index] < 0)
                 {
-                    spriteBatch.Draw(menuTexture, position, UiRect.ll1ll(Recorte.lII1I), lockedTileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(10, 10), UiRect.ll1ll(Recorte.lII11), lockedTileColor);
+                    spriteBatch.Draw(menuTexture, position, UiRect.RectSimple(Recorte.Laboratorio), lockedTileColor);
+                    spriteBatch.Draw(menuTexture, position + new Vector2(10, 10), UiRect.RectSimple(Recorte.Lab), lockedTileColor);
                     DrawCircuitThumbnail(index, position, lockedTileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(97, 37), UiRect.ll1ll(Recorte.lI1lI), new Color(255,255,255,200));
+                    spriteBatch.Draw(menuTexture, position + new Vector2(97, 37), UiRect.RectSimple(Recorte.Mod), new Color(255,255,255,200));
                 }
                 else
                 {
-                    spriteBatch.Draw(menuTexture, position, UiRect.ll1ll(Recorte.lII1I), tileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(10, 10), UiRect.ll1ll(Recorte.lII11), tileColor);
+                    spriteBatch.Draw(menuTexture, position, UiRect.RectSimple(Recorte.Laboratorio), tileColor);
+                    spriteBatch.Draw(menuTexture, position + new Vector2(10, 10), UiRect.RectSimple(Recorte.Lab), tileColor);
                     DrawCircuitThumbnail(index, position, tileColor);
-                    if (circuitProgress[index] >= 3) spriteBatch.Draw(menuTexture, position + new Vector2(241, 16), UiRect.ll1ll(Recorte.lI1l1), tileColor);
-                    if (circuitProgress[index] >= 2) spriteBatch.Draw(menuTexture, position + new Vector2(241, 65), UiRect.ll1ll(Recorte.lI1Il), tileColor);
-                    if (circuitProgress[index] >= 1) spriteBatch.Draw(menuTexture, position + new Vector2(241, 114), UiRect.ll1ll(Recorte.lI1II), tileColor);
+                    if (circuitProgress[index] >= 3) spriteBatch.Draw(menuTexture, position + new Vector2(241, 16), UiRect.RectSimple(Recorte.BotonAyuda), tileColor);
+                    if (circuitProgress[index] >= 2) spriteBatch.Draw(menuTexture, position + new Vector2(241, 65), UiRect.RectSimple(Recorte.BotonAyudaMod), tileColor);
+                    if (circuitProgress[index] >= 1) spriteBatch.Draw(menuTexture, position + new Vector2(241, 114), UiRect.RectSimple(Recorte.BotonAyudaOff), tileColor);
 
-                    laps = GetLaps(index + 1) + " " + Traductor.lIlll(Cadena.l11Il);
+                    laps = GetLaps(index + 1) + " " + Traductor.ObtenerTexto(Cadena.Vueltas);
                     spriteBatch.DrawString(fontNormal18, laps, position + new Vector2(124 - fontNormal18.MeasureString(laps).X / 2, 160), Color.White);
                 }
                 spriteBatch.DrawString(fontNormal16, "" + (index + 1), position + new Vector2(18, 15), new Color(255, 255, 100, 255));
@@ -1707,39 +1704,39 @@ namespace JuegoElectrico
             {
                 if (circuitProgress[index] < 0)
                 {
-                    spriteBatch.Draw(menuTexture, position, UiRect.ll1ll(Recorte.lII1I), lockedTileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(30, 20), UiRect.ll1ll(Recorte.lII11), lockedTileColor);
+                    spriteBatch.Draw(menuTexture, position, UiRect.RectSimple(Recorte.Laboratorio), lockedTileColor);
+                    spriteBatch.Draw(menuTexture, position + new Vector2(30, 20), UiRect.RectSimple(Recorte.Lab), lockedTileColor);
                     DrawCircuitThumbnail(index, position + new Vector2(20, 10), lockedTileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(97, 37), UiRect.ll1ll(Recorte.lI1lI), new Color(255, 255, 255, 200));
+                    spriteBatch.Draw(menuTexture, position + new Vector2(97, 37), UiRect.RectSimple(Recorte.Mod), new Color(255, 255, 255, 200));
                 }
                 else
                 {
-                    spriteBatch.Draw(menuTexture, position, UiRect.ll1ll(Recorte.lII1I), tileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(30, 20), UiRect.ll1ll(Recorte.lII11), tileColor);
+                    spriteBatch.Draw(menuTexture, position, UiRect.RectSimple(Recorte.Laboratorio), tileColor);
+                    spriteBatch.Draw(menuTexture, position + new Vector2(30, 20), UiRect.RectSimple(Recorte.Lab), tileColor);
                     DrawCircuitThumbnail(index, position + new Vector2(20, 10), tileColor);
                 }
                 spriteBatch.DrawString(fontNormal16, "" + (index + 1), position + new Vector2(38, 25), new Color(255, 255, 100, 255));
             }
-            if (ll1Il == index + 1) spriteBatch.Draw(menuTexture, position + new Vector2(-4, -4), UiRect.ll1ll(Recorte.lI1ll), Color.White);
+            if (Selection == index + 1) spriteBatch.Draw(menuTexture, position + new Vector2(-4, -4), UiRect.RectSimple(Recorte.Circuito), Color.White);
         }
 
         void DrawCircuitThumbnail(int circuit, Vector2 position, Color color)
         {
-            spriteBatch.Draw(circuitsTexture, position + new Vector2(16, 20), UiRect.ll111(circuit), color);
+            spriteBatch.Draw(circuitsTexture, position + new Vector2(16, 20), UiRect.UCilindro(circuit), color);
         }
 
         void DrawFrame(Rectangle area)
         {
-            spriteBatch.Draw(menuTexture, new Vector2(area.X, area.Y), UiRect.ll1ll(Recorte.l1lIl), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Vector2(area.Right - 6, area.Y), UiRect.ll1ll(Recorte.l1lIl), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
-            spriteBatch.Draw(menuTexture, new Vector2(area.X, area.Bottom - 6), UiRect.ll1ll(Recorte.l1lII), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Vector2(area.Right - 6, area.Bottom - 6), UiRect.ll1ll(Recorte.l1lII), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
+            spriteBatch.Draw(menuTexture, new Vector2(area.X, area.Y), UiRect.RectSimple(Recorte.Square6x6), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Vector2(area.Right - 6, area.Y), UiRect.RectSimple(Recorte.Square6x6), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
+            spriteBatch.Draw(menuTexture, new Vector2(area.X, area.Bottom - 6), UiRect.RectSimple(Recorte.Square7x6), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Vector2(area.Right - 6, area.Bottom - 6), UiRect.RectSimple(Recorte.Square7x6), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
 
-            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Y, area.Width - 12, 6), UiRect.ll1ll(Recorte.l1llI), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Bottom - 6, area.Width - 12, 6), UiRect.ll1ll(Recorte.l1llI), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Rectangle(area.X, area.Y + 6, 6, area.Height - 12), UiRect.ll1ll(Recorte.l1ll1), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Rectangle(area.Right - 6, area.Y + 6, 6, area.Height - 12), UiRect.ll1ll(Recorte.l1ll1), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Y + 6, area.Width - 12, area.Height - 12), UiRect.ll1ll(Recorte.l1lll), Color.White);
+            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Y, area.Width - 12, 6), UiRect.RectSimple(Recorte.Square1x6), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Bottom - 6, area.Width - 12, 6), UiRect.RectSimple(Recorte.Square1x6), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Rectangle(area.X, area.Y + 6, 6, area.Height - 12), UiRect.RectSimple(Recorte.Square6x1), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Rectangle(area.Right - 6, area.Y + 6, 6, area.Height - 12), UiRect.RectSimple(Recorte.Square6x1), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Y + 6, area.Width - 12, area.Height - 12), UiRect.RectSimple(Recorte.Square1x1), Color.White);
         }
 
         int GetLaps(int circuit)
@@ -1783,76 +1780,76 @@ namespace JuegoElectrico
         {
             switch (circuit)
             {
-                case 1: return CarModel.l11I1;
-                case 2: return CarModel.l11II;
-                case 3: return CarModel.l111l;
+                case 1: return CarModel.Light;
+                case 2: return CarModel.Standard;
+                case 3: return CarModel.Sport;
 
-                case 4: return CarModel.l11I1;
-                case 5: return CarModel.l11II;
-                case 6: return CarModel.l111l;
+                case 4: return CarModel.Light;
+                case 5: return CarModel.Standard;
+                case 6: return CarModel.Sport;
 
-                case 7: return CarModel.l11II;
-                case 8: return CarModel.l111l;
-                case 9: return CarModel.l11I1;
+                case 7: return CarModel.Standard;
+                case 8: return CarModel.Sport;
+                case 9: return CarModel.Light;
 
-                case 10: return CarModel.l11I1;
-                case 11: return CarModel.l11II;
-                case 12: return CarModel.l111l;
+                case 10: return CarModel.Light;
+                case 11: return CarModel.Standard;
+                case 12: return CarModel.Sport;
 
-                case 13: return CarModel.l11I1;
-                case 14: return CarModel.l11II;
-                case 15: return CarModel.l11I1;
+                case 13: return CarModel.Light;
+                case 14: return CarModel.Standard;
+                case 15: return CarModel.Light;
 
-                case 16: return CarModel.l111l;
-                case 17: return CarModel.l11II;
-                case 18: return CarModel.l111l;
+                case 16: return CarModel.Sport;
+                case 17: return CarModel.Standard;
+                case 18: return CarModel.Sport;
 
-                case 19: return CarModel.l11II;
-                case 20: return CarModel.l11II;
-                case 21: return CarModel.l111l;
+                case 19: return CarModel.Standard;
+                case 20: return CarModel.Standard;
+                case 21: return CarModel.Sport;
 
-                case 22: return CarModel.l111l;
-                case 23: return CarModel.l11II;
-                case 24: return CarModel.l111l;
+                case 22: return CarModel.Sport;
+                case 23: return CarModel.Standard;
+                case 24: return CarModel.Sport;
 
-                default: return CarModel.l11I1;
+                default: return CarModel.Light;
 
             }
         }
 
-        public void III1l()
+        public void ResumeAfterRace()
         {
-            if (game.lIlll.l1lI1)
+            if (game.Args.pantallaDividida)
             {
                 screen = MenuScreen.Players;
-                if (game.lIlll.l1Ill < 0)
+                if (game.Args.modo < 0)
                 {
-                    game.lIlll.l1Ill = 0;
-                    game.lIlll.l1l1I = GetCircuitPath(1);
+                    game.Args.modo = 0;
+                    game.Args.circuito = GetCircuitPath(1);
                 }
             }
             else
             {
                 screen = MenuScreen.CircuitSelect;
-                ll1Il = game.lIlll.l1Ill + 1;
-                if (!(ll1Il > 0)) ll1Il = 1;
+                Selection = game.Args.modo + 1;
+                if (!(Selection > 0)) Selection = 1;
             }
         }
 
         protected override void UnloadContent()
         {
-            ll1l1.Unload();
+            MenuContent.Unload();
             base.UnloadContent();
         }
 
-        public void III1I()
+        public void Finish()
         {
-            if (game.lIII1 != null)
+            if (game.Cancion != null)
             {
-                game.lIII1.Stop(AudioStopOptions.AsAuthored);
-                game.lIII1 = null;
+                game.Cancion.Stop(AudioStopOptions.AsAuthored);
+                game.Cancion = null;
             }
-            game.lII1l = 0.99f;
+            game.VolFinal = 0.99f;
             this.UnloadContent();
         }
     }

@@ -9,9 +9,6 @@ namespace JuegoElectrico
     partial class EditorCircuito : Microsoft.Xna.Framework.DrawableGameComponent
     {
         //-----------------------------CUADRADO DE SELECCION ALREDEDOR DE UN PUNTO----------------------
-        private Poligono IlI1Il(Vector2 centro, float mitad) { return CrearCuadrado(centro, mitad); }
-        private bool IlI11I() { return TerminalesCoinciden(); }
-        private static int Il1ll1(Elementos primero, Elementos segundo) { return CompararProfundidad(primero, segundo); }
         private Poligono CrearCuadrado(Vector2 centro, float mitad)
         {
             List<Vector2> vertices = new List<Vector2>();
@@ -25,19 +22,19 @@ namespace JuegoElectrico
         //-----------------------------COMPRUEBA SI LAS TERMINALES COINCIDEN EN X Y Z------------------
         private bool TerminalesCoinciden()
         {
-            Vector3 puntoA = l1Ill[0].lIlII(new Car(l1Ill[0], 0f, 1, false, CarType.lIIlI), false);
-            Vector3 puntoB = l1IIl.lIlII(new Car(l1IIl, 0f, 2, true, CarType.lIIlI), true);
+            Vector3 puntoA = circuito[0].PosicionEnPista(new Car(circuito[0], 0f, 1, false, CarType.Standard1), false);
+            Vector3 puntoB = piezaActual.PosicionEnPista(new Car(piezaActual, 0f, 2, true, CarType.Standard1), true);
             Vector3 diferencia = puntoA - puntoB;
-            l11ll = Math.Abs(diferencia.X) < 0.01f && Math.Abs(diferencia.Z) < 0.01f;
+            circuitoCerrado = Math.Abs(diferencia.X) < 0.01f && Math.Abs(diferencia.Z) < 0.01f;
 
-            if (l11ll)
+            if (circuitoCerrado)
             {
-                puntoA = l1Ill[0].lIlII(new Car(l1Ill[0], 0f, 2, false, CarType.lIIlI), false);
-                puntoB = l1IIl.lIlII(new Car(l1IIl, 0f, 1, true, CarType.lIIlI), true);
+                puntoA = circuito[0].PosicionEnPista(new Car(circuito[0], 0f, 2, false, CarType.Standard1), false);
+                puntoB = piezaActual.PosicionEnPista(new Car(piezaActual, 0f, 1, true, CarType.Standard1), true);
                 diferencia = puntoA - puntoB;
-                l11ll = Math.Abs(diferencia.X) < 0.01f && Math.Abs(diferencia.Z) < 0.01f;
+                circuitoCerrado = Math.Abs(diferencia.X) < 0.01f && Math.Abs(diferencia.Z) < 0.01f;
             }
-            return l11ll;
+            return circuitoCerrado;
         }
 
         //-----------------------------ORDEN DE DIBUJO DE LOS ELEMENTOS DEL CIRCUITO--------------------

@@ -26,8 +26,8 @@ namespace JuegoElectrico
         Texture2D textura_coche01, textura_suelo, textura_pared;
 
         public List<Pista> circuito;
-        Pista construir;
-        bool fla_PistaDeMeta, fla_CuzesImpar, fla_CircuitoCerrado, fla_InterseccionDePistas;
+        Pista pistaEnConstruccion;
+        bool fla_PistaDeMeta, fla_CrucesImpar, fla_CircuitoCerrado, fla_InterseccionDePistas;
 
         Modelo3D model_SalaPared2, model_SalaSuelo2, model_SalaPersiana, model_SalaPoste, model_SalaTecho;
         List<Luz3D> luces1;
@@ -43,12 +43,12 @@ namespace JuegoElectrico
         public override void Initialize()
         {
             camara = new Camara(new Vector3(0, 26, 30), juegoActual.graphics.GraphicsDevice.Viewport.AspectRatio);
-            camara.rotacionVertical = -0.5f;
+            camara.Inclinacion = -0.5f;
 
             circuito = new List<Pista>();
-            construir = new Pista(TipoPista.Recta, 0, Vector3.Zero);
+            pistaEnConstruccion = new Pista(TipoPista.Recta, 0, Vector3.Zero);
             fla_PistaDeMeta = false;
-            fla_CuzesImpar = false;
+            fla_CrucesImpar = false;
             fla_CircuitoCerrado = false;
             fla_InterseccionDePistas = false;
 
@@ -95,341 +95,341 @@ namespace JuegoElectrico
 
         public override void Update(GameTime gameTime)
         {
-            if (EntradaMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Escape) ||
-                EntradaMando.Pulsada(Jugador.Jugador1, Microsoft.Xna.Framework.Input.Buttons.Back))
+            if (EntradaMando.RecienPresionado(Microsoft.Xna.Framework.Input.Keys.Escape) ||
+                EntradaMando.RecienPresionado(Jugador.Uno, Microsoft.Xna.Framework.Input.Buttons.Back))
             {
                 juegoActual.estadoJuego = EstadoJuego.EditorFin;
 
                 if (!fla_CircuitoCerrado ||
-                    !fla_CuzesImpar ||
+                    !fla_CrucesImpar ||
                     !fla_PistaDeMeta)
                     circuito.Clear();
             }
 
-            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.W))
-                camara.Adelante(gameTime);
-            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.S))
-                camara.Atras(gameTime);
-            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.A))
-                camara.GirarIzquierda(gameTime);
-            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.D))
-                camara.GirarDerecha(gameTime);
-            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.Q))
-                camara.Izquierda(gameTime);
-            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.E))
-                camara.Derecha(gameTime);
-            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.T) ||
-                EntradaMando.Precionada(Jugador.Jugador1, Buttons.DPadUp))
-                camara.Arriba(gameTime);
-            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.G) ||
-                EntradaMando.Precionada(Jugador.Jugador1, Buttons.DPadDown))
-                camara.Abajo(gameTime);
-            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.Y))
-                camara.GirarArriba(gameTime);
-            if (EntradaMando.Precionada(Microsoft.Xna.Framework.Input.Keys.H))
-                camara.GirarAbajo(gameTime);
+            if (EntradaMando.Pulsado(Microsoft.Xna.Framework.Input.Keys.W))
+                camara.Avanzar(gameTime);
+            if (EntradaMando.Pulsado(Microsoft.Xna.Framework.Input.Keys.S))
+                camara.Retroceder(gameTime);
+            if (EntradaMando.Pulsado(Microsoft.Xna.Framework.Input.Keys.A))
+                camara.RotarIzquierda(gameTime);
+            if (EntradaMando.Pulsado(Microsoft.Xna.Framework.Input.Keys.D))
+                camara.RotarDerecha(gameTime);
+            if (EntradaMando.Pulsado(Microsoft.Xna.Framework.Input.Keys.Q))
+                camara.DesplazarIzquierda(gameTime);
+            if (EntradaMando.Pulsado(Microsoft.Xna.Framework.Input.Keys.E))
+                camara.DesplazarDerecha(gameTime);
+            if (EntradaMando.Pulsado(Microsoft.Xna.Framework.Input.Keys.T) ||
+                EntradaMando.Pulsado(Jugador.Uno, Buttons.DPadUp))
+                camara.Subir(gameTime);
+            if (EntradaMando.Pulsado(Microsoft.Xna.Framework.Input.Keys.G) ||
+                EntradaMando.Pulsado(Jugador.Uno, Buttons.DPadDown))
+                camara.Bajar(gameTime);
+            if (EntradaMando.Pulsado(Microsoft.Xna.Framework.Input.Keys.Y))
+                camara.InclinarArriba(gameTime);
+            if (EntradaMando.Pulsado(Microsoft.Xna.Framework.Input.Keys.H))
+                camara.InclinarAbajo(gameTime);
 
-            camara.Mover(EntradaMando.PadIzquierdo(Jugador.Jugador1), gameTime);
+            camara.Desplazar(EntradaMando.StickIzquierdo(Jugador.Uno), gameTime);
             if (circuito.Count == 0)
             {
-                if (EntradaMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Up) ||
-                    EntradaMando.Pulsada(Jugador.Jugador1, Buttons.RightThumbstickUp))
-                    construir.posicion.Z -= 10;
-                if (EntradaMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Down) ||
-                    EntradaMando.Pulsada(Jugador.Jugador1, Buttons.RightThumbstickDown))
-                    construir.posicion.Z += 10;
-                if (EntradaMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Left) ||
-                    EntradaMando.Pulsada(Jugador.Jugador1, Buttons.RightThumbstickLeft))
-                    construir.posicion.X -= 10;
-                if (EntradaMando.Pulsada(Microsoft.Xna.Framework.Input.Keys.Right) ||
-                    EntradaMando.Pulsada(Jugador.Jugador1, Buttons.RightThumbstickRight))
-                    construir.posicion.X += 10;
+                if (EntradaMando.RecienPresionado(Microsoft.Xna.Framework.Input.Keys.Up) ||
+                    EntradaMando.RecienPresionado(Jugador.Uno, Buttons.RightThumbstickUp))
+                    pistaEnConstruccion.posicion.Z -= 10;
+                if (EntradaMando.RecienPresionado(Microsoft.Xna.Framework.Input.Keys.Down) ||
+                    EntradaMando.RecienPresionado(Jugador.Uno, Buttons.RightThumbstickDown))
+                    pistaEnConstruccion.posicion.Z += 10;
+                if (EntradaMando.RecienPresionado(Microsoft.Xna.Framework.Input.Keys.Left) ||
+                    EntradaMando.RecienPresionado(Jugador.Uno, Buttons.RightThumbstickLeft))
+                    pistaEnConstruccion.posicion.X -= 10;
+                if (EntradaMando.RecienPresionado(Microsoft.Xna.Framework.Input.Keys.Right) ||
+                    EntradaMando.RecienPresionado(Jugador.Uno, Buttons.RightThumbstickRight))
+                    pistaEnConstruccion.posicion.X += 10;
 
-                if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.RightShoulder))
-                    construir.anguloHorizontal -= 90;
-                else if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.LeftShoulder))
-                    construir.anguloHorizontal += 90;
-                if (construir.anguloHorizontal >= 360)
+                if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.RightShoulder))
+                    pistaEnConstruccion.anguloHorizontal -= 90;
+                else if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.LeftShoulder))
+                    pistaEnConstruccion.anguloHorizontal += 90;
+                if (pistaEnConstruccion.anguloHorizontal >= 360)
                 {
-                    construir.anguloHorizontal -= 360;
+                    pistaEnConstruccion.anguloHorizontal -= 360;
                 }
-                else if (construir.anguloHorizontal < 0)
+                else if (pistaEnConstruccion.anguloHorizontal < 0)
                 {
-                    construir.anguloHorizontal += 360;
+                    pistaEnConstruccion.anguloHorizontal += 360;
                 }
             }
             else
-                camara.Girar(EntradaMando.PadDerecho(Jugador.Jugador1), gameTime);
+                camara.Rotar(EntradaMando.StickDerecho(Jugador.Uno), gameTime);
 
-            if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.RightTrigger)) //cambiar status curva
+            if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.RightTrigger)) //cambiar status curva
             {
-                if (construir.tipo == TipoPista.Recta || construir.tipo == TipoPista.Cruce)
+                if (pistaEnConstruccion.tipo == TipoPista.Recta || pistaEnConstruccion.tipo == TipoPista.Cruce)
                 {
-                    construir.tipo = TipoPista.Curva;
-                    construir.anguloCurva = -45;
+                    pistaEnConstruccion.tipo = TipoPista.Curva;
+                    pistaEnConstruccion.anguloCurva = -45;
                 }
-                else if (construir.tipo == TipoPista.Curva)
+                else if (pistaEnConstruccion.tipo == TipoPista.Curva)
                 {
-                    switch (construir.anguloCurva)
+                    switch (pistaEnConstruccion.anguloCurva)
                     {
                         case -45:
-                            construir.anguloCurva = -90;
+                            pistaEnConstruccion.anguloCurva = -90;
                             break;
                         case 90:
-                            construir.anguloCurva = 45;
+                            pistaEnConstruccion.anguloCurva = 45;
                             break;
                         case 45:
-                            construir.tipo = TipoPista.Recta;
-                            construir.anguloCurva = 0;
+                            pistaEnConstruccion.tipo = TipoPista.Recta;
+                            pistaEnConstruccion.anguloCurva = 0;
                             break;
                     }
                 }
             }
-            if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.LeftTrigger))//cambiar status curva
+            if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.LeftTrigger))//cambiar status curva
             {
-                if (construir.tipo == TipoPista.Recta || construir.tipo == TipoPista.Cruce)
+                if (pistaEnConstruccion.tipo == TipoPista.Recta || pistaEnConstruccion.tipo == TipoPista.Cruce)
                 {
-                    construir.tipo = TipoPista.Curva;
-                    construir.anguloCurva = 45;
+                    pistaEnConstruccion.tipo = TipoPista.Curva;
+                    pistaEnConstruccion.anguloCurva = 45;
                 }
-                else if (construir.tipo == TipoPista.Curva)
+                else if (pistaEnConstruccion.tipo == TipoPista.Curva)
                 {
-                    switch (construir.anguloCurva)
+                    switch (pistaEnConstruccion.anguloCurva)
                     {
                         case -90:
-                            construir.anguloCurva = -45;
+                            pistaEnConstruccion.anguloCurva = -45;
                             break;
                         case -45:
-                            construir.tipo = TipoPista.Recta;
-                            construir.anguloCurva = 0;
+                            pistaEnConstruccion.tipo = TipoPista.Recta;
+                            pistaEnConstruccion.anguloCurva = 0;
                             break;
                         case 45:
-                            construir.anguloCurva = 90;
+                            pistaEnConstruccion.anguloCurva = 90;
                             break;
                     }
                 }
             }
-            if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.X))
+            if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.X))
             {
-                if (construir.tipo == TipoPista.Recta)
+                if (pistaEnConstruccion.tipo == TipoPista.Recta)
                 {
-                    construir.tipo = TipoPista.Cruce;
-                    construir.longitud = 10;
-                    fla_CuzesImpar = !fla_CuzesImpar;
+                    pistaEnConstruccion.tipo = TipoPista.Cruce;
+                    pistaEnConstruccion.longitud = 10;
+                    fla_CrucesImpar = !fla_CrucesImpar;
                 }
-                else if (construir.tipo == TipoPista.Cruce)
+                else if (pistaEnConstruccion.tipo == TipoPista.Cruce)
                 {
-                    fla_CuzesImpar = !fla_CuzesImpar;
+                    fla_CrucesImpar = !fla_CrucesImpar;
                     if (!fla_PistaDeMeta)
                     {
-                        construir.tipo = TipoPista.Meta;
+                        pistaEnConstruccion.tipo = TipoPista.Meta;
                         fla_PistaDeMeta = true;
                     }
                     else
-                        construir.tipo = TipoPista.Recta;
+                        pistaEnConstruccion.tipo = TipoPista.Recta;
                 }
-                else if (construir.tipo == TipoPista.Meta)
+                else if (pistaEnConstruccion.tipo == TipoPista.Meta)
                 {
                     fla_PistaDeMeta = false;
-                    construir.tipo = TipoPista.Recta;
+                    pistaEnConstruccion.tipo = TipoPista.Recta;
                 }
             }
-            if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.Y))//ajustar longitud alineados previo
+            if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.Y))//ajustar longitud alineados previo
             {
                 int n;
-                if (construir.anguloHorizontal == 0 || construir.anguloHorizontal == 360)
+                if (pistaEnConstruccion.anguloHorizontal == 0 || pistaEnConstruccion.anguloHorizontal == 360)
                 {
-                    n = (int)(construir.posicion.Z / 10);
+                    n = (int)(pistaEnConstruccion.posicion.Z / 10);
                     n = n * 10;
-                    if (n >= construir.posicion.Z)
+                    if (n >= pistaEnConstruccion.posicion.Z)
                         n -= 10;
-                    construir.longitud = construir.posicion.Z - n;
+                    pistaEnConstruccion.longitud = pistaEnConstruccion.posicion.Z - n;
                 }
-                else if (construir.anguloHorizontal == 180 || construir.anguloHorizontal == -180)
+                else if (pistaEnConstruccion.anguloHorizontal == 180 || pistaEnConstruccion.anguloHorizontal == -180)
                 {
-                    n = (int)(construir.posicion.Z / 10);
+                    n = (int)(pistaEnConstruccion.posicion.Z / 10);
                     n = n * 10;
-                    if (n <= construir.posicion.Z)
+                    if (n <= pistaEnConstruccion.posicion.Z)
                         n += 10;
-                    construir.longitud = n - construir.posicion.Z;
+                    pistaEnConstruccion.longitud = n - pistaEnConstruccion.posicion.Z;
                 }
-                else if (construir.anguloHorizontal == 90 || construir.anguloHorizontal == -270)
+                else if (pistaEnConstruccion.anguloHorizontal == 90 || pistaEnConstruccion.anguloHorizontal == -270)
                 {
-                    n = (int)(construir.posicion.X / 10);
+                    n = (int)(pistaEnConstruccion.posicion.X / 10);
                     n = n * 10;
-                    if (n >= construir.posicion.X)
+                    if (n >= pistaEnConstruccion.posicion.X)
                         n -= 10;
-                    construir.longitud = construir.posicion.X - n;
+                    pistaEnConstruccion.longitud = pistaEnConstruccion.posicion.X - n;
                 }
-                else if (construir.anguloHorizontal == -90 || construir.anguloHorizontal == 270)
+                else if (pistaEnConstruccion.anguloHorizontal == -90 || pistaEnConstruccion.anguloHorizontal == 270)
                 {
-                    n = (int)(construir.posicion.X / 10);
+                    n = (int)(pistaEnConstruccion.posicion.X / 10);
                     n = n * 10;
-                    if (n <= construir.posicion.X)
+                    if (n <= pistaEnConstruccion.posicion.X)
                         n += 10;
-                    construir.longitud = n - construir.posicion.X;
+                    pistaEnConstruccion.longitud = n - pistaEnConstruccion.posicion.X;
                 }
-                else if (construir.anguloHorizontal == 45)
+                else if (pistaEnConstruccion.anguloHorizontal == 45)
                 {
                     if (circuito[0].anguloHorizontal == 0 || circuito[0].anguloHorizontal == 180)
                     {
                         float n2;
-                        n2 = (int)(construir.posicion.X / 10);
+                        n2 = (int)(pistaEnConstruccion.posicion.X / 10);
                         n2 = n2 * 10;
                         n2 = n2 + (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
-                        if (n2 >= construir.posicion.X)
+                        if (n2 >= pistaEnConstruccion.posicion.X)
                             n2 -= 10;
-                        construir.longitud = (float)Math.Sqrt(2 * Math.Pow(construir.posicion.X - n2, 2));
+                        pistaEnConstruccion.longitud = (float)Math.Sqrt(2 * Math.Pow(pistaEnConstruccion.posicion.X - n2, 2));
                     }
                     else
                     {
                         float n2;
-                        n2 = (int)(construir.posicion.Z / 10);
+                        n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
                         n2 = n2 * 10;
                         n2 = n2 + (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
-                        if (n2 >= construir.posicion.Z)
+                        if (n2 >= pistaEnConstruccion.posicion.Z)
                             n2 -= 10;
-                        construir.longitud = (float)Math.Sqrt(2 * Math.Pow(construir.posicion.Z - n2, 2));
+                        pistaEnConstruccion.longitud = (float)Math.Sqrt(2 * Math.Pow(pistaEnConstruccion.posicion.Z - n2, 2));
                     }
                 }
-                else if (construir.anguloHorizontal == 135)
+                else if (pistaEnConstruccion.anguloHorizontal == 135)
                 {
                     if (circuito[0].anguloHorizontal == 0 || circuito[0].anguloHorizontal == 180)
                     {
                         float n2;
-                        n2 = (int)(construir.posicion.X / 10);
+                        n2 = (int)(pistaEnConstruccion.posicion.X / 10);
                         n2 = n2 * 10;
                         n2 = n2 + (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
-                        if (n2 >= construir.posicion.X)
+                        if (n2 >= pistaEnConstruccion.posicion.X)
                             n2 -= 10;
-                        construir.longitud = (float)Math.Sqrt(2 * Math.Pow(construir.posicion.X - n2, 2));
+                        pistaEnConstruccion.longitud = (float)Math.Sqrt(2 * Math.Pow(pistaEnConstruccion.posicion.X - n2, 2));
                     }
                     else
                     {
                         float n2;
-                        n2 = (int)(construir.posicion.Z / 10);
+                        n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
                         n2 = n2 * 10;
                         n2 = n2 - (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
-                        if (n2 <= construir.posicion.Z)
+                        if (n2 <= pistaEnConstruccion.posicion.Z)
                             n2 += 10;
-                        construir.longitud = (float)Math.Sqrt(2 * Math.Pow(n2 - construir.posicion.Z, 2));
+                        pistaEnConstruccion.longitud = (float)Math.Sqrt(2 * Math.Pow(n2 - pistaEnConstruccion.posicion.Z, 2));
                     }
                 }
-                else if (construir.anguloHorizontal == 225)
+                else if (pistaEnConstruccion.anguloHorizontal == 225)
                 {
                     if (circuito[0].anguloHorizontal == 0 || circuito[0].anguloHorizontal == 180)
                     {
                         float n2;
-                        n2 = (int)(construir.posicion.X / 10);
+                        n2 = (int)(pistaEnConstruccion.posicion.X / 10);
                         n2 = n2 * 10;
                         n2 = n2 - (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
-                        if (n2 <= construir.posicion.X)
+                        if (n2 <= pistaEnConstruccion.posicion.X)
                             n2 += 10;
-                        construir.longitud = (float)Math.Sqrt(2 * Math.Pow(n2 - construir.posicion.X, 2));
+                        pistaEnConstruccion.longitud = (float)Math.Sqrt(2 * Math.Pow(n2 - pistaEnConstruccion.posicion.X, 2));
                     }
                     else
                     {
                         float n2;
-                        n2 = (int)(construir.posicion.Z / 10);
+                        n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
                         n2 = n2 * 10;
                         n2 = n2 - (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
-                        if (n2 <= construir.posicion.Z)
+                        if (n2 <= pistaEnConstruccion.posicion.Z)
                             n2 += 10;
-                        construir.longitud = (float)Math.Sqrt(2 * Math.Pow(n2 - construir.posicion.Z, 2));
+                        pistaEnConstruccion.longitud = (float)Math.Sqrt(2 * Math.Pow(n2 - pistaEnConstruccion.posicion.Z, 2));
                     }
                 }
-                else if (construir.anguloHorizontal == 315)
+                else if (pistaEnConstruccion.anguloHorizontal == 315)
                 {
                     if (circuito[0].anguloHorizontal == 0 || circuito[0].anguloHorizontal == 180)
                     {
                         float n2;
-                        n2 = (int)(construir.posicion.X / 10);
+                        n2 = (int)(pistaEnConstruccion.posicion.X / 10);
                         n2 = n2 * 10;
                         n2 = n2 - (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
-                        if (n2 <= construir.posicion.X)
+                        if (n2 <= pistaEnConstruccion.posicion.X)
                             n2 += 10;
-                        construir.longitud = (float)Math.Sqrt(2 * Math.Pow(n2 - construir.posicion.X, 2));
+                        pistaEnConstruccion.longitud = (float)Math.Sqrt(2 * Math.Pow(n2 - pistaEnConstruccion.posicion.X, 2));
                     }
                     else
                     {
                         float n2;
-                        n2 = (int)(construir.posicion.Z / 10);
+                        n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
                         n2 = n2 * 10;
                         n2 = n2 + (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
-                        if (n2 >= construir.posicion.Z)
+                        if (n2 >= pistaEnConstruccion.posicion.Z)
                             n2 -= 10;
-                        construir.longitud = (float)Math.Sqrt(2 * Math.Pow(construir.posicion.Z - n2, 2));
+                        pistaEnConstruccion.longitud = (float)Math.Sqrt(2 * Math.Pow(pistaEnConstruccion.posicion.Z - n2, 2));
                     }
                 }
-                if (construir.longitud <= 0.01)
-                    construir.longitud = 10;
+                if (pistaEnConstruccion.longitud <= 0.01)
+                    pistaEnConstruccion.longitud = 10;
             }
-            if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.A) &&//poner pista
-                construir.posicion.Z >= -60 && construir.posicion.Z <= 60 &&
-                construir.posicion.X >= -100 && construir.posicion.X <= 100 &&
+            if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.A) &&//poner pista
+                pistaEnConstruccion.posicion.Z >= -60 && pistaEnConstruccion.posicion.Z <= 60 &&
+                pistaEnConstruccion.posicion.X >= -100 && pistaEnConstruccion.posicion.X <= 100 &&
                 !fla_InterseccionDePistas)
             {
-                Pista add = construir;
-                circuito.Add(add);
-                construir = new Pista(TipoPista.Recta, add.anguloHorizontal, add.posicion);
-                if (add.tipo == TipoPista.Curva)
+                Pista pistaColocada = pistaEnConstruccion;
+                circuito.Add(pistaColocada);
+                pistaEnConstruccion = new Pista(TipoPista.Recta, pistaColocada.anguloHorizontal, pistaColocada.posicion);
+                if (pistaColocada.tipo == TipoPista.Curva)
                 {
-                    if (add.anguloCurva == 90)
+                    if (pistaColocada.anguloCurva == 90)
                     {
-                        construir.anguloHorizontal += 90;
-                        construir.posicion.X -= (float)Math.Sin(MathHelper.ToRadians(construir.anguloHorizontal)) * 10;
-                        construir.posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(construir.anguloHorizontal)) * 10;
+                        pistaEnConstruccion.anguloHorizontal += 90;
+                        pistaEnConstruccion.posicion.X -= (float)Math.Sin(MathHelper.ToRadians(pistaEnConstruccion.anguloHorizontal)) * 10;
+                        pistaEnConstruccion.posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(pistaEnConstruccion.anguloHorizontal)) * 10;
                     }
-                    else if (add.anguloCurva == 45)
+                    else if (pistaColocada.anguloCurva == 45)
                     {
-                        construir.anguloHorizontal += 45;
-                        construir.posicion.X -= (float)Math.Sin(MathHelper.ToRadians(construir.anguloHorizontal)) * 5;
-                        construir.posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(construir.anguloHorizontal)) * 5;
-                        construir.posicion.X -= (float)Math.Sin(MathHelper.ToRadians(construir.anguloHorizontal + 90)) * 2.0711f;
-                        construir.posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(construir.anguloHorizontal + 90)) * 2.0711f;
+                        pistaEnConstruccion.anguloHorizontal += 45;
+                        pistaEnConstruccion.posicion.X -= (float)Math.Sin(MathHelper.ToRadians(pistaEnConstruccion.anguloHorizontal)) * 5;
+                        pistaEnConstruccion.posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(pistaEnConstruccion.anguloHorizontal)) * 5;
+                        pistaEnConstruccion.posicion.X -= (float)Math.Sin(MathHelper.ToRadians(pistaEnConstruccion.anguloHorizontal + 90)) * 2.0711f;
+                        pistaEnConstruccion.posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(pistaEnConstruccion.anguloHorizontal + 90)) * 2.0711f;
                     }
-                    else if (add.anguloCurva == -90)
+                    else if (pistaColocada.anguloCurva == -90)
                     {
-                        construir.anguloHorizontal -= 90;
-                        construir.posicion.X -= (float)Math.Sin(MathHelper.ToRadians(construir.anguloHorizontal)) * 10;
-                        construir.posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(construir.anguloHorizontal)) * 10;
+                        pistaEnConstruccion.anguloHorizontal -= 90;
+                        pistaEnConstruccion.posicion.X -= (float)Math.Sin(MathHelper.ToRadians(pistaEnConstruccion.anguloHorizontal)) * 10;
+                        pistaEnConstruccion.posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(pistaEnConstruccion.anguloHorizontal)) * 10;
                     }
                     else
                     {
-                        construir.anguloHorizontal -= 45;
-                        construir.posicion.X -= (float)Math.Sin(MathHelper.ToRadians(construir.anguloHorizontal)) * 5;
-                        construir.posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(construir.anguloHorizontal)) * 5;
-                        construir.posicion.X -= (float)Math.Sin(MathHelper.ToRadians(construir.anguloHorizontal - 90)) * 2.0711f;
-                        construir.posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(construir.anguloHorizontal - 90)) * 2.0711f;
+                        pistaEnConstruccion.anguloHorizontal -= 45;
+                        pistaEnConstruccion.posicion.X -= (float)Math.Sin(MathHelper.ToRadians(pistaEnConstruccion.anguloHorizontal)) * 5;
+                        pistaEnConstruccion.posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(pistaEnConstruccion.anguloHorizontal)) * 5;
+                        pistaEnConstruccion.posicion.X -= (float)Math.Sin(MathHelper.ToRadians(pistaEnConstruccion.anguloHorizontal - 90)) * 2.0711f;
+                        pistaEnConstruccion.posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(pistaEnConstruccion.anguloHorizontal - 90)) * 2.0711f;
                     }
-                    if (construir.anguloHorizontal >= 360)
+                    if (pistaEnConstruccion.anguloHorizontal >= 360)
                     {
-                        construir.anguloHorizontal -= 360;
+                        pistaEnConstruccion.anguloHorizontal -= 360;
                     }
-                    else if (construir.anguloHorizontal < 0)
+                    else if (pistaEnConstruccion.anguloHorizontal < 0)
                     {
-                        construir.anguloHorizontal += 360;
+                        pistaEnConstruccion.anguloHorizontal += 360;
                     }
                 }
                 else
                 {
-                    construir.posicion.X -= (float)Math.Sin(MathHelper.ToRadians(construir.anguloHorizontal)) * add.longitud;
-                    construir.posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(construir.anguloHorizontal)) * add.longitud;
+                    pistaEnConstruccion.posicion.X -= (float)Math.Sin(MathHelper.ToRadians(pistaEnConstruccion.anguloHorizontal)) * pistaColocada.longitud;
+                    pistaEnConstruccion.posicion.Z -= (float)Math.Cos(MathHelper.ToRadians(pistaEnConstruccion.anguloHorizontal)) * pistaColocada.longitud;
                 }
                 Vector3 primera = circuito[0].PosicionEnPista(new Coche(circuito[0], 0, 1, false), false);
-                Vector3 ultima = add.PosicionEnPista(new Coche(add, 0, 2, true), true);
+                Vector3 ultima = pistaColocada.PosicionEnPista(new Coche(pistaColocada, 0, 2, true), true);
                 Vector3 distan = primera - ultima;
                 if (Math.Abs(distan.X) < 0.01f && Math.Abs(distan.Z) < 0.01f)
                     fla_CircuitoCerrado = true;
-                BoundingSphere sph = new BoundingSphere(construir.posicion, 4.9f);
+                BoundingSphere sph = new BoundingSphere(pistaEnConstruccion.posicion, 4.9f);
                 for (int n = 0; n < circuito.Count - 2 && !fla_InterseccionDePistas; n++)
                 {
                     BoundingSphere sph2 = new BoundingSphere(circuito[n].posicion, 4.9f);
                     if (sph.Intersects(sph2))
                     {
-                        if (construir.tipo != TipoPista.Curva || Math.Abs(construir.anguloCurva) != 45)
+                        if (pistaEnConstruccion.tipo != TipoPista.Curva || Math.Abs(pistaEnConstruccion.anguloCurva) != 45)
                             if (circuito[n].tipo != TipoPista.Curva || Math.Abs(circuito[n].anguloCurva) != 45)
-                                if ((construir.tipo != TipoPista.Recta) || construir.longitud == 10)
+                                if ((pistaEnConstruccion.tipo != TipoPista.Recta) || pistaEnConstruccion.longitud == 10)
                                 {
                                     if ((circuito[n].tipo != TipoPista.Recta) || circuito[n].longitud == 10)
                                         fla_InterseccionDePistas = true;
@@ -439,14 +439,14 @@ namespace JuegoElectrico
                     }
                 }
             }
-            if (EntradaMando.Pulsada(Jugador.Jugador1, Buttons.B) &&//quitar pista
+            if (EntradaMando.RecienPresionado(Jugador.Uno, Buttons.B) &&//quitar pista
                 circuito.Count > 0)
             {
-                if (construir.tipo == TipoPista.Meta)
+                if (pistaEnConstruccion.tipo == TipoPista.Meta)
                     fla_PistaDeMeta = false;
-                else if (construir.tipo == TipoPista.Cruce)
-                    fla_CuzesImpar = !fla_CuzesImpar;
-                construir = circuito[circuito.Count - 1];
+                else if (pistaEnConstruccion.tipo == TipoPista.Cruce)
+                    fla_CrucesImpar = !fla_CrucesImpar;
+                pistaEnConstruccion = circuito[circuito.Count - 1];
                 circuito.RemoveAt(circuito.Count - 1);
                 fla_CircuitoCerrado = false;
                 fla_InterseccionDePistas = false;
@@ -477,23 +477,23 @@ namespace JuegoElectrico
                 DibujarModelo_Basico(modelo, p.MatrixWorld());
             }
             Model modelo2;
-            if (construir.tipo == TipoPista.Recta)
+            if (pistaEnConstruccion.tipo == TipoPista.Recta)
                 modelo2 = model_figura01;
-            else if (construir.tipo == TipoPista.Meta)
+            else if (pistaEnConstruccion.tipo == TipoPista.Meta)
                 modelo2 = model_figura08;
-            else if (construir.tipo == TipoPista.Curva)
+            else if (pistaEnConstruccion.tipo == TipoPista.Curva)
             {
-                if (construir.anguloCurva == 90) modelo2 = model_figura02;
-                else if (construir.anguloCurva == 45) modelo2 = model_figura04;
-                else if (construir.anguloCurva == -90) modelo2 = model_figura05;
+                if (pistaEnConstruccion.anguloCurva == 90) modelo2 = model_figura02;
+                else if (pistaEnConstruccion.anguloCurva == 45) modelo2 = model_figura04;
+                else if (pistaEnConstruccion.anguloCurva == -90) modelo2 = model_figura05;
                 else modelo2 = model_figura06;
             }
             else
                 modelo2 = model_figura03;
             if (fla_InterseccionDePistas)
-                DibujarModelo_BasicoRojo(modelo2, construir.MatrixWorld());
+                DibujarModelo_BasicoRojo(modelo2, pistaEnConstruccion.MatrixWorld());
             else
-                DibujarModelo_BasicoVerde(modelo2, construir.MatrixWorld());
+                DibujarModelo_BasicoVerde(modelo2, pistaEnConstruccion.MatrixWorld());
 
             DibujarModelo_Propio3(model_SalaSuelo2, camara, luces1);
             DibujarModelo_Propio3(model_SalaPared2, camara, luces1);
@@ -503,9 +503,9 @@ namespace JuegoElectrico
             DibujarModelo_Propio3(model_SalaTecho, camara, luces2);
 
             coleccionSprite.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.LinearClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-            coleccionSprite.DrawString(fuente, "Angulo = " + construir.anguloHorizontal, new Vector2(20, 20), Color.Black);
+            coleccionSprite.DrawString(fuente, "Angulo = " + pistaEnConstruccion.anguloHorizontal, new Vector2(20, 20), Color.Black);
             coleccionSprite.DrawString(fuente, "Meta = " + fla_PistaDeMeta, new Vector2(20, 50), Color.Black);
-            coleccionSprite.DrawString(fuente, "Cruze impar = " + fla_CuzesImpar, new Vector2(20, 80), Color.Black);
+            coleccionSprite.DrawString(fuente, "Cruze impar = " + fla_CrucesImpar, new Vector2(20, 80), Color.Black);
             coleccionSprite.DrawString(fuente, "Circuito Cerrado = " + fla_CircuitoCerrado, new Vector2(20, 110), Color.Black);
             coleccionSprite.End();
         }
@@ -520,8 +520,8 @@ namespace JuegoElectrico
                 foreach (BasicEffect efecto in Mesh.Effects)
                 {
                     efecto.World = posicion;
-                    efecto.View = camara.View();
-                    efecto.Projection = camara.Projection();
+                    efecto.View = camara.CalcularVista();
+                    efecto.Projection = camara.CalcularProyeccion();
                     efecto.LightingEnabled = true;
 
                     efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -547,8 +547,8 @@ namespace JuegoElectrico
                 foreach (BasicEffect efecto in Mesh.Effects)
                 {
                     efecto.World = posicion;
-                    efecto.View = camara.View();
-                    efecto.Projection = camara.Projection();
+                    efecto.View = camara.CalcularVista();
+                    efecto.Projection = camara.CalcularProyeccion();
                     efecto.LightingEnabled = true;
                     efecto.AmbientLightColor = new Vector3(0.1f, 0.1f, 0.1f);
                     efecto.PreferPerPixelLighting = true;
@@ -583,8 +583,8 @@ namespace JuegoElectrico
                 foreach (BasicEffect efecto in Mesh.Effects)
                 {
                     efecto.World = posicion;
-                    efecto.View = camara.View();
-                    efecto.Projection = camara.Projection();
+                    efecto.View = camara.CalcularVista();
+                    efecto.Projection = camara.CalcularProyeccion();
                     efecto.LightingEnabled = true;
 
                     efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -609,8 +609,8 @@ namespace JuegoElectrico
                 foreach (BasicEffect efecto in Mesh.Effects)
                 {
                     efecto.World = posicion;
-                    efecto.View = camara.View();
-                    efecto.Projection = camara.Projection();
+                    efecto.View = camara.CalcularVista();
+                    efecto.Projection = camara.CalcularProyeccion();
                     efecto.LightingEnabled = true;
 
                     efecto.AmbientLightColor = new Vector3(0.4f, 0.4f, 0.4f);
@@ -638,8 +638,8 @@ namespace JuegoElectrico
             EffectParameter efecto_LuzDireccion = propio.Parameters["LuzDireccion"];
 
             efecto_World.SetValue(posicion);
-            efecto_View.SetValue(camara.View());
-            efecto_Proje.SetValue(camara.Projection());
+            efecto_View.SetValue(camara.CalcularVista());
+            efecto_Proje.SetValue(camara.CalcularProyeccion());
             efecto_Textura.SetValue(textura);
             Vector3 vectorLuz = new Vector3(0, -1, -0.5f);
             vectorLuz.Normalize();
@@ -670,17 +670,17 @@ namespace JuegoElectrico
             EffectParameter efecto_View = propio.Parameters["View"];
             EffectParameter efecto_Proje = propio.Parameters["Projection"];
 
-            EffectParameter efecto_Vista = propio.Parameters["Camara_Direccion"];
-            EffectParameter efecto_Posicion = propio.Parameters["Camara_Posicion"];
+            EffectParameter efecto_CamaraDireccion = propio.Parameters["Camara_Direccion"];
+            EffectParameter efecto_CamaraPosicion = propio.Parameters["Camara_Posicion"];
 
             EffectParameter efecto_Texture = propio.Parameters["ModelTextura"];
             EffectParameter efecto_LuzDireccion = propio.Parameters["Luz01Direccion"];
 
             efecto_World.SetValue(posicion);
-            efecto_View.SetValue(camara.View());
-            efecto_Proje.SetValue(camara.Projection());
-            efecto_Vista.SetValue(camara.ll1lI - camara.posicion);
-            efecto_Posicion.SetValue(camara.posicion);
+            efecto_View.SetValue(camara.CalcularVista());
+            efecto_Proje.SetValue(camara.CalcularProyeccion());
+            efecto_CamaraDireccion.SetValue(camara.Objetivo - camara.Posicion);
+            efecto_CamaraPosicion.SetValue(camara.Posicion);
             efecto_Texture.SetValue(textura);
 
             foreach (ModelMesh mesh in modelo.Meshes)
@@ -704,11 +704,11 @@ namespace JuegoElectrico
             Effect propio = contenedor.Load<Effect>("Efectos/STor02");
 
             propio.Parameters["World"].SetValue(mod3D.posicion);
-            propio.Parameters["View"].SetValue(camara.View());
-            propio.Parameters["Projection"].SetValue(camara.Projection());
+            propio.Parameters["View"].SetValue(camara.CalcularVista());
+            propio.Parameters["Projection"].SetValue(camara.CalcularProyeccion());
 
-            propio.Parameters["Camara_Direccion"].SetValue(camara.ll1lI - camara.posicion);
-            propio.Parameters["Camara_Posicion"].SetValue(camara.posicion);
+            propio.Parameters["Camara_Direccion"].SetValue(camara.Objetivo - camara.Posicion);
+            propio.Parameters["Camara_Posicion"].SetValue(camara.Posicion);
 
             propio.Parameters["ModelTextura"].SetValue(mod3D.textura);
             propio.Parameters["NumeroLuces"].SetValue(luces.Count);
@@ -716,7 +716,7 @@ namespace JuegoElectrico
             Vector3[] direccion = new Vector3[luces.Count];
             Vector4[] colorD = new Vector4[luces.Count];
             Vector4[] colorS = new Vector4[luces.Count];
-            float[] spotcla = new float[luces.Count];
+            float[] potenciaSpecular = new float[luces.Count];
             bool[] pixel = new bool[luces.Count];
             int[] tipo = new int[luces.Count];
             Vector3[] posicion = new Vector3[luces.Count];
@@ -726,7 +726,7 @@ namespace JuegoElectrico
                 direccion[i] = luces[i].direccion;
                 colorD[i] = luces[i].colorDiffuse;
                 colorS[i] = luces[i].colorSpecular;
-                spotcla[i] = luces[i].potenciaSpecular;
+                potenciaSpecular[i] = luces[i].potenciaSpecular;
                 pixel[i] = luces[i].pixelShader;
                 tipo[i] = luces[i].tipo;
                 posicion[i] = luces[i].posicion;
@@ -735,7 +735,7 @@ namespace JuegoElectrico
             propio.Parameters["LuzDireccion"].SetValue(direccion);
             propio.Parameters["LuzColorDiffuse"].SetValue(colorD);
             propio.Parameters["LuzColorSpecular"].SetValue(colorS);
-            propio.Parameters["LuzSpecularPotencia"].SetValue(spotcla);
+            propio.Parameters["LuzSpecularPotencia"].SetValue(potenciaSpecular);
             for (int i = 0; i < luces.Count; i++) propio.Parameters["LuzPixelShader"].Elements[i].SetValue(pixel[i]);
             propio.Parameters["LuzTipo"].SetValue(tipo);
             propio.Parameters["LuzPosicion"].SetValue(posicion);
@@ -766,8 +766,8 @@ namespace JuegoElectrico
             EffectParameter efecto_View = propio.Parameters["View"];
             EffectParameter efecto_Proje = propio.Parameters["Projection"];
 
-            EffectParameter efecto_Vista = propio.Parameters["Camara_Direccion"];
-            EffectParameter efecto_Posicion = propio.Parameters["Camara_Posicion"];
+            EffectParameter efecto_CamaraDireccion = propio.Parameters["Camara_Direccion"];
+            EffectParameter efecto_CamaraPosicion = propio.Parameters["Camara_Posicion"];
 
             EffectParameter efecto_Texture = propio.Parameters["ModelTextura"];
             EffectParameter efecto_NumeroLuces = propio.Parameters["NumeroLuces"];
@@ -781,10 +781,10 @@ namespace JuegoElectrico
             EffectParameter efecto_LuzDegradado = propio.Parameters["LuzDegradado"];
 
             efecto_World.SetValue(posicion);
-            efecto_View.SetValue(camara.View());
-            efecto_Proje.SetValue(camara.Projection());
-            efecto_Vista.SetValue(camara.ll1lI - camara.posicion);
-            efecto_Posicion.SetValue(camara.posicion);
+            efecto_View.SetValue(camara.CalcularVista());
+            efecto_Proje.SetValue(camara.CalcularProyeccion());
+            efecto_CamaraDireccion.SetValue(camara.Objetivo - camara.Posicion);
+            efecto_CamaraPosicion.SetValue(camara.Posicion);
             efecto_Texture.SetValue(textura);
             efecto_NumeroLuces.SetValue(3);
             efecto_LuzDireccion.SetValue(new Vector3[] { new Vector3(0, -1, -0.5f), new Vector3(-0.5f, -1, 0), new Vector3(0.5f, -1, 0) });

@@ -17,18 +17,6 @@ namespace JuegoElectrico
         public static short MusicVolume = 10;
         public static short EffectsVolume = 10;
         public static bool InitDone = false;
-        public static ref short VolumenSonidos => ref EffectsVolume;
-        public static ref short ll1ll => ref MusicVolume;
-        public static ref short ll1lI => ref EffectsVolume;
-        public static ref SoundBank ll1II => ref SoundBank;
-        public static void ll11I() { MusicUp(); }
-        public static void lIlll() { MusicDown(); }
-        public static void lIl1l() { EffectUp(); }
-        public static void lIl11() { EffectDown(); }
-        public static ref bool Inicializado => ref InitDone;
-        public static AudioEngine Motor => AudioEngine;
-        public static void CargarSonidos() { Init(); }
-        public static void ActualizarVolumenCanciones(int efectos, int musica) { SetVolumen(efectos, musica); }
 
         public static void Init()
         {
@@ -42,9 +30,9 @@ namespace JuegoElectrico
         }
 
         //////////////////////////////////////////////  C O N T R O L   d e   V o l u m e n 
-        public static void MusicUp(short Increment)
+        public static void MusicUp(short increment)
         {
-            MusicVolume += Increment;
+            MusicVolume += increment;
             if (MusicVolume > 10)
                 MusicVolume = 10;
             AudioEngine.GetCategory("Music").SetVolume(((float)(MusicVolume / 10.0)));
@@ -54,9 +42,9 @@ namespace JuegoElectrico
         {
             MusicUp(1);
         }
-        public static void MusicDown(short Increment)
+        public static void MusicDown(short decrement)
         {
-            MusicVolume -= Increment;
+            MusicVolume -= decrement;
             if (MusicVolume < 0)
                 MusicVolume = 0;
             AudioEngine.GetCategory("Music").SetVolume(((float)(MusicVolume / 10.0)));
@@ -67,23 +55,23 @@ namespace JuegoElectrico
             MusicDown(1);
         }
 
-        public static void MusicTo(float Increment)
+        public static void MusicTo(float volume)
         {
-            MusicVolume = (short)(10 * Increment);
-            AudioEngine.GetCategory("Music").SetVolume(((float)(Increment)));
+            MusicVolume = (short)(10 * volume);
+            AudioEngine.GetCategory("Music").SetVolume(((float)(volume)));
         }
 
-        public static void EffectTo(float Increment)
+        public static void EffectTo(float volume)
         {
-            EffectsVolume = (short)(10 * Increment);
-            AudioEngine.GetCategory("Fx").SetVolume(((float)(Increment)));
+            EffectsVolume = (short)(10 * volume);
+            AudioEngine.GetCategory("Fx").SetVolume(((float)(volume)));
             SoundEffect.MasterVolume = ((float)(EffectsVolume / 10.0));
 
         }
 
-        public static void EffectUp(short Increment)
+        public static void EffectUp(short increment)
         {
-            EffectsVolume += Increment;
+            EffectsVolume += increment;
             if (EffectsVolume > 10)
                 EffectsVolume = 10;
             AudioEngine.GetCategory("Fx").SetVolume(((float)(EffectsVolume / 10.0)));
@@ -94,9 +82,9 @@ namespace JuegoElectrico
         {
             EffectUp(1);
         }
-        public static void EffectDown(short Increment)
+        public static void EffectDown(short decrement)
         {
-            EffectsVolume -= Increment;
+            EffectsVolume -= decrement;
             if (EffectsVolume < 0)
                 EffectsVolume = 0;
             AudioEngine.GetCategory("Fx").SetVolume(((float)(EffectsVolume / 10.0)));
@@ -108,15 +96,15 @@ namespace JuegoElectrico
             EffectDown(1);
         }
 
-        public static void SetVolumen(int _EffectsVolume, int _MusicVolume)
+        public static void SetVolumen(int effectsVolume, int musicVolume)
         {
             
-            EffectsVolume = (short)_EffectsVolume;
+            EffectsVolume = (short)effectsVolume;
             if (EffectsVolume > 10)
                 EffectsVolume = 10;
             if (EffectsVolume < 0)
                 EffectsVolume = 0;
-            MusicVolume = (short)_MusicVolume;
+            MusicVolume = (short)musicVolume;
             if (MusicVolume > 10)
                 MusicVolume = 10;
             if (MusicVolume < 0)

@@ -15,109 +15,109 @@ namespace JuegoElectrico
 {
     public class PiezaPista
     {
-        public TipoPista ll1ll;
-        public int ll1lI;
-        public Vector3 ll1l1;
-        public int ll1Il;
-        public float ll1II;
+        public TipoPista Tipo;
+        public int Angulo;
+        public Vector3 Posicion;
+        public int AnguloCurva;
+        public float Longitud;
         public PiezaPista()
         { }
         public PiezaPista(TipoPista tipo, int angulo, Vector3 posicion)
         {
-            ll1ll = tipo;
-            ll1lI = angulo;
-            ll1l1 = posicion;
-            if (ll1ll == TipoPista.l11ll) ll1Il = 90;
-            else ll1Il = 0;
-            ll1II = 10;
+            Tipo = tipo;
+            Angulo = angulo;
+            Posicion = posicion;
+            if (Tipo == TipoPista.Curva) AnguloCurva = 90;
+            else AnguloCurva = 0;
+            Longitud = 10;
         }
         public PiezaPista(TipoPista tipo, int angulo, Vector3 posicion, int giro, float longitud)
         {
-            ll1ll = tipo;
-            ll1lI = angulo;
-            ll1l1 = posicion;
-            ll1Il = giro;
-            ll1II = longitud;
+            Tipo = tipo;
+            Angulo = angulo;
+            Posicion = posicion;
+            AnguloCurva = giro;
+            Longitud = longitud;
         }
-        public Vector3 lIlII(Car coche, bool inverso)
+        public Vector3 PosicionEnPista(Car coche, bool inverso)
         {
-            if (ll1ll == TipoPista.l11l1 || ll1ll == TipoPista.l1I11)
+            if (Tipo == TipoPista.Meta || Tipo == TipoPista.Recta)
             {
                 Vector3 desplazamiento = Vector3.Zero;
-                desplazamiento.X = (float)Math.Sin(MathHelper.ToRadians(ll1lI)) * 5f;
-                desplazamiento.Z = (float)Math.Cos(MathHelper.ToRadians(ll1lI)) * 5f;
+                desplazamiento.X = (float)Math.Sin(MathHelper.ToRadians(Angulo)) * 5f;
+                desplazamiento.Z = (float)Math.Cos(MathHelper.ToRadians(Angulo)) * 5f;
                 if (inverso)
                 {
-                    desplazamiento.X -= (float)Math.Sin(MathHelper.ToRadians(ll1lI)) * ll1II;
-                    desplazamiento.Z -= (float)Math.Cos(MathHelper.ToRadians(ll1lI)) * ll1II;
+                    desplazamiento.X -= (float)Math.Sin(MathHelper.ToRadians(Angulo)) * Longitud;
+                    desplazamiento.Z -= (float)Math.Cos(MathHelper.ToRadians(Angulo)) * Longitud;
                 }
                 float carril;
-                if (coche.ll1II == 1) carril = -1.5f;
+                if (coche.Lane == 1) carril = -1.5f;
                 else carril = 1.5f;
                 if (inverso) carril = -carril;
-                desplazamiento.X += (float)Math.Cos(MathHelper.ToRadians(ll1lI)) * carril;
-                desplazamiento.Z -= (float)Math.Sin(MathHelper.ToRadians(ll1lI)) * carril;
+                desplazamiento.X += (float)Math.Cos(MathHelper.ToRadians(Angulo)) * carril;
+                desplazamiento.Z -= (float)Math.Sin(MathHelper.ToRadians(Angulo)) * carril;
                 if (!inverso)
                 {
-                    desplazamiento.X -= (float)Math.Sin(MathHelper.ToRadians(ll1lI)) * coche.ll1l1;
-                    desplazamiento.Z -= (float)Math.Cos(MathHelper.ToRadians(ll1lI)) * coche.ll1l1;
+                    desplazamiento.X -= (float)Math.Sin(MathHelper.ToRadians(Angulo)) * coche.Progress;
+                    desplazamiento.Z -= (float)Math.Cos(MathHelper.ToRadians(Angulo)) * coche.Progress;
                 }
                 else
                 {
-                    desplazamiento.X += (float)Math.Sin(MathHelper.ToRadians(ll1lI)) * coche.ll1l1;
-                    desplazamiento.Z += (float)Math.Cos(MathHelper.ToRadians(ll1lI)) * coche.ll1l1;
+                    desplazamiento.X += (float)Math.Sin(MathHelper.ToRadians(Angulo)) * coche.Progress;
+                    desplazamiento.Z += (float)Math.Cos(MathHelper.ToRadians(Angulo)) * coche.Progress;
                 }
-                return ll1l1 + desplazamiento;
+                return Posicion + desplazamiento;
             }
-            else if (ll1ll == TipoPista.l11lI)
+            else if (Tipo == TipoPista.Cruce)
             {
                 Vector3 desplazamiento = Vector3.Zero;
-                desplazamiento.X = (float)Math.Sin(MathHelper.ToRadians(ll1lI)) * 5f;
-                desplazamiento.Z = (float)Math.Cos(MathHelper.ToRadians(ll1lI)) * 5f;
+                desplazamiento.X = (float)Math.Sin(MathHelper.ToRadians(Angulo)) * 5f;
+                desplazamiento.Z = (float)Math.Cos(MathHelper.ToRadians(Angulo)) * 5f;
                 float carril;
-                if (coche.ll1II == 1) carril = -1.5f;
+                if (coche.Lane == 1) carril = -1.5f;
                 else carril = 1.5f;
                 if (inverso) carril = -carril;
-                float distancia = coche.ll1l1;
-                if (coche.lIlI1)
+                float distancia = coche.Progress;
+                if (coche.Reversed)
                 {
-                    distancia = 10.71f - coche.ll1l1;
+                    distancia = 10.71f - coche.Progress;
                     carril = -carril;
                 }
                 if (distancia >= 8.71f) carril = -carril;
-                desplazamiento.X += (float)Math.Cos(MathHelper.ToRadians(ll1lI)) * carril;
-                desplazamiento.Z -= (float)Math.Sin(MathHelper.ToRadians(ll1lI)) * carril;
+                desplazamiento.X += (float)Math.Cos(MathHelper.ToRadians(Angulo)) * carril;
+                desplazamiento.Z -= (float)Math.Sin(MathHelper.ToRadians(Angulo)) * carril;
                 if (distancia < 2 || distancia >= 8.71f)
                 {
                     if (distancia > 8.71f) distancia -= 0.71f;
-                    desplazamiento.X -= (float)Math.Sin(MathHelper.ToRadians(ll1lI)) * distancia;
-                    desplazamiento.Z -= (float)Math.Cos(MathHelper.ToRadians(ll1lI)) * distancia;
+                    desplazamiento.X -= (float)Math.Sin(MathHelper.ToRadians(Angulo)) * distancia;
+                    desplazamiento.Z -= (float)Math.Cos(MathHelper.ToRadians(Angulo)) * distancia;
                 }
                 else
                 {
-                    desplazamiento.X -= (float)Math.Sin(MathHelper.ToRadians(ll1lI)) * 2f;
-                    desplazamiento.Z -= (float)Math.Cos(MathHelper.ToRadians(ll1lI)) * 2f;
+                    desplazamiento.X -= (float)Math.Sin(MathHelper.ToRadians(Angulo)) * 2f;
+                    desplazamiento.Z -= (float)Math.Cos(MathHelper.ToRadians(Angulo)) * 2f;
                     int signo = 1;
-                    if (coche.ll1II == 1) signo = -1;
-                    desplazamiento.X -= (float)Math.Sin(MathHelper.ToRadians(ll1lI + signo * 26.525f)) * (distancia - 2f);
-                    desplazamiento.Z -= (float)Math.Cos(MathHelper.ToRadians(ll1lI + signo * 26.525f)) * (distancia - 2f);
+                    if (coche.Lane == 1) signo = -1;
+                    desplazamiento.X -= (float)Math.Sin(MathHelper.ToRadians(Angulo + signo * 26.525f)) * (distancia - 2f);
+                    desplazamiento.Z -= (float)Math.Cos(MathHelper.ToRadians(Angulo + signo * 26.525f)) * (distancia - 2f);
                 }
-                return ll1l1 + desplazamiento;
+                return Posicion + desplazamiento;
             }
-            else if (ll1ll == TipoPista.l11ll)
+            else if (Tipo == TipoPista.Curva)
             {
                 Vector3 desplazamiento = Vector3.Zero;
-                desplazamiento.X = (float)Math.Sin(MathHelper.ToRadians(ll1lI)) * 5f;
-                desplazamiento.Z = (float)Math.Cos(MathHelper.ToRadians(ll1lI)) * 5f;
-                if (ll1Il > 0)
+                desplazamiento.X = (float)Math.Sin(MathHelper.ToRadians(Angulo)) * 5f;
+                desplazamiento.Z = (float)Math.Cos(MathHelper.ToRadians(Angulo)) * 5f;
+                if (AnguloCurva > 0)
                 {
-                    desplazamiento.X -= (float)Math.Cos(MathHelper.ToRadians(ll1lI)) * 5f;
-                    desplazamiento.Z += (float)Math.Sin(MathHelper.ToRadians(ll1lI)) * 5f;
+                    desplazamiento.X -= (float)Math.Cos(MathHelper.ToRadians(Angulo)) * 5f;
+                    desplazamiento.Z += (float)Math.Sin(MathHelper.ToRadians(Angulo)) * 5f;
                     float radio, longitudCurva, recorrido;
                     if (!inverso)
                     {
-                        recorrido = coche.ll1l1;
-                        if (coche.ll1II == 1)
+                        recorrido = coche.Progress;
+                        if (coche.Lane == 1)
                         {
                             radio = 3.5f;
                             longitudCurva = 5.49f;
@@ -130,7 +130,7 @@ namespace JuegoElectrico
                     }
                     else
                     {
-                        if (coche.ll1II == 1)
+                        if (coche.Lane == 1)
                         {
                             radio = 6.5f;
                             longitudCurva = 10.21f;
@@ -140,21 +140,21 @@ namespace JuegoElectrico
                             radio = 3.5f;
                             longitudCurva = 5.49f;
                         }
-                        if (ll1Il == 90) recorrido = longitudCurva - coche.ll1l1;
-                        else recorrido = longitudCurva / 2 - coche.ll1l1;
+                        if (AnguloCurva == 90) recorrido = longitudCurva - coche.Progress;
+                        else recorrido = longitudCurva / 2 - coche.Progress;
                     }
-                    desplazamiento.X += (float)Math.Cos(Math.PI / 2 * recorrido / longitudCurva + MathHelper.ToRadians(ll1lI)) * radio;
-                    desplazamiento.Z -= (float)Math.Sin(Math.PI / 2 * recorrido / longitudCurva + MathHelper.ToRadians(ll1lI)) * radio;
+                    desplazamiento.X += (float)Math.Cos(Math.PI / 2 * recorrido / longitudCurva + MathHelper.ToRadians(Angulo)) * radio;
+                    desplazamiento.Z -= (float)Math.Sin(Math.PI / 2 * recorrido / longitudCurva + MathHelper.ToRadians(Angulo)) * radio;
                 }
                 else
                 {
-                    desplazamiento.X += (float)Math.Cos(MathHelper.ToRadians(ll1lI)) * 5f;
-                    desplazamiento.Z -= (float)Math.Sin(MathHelper.ToRadians(ll1lI)) * 5f;
+                    desplazamiento.X += (float)Math.Cos(MathHelper.ToRadians(Angulo)) * 5f;
+                    desplazamiento.Z -= (float)Math.Sin(MathHelper.ToRadians(Angulo)) * 5f;
                     float radio, longitudCurva, recorrido;
                     if (!inverso)
                     {
-                        recorrido = coche.ll1l1;
-                        if (coche.ll1II == 1)
+                        recorrido = coche.Progress;
+                        if (coche.Lane == 1)
                         {
                             radio = 6.5f;
                             longitudCurva = 10.21f;
@@ -167,7 +167,7 @@ namespace JuegoElectrico
                     }
                     else
                     {
-                        if (coche.ll1II == 1)
+                        if (coche.Lane == 1)
                         {
                             radio = 3.5f;
                             longitudCurva = 5.49f;
@@ -177,25 +177,25 @@ namespace JuegoElectrico
                             radio = 6.5f;
                             longitudCurva = 10.21f;
                         }
-                        if (ll1Il == -90) recorrido = longitudCurva - coche.ll1l1;
-                        else recorrido = longitudCurva / 2 - coche.ll1l1;
+                        if (AnguloCurva == -90) recorrido = longitudCurva - coche.Progress;
+                        else recorrido = longitudCurva / 2 - coche.Progress;
                     }
-                    desplazamiento.X -= (float)Math.Cos(Math.PI / 2 * recorrido / longitudCurva - MathHelper.ToRadians(ll1lI)) * radio;
-                    desplazamiento.Z -= (float)Math.Sin(Math.PI / 2 * recorrido / longitudCurva - MathHelper.ToRadians(ll1lI)) * radio;
+                    desplazamiento.X -= (float)Math.Cos(Math.PI / 2 * recorrido / longitudCurva - MathHelper.ToRadians(Angulo)) * radio;
+                    desplazamiento.Z -= (float)Math.Sin(Math.PI / 2 * recorrido / longitudCurva - MathHelper.ToRadians(Angulo)) * radio;
                 }
-                return ll1l1 + desplazamiento;
+                return Posicion + desplazamiento;
             }
-            else return ll1l1;
+            else return Posicion;
         }
-        public float lI1l1(int carril, bool inverso)
+        public float LongitudCarril(int carril, bool inverso)
         {
-            if (ll1ll == TipoPista.l1I11) return ll1II;
-            else if (ll1ll == TipoPista.l11l1) return 10f;
-            else if (ll1ll == TipoPista.l11lI) return 10.71f;
-            else if (ll1ll == TipoPista.l11ll)
+            if (Tipo == TipoPista.Recta) return Longitud;
+            else if (Tipo == TipoPista.Meta) return 10f;
+            else if (Tipo == TipoPista.Cruce) return 10.71f;
+            else if (Tipo == TipoPista.Curva)
             {
                 float longitud = 0;
-                if (ll1Il > 0)
+                if (AnguloCurva > 0)
                 {
                     if (carril == 1)
                     {
@@ -221,42 +221,42 @@ namespace JuegoElectrico
                         else longitud = 10.21f;
                     }
                 }
-                if (ll1Il == 45 || ll1Il == -45) return longitud / 2;
+                if (AnguloCurva == 45 || AnguloCurva == -45) return longitud / 2;
                 else return longitud;
             }
             else return 0;
         }
-        public Matrix lI11l()
+        public Matrix MatrizMundo()
         {
-            if (ll1ll == TipoPista.l1I11 && ll1II != 10f && ll1II > 5f)
+            if (Tipo == TipoPista.Recta && Longitud != 10f && Longitud > 5f)
             {
                 return Matrix.CreateRotationX(-1.5707964f) *
-                    Matrix.CreateScale(1, 1, ll1II / 10f) *
-                    Matrix.CreateTranslation(0, 0, (10f - ll1II) / 2) *
-                    Matrix.CreateRotationY(MathHelper.ToRadians(ll1lI)) *
-                    Matrix.CreateTranslation(ll1l1);
+                    Matrix.CreateScale(1, 1, Longitud / 10f) *
+                    Matrix.CreateTranslation(0, 0, (10f - Longitud) / 2) *
+                    Matrix.CreateRotationY(MathHelper.ToRadians(Angulo)) *
+                    Matrix.CreateTranslation(Posicion);
             }
-            else if (ll1ll == TipoPista.l1I11 && ll1II <= 5f)
+            else if (Tipo == TipoPista.Recta && Longitud <= 5f)
             {
                 return Matrix.CreateRotationX(-1.5707964f) *
-                    Matrix.CreateScale(1, 1, ll1II * 2 / 10f) *
-                    Matrix.CreateTranslation(0, 0, (10f - ll1II) / 2) *
-                    Matrix.CreateRotationY(MathHelper.ToRadians(ll1lI)) *
-                    Matrix.CreateTranslation(ll1l1);
+                    Matrix.CreateScale(1, 1, Longitud * 2 / 10f) *
+                    Matrix.CreateTranslation(0, 0, (10f - Longitud) / 2) *
+                    Matrix.CreateRotationY(MathHelper.ToRadians(Angulo)) *
+                    Matrix.CreateTranslation(Posicion);
             }
             else
             {
                 return Matrix.CreateRotationX(-1.5707964f) *
-                    Matrix.CreateRotationY(MathHelper.ToRadians(ll1lI)) *
-                    Matrix.CreateTranslation(ll1l1);
+                    Matrix.CreateRotationY(MathHelper.ToRadians(Angulo)) *
+                    Matrix.CreateTranslation(Posicion);
             }
         }
-        public static PiezaPista lI11I(List<PiezaPista> piezas, Car coche, int salto)
+        public static PiezaPista SiguientePieza(List<PiezaPista> piezas, Car coche, int salto)
         // devuelve la siguiente pieza de una lista de piezas según la dirección
         // de recorrido
         {
-            int indice = piezas.IndexOf(coche.ll1ll);
-            if (!coche.lIlI1)
+            int indice = piezas.IndexOf(coche.Piece);
+            if (!coche.Reversed)
             {
                 indice += salto;
                 if (!(indice < piezas.Count)) indice -= piezas.Count;
@@ -268,7 +268,7 @@ namespace JuegoElectrico
             }
             return piezas[indice];
         }
-        public static float l1lIl(List<PiezaPista> piezas, Car coche, int numPiezas, out ClaseCurva tipoCurva)
+        public static float DistanciaHastaCurva(List<PiezaPista> piezas, Car coche, int numPiezas, out ClaseCurva tipoCurva)
         // devuelve los centímetros necesarios para recorrer numPiezas piezas
         {
             int contadas = 0;
@@ -276,29 +276,29 @@ namespace JuegoElectrico
             float longitudCurva = 0;
             float longitudRecta = 0;
             float anguloCurva = 0;
-            int indice = piezas.IndexOf(coche.ll1ll);
+            int indice = piezas.IndexOf(coche.Piece);
             bool primera = true;
             // lo siguiente se emplea para detectar la primera vez que se entra en esta
             // función, lo que significa que se verificarán los cambios haciá
             // la derecha o izquierda
             bool derecha = true;
             // necesario para detectar el final de una curva (normal o puente)
-            int carril = coche.ll1II;
+            int carril = coche.Lane;
             // sentido de la vía
             while (contadas < numPiezas)
             {
-                if (piezas[indice].ll1ll == TipoPista.l11ll && anguloCurva < 360 && (anguloCurva == 0 || (piezas[indice].ll1Il > 0 && derecha) || (piezas[indice].ll1Il < 0 && !derecha)))
+                if (piezas[indice].Tipo == TipoPista.Curva && anguloCurva < 360 && (anguloCurva == 0 || (piezas[indice].AnguloCurva > 0 && derecha) || (piezas[indice].AnguloCurva < 0 && !derecha)))
                 {
-                    if (piezas[indice].ll1Il > 0) derecha = true;
+                    if (piezas[indice].AnguloCurva > 0) derecha = true;
                     else derecha = false;
-                    anguloCurva += Math.Abs(piezas[indice].ll1Il);
-                    if (primera) longitudCurva += piezas[indice].lI1l1(carril, coche.lIlI1) - coche.ll1l1;
-                    else longitudCurva += piezas[indice].lI1l1(carril, coche.lIlI1);
+                    anguloCurva += Math.Abs(piezas[indice].AnguloCurva);
+                    if (primera) longitudCurva += piezas[indice].LongitudCarril(carril, coche.Reversed) - coche.Progress;
+                    else longitudCurva += piezas[indice].LongitudCarril(carril, coche.Reversed);
                     indice++;
                 }
-                else if (anguloCurva > 0 && piezas[indice].ll1ll == TipoPista.l1I11 && longitudRecta + piezas[indice].ll1II <= 6)
+                else if (anguloCurva > 0 && piezas[indice].Tipo == TipoPista.Recta && longitudRecta + piezas[indice].Longitud <= 6)
                 {
-                    longitudRecta += piezas[indice].ll1II;
+                    longitudRecta += piezas[indice].Longitud;
                     indice++;
                 }
                 else
@@ -316,9 +316,9 @@ namespace JuegoElectrico
                     }
                     else
                     {
-                        if (primera) distancia += piezas[indice].lI1l1(carril, coche.lIlI1) - coche.ll1l1;
-                        else distancia += piezas[indice].lI1l1(carril, coche.lIlI1) + longitudRecta;
-                        if (piezas[indice].ll1ll == TipoPista.l11lI)
+                        if (primera) distancia += piezas[indice].LongitudCarril(carril, coche.Reversed) - coche.Progress;
+                        else distancia += piezas[indice].LongitudCarril(carril, coche.Reversed) + longitudRecta;
+                        if (piezas[indice].Tipo == TipoPista.Cruce)
                         {
                             if (carril == 1) carril = 2;
                             else carril = 1;
@@ -332,28 +332,28 @@ namespace JuegoElectrico
             }
             if (anguloCurva == 45)
             {
-                if (longitudCurva < 5.105f) tipoCurva = ClaseCurva.l1111;
-                else tipoCurva = ClaseCurva.l11Il;
+                if (longitudCurva < 5.105f) tipoCurva = ClaseCurva.Interior45;
+                else tipoCurva = ClaseCurva.Exterior45;
             }
             else if (anguloCurva == 90)
             {
-                if (longitudCurva < 10.21f) tipoCurva = ClaseCurva.Illll;
-                else tipoCurva = ClaseCurva.l11II;
+                if (longitudCurva < 10.21f) tipoCurva = ClaseCurva.Interior90;
+                else tipoCurva = ClaseCurva.Exterior90;
             }
             else if (anguloCurva == 135)
             {
-                if (longitudCurva < 15.315001f) tipoCurva = ClaseCurva.IlllI;
-                else tipoCurva = ClaseCurva.l11I1;
+                if (longitudCurva < 15.315001f) tipoCurva = ClaseCurva.Interior135;
+                else tipoCurva = ClaseCurva.Exterior135;
             }
             else if (anguloCurva == 180)
             {
-                if (longitudCurva < 20.42f) tipoCurva = ClaseCurva.Illl1;
-                else tipoCurva = ClaseCurva.l111l;
+                if (longitudCurva < 20.42f) tipoCurva = ClaseCurva.Interior180;
+                else tipoCurva = ClaseCurva.Exterior180;
             }
             else
             {
-                if (longitudCurva < 25.525f) tipoCurva = ClaseCurva.IllIl;
-                else tipoCurva = ClaseCurva.l111I;
+                if (longitudCurva < 25.525f) tipoCurva = ClaseCurva.InteriorMasDe180;
+                else tipoCurva = ClaseCurva.ExteriorMasDe180;
             }
             return distancia;
         }

@@ -7,17 +7,17 @@ namespace JuegoElectrico
         private int estado = 1; // estado de guardar preferencias
         private StorageContainer contenedor;
         private System.IAsyncResult resultado = null;
-        public int ll1Il(Principal juego)
+        public int Guardar(Principal juego)
         {
             if (this.estado == 1) // no se está realizando ninguna operación y no se está
                 // esperando a ciclo usuario
             {
-                if (juego.ll1Il != null && juego.ll1Il.IsConnected) // si hay algún dispositivo de
+                if (juego.DispositivoConfig != null && juego.DispositivoConfig.IsConnected) // si hay algún dispositivo de
                     // almacenamiento conectado
                 {
                     try
                     {
-                        this.resultado = juego.ll1Il.BeginOpenContainer(juego.ll111, null, null); // solicitud de
+                        this.resultado = juego.DispositivoConfig.BeginOpenContainer(juego.NombreContenedorConfig, null, null); // solicitud de
                         // apertura
                         this.estado = 2;
                     }
@@ -37,7 +37,7 @@ namespace JuegoElectrico
                 {
                     try
                     {
-                        this.contenedor = juego.ll1Il.EndOpenContainer(this.resultado);
+                        this.contenedor = juego.DispositivoConfig.EndOpenContainer(this.resultado);
                         this.estado = 3;
                     }
                     catch
@@ -84,12 +84,12 @@ namespace JuegoElectrico
                         // cuando se recupere el volumen fijado en el usuario se
                         // recuperará el volumen calculado
                         if (Microsoft.Xna.Framework.Media.MediaPlayer.GameHasControl)
-                            juego.lI1l1.volm = Audio.ll1ll;
-                        juego.lI1l1.vole = Audio.ll1lI;
-                        juego.lI1l1.idi = (short)Traductor.ll1ll;
+                            juego.ParConfig.volm = Audio.MusicVolume;
+                        juego.ParConfig.vole = Audio.EffectsVolume;
+                        juego.ParConfig.idi = (short)Traductor.IdiomaActual;
                         // Serializa el contenido del objeto
                         // ParConfig en el fichero
-                        serializador.Serialize(flujo, juego.lI1l1);
+                        serializador.Serialize(flujo, juego.ParConfig);
                     }
                     catch
                     {

@@ -12,37 +12,37 @@ namespace JuegoElectrico
             bool vueltaCompleta;
             vueltaCompleta = false;
 
-            if (coche.lIllI == 0)
+            if (coche.State == 0)
             {
                 Vector3 posicionAnterior;
-                posicionAnterior = coche.ll1ll.lIlII(coche, coche.lIlI1);
+                posicionAnterior = coche.Piece.PosicionEnPista(coche, coche.Reversed);
 
-                if ((acelerador > 0) && (coche.lI1ll == 0) && (acelerador < Score.FacatorBateriaItem(coche)))
-                    acelerador = Score.FacatorBateriaItem(coche);
+                if ((acelerador > 0) && (coche.CurrentSpeed == 0) && (acelerador < Score.AceleradorMinimo(coche)))
+                    acelerador = Score.AceleradorMinimo(coche);
 
-                float fuerza = coche.lIIl1 * acelerador;
-                float rozamiento = coche.lI1lI;
-                float masa = coche.lII1l;
-                float resistencia = coche.lI1ll * 0.5f;
-                float velocidadAnterior = coche.lI1ll;
+                float fuerza = coche.EnginePower * acelerador;
+                float rozamiento = coche.BrakeForce;
+                float masa = coche.Weight;
+                float resistencia = coche.CurrentSpeed * 0.5f;
+                float velocidadAnterior = coche.CurrentSpeed;
                 float incremento = ((fuerza - rozamiento) / masa - resistencia) * (float)tiempo;
                 if (acelerador >= 0)
-                    coche.lI1ll += incremento;
-                if (coche.lI1ll < 0.5)
-                    coche.lI1ll = 0;
+                    coche.CurrentSpeed += incremento;
+                if (coche.CurrentSpeed < 0.5)
+                    coche.CurrentSpeed = 0;
 
 
-                coche.ll1Il = coche.ll1l1;
-                coche.ll1l1 += ((velocidadAnterior + coche.lI1ll) / 2) * (float)tiempo;
-                while (coche.ll1l1 >= coche.ll1ll.lI1l1(coche.ll1II, coche.lIlI1))
+                coche.PreviousProgress = coche.Progress;
+                coche.Progress += ((velocidadAnterior + coche.CurrentSpeed) / 2) * (float)tiempo;
+                while (coche.Progress >= coche.Piece.LongitudCarril(coche.Lane, coche.Reversed))
                 {
-                    coche.ll1lI = coche.ll1ll;
-                    if (coche.ll1ll.ll1ll == TipoPista.l11l1)
+                    coche.PreviousPiece = coche.Piece;
+                    if (coche.Piece.Tipo == TipoPista.Meta)
                         vueltaCompleta = true;
-                    coche.ll1l1 -= coche.ll1ll.lI1l1(coche.ll1II, coche.lIlI1);
+                    coche.Progress -= coche.Piece.LongitudCarril(coche.Lane, coche.Reversed);
                     int indice;
-                    indice = tramos.IndexOf(coche.ll1ll);
-                    if (!coche.lIlI1)
+                    indice = tramos.IndexOf(coche.Piece);
+                    if (!coche.Reversed)
                     {
                         indice++;
                         if (indice >= tramos.Count)
@@ -54,20 +54,20 @@ namespace JuegoElectrico
                         if (indice < 0)
                             indice = tramos.Count - 1;
                     }
-                    if (coche.ll1ll.ll1ll == TipoPista.l11lI)
+                    if (coche.Piece.Tipo == TipoPista.Cruce)
                     {
-                        if (coche.ll1II == 1)
-                            coche.ll1II = 2;
+                        if (coche.Lane == 1)
+                            coche.Lane = 2;
                         else
-                            coche.ll1II = 1;
+                            coche.Lane = 1;
                     }
-                    coche.ll1ll = tramos[indice];
+                    coche.Piece = tramos[indice];
                 }
                 Vector3 posicionNueva;
-                posicionNueva = coche.ll1ll.lIlII(coche, coche.lIlI1);
+                posicionNueva = coche.Piece.PosicionEnPista(coche, coche.Reversed);
 
                 bool giroPositivo;
-                if (AngleHelper.l1Ill(coche.lIl1I, coche.lIl11) >= 0)
+                if (AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading) >= 0)
                     giroPositivo = true;
                 else
                     giroPositivo = false;
@@ -75,37 +75,37 @@ namespace JuegoElectrico
                 {
                     Vector2 direccion;
                     direccion = new Vector2(posicionNueva.X - posicionAnterior.X, posicionNueva.Z - posicionAnterior.Z);
-                    if (Math.Abs(AngleHelper.l1Ill(AnguloDe(direccion), coche.lIl1I)) < MathHelper.PiOver2)
+                    if (Math.Abs(AngleHelper.DiferenciaAngulos(AnguloDe(direccion), coche.TrackHeading)) < MathHelper.PiOver2)
                     {
-                        coche.lIl1I = AnguloDe(direccion);
-                        coche.lIl1I = AngleHelper.l1l1l(coche.lIl1I);
+                        coche.TrackHeading = AnguloDe(direccion);
+                        coche.TrackHeading = AngleHelper.NormalizarAngulo(coche.TrackHeading);
                     }
                     if (giroPositivo)
                     {
-                        if (AngleHelper.l1Ill(coche.lIl1I, coche.lIl11) >= Math.PI)
+                        if (AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading) >= Math.PI)
                         {
-                            coche.lIl11 = coche.lIl1I - MathHelper.Pi + 0.01f;
-                            coche.lIl11 = AngleHelper.l1l1l(coche.lIl11);
+                            coche.TravelHeading = coche.TrackHeading - MathHelper.Pi + 0.01f;
+                            coche.TravelHeading = AngleHelper.NormalizarAngulo(coche.TravelHeading);
                         }
                     }
                     else
                     {
-                        if (AngleHelper.l1Ill(coche.lIl1I, coche.lIl11) <= -Math.PI)
+                        if (AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading) <= -Math.PI)
                         {
-                            coche.lIl11 = coche.lIl1I + MathHelper.Pi - 0.01f;
-                            coche.lIl11 = AngleHelper.l1l1l(coche.lIl11);
+                            coche.TravelHeading = coche.TrackHeading + MathHelper.Pi - 0.01f;
+                            coche.TravelHeading = AngleHelper.NormalizarAngulo(coche.TravelHeading);
                         }
                     }
                 }
 
-                if (coche.lI1ll > 0)
+                if (coche.CurrentSpeed > 0)
                 {
-                    if (AngleHelper.l1Ill(coche.lIl1I, coche.lIl11) >= 0)
+                    if (AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading) >= 0)
                         giroPositivo = true;
                     else
                         giroPositivo = false;
                     float agarre;
-                    agarre = fuerza * (float)tiempo / masa * 1.4f + coche.lIIII * (float)tiempo * 1.8f;
+                    agarre = fuerza * (float)tiempo / masa * 1.4f + coche.CorneringGrip * (float)tiempo * 1.8f;
                     float frenado;
                     frenado = rozamiento * (float)tiempo / masa + resistencia * (float)tiempo;
                     float velocidadEfectiva;
@@ -113,125 +113,125 @@ namespace JuegoElectrico
                     if (velocidadEfectiva <= 0)
                         velocidadEfectiva = 0.0001f;
                     float derrape;
-                    derrape = AngleHelper.l1Ill(coche.lIl11, coche.lIl1I);
-                    if (coche.ll1ll.ll1ll != TipoPista.l11ll)
+                    derrape = AngleHelper.DiferenciaAngulos(coche.TravelHeading, coche.TrackHeading);
+                    if (coche.Piece.Tipo != TipoPista.Curva)
                         agarre *= 2.0f;
-                    if (coche.l1I1I() == CarModel.l11I1)
+                    if (coche.GetModel() == CarModel.Light)
                         agarre *= 0.75f;
                     float correccion;
                     correccion = (derrape * agarre) / velocidadEfectiva;
 
                     if (Math.Abs(correccion) > Math.Abs(derrape))
                         correccion = derrape;
-                    coche.lIl11 -= correccion;
-                    coche.lIl11 = AngleHelper.l1l1l(coche.lIl11);
+                    coche.TravelHeading -= correccion;
+                    coche.TravelHeading = AngleHelper.NormalizarAngulo(coche.TravelHeading);
                     if (giroPositivo)
                     {
-                        if (AngleHelper.l1Ill(coche.lIl1I, coche.lIl11) >= Math.PI)
+                        if (AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading) >= Math.PI)
                         {
-                            coche.lIl11 = coche.lIl1I - MathHelper.Pi + 0.01f;
-                            coche.lIl11 = AngleHelper.l1l1l(coche.lIl11);
+                            coche.TravelHeading = coche.TrackHeading - MathHelper.Pi + 0.01f;
+                            coche.TravelHeading = AngleHelper.NormalizarAngulo(coche.TravelHeading);
                         }
                     }
                     else
                     {
-                        if (AngleHelper.l1Ill(coche.lIl1I, coche.lIl11) <= -Math.PI)
+                        if (AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading) <= -Math.PI)
                         {
-                            coche.lIl11 = coche.lIl1I + MathHelper.Pi - 0.01f;
-                            coche.lIl11 = AngleHelper.l1l1l(coche.lIl11);
+                            coche.TravelHeading = coche.TrackHeading + MathHelper.Pi - 0.01f;
+                            coche.TravelHeading = AngleHelper.NormalizarAngulo(coche.TravelHeading);
                         }
                     }
                     float objetivo;
-                    objetivo = coche.lIl1I - derrape / 1.8f;
-                    objetivo = AngleHelper.l1l1l(objetivo);
+                    objetivo = coche.TrackHeading - derrape / 1.8f;
+                    objetivo = AngleHelper.NormalizarAngulo(objetivo);
                     float diferencia;
-                    diferencia = AngleHelper.l1Ill(coche.lIl1l, objetivo);
+                    diferencia = AngleHelper.DiferenciaAngulos(coche.Heading, objetivo);
 
                     float maxGiro;
-                    maxGiro = 0.7853982f * (coche.lI1ll / 100) * (0.17f / (float)tiempo);
+                    maxGiro = 0.7853982f * (coche.CurrentSpeed / 100) * (0.17f / (float)tiempo);
                     if (diferencia < 0)
                         maxGiro *= -1;
                     if (Math.Abs(diferencia) <= Math.Abs(maxGiro))
-                        coche.lIl1l -= diferencia;
+                        coche.Heading -= diferencia;
                     else
-                        coche.lIl1l -= maxGiro;
-                    coche.lIl1l = AngleHelper.l1l1l(coche.lIl1l);
+                        coche.Heading -= maxGiro;
+                    coche.Heading = AngleHelper.NormalizarAngulo(coche.Heading);
 
                 }
                 else
                 {
-                    coche.lIl11 = coche.lIl1I;
+                    coche.TravelHeading = coche.TrackHeading;
                 }
 
 
                 float limite;
                 limite = 64;
-                switch (coche.l1I1I())
+                switch (coche.GetModel())
                 {
-                    case CarModel.l11II:
+                    case CarModel.Standard:
                         limite = 185;
                         break;
-                    case CarModel.l11I1:
+                    case CarModel.Light:
                         limite = 150;
                         break;
-                    case CarModel.l111l:
+                    case CarModel.Sport:
                         limite = 200;
                         break;
                 }
-                if (coche.lI1ll > 20)
+                if (coche.CurrentSpeed > 20)
                 {
                     float velocidadMaxima;
-                    velocidadMaxima = limite - (float)Math.Sqrt(Math.Abs(AngleHelper.l1Ill(coche.lIl1I, coche.lIl11))) / 1.773f * limite;
-                    if (coche.lI1ll > velocidadMaxima)
+                    velocidadMaxima = limite - (float)Math.Sqrt(Math.Abs(AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading))) / 1.773f * limite;
+                    if (coche.CurrentSpeed > velocidadMaxima)
                     {
-                        coche.lIllI = 2;
-                        coche.lI1ll = coche.lI1ll * 0.6f;
-                        if (AngleHelper.l1Ill(coche.lIl1I, coche.lIl11) > 0)
+                        coche.State = 2;
+                        coche.CurrentSpeed = coche.CurrentSpeed * 0.6f;
+                        if (AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading) > 0)
                         {
-                            coche.lIl1I = coche.lIl1l - MathHelper.PiOver4;
-                            coche.lIl11 = coche.lIl1l - MathHelper.PiOver2;
+                            coche.TrackHeading = coche.Heading - MathHelper.PiOver4;
+                            coche.TravelHeading = coche.Heading - MathHelper.PiOver2;
                         }
                         else
                         {
-                            coche.lIl1I = coche.lIl1l + MathHelper.PiOver4;
-                            coche.lIl11 = coche.lIl1l + MathHelper.PiOver2;
+                            coche.TrackHeading = coche.Heading + MathHelper.PiOver4;
+                            coche.TravelHeading = coche.Heading + MathHelper.PiOver2;
 
                         }
 
                     }
                 }
-                coche.lIlIl = coche.lIll1;
-                coche.lIll1 = posicionNueva;
-                coche.lI1I1 = posicionNueva - posicionAnterior;
-                coche.lI11l = coche.lI1ll;
+                coche.PreviousPosition = coche.Position;
+                coche.Position = posicionNueva;
+                coche.Displacement = posicionNueva - posicionAnterior;
+                coche.DisplaySpeed = coche.CurrentSpeed;
             }
-            else if (coche.lIllI > 0)
+            else if (coche.State > 0)
             {
-                coche.lIlIl = coche.lIll1;
-                coche.lIlII += tiempo;
+                coche.PreviousPosition = coche.Position;
+                coche.StateTime += tiempo;
                 float frenadoExtra;
-                frenadoExtra = coche.lI1ll * 1.5f;
-                coche.lI1ll += -(30 + frenadoExtra) * (float)tiempo;
-                coche.lI11l -= 60 * (float)tiempo;
+                frenadoExtra = coche.CurrentSpeed * 1.5f;
+                coche.CurrentSpeed += -(30 + frenadoExtra) * (float)tiempo;
+                coche.DisplaySpeed -= 60 * (float)tiempo;
 
-                if (coche.lI1ll < 0.001f)
-                    coche.lI1ll = 0;
-                if (coche.lI11l < 0)
-                    coche.lI11l = 0;
-                coche.lIll1.X -= (float)Math.Sin(coche.lIl11 - AngleHelper.l1Ill(coche.lIl11, coche.lIl1I) / 2) * coche.lI1ll * (float)tiempo;
-                coche.lIll1.Z -= (float)Math.Cos(coche.lIl11 - AngleHelper.l1Ill(coche.lIl11, coche.lIl1I) / 2) * coche.lI1ll * (float)tiempo;
-                if (coche.lIllI == 2)
+                if (coche.CurrentSpeed < 0.001f)
+                    coche.CurrentSpeed = 0;
+                if (coche.DisplaySpeed < 0)
+                    coche.DisplaySpeed = 0;
+                coche.Position.X -= (float)Math.Sin(coche.TravelHeading - AngleHelper.DiferenciaAngulos(coche.TravelHeading, coche.TrackHeading) / 2) * coche.CurrentSpeed * (float)tiempo;
+                coche.Position.Z -= (float)Math.Cos(coche.TravelHeading - AngleHelper.DiferenciaAngulos(coche.TravelHeading, coche.TrackHeading) / 2) * coche.CurrentSpeed * (float)tiempo;
+                if (coche.State == 2)
                 {
-                    if (AngleHelper.l1Ill(coche.lIl11, coche.lIl1I) > 0)
-                        coche.lIl1l -= 0.1f * coche.lI1ll * (float)tiempo;
+                    if (AngleHelper.DiferenciaAngulos(coche.TravelHeading, coche.TrackHeading) > 0)
+                        coche.Heading -= 0.1f * coche.CurrentSpeed * (float)tiempo;
                     else
-                        coche.lIl1l += 0.1f * coche.lI1ll * (float)tiempo;
+                        coche.Heading += 0.1f * coche.CurrentSpeed * (float)tiempo;
                 }
             }
-            coche.lI1II += 1.2f * coche.lI1ll * (float)tiempo;
-            coche.lI1II = AngleHelper.l1lll(coche.lI1II);
-            if (coche.lIllI == 0)
-                coche.lI11I = coche.lI1ll;
+            coche.WheelRotation += 1.2f * coche.CurrentSpeed * (float)tiempo;
+            coche.WheelRotation = AngleHelper.NormalizarAnguloPositivo(coche.WheelRotation);
+            if (coche.State == 0)
+                coche.LastTrackSpeed = coche.CurrentSpeed;
             return vueltaCompleta;
         }
         internal static float AnguloDe(Vector2 vector)

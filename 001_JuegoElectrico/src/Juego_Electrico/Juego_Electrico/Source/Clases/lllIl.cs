@@ -9,10 +9,6 @@ namespace JuegoElectrico
     class Poligono
     {
         public List<Vector2> Vertices;
-        public ref List<Vector2> ll1ll => ref Vertices;
-        public static bool ll1l1(Poligono primero, Poligono segundo) { return SeSolapan(primero, segundo); }
-        public static bool lIlll(Poligono primero, Poligono segundo) { return BordesSeCortan(primero, segundo); }
-        public static bool lIIl1(Poligono poligono, Vector2 punto) { return ContienePunto(poligono, punto); }
 
         public Poligono(List<Vector2> vertices)
         {
@@ -54,7 +50,7 @@ namespace JuegoElectrico
                     siguienteOtro = j + 1;
                     if (siguienteOtro == segundo.Vertices.Count)
                         siguienteOtro = 0;
-                    if (Segmento.ll1II(new Segmento(primero.Vertices[i], primero.Vertices[siguiente]), new Segmento(segundo.Vertices[j], segundo.Vertices[siguienteOtro])))
+                    if (Segmento.SeIntersectan(new Segmento(primero.Vertices[i], primero.Vertices[siguiente]), new Segmento(segundo.Vertices[j], segundo.Vertices[siguienteOtro])))
                         return true;
                 }
             }
@@ -96,19 +92,19 @@ namespace JuegoElectrico
             enRangoX = true;
             bool enRangoY;
             enRangoY = true;
-            if (punto.X < Math.Min(segmento.ll1ll.X, segmento.ll1lI.X) || punto.X > Math.Max(segmento.ll1ll.X, segmento.ll1lI.X))
+            if (punto.X < Math.Min(segmento.Inicio.X, segmento.Fin.X) || punto.X > Math.Max(segmento.Inicio.X, segmento.Fin.X))
                 enRangoX = false;
-            if (punto.Y < Math.Min(segmento.ll1ll.Y, segmento.ll1lI.Y) || punto.Y > Math.Max(segmento.ll1ll.Y, segmento.ll1lI.Y))
+            if (punto.Y < Math.Min(segmento.Inicio.Y, segmento.Fin.Y) || punto.Y > Math.Max(segmento.Inicio.Y, segmento.Fin.Y))
                 enRangoY = false;
             if (!enRangoX && !enRangoY)
                 return 0;
             bool interior;
             interior = false;
-            if (enRangoX && segmento.ll1ll.X != segmento.ll1lI.X)
+            if (enRangoX && segmento.Inicio.X != segmento.Fin.X)
             {
                 float yEnRecta;
-                yEnRecta = (segmento.ll1lI.Y - segmento.ll1ll.Y) / (segmento.ll1lI.X - segmento.ll1ll.X) * (punto.X - segmento.ll1ll.X) + segmento.ll1ll.Y;
-                if (segmento.ll1ll.X < segmento.ll1lI.X)
+                yEnRecta = (segmento.Fin.Y - segmento.Inicio.Y) / (segmento.Fin.X - segmento.Inicio.X) * (punto.X - segmento.Inicio.X) + segmento.Inicio.Y;
+                if (segmento.Inicio.X < segmento.Fin.X)
                 {
                     if (punto.Y < yEnRecta)
                         interior = true;
@@ -119,11 +115,11 @@ namespace JuegoElectrico
                         interior = true;
                 }
             }
-            if (enRangoY && !interior && segmento.ll1ll.Y != segmento.ll1lI.Y)
+            if (enRangoY && !interior && segmento.Inicio.Y != segmento.Fin.Y)
             {
                 float xEnRecta;
-                xEnRecta = (segmento.ll1lI.X - segmento.ll1ll.X) / (segmento.ll1lI.Y - segmento.ll1ll.Y) * (punto.Y - segmento.ll1ll.Y) + segmento.ll1ll.X;
-                if (segmento.ll1ll.Y > segmento.ll1lI.Y)
+                xEnRecta = (segmento.Fin.X - segmento.Inicio.X) / (segmento.Fin.Y - segmento.Inicio.Y) * (punto.Y - segmento.Inicio.Y) + segmento.Inicio.X;
+                if (segmento.Inicio.Y > segmento.Fin.Y)
                 {
                     if (punto.X < xEnRecta)
                         interior = true;

@@ -10,11 +10,11 @@ namespace JuegoElectrico
         bool detenido = false;
         public Cronometro()
         {
-            inicio = Contador.ll1ll;
+            inicio = Contador.TiempoJuego;
         }
         public Cronometro(TimeSpan tiempoInicial)
         {
-            inicio = Contador.ll1ll;
+            inicio = Contador.TiempoJuego;
             acumulado = tiempoInicial;
         }
         public TimeSpan Transcurrido()
@@ -22,24 +22,20 @@ namespace JuegoElectrico
             if (detenido)
                 return acumulado;
             else
-                return Contador.ll1ll.Subtract(inicio).Add(acumulado);
+                return Contador.TiempoJuego.Subtract(inicio).Add(acumulado);
         }
-        public TimeSpan ll1II() { return Transcurrido(); }
-        public TimeSpan tiempotranscurrido() { return Transcurrido(); }
-        public TimeSpan Tiempo() { return Transcurrido(); }
-        public void Pausa() { Detener(); }
         public void Detener()
         {
             if (!detenido)
             {
-                acumulado += Contador.ll1ll.Subtract(inicio);
+                acumulado += Contador.TiempoJuego.Subtract(inicio);
                 detenido = true;
             }
         }
         public void Reanudar()
         {
             detenido = false;
-            inicio = Contador.ll1ll;
+            inicio = Contador.TiempoJuego;
         }
         public String Texto()
         {

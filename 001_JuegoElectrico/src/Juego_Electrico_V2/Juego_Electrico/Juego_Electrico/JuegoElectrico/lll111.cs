@@ -10,8 +10,8 @@ namespace JuegoElectrico
         public static float ColisionDeCoches(Car cocheA, Car cocheB, List<PiezaPista> piezas)
         {
             float impacto = 0;
-            Poligono poligonoA = l1lII(cocheA);
-            Poligono poligonoB = l1lII(cocheB);
+            Poligono poligonoA = PoligonoDe(cocheA);
+            Poligono poligonoB = PoligonoDe(cocheB);
             bool[] esquinasAEnB = new bool[4];
             bool[] esquinasBEnA = new bool[4];
             bool[] ladosACortanB = new bool[4];
@@ -24,77 +24,77 @@ namespace JuegoElectrico
                 ladoA = new Poligono(new List<Vector2>());
                 ladoB = new Poligono(new List<Vector2>());
 
-                esquinasAEnB[lado] = Poligono.lIIl1(poligonoB, poligonoA.ll1ll[lado]);
-                esquinasBEnA[lado] = Poligono.lIIl1(poligonoA, poligonoB.ll1ll[lado]);
+                esquinasAEnB[lado] = Poligono.ContienePunto(poligonoB, poligonoA.Vertices[lado]);
+                esquinasBEnA[lado] = Poligono.ContienePunto(poligonoA, poligonoB.Vertices[lado]);
 
-                ladoA.ll1ll.Add(poligonoA.ll1ll[lado]);
-                ladoB.ll1ll.Add(poligonoB.ll1ll[lado]);
+                ladoA.Vertices.Add(poligonoA.Vertices[lado]);
+                ladoB.Vertices.Add(poligonoB.Vertices[lado]);
 
                 if (lado != 3)
                 {
-                    ladoA.ll1ll.Add(poligonoA.ll1ll[lado + 1]);
-                    ladoB.ll1ll.Add(poligonoB.ll1ll[lado + 1]);
+                    ladoA.Vertices.Add(poligonoA.Vertices[lado + 1]);
+                    ladoB.Vertices.Add(poligonoB.Vertices[lado + 1]);
                 }
                 else
                 {
-                    ladoA.ll1ll.Add(poligonoA.ll1ll[0]);
-                    ladoB.ll1ll.Add(poligonoB.ll1ll[0]);
+                    ladoA.Vertices.Add(poligonoA.Vertices[0]);
+                    ladoB.Vertices.Add(poligonoB.Vertices[0]);
                 }
 
-                ladosACortanB[lado] = Poligono.lIlll(ladoA, poligonoB);
-                ladosBCortanA[lado] = Poligono.lIlll(ladoB, poligonoA);
+                ladosACortanB[lado] = Poligono.BordesSeCortan(ladoA, poligonoB);
+                ladosBCortanA[lado] = Poligono.BordesSeCortan(ladoB, poligonoA);
             }
 
             Vector2 frenteA = new Vector2();
             Vector2 frenteB = new Vector2();
             Vector3 posicion;
 
-            if (cocheA.lIllI == 0)
-                posicion = cocheA.l1III();
+            if (cocheA.State == 0)
+                posicion = cocheA.GetTrackPosition();
             else
-                posicion = cocheA.lIll1;
-            switch (cocheA.l1I1I())
+                posicion = cocheA.Position;
+            switch (cocheA.GetModel())
             {
-                case CarModel.l11II:
-                    frenteA = new Vector2(posicion.X + 0.65f * (float)Math.Sin(cocheA.lIl1l), posicion.Z + 0.65f * (float)Math.Cos(cocheA.lIl1l));
+                case CarModel.Standard:
+                    frenteA = new Vector2(posicion.X + 0.65f * (float)Math.Sin(cocheA.Heading), posicion.Z + 0.65f * (float)Math.Cos(cocheA.Heading));
                     break;
-                case CarModel.l11I1:
-                    frenteA = new Vector2(posicion.X + 0.65f * (float)Math.Sin(cocheA.lIl1l), posicion.Z + 0.65f * (float)Math.Cos(cocheA.lIl1l));
+                case CarModel.Light:
+                    frenteA = new Vector2(posicion.X + 0.65f * (float)Math.Sin(cocheA.Heading), posicion.Z + 0.65f * (float)Math.Cos(cocheA.Heading));
                     break;
-                case CarModel.l111l:
-                    frenteA = new Vector2(posicion.X + 0.55f * (float)Math.Sin(cocheA.lIl1l), posicion.Z + 0.55f * (float)Math.Cos(cocheA.lIl1l));
+                case CarModel.Sport:
+                    frenteA = new Vector2(posicion.X + 0.55f * (float)Math.Sin(cocheA.Heading), posicion.Z + 0.55f * (float)Math.Cos(cocheA.Heading));
                     break;
             }
 
-            if (cocheB.lIllI == 0)
-                posicion = cocheB.l1III();
+            if (cocheB.State == 0)
+                posicion = cocheB.GetTrackPosition();
             else
-                posicion = cocheB.lIll1;
-            switch (cocheB.l1I1I())
+                posicion = cocheB.Position;
+            switch (cocheB.GetModel())
             {
-                case CarModel.l11II:
-                    frenteB = new Vector2(posicion.X + 0.65f * (float)Math.Sin(cocheB.lIl1l), posicion.Z + 0.65f * (float)Math.Cos(cocheB.lIl1l));
+                case CarModel.Standard:
+                    frenteB = new Vector2(posicion.X + 0.65f * (float)Math.Sin(cocheB.Heading), posicion.Z + 0.65f * (float)Math.Cos(cocheB.Heading));
                     break;
-                case CarModel.l11I1:
-                    frenteB = new Vector2(posicion.X + 0.65f * (float)Math.Sin(cocheB.lIl1l), posicion.Z + 0.65f * (float)Math.Cos(cocheB.lIl1l));
+                case CarModel.Light:
+                    frenteB = new Vector2(posicion.X + 0.65f * (float)Math.Sin(cocheB.Heading), posicion.Z + 0.65f * (float)Math.Cos(cocheB.Heading));
                     break;
-                case CarModel.l111l:
-                    frenteB = new Vector2(posicion.X + 0.55f * (float)Math.Sin(cocheB.lIl1l), posicion.Z + 0.55f * (float)Math.Cos(cocheB.lIl1l));
+                case CarModel.Sport:
+                    frenteB = new Vector2(posicion.X + 0.55f * (float)Math.Sin(cocheB.Heading), posicion.Z + 0.55f * (float)Math.Cos(cocheB.Heading));
                     break;
             }
 
-            float anguloAB = AngleHelper.l1l1l(AngleHelper.l1III(frenteB - frenteA));
-            float anguloBA = AngleHelper.l1l1l(AngleHelper.l1III(frenteA - frenteB));
+            float anguloAB = AngleHelper.NormalizarAngulo(AngleHelper.AnguloDe(frenteB - frenteA));
+            float anguloBA = AngleHelper.NormalizarAngulo(AngleHelper.AnguloDe(frenteA - frenteB));
 
             bool choqueSuave = false;
             bool cruceA = false;
             bool cruceB = false;
 
             bool choqueFuerte;
-            if ((cocheA.lIllI == 0) && (cocheB.lIllI == 0))
+            if ((cocheA.State == 0) && (cocheB.State == 0))
             {
-                if ((cocheA.ll1II == cocheB.ll1II) && ((cocheA.ll1ll.ll1ll != TipoPista.l11lI) || (cocheB.ll1ll.ll1ll == TipoPista.l11lI)))
-                    choqueFuerte = ((cocheB.ll1ll.ll1ll != TipoPista.l11lI) || (cocheA.ll1ll.ll1ll == TipoPista.l11lI));
+                if ((cocheA.Lane == cocheB.Lane) && ((cocheA.Piece.Tipo != TipoPista.Cruce) || (cocheB.Piece.Tipo == TipoPista.Cruce)))
+                    choqueFuerte = ((cocheB.Piece.Tipo != TipoPista.Cruce) || (cocheA.Piece.Tipo == TipoPista.Cruce));
                 else
                     choqueFuerte = false;
             }
@@ -104,37 +104,37 @@ namespace JuegoElectrico
             if (!choqueFuerte)
                 choqueSuave = true;
 
-            if ((cocheA.lIllI == 0) && (cocheA.ll1ll.ll1ll == TipoPista.l11lI) && (cocheA.ll1II != cocheB.ll1II))
+            if ((cocheA.State == 0) && (cocheA.Piece.Tipo == TipoPista.Cruce) && (cocheA.Lane != cocheB.Lane))
                 cruceA = true;
 
-            if ((cocheB.lIllI == 0) && (cocheB.ll1ll.ll1ll == TipoPista.l11lI) && (cocheA.ll1II != cocheB.ll1II))
+            if ((cocheB.State == 0) && (cocheB.Piece.Tipo == TipoPista.Cruce) && (cocheA.Lane != cocheB.Lane))
                 cruceB = true;
 
             bool salidaB = false;
             bool salidaA = false;
 
-            if (cruceA && cruceB && (cocheB.lI1ll == 0) && (cocheA.lI1ll < 10) && (cocheA.lI1ll > 0))
+            if (cruceA && cruceB && (cocheB.CurrentSpeed == 0) && (cocheA.CurrentSpeed < 10) && (cocheA.CurrentSpeed > 0))
                 salidaB = true;
 
-            if (cruceA && cruceB && (cocheA.lI1ll == 0) && (cocheB.lI1ll < 10) && (cocheB.lI1ll > 0))
+            if (cruceA && cruceB && (cocheA.CurrentSpeed == 0) && (cocheB.CurrentSpeed < 10) && (cocheB.CurrentSpeed > 0))
                 salidaA = true;
 
-            float direccionA = cocheA.l1I11();
-            float direccionB = cocheB.l1I11();
-            float diferencia = AngleHelper.l1Ill(direccionA, direccionB);
-            float anguloImpactoA = AngleHelper.l1Ill(anguloAB, direccionA);
-            float anguloImpactoB = AngleHelper.l1Ill(anguloBA, direccionB);
+            float direccionA = cocheA.GetDisplayHeading();
+            float direccionB = cocheB.GetDisplayHeading();
+            float diferencia = AngleHelper.DiferenciaAngulos(direccionA, direccionB);
+            float anguloImpactoA = AngleHelper.DiferenciaAngulos(anguloAB, direccionA);
+            float anguloImpactoB = AngleHelper.DiferenciaAngulos(anguloBA, direccionB);
 
-            if ((cocheA.lIllI == 0) && (cocheB.lIllI == 0) && (cocheA.ll1II == cocheB.ll1II) && (Math.Abs(cocheA.lI1ll - cocheB.lI1ll) > 15))
+            if ((cocheA.State == 0) && (cocheB.State == 0) && (cocheA.Lane == cocheB.Lane) && (Math.Abs(cocheA.CurrentSpeed - cocheB.CurrentSpeed) > 15))
             {
-                if (((object)cocheA.ll1ll == (object)cocheB.ll1ll && cocheA.ll1l1 > cocheB.ll1l1) || (object)PiezaPista.lI11I(piezas, cocheB, 1) == (object)cocheA.ll1ll)
-                    cocheA.lIllI = 2;
+                if (((object)cocheA.Piece == (object)cocheB.Piece && cocheA.Progress > cocheB.Progress) || (object)PiezaPista.SiguientePieza(piezas, cocheB, 1) == (object)cocheA.Piece)
+                    cocheA.State = 2;
                 else
-                    cocheB.lIllI = 2;
+                    cocheB.State = 2;
             }
 
             bool choqueOblicuo;
-            if (((diferencia > -0.02f) && (diferencia < 0.02f)) || (cocheA.lI1ll == 0) || (cocheB.lI1ll == 0) || (diferencia > 3.121592654036828) || (diferencia < -3.121592654036828))
+            if (((diferencia > -0.02f) && (diferencia < 0.02f)) || (cocheA.CurrentSpeed == 0) || (cocheB.CurrentSpeed == 0) || (diferencia > 3.121592654036828) || (diferencia < -3.121592654036828))
                 choqueOblicuo = !((anguloImpactoA > -0.02f) && (anguloImpactoA < 0.02f))
                     && !((anguloImpactoA > 3.121592654036828) || (anguloImpactoA < -3.121592654036828))
                     && !((anguloImpactoB > -0.02f) && (anguloImpactoB < 0.02f))
@@ -144,27 +144,27 @@ namespace JuegoElectrico
 
             if (!choqueOblicuo)
             {
-                float velocidadTemporal = cocheA.lI1ll;
-                cocheA.lI1ll = cocheB.lI1ll;
-                cocheB.lI1ll = velocidadTemporal;
-                impacto = Math.Max(cocheA.lI1ll, cocheB.lI1ll) - Math.Min(cocheA.lI1ll, cocheB.lI1ll);
+                float velocidadTemporal = cocheA.CurrentSpeed;
+                cocheA.CurrentSpeed = cocheB.CurrentSpeed;
+                cocheB.CurrentSpeed = velocidadTemporal;
+                impacto = Math.Max(cocheA.CurrentSpeed, cocheB.CurrentSpeed) - Math.Min(cocheA.CurrentSpeed, cocheB.CurrentSpeed);
                 if (diferencia > 3.121592654036828 || diferencia < -3.121592654036828)
                 {
-                    if (cocheA.lIllI == 0)
-                        cocheA.lI1ll = 0;
+                    if (cocheA.State == 0)
+                        cocheA.CurrentSpeed = 0;
                     else
                     {
-                        cocheA.lIl1I = AngleHelper.l1l1l(cocheA.lIl1I + 0.7853982f);
-                        cocheA.lIl11 = AngleHelper.l1l1l(cocheA.lIl11 + 0.7853982f);
+                        cocheA.TrackHeading = AngleHelper.NormalizarAngulo(cocheA.TrackHeading + 0.7853982f);
+                        cocheA.TravelHeading = AngleHelper.NormalizarAngulo(cocheA.TravelHeading + 0.7853982f);
                     }
-                    if (cocheB.lIllI == 0)
-                        cocheB.lI1ll = 0;
+                    if (cocheB.State == 0)
+                        cocheB.CurrentSpeed = 0;
                     else
                     {
-                        cocheB.lIl1I = AngleHelper.l1l1l(cocheB.lIl1I + 0.7853982f);
-                        cocheB.lIl11 = AngleHelper.l1l1l(cocheB.lIl11 + 0.7853982f);
+                        cocheB.TrackHeading = AngleHelper.NormalizarAngulo(cocheB.TrackHeading + 0.7853982f);
+                        cocheB.TravelHeading = AngleHelper.NormalizarAngulo(cocheB.TravelHeading + 0.7853982f);
                     }
-                    impacto = cocheA.lI1ll + cocheB.lI1ll;
+                    impacto = cocheA.CurrentSpeed + cocheB.CurrentSpeed;
                 }
             }
             else
@@ -172,12 +172,12 @@ namespace JuegoElectrico
                 float empujeA = 0;
                 float empujeB = 0;
                 if (Math.Abs(anguloImpactoA) < 1.5707964f)
-                    empujeA = cocheA.lI1ll * (1.5707964f - Math.Abs(anguloImpactoA)) / 1.5707964f;
+                    empujeA = cocheA.CurrentSpeed * (1.5707964f - Math.Abs(anguloImpactoA)) / 1.5707964f;
                 if (Math.Abs(anguloImpactoB) < 1.5707964f)
-                    empujeB = cocheB.lI1ll * (1.5707964f - Math.Abs(anguloImpactoB)) / 1.5707964f;
+                    empujeB = cocheB.CurrentSpeed * (1.5707964f - Math.Abs(anguloImpactoB)) / 1.5707964f;
 
-                Vector2 velocidadA = AngleHelper.Llll(direccionA, cocheA.lI1ll);
-                Vector2 velocidadB = AngleHelper.Llll(direccionB, cocheB.lI1ll);
+                Vector2 velocidadA = AngleHelper.VectorEnDireccion(direccionA, cocheA.CurrentSpeed);
+                Vector2 velocidadB = AngleHelper.VectorEnDireccion(direccionB, cocheB.CurrentSpeed);
 
                 if (choqueSuave && !cruceA && !cruceB)
                 {
@@ -185,7 +185,7 @@ namespace JuegoElectrico
                     empujeB /= 6;
                 }
 
-                Vector2 empujeVecA = AngleHelper.Llll(anguloAB, empujeA);
+                Vector2 empujeVecA = AngleHelper.VectorEnDireccion(anguloAB, empujeA);
                 Vector2 transferenciaA = Vector2.Zero;
 
                 bool restarXA = (velocidadB.X != 0) && !((velocidadB.X > 0) && (empujeVecA.X < 0)) && !((velocidadB.X < 0) && (empujeVecA.X > 0));
@@ -206,7 +206,7 @@ namespace JuegoElectrico
                         transferenciaA.Y = empujeVecA.Y - velocidadB.Y;
                 }
 
-                Vector2 empujeVecB = AngleHelper.Llll(anguloBA, empujeB);
+                Vector2 empujeVecB = AngleHelper.VectorEnDireccion(anguloBA, empujeB);
                 Vector2 transferenciaB = Vector2.Zero;
 
                 bool restarXB = (velocidadA.X != 0) && !((velocidadA.X > 0) && (empujeVecB.X < 0)) && !((velocidadA.X < 0) && (empujeVecB.X > 0));
@@ -230,34 +230,34 @@ namespace JuegoElectrico
                 Vector2 resultanteA = velocidadA - transferenciaA + transferenciaB;
                 Vector2 resultanteB = velocidadB - transferenciaB + transferenciaA;
 
-                cocheA.lI1ll = AngleHelper.LllI(resultanteA);
+                cocheA.CurrentSpeed = AngleHelper.Longitud(resultanteA);
 
-                float anguloSalida = AngleHelper.l1l1l(AngleHelper.l1III(resultanteA));
+                float anguloSalida = AngleHelper.NormalizarAngulo(AngleHelper.AnguloDe(resultanteA));
 
-                if (cocheA.lIllI == 0)
+                if (cocheA.State == 0)
                 {
                     if (esquinasAEnB[0] || esquinasAEnB[1] || ladosACortanB[0])
                     {
-                        if ((Math.Abs(AngleHelper.l1Ill(cocheA.lIl1I, anguloSalida)) > 0.3f && cocheA.lI1ll > 10) || salidaA)
+                        if ((Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida)) > 0.3f && cocheA.CurrentSpeed > 10) || salidaA)
                         {
-                            cocheA.lIllI = 2;
+                            cocheA.State = 2;
                             if (anguloImpactoA > 0)
                             {
-                                cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
-                                cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                                cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                                cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
                             }
                             else
                             {
-                                cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
-                                cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                                cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                                cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
                             }
                         }
                         else
                         {
                             if (anguloImpactoA > 0)
-                                cocheA.lIl11 -= (float)(AngleHelper.LllI(transferenciaB) * Math.PI / 50);
+                                cocheA.TravelHeading -= (float)(AngleHelper.Longitud(transferenciaB) * Math.PI / 50);
                             else
-                                cocheA.lIl11 += (float)(AngleHelper.LllI(transferenciaB) * Math.PI / 50);
+                                cocheA.TravelHeading += (float)(AngleHelper.Longitud(transferenciaB) * Math.PI / 50);
                         }
                     }
                     else if (esquinasAEnB[2] || esquinasAEnB[3] || ladosACortanB[2])
@@ -266,45 +266,45 @@ namespace JuegoElectrico
                         if (cruceA)
                             umbralA = 0.6f;
 
-                        if ((Math.Abs(AngleHelper.l1Ill(cocheA.lIl1I, anguloSalida)) > umbralA && cocheA.lI1ll > 15) || salidaA)
+                        if ((Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida)) > umbralA && cocheA.CurrentSpeed > 15) || salidaA)
                         {
-                            cocheA.lIllI = 2;
+                            cocheA.State = 2;
                             if (anguloImpactoA < 0)
                             {
-                                cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
-                                cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                                cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                                cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
                             }
                             else
                             {
-                                cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
-                                cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                                cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                                cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
                             }
                         }
                         else
                         {
-                            if (cocheA.lI1ll > 5)
-                                cocheA.lIl11 = anguloSalida;
-                            if (Math.Abs(AngleHelper.l1Ill(cocheA.lIl1I, anguloSalida)) > 1.5707964f)
-                                cocheA.lI1ll = 0;
+                            if (cocheA.CurrentSpeed > 5)
+                                cocheA.TravelHeading = anguloSalida;
+                            if (Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida)) > 1.5707964f)
+                                cocheA.CurrentSpeed = 0;
                             else
-                                cocheA.lI1ll = cocheA.lI1ll * (1.5707964f - Math.Abs(AngleHelper.l1Ill(cocheA.lIl1I, anguloSalida))) / 1.5707964f;
+                                cocheA.CurrentSpeed = cocheA.CurrentSpeed * (1.5707964f - Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida))) / 1.5707964f;
                         }
                     }
                     else
                     {
-                        if ((Math.Abs(AngleHelper.l1Ill(cocheA.lIl1I, anguloSalida)) > 0.3f && cocheA.lI1ll > 10) || salidaA)
+                        if ((Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida)) > 0.3f && cocheA.CurrentSpeed > 10) || salidaA)
                         {
-                            cocheA.lIllI = 1;
-                            cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
-                            cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                            cocheA.State = 1;
+                            cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                            cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
                         }
                         else
                         {
-                            cocheA.lIl11 = anguloSalida;
-                            if (Math.Abs(AngleHelper.l1Ill(cocheA.lIl1I, anguloSalida)) > 1.5707964f)
-                                cocheA.lI1ll = 0;
+                            cocheA.TravelHeading = anguloSalida;
+                            if (Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida)) > 1.5707964f)
+                                cocheA.CurrentSpeed = 0;
                             else
-                                cocheA.lI1ll = cocheA.lI1ll * (1.5707964f - Math.Abs(AngleHelper.l1Ill(cocheA.lIl1I, anguloSalida))) / 1.5707964f;
+                                cocheA.CurrentSpeed = cocheA.CurrentSpeed * (1.5707964f - Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida))) / 1.5707964f;
                         }
                     }
                 }
@@ -314,66 +314,66 @@ namespace JuegoElectrico
                     {
                         if (anguloImpactoA > 0)
                         {
-                            cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
-                            cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                            cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                            cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
                         }
                         else
                         {
-                            cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
-                            cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                            cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                            cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
                         }
-                        cocheA.lIllI = 2;
+                        cocheA.State = 2;
                     }
                     else if (esquinasAEnB[2] || esquinasAEnB[3] || ladosACortanB[2])
                     {
                         if (anguloImpactoA < 0)
                         {
-                            cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
-                            cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                            cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                            cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
                         }
                         else
                         {
-                            cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
-                            cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                            cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                            cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
                         }
-                        cocheA.lIllI = 2;
+                        cocheA.State = 2;
                     }
                     else
                     {
-                        cocheA.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
-                        cocheA.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
-                        cocheA.lIllI = 1;
+                        cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                        cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                        cocheA.State = 1;
                     }
                 }
 
-                cocheB.lI1ll = AngleHelper.LllI(resultanteB);
+                cocheB.CurrentSpeed = AngleHelper.Longitud(resultanteB);
 
-                anguloSalida = AngleHelper.l1l1l(AngleHelper.l1III(resultanteB));
+                anguloSalida = AngleHelper.NormalizarAngulo(AngleHelper.AnguloDe(resultanteB));
 
-                if (cocheB.lIllI == 0)
+                if (cocheB.State == 0)
                 {
                     if (esquinasBEnA[0] || esquinasBEnA[1] || ladosBCortanA[0])
                     {
-                        if ((Math.Abs(AngleHelper.l1Ill(cocheB.lIl1I, anguloSalida)) > 0.3f && cocheB.lI1ll > 10) || salidaB)
+                        if ((Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida)) > 0.3f && cocheB.CurrentSpeed > 10) || salidaB)
                         {
-                            cocheB.lIllI = 2;
+                            cocheB.State = 2;
                             if (anguloImpactoB > 0)
                             {
-                                cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
-                                cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                                cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                                cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
                             }
                             else
                             {
-                                cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
-                                cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                                cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                                cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
                             }
                         }
                         else
                         {
                             if (anguloImpactoB > 0)
-                                cocheB.lIl11 -= (float)(AngleHelper.LllI(transferenciaA) * Math.PI / 50);
+                                cocheB.TravelHeading -= (float)(AngleHelper.Longitud(transferenciaA) * Math.PI / 50);
                             else
-                                cocheB.lIl11 += (float)(AngleHelper.LllI(transferenciaA) * Math.PI / 50);
+                                cocheB.TravelHeading += (float)(AngleHelper.Longitud(transferenciaA) * Math.PI / 50);
                         }
                     }
                     else if (esquinasBEnA[2] || esquinasBEnA[3] || ladosBCortanA[2])
@@ -382,45 +382,45 @@ namespace JuegoElectrico
                         if (cruceB)
                             umbralB = 0.6f;
 
-                        if ((Math.Abs(AngleHelper.l1Ill(cocheB.lIl1I, anguloSalida)) > umbralB && cocheB.lI1ll > 15) || salidaB)
+                        if ((Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida)) > umbralB && cocheB.CurrentSpeed > 15) || salidaB)
                         {
-                            cocheB.lIllI = 2;
+                            cocheB.State = 2;
                             if (anguloImpactoB < 0)
                             {
-                                cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
-                                cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                                cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                                cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
                             }
                             else
                             {
-                                cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
-                                cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                                cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                                cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
                             }
                         }
                         else
                         {
-                            if (cocheB.lI1ll > 5)
-                                cocheB.lIl11 = anguloSalida;
-                            if (Math.Abs(AngleHelper.l1Ill(cocheB.lIl1I, anguloSalida)) > 1.5707964f)
-                                cocheB.lI1ll = 0;
+                            if (cocheB.CurrentSpeed > 5)
+                                cocheB.TravelHeading = anguloSalida;
+                            if (Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida)) > 1.5707964f)
+                                cocheB.CurrentSpeed = 0;
                             else
-                                cocheB.lI1ll = cocheB.lI1ll * (1.5707964f - Math.Abs(AngleHelper.l1Ill(cocheB.lIl1I, anguloSalida))) / 1.5707964f;
+                                cocheB.CurrentSpeed = cocheB.CurrentSpeed * (1.5707964f - Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida))) / 1.5707964f;
                         }
                     }
                     else
                     {
-                        if ((Math.Abs(AngleHelper.l1Ill(cocheB.lIl1I, anguloSalida)) > 0.3f && cocheB.lI1ll > 10) || salidaB)
+                        if ((Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida)) > 0.3f && cocheB.CurrentSpeed > 10) || salidaB)
                         {
-                            cocheB.lIllI = 1;
-                            cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
-                            cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                            cocheB.State = 1;
+                            cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                            cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
                         }
                         else
                         {
-                            cocheB.lIl11 = anguloSalida;
-                            if (Math.Abs(AngleHelper.l1Ill(cocheB.lIl1I, anguloSalida)) > 1.5707964f)
-                                cocheB.lI1ll = 0;
+                            cocheB.TravelHeading = anguloSalida;
+                            if (Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida)) > 1.5707964f)
+                                cocheB.CurrentSpeed = 0;
                             else
-                                cocheB.lI1ll = cocheB.lI1ll * (1.5707964f - Math.Abs(AngleHelper.l1Ill(cocheB.lIl1I, anguloSalida))) / 1.5707964f;
+                                cocheB.CurrentSpeed = cocheB.CurrentSpeed * (1.5707964f - Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida))) / 1.5707964f;
                         }
                     }
                 }
@@ -430,50 +430,50 @@ namespace JuegoElectrico
                     {
                         if (anguloImpactoB > 0)
                         {
-                            cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
-                            cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                            cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                            cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
                         }
                         else
                         {
-                            cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
-                            cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                            cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                            cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
                         }
-                        cocheB.lIllI = 2;
+                        cocheB.State = 2;
                     }
                     else if (esquinasBEnA[2] || esquinasBEnA[3] || ladosBCortanA[2])
                     {
                         if (anguloImpactoB < 0)
                         {
-                            cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
-                            cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
+                            cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                            cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
                         }
                         else
                         {
-                            cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
-                            cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
+                            cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                            cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
                         }
-                        cocheB.lIllI = 2;
+                        cocheB.State = 2;
                     }
                     else
                     {
-                        cocheB.lIl1I = AngleHelper.l1l1l(anguloSalida + 0.7853982f);
-                        cocheB.lIl11 = AngleHelper.l1l1l(anguloSalida - 0.7853982f);
-                        cocheB.lIllI = 1;
+                        cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                        cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                        cocheB.State = 1;
                     }
                 }
-                impacto = AngleHelper.LllI(transferenciaA) + AngleHelper.LllI(transferenciaB);
+                impacto = AngleHelper.Longitud(transferenciaA) + AngleHelper.Longitud(transferenciaB);
             }
 
-            if ((cocheA.lIllI > 0 && cocheA.lIll1 != cocheA.lIlIl) && (cocheB.lIllI > 0 && cocheB.lIll1 != cocheB.lIlIl))
+            if ((cocheA.State > 0 && cocheA.Position != cocheA.PreviousPosition) && (cocheB.State > 0 && cocheB.Position != cocheB.PreviousPosition))
             {
-                Vector3 retrocesoA = cocheA.lIlIl - cocheA.lIll1;
-                Vector3 retrocesoB = cocheB.lIlIl - cocheB.lIll1;
+                Vector3 retrocesoA = cocheA.PreviousPosition - cocheA.Position;
+                Vector3 retrocesoB = cocheB.PreviousPosition - cocheB.Position;
 
-                float anguloRetrocesoA = AngleHelper.l1III(new Vector2(retrocesoA.X, retrocesoA.Z));
-                float anguloRetrocesoB = AngleHelper.l1III(new Vector2(retrocesoB.X, retrocesoB.Z));
+                float anguloRetrocesoA = AngleHelper.AnguloDe(new Vector2(retrocesoA.X, retrocesoA.Z));
+                float anguloRetrocesoB = AngleHelper.AnguloDe(new Vector2(retrocesoB.X, retrocesoB.Z));
 
-                float distanciaA = Vector3.Distance(cocheA.lIlIl, cocheA.lIll1);
-                float distanciaB = Vector3.Distance(cocheB.lIlIl, cocheB.lIll1);
+                float distanciaA = Vector3.Distance(cocheA.PreviousPosition, cocheA.Position);
+                float distanciaB = Vector3.Distance(cocheB.PreviousPosition, cocheB.Position);
 
                 float recorridoA = 0.05f;
                 float recorridoB = 0.05f;
@@ -485,17 +485,17 @@ namespace JuegoElectrico
                 if (recorridoB > distanciaB)
                     pasoB = distanciaB - (recorridoB - 0.05f);
 
-                cocheA.lIll1 += new Vector3((float)-Math.Sin(anguloRetrocesoA), 0, (float)-Math.Cos(anguloRetrocesoA)) * pasoA;
-                cocheB.lIll1 += new Vector3((float)-Math.Sin(anguloRetrocesoB), 0, (float)-Math.Cos(anguloRetrocesoB)) * pasoB;
+                cocheA.Position += new Vector3((float)-Math.Sin(anguloRetrocesoA), 0, (float)-Math.Cos(anguloRetrocesoA)) * pasoA;
+                cocheB.Position += new Vector3((float)-Math.Sin(anguloRetrocesoB), 0, (float)-Math.Cos(anguloRetrocesoB)) * pasoB;
 
-                while ((Poligono.ll1l1(l1lII(cocheA), l1lII(cocheB))) && ((recorridoA < distanciaA) || (recorridoB < distanciaB)))
+                while ((Poligono.SeSolapan(PoligonoDe(cocheA), PoligonoDe(cocheB))) && ((recorridoA < distanciaA) || (recorridoB < distanciaB)))
                 {
                     if (recorridoA < distanciaA)
                     {
                         recorridoA += 0.05f;
                         if (recorridoA > distanciaA)
                             pasoA = distanciaA - (recorridoA - 0.05f);
-                        cocheA.lIll1 += new Vector3((float)-Math.Sin(anguloRetrocesoA), 0, (float)-Math.Cos(anguloRetrocesoA)) * pasoA;
+                        cocheA.Position += new Vector3((float)-Math.Sin(anguloRetrocesoA), 0, (float)-Math.Cos(anguloRetrocesoA)) * pasoA;
                     }
 
                     if (recorridoB < distanciaB)
@@ -503,196 +503,196 @@ namespace JuegoElectrico
                         recorridoB += 0.05f;
                         if (recorridoB > distanciaB)
                             pasoB = distanciaB - (recorridoB - 0.05f);
-                        cocheB.lIll1 += new Vector3((float)-Math.Sin(anguloRetrocesoB), 0, (float)-Math.Cos(anguloRetrocesoB)) * pasoB;
+                        cocheB.Position += new Vector3((float)-Math.Sin(anguloRetrocesoB), 0, (float)-Math.Cos(anguloRetrocesoB)) * pasoB;
                     }
                 }
             }
-            else if (cocheA.lIllI > 0 && cocheA.lIll1 != cocheA.lIlIl)
+            else if (cocheA.State > 0 && cocheA.Position != cocheA.PreviousPosition)
             {
-                Vector3 retroceso = cocheA.lIlIl - cocheA.lIll1;
-                float anguloRetroceso = AngleHelper.l1III(new Vector2(retroceso.X, retroceso.Z));
-                float distancia = Vector3.Distance(cocheA.lIlIl, cocheA.lIll1);
+                Vector3 retroceso = cocheA.PreviousPosition - cocheA.Position;
+                float anguloRetroceso = AngleHelper.AnguloDe(new Vector2(retroceso.X, retroceso.Z));
+                float distancia = Vector3.Distance(cocheA.PreviousPosition, cocheA.Position);
 
                 float recorrido = 0.05f;
                 float paso = 0.05f;
                 if (recorrido > distancia)
                     paso = distancia - (recorrido - 0.05f);
 
-                cocheA.lIll1 += new Vector3((float)-Math.Sin(anguloRetroceso), 0, (float)-Math.Cos(anguloRetroceso)) * paso;
-                while ((Poligono.ll1l1(l1lII(cocheA), l1lII(cocheB))) && (recorrido < distancia))
+                cocheA.Position += new Vector3((float)-Math.Sin(anguloRetroceso), 0, (float)-Math.Cos(anguloRetroceso)) * paso;
+                while ((Poligono.SeSolapan(PoligonoDe(cocheA), PoligonoDe(cocheB))) && (recorrido < distancia))
                 {
                     recorrido += 0.05f;
                     if (recorrido > distancia)
                         paso = distancia - (recorrido - 0.05f);
-                    cocheA.lIll1 += new Vector3((float)-Math.Sin(anguloRetroceso), 0, (float)-Math.Cos(anguloRetroceso)) * paso;
+                    cocheA.Position += new Vector3((float)-Math.Sin(anguloRetroceso), 0, (float)-Math.Cos(anguloRetroceso)) * paso;
                 }
             }
-            else if (cocheB.lIllI > 0 && cocheB.lIll1 != cocheB.lIlIl)
+            else if (cocheB.State > 0 && cocheB.Position != cocheB.PreviousPosition)
             {
-                Vector3 retroceso = cocheB.lIlIl - cocheB.lIll1;
-                float anguloRetroceso = AngleHelper.l1III(new Vector2(retroceso.X, retroceso.Z));
-                float distancia = Vector3.Distance(cocheB.lIlIl, cocheB.lIll1);
+                Vector3 retroceso = cocheB.PreviousPosition - cocheB.Position;
+                float anguloRetroceso = AngleHelper.AnguloDe(new Vector2(retroceso.X, retroceso.Z));
+                float distancia = Vector3.Distance(cocheB.PreviousPosition, cocheB.Position);
 
                 float recorrido = 0.05f;
                 float paso = 0.05f;
                 if (recorrido > distancia)
                     paso = distancia - (recorrido - 0.05f);
 
-                cocheB.lIll1 += new Vector3((float)-Math.Sin(anguloRetroceso), 0, (float)-Math.Cos(anguloRetroceso)) * paso;
-                while ((Poligono.ll1l1(l1lII(cocheA), l1lII(cocheB))) && (recorrido < distancia))
+                cocheB.Position += new Vector3((float)-Math.Sin(anguloRetroceso), 0, (float)-Math.Cos(anguloRetroceso)) * paso;
+                while ((Poligono.SeSolapan(PoligonoDe(cocheA), PoligonoDe(cocheB))) && (recorrido < distancia))
                 {
                     recorrido += 0.05f;
                     if (recorrido > distancia)
                         paso = distancia - (recorrido - 0.05f);
-                    cocheB.lIll1 += new Vector3((float)-Math.Sin(anguloRetroceso), 0, (float)-Math.Cos(anguloRetroceso)) * paso;
+                    cocheB.Position += new Vector3((float)-Math.Sin(anguloRetroceso), 0, (float)-Math.Cos(anguloRetroceso)) * paso;
                 }
             }
-            else if (cocheA.lIllI == 0 && (((object)PiezaPista.lI11I(piezas, cocheA, 1) == (object)cocheB.ll1ll) || ((object)cocheA.ll1ll == (object)cocheB.ll1ll && cocheA.ll1l1 <= cocheB.ll1l1)))
+            else if (cocheA.State == 0 && (((object)PiezaPista.SiguientePieza(piezas, cocheA, 1) == (object)cocheB.Piece) || ((object)cocheA.Piece == (object)cocheB.Piece && cocheA.Progress <= cocheB.Progress)))
             {
-                float distanciaPrevia = cocheA.ll1l1;
-                cocheA.ll1l1 -= 0.05f;
-                if (cocheA.ll1l1 < cocheA.ll1Il && distanciaPrevia >= cocheA.ll1Il)
-                    cocheA.ll1l1 = cocheA.ll1Il;
-                else if (distanciaPrevia < cocheA.ll1Il && cocheA.ll1l1 < 0)
+                float distanciaPrevia = cocheA.Progress;
+                cocheA.Progress -= 0.05f;
+                if (cocheA.Progress < cocheA.PreviousProgress && distanciaPrevia >= cocheA.PreviousProgress)
+                    cocheA.Progress = cocheA.PreviousProgress;
+                else if (distanciaPrevia < cocheA.PreviousProgress && cocheA.Progress < 0)
                 {
-                    cocheA.ll1ll = cocheA.ll1lI;
-                    if (cocheA.ll1ll.ll1ll == TipoPista.l11lI)
+                    cocheA.Piece = cocheA.PreviousPiece;
+                    if (cocheA.Piece.Tipo == TipoPista.Cruce)
                     {
-                        if (cocheA.ll1II == 1)
-                            cocheA.ll1II = 2;
+                        if (cocheA.Lane == 1)
+                            cocheA.Lane = 2;
                         else
-                            cocheA.ll1II = 1;
+                            cocheA.Lane = 1;
                     }
-                    cocheA.ll1l1 = cocheA.ll1ll.lI1l1(cocheA.ll1II, cocheA.lIlI1) + cocheA.ll1l1;
-                    distanciaPrevia = cocheA.ll1l1;
+                    cocheA.Progress = cocheA.Piece.LongitudCarril(cocheA.Lane, cocheA.Reversed) + cocheA.Progress;
+                    distanciaPrevia = cocheA.Progress;
                 }
-                while ((Poligono.ll1l1(l1lII(cocheA), l1lII(cocheB))) && cocheA.ll1l1 != cocheA.ll1Il)
+                while ((Poligono.SeSolapan(PoligonoDe(cocheA), PoligonoDe(cocheB))) && cocheA.Progress != cocheA.PreviousProgress)
                 {
-                    cocheA.ll1l1 -= 0.05f;
-                    if (cocheA.ll1l1 < cocheA.ll1Il && distanciaPrevia >= cocheA.ll1Il)
-                        cocheA.ll1l1 = cocheA.ll1Il;
-                    else if (distanciaPrevia < cocheA.ll1Il && cocheA.ll1l1 < 0)
+                    cocheA.Progress -= 0.05f;
+                    if (cocheA.Progress < cocheA.PreviousProgress && distanciaPrevia >= cocheA.PreviousProgress)
+                        cocheA.Progress = cocheA.PreviousProgress;
+                    else if (distanciaPrevia < cocheA.PreviousProgress && cocheA.Progress < 0)
                     {
-                        cocheA.ll1ll = cocheA.ll1lI;
-                        if (cocheA.ll1ll.ll1ll == TipoPista.l11lI)
+                        cocheA.Piece = cocheA.PreviousPiece;
+                        if (cocheA.Piece.Tipo == TipoPista.Cruce)
                         {
-                            if (cocheA.ll1II == 1)
-                                cocheA.ll1II = 2;
+                            if (cocheA.Lane == 1)
+                                cocheA.Lane = 2;
                             else
-                                cocheA.ll1II = 1;
+                                cocheA.Lane = 1;
                         }
-                        cocheA.ll1l1 = cocheA.ll1ll.lI1l1(cocheA.ll1II, cocheA.lIlI1) + cocheA.ll1l1;
-                        distanciaPrevia = cocheA.ll1l1;
+                        cocheA.Progress = cocheA.Piece.LongitudCarril(cocheA.Lane, cocheA.Reversed) + cocheA.Progress;
+                        distanciaPrevia = cocheA.Progress;
                     }
                 }
             }
-            else if (cocheB.lIllI == 0 && (((object)PiezaPista.lI11I(piezas, cocheB, 1) == (object)cocheA.ll1ll) || ((object)cocheB.ll1ll == (object)cocheA.ll1ll && cocheB.ll1l1 <= cocheA.ll1l1)))
+            else if (cocheB.State == 0 && (((object)PiezaPista.SiguientePieza(piezas, cocheB, 1) == (object)cocheA.Piece) || ((object)cocheB.Piece == (object)cocheA.Piece && cocheB.Progress <= cocheA.Progress)))
             {
-                float distanciaPrevia = cocheB.ll1l1;
-                cocheB.ll1l1 -= 0.05f;
-                if (cocheB.ll1l1 < cocheB.ll1Il && distanciaPrevia >= cocheB.ll1Il)
-                    cocheB.ll1l1 = cocheB.ll1Il;
-                else if (distanciaPrevia < cocheB.ll1Il && cocheB.ll1l1 < 0)
+                float distanciaPrevia = cocheB.Progress;
+                cocheB.Progress -= 0.05f;
+                if (cocheB.Progress < cocheB.PreviousProgress && distanciaPrevia >= cocheB.PreviousProgress)
+                    cocheB.Progress = cocheB.PreviousProgress;
+                else if (distanciaPrevia < cocheB.PreviousProgress && cocheB.Progress < 0)
                 {
-                    cocheB.ll1ll = cocheB.ll1lI;
-                    if (cocheB.ll1ll.ll1ll == TipoPista.l11lI)
+                    cocheB.Piece = cocheB.PreviousPiece;
+                    if (cocheB.Piece.Tipo == TipoPista.Cruce)
                     {
-                        if (cocheB.ll1II == 1)
-                            cocheB.ll1II = 2;
+                        if (cocheB.Lane == 1)
+                            cocheB.Lane = 2;
                         else
-                            cocheB.ll1II = 1;
+                            cocheB.Lane = 1;
                     }
-                    cocheB.ll1l1 = cocheB.ll1ll.lI1l1(cocheB.ll1II, cocheB.lIlI1) + cocheB.ll1l1;
-                    distanciaPrevia = cocheB.ll1l1;
+                    cocheB.Progress = cocheB.Piece.LongitudCarril(cocheB.Lane, cocheB.Reversed) + cocheB.Progress;
+                    distanciaPrevia = cocheB.Progress;
                 }
-                while ((Poligono.ll1l1(l1lII(cocheA), l1lII(cocheB))) && cocheB.ll1l1 != cocheB.ll1Il)
+                while ((Poligono.SeSolapan(PoligonoDe(cocheA), PoligonoDe(cocheB))) && cocheB.Progress != cocheB.PreviousProgress)
                 {
-                    cocheB.ll1l1 -= 0.05f;
-                    if (cocheB.ll1l1 < cocheB.ll1Il && distanciaPrevia >= cocheB.ll1Il)
-                        cocheB.ll1l1 = cocheB.ll1Il;
-                    else if (distanciaPrevia < cocheB.ll1Il && cocheB.ll1l1 < 0)
+                    cocheB.Progress -= 0.05f;
+                    if (cocheB.Progress < cocheB.PreviousProgress && distanciaPrevia >= cocheB.PreviousProgress)
+                        cocheB.Progress = cocheB.PreviousProgress;
+                    else if (distanciaPrevia < cocheB.PreviousProgress && cocheB.Progress < 0)
                     {
-                        cocheB.ll1ll = cocheB.ll1lI;
-                        if (cocheB.ll1ll.ll1ll == TipoPista.l11lI)
+                        cocheB.Piece = cocheB.PreviousPiece;
+                        if (cocheB.Piece.Tipo == TipoPista.Cruce)
                         {
-                            if (cocheB.ll1II == 1)
-                                cocheB.ll1II = 2;
+                            if (cocheB.Lane == 1)
+                                cocheB.Lane = 2;
                             else
-                                cocheB.ll1II = 1;
+                                cocheB.Lane = 1;
                         }
-                        cocheB.ll1l1 = cocheB.ll1ll.lI1l1(cocheB.ll1II, cocheB.lIlI1) + cocheB.ll1l1;
-                        distanciaPrevia = cocheB.ll1l1;
+                        cocheB.Progress = cocheB.Piece.LongitudCarril(cocheB.Lane, cocheB.Reversed) + cocheB.Progress;
+                        distanciaPrevia = cocheB.Progress;
                     }
                 }
             }
             return impacto;
         }
 
-        public static void lII1l(Car cocheA, Car cocheB)
+        public static void SepararCoches(Car cocheA, Car cocheB)
         {
-            if ((cocheA.lIllI > 0 || cocheB.lIllI > 0))
+            if ((cocheA.State > 0 || cocheB.State > 0))
             {
-                Vector3 separacion = cocheA.lIll1 - cocheB.lIll1;
-                float angulo = AngleHelper.l1III(new Vector2(separacion.X, separacion.Z));
+                Vector3 separacion = cocheA.Position - cocheB.Position;
+                float angulo = AngleHelper.AnguloDe(new Vector2(separacion.X, separacion.Z));
 
-                while ((Poligono.ll1l1(l1lII(cocheA), l1lII(cocheB))))
+                while ((Poligono.SeSolapan(PoligonoDe(cocheA), PoligonoDe(cocheB))))
                 {
-                    if (cocheA.lIllI > 0)
-                        cocheA.lIll1 += new Vector3((float)-Math.Sin(angulo), 0, (float)-Math.Cos(angulo)) * 0.02f;
-                    if (cocheB.lIllI > 0)
-                        cocheB.lIll1 += new Vector3((float)-Math.Sin(angulo + Math.PI), 0, (float)-Math.Cos(angulo + Math.PI)) * 0.02f;
+                    if (cocheA.State > 0)
+                        cocheA.Position += new Vector3((float)-Math.Sin(angulo), 0, (float)-Math.Cos(angulo)) * 0.02f;
+                    if (cocheB.State > 0)
+                        cocheB.Position += new Vector3((float)-Math.Sin(angulo + Math.PI), 0, (float)-Math.Cos(angulo + Math.PI)) * 0.02f;
                 }
             }
         }
 
-        public static void lI1l1(Car coche, Elementos elemento)
+        public static void SepararDeElemento(Car coche, Elementos elemento)
         {
-            if ((coche.lIllI > 0))
+            if ((coche.State > 0))
             {
-                Vector3 separacion = coche.lIll1 - elemento.posicion;
-                float angulo = AngleHelper.l1III(new Vector2(separacion.X, separacion.Z));
+                Vector3 separacion = coche.Position - elemento.posicion;
+                float angulo = AngleHelper.AnguloDe(new Vector2(separacion.X, separacion.Z));
 
-                while ((Poligono.ll1l1(l1lII(coche), l1lII(elemento))))
+                while ((Poligono.SeSolapan(PoligonoDe(coche), PoligonoDe(elemento))))
                 {
-                    coche.lIll1 += new Vector3((float)-Math.Sin(angulo), 0, (float)-Math.Cos(angulo)) * 0.02f;
+                    coche.Position += new Vector3((float)-Math.Sin(angulo), 0, (float)-Math.Cos(angulo)) * 0.02f;
                 }
             }
         }
 
 
-        public static void lI11I(Car coche, Poligono poligono, Vector3 centro)
+        public static void SepararDePoligono(Car coche, Poligono poligono, Vector3 centro)
         {
-            if ((coche.lIllI > 0))
+            if ((coche.State > 0))
             {
-                Vector3 separacion = coche.lIll1 - centro;
-                float angulo = AngleHelper.l1III(new Vector2(separacion.X, separacion.Z));
+                Vector3 separacion = coche.Position - centro;
+                float angulo = AngleHelper.AnguloDe(new Vector2(separacion.X, separacion.Z));
 
-                while ((Poligono.ll1l1(l1lII(coche), poligono)))
+                while ((Poligono.SeSolapan(PoligonoDe(coche), poligono)))
                 {
-                    coche.lIll1 += new Vector3((float)-Math.Sin(angulo), 0, (float)-Math.Cos(angulo)) * 0.02f;
+                    coche.Position += new Vector3((float)-Math.Sin(angulo), 0, (float)-Math.Cos(angulo)) * 0.02f;
                 }
             }
         }
 
-        public static Poligono l1lII(Car coche)
+        public static Poligono PoligonoDe(Car coche)
         {
             List<Vector2> esquinas = new List<Vector2>();
             float mitadAncho = 0.8f;
             float trasera = 1.3f;
             float delantera = 2.7f;
-            switch (coche.l1I1I())
+            switch (coche.GetModel())
             {
-                case CarModel.l11II:
+                case CarModel.Standard:
                     mitadAncho = 0.8f;
                     trasera = 1.26f;
                     delantera = 2.63f;
                     break;
-                case CarModel.l11I1:
+                case CarModel.Light:
                     mitadAncho = 0.8f;
                     trasera = 1.1f;
                     delantera = 2.41f;
                     break;
-                case CarModel.l111l:
+                case CarModel.Sport:
                     mitadAncho = 0.8f;
                     trasera = 1.47f;
                     delantera = 2.46f;
@@ -700,11 +700,11 @@ namespace JuegoElectrico
             }
 
             Vector2 centro;
-            float angulo = coche.lIl1l;
-            if (coche.lIllI == 0)
-                centro = new Vector2(coche.l1III().X, coche.l1III().Z);
+            float angulo = coche.Heading;
+            if (coche.State == 0)
+                centro = new Vector2(coche.GetTrackPosition().X, coche.GetTrackPosition().Z);
             else
-                centro = new Vector2(coche.lIll1.X, coche.lIll1.Z);
+                centro = new Vector2(coche.Position.X, coche.Position.Z);
             esquinas.Add(new Vector2(centro.X - mitadAncho * (float)Math.Cos(angulo) + delantera * (float)Math.Sin(angulo), centro.Y + mitadAncho * (float)Math.Sin(angulo) + delantera * (float)Math.Cos(angulo)));
             esquinas.Add(new Vector2(centro.X + mitadAncho * (float)Math.Cos(angulo) + delantera * (float)Math.Sin(angulo), centro.Y - mitadAncho * (float)Math.Sin(angulo) + delantera * (float)Math.Cos(angulo)));
             esquinas.Add(new Vector2(centro.X + mitadAncho * (float)Math.Cos(angulo) - trasera * (float)Math.Sin(angulo), centro.Y - mitadAncho * (float)Math.Sin(angulo) - trasera * (float)Math.Cos(angulo)));
@@ -712,7 +712,7 @@ namespace JuegoElectrico
             return new Poligono(esquinas);
         }
 
-        public static Poligono l1lII(Elementos elemento)
+        public static Poligono PoligonoDe(Elementos elemento)
         {
             List<Vector2> esquinas = new List<Vector2>();
             float mitadLargo, mitadAncho;
@@ -720,12 +720,12 @@ namespace JuegoElectrico
             float angulo;
             switch ((UnlockableItem)elemento.tipo)
             {
-                case UnlockableItem.ll1ll:
-                case UnlockableItem.ll1lI:
-                case UnlockableItem.ll1l1:
-                case UnlockableItem.ll1Il:
-                case UnlockableItem.ll1II:
-                case UnlockableItem.ll1I1:
+                case UnlockableItem.Item00:
+                case UnlockableItem.Item01:
+                case UnlockableItem.Item02:
+                case UnlockableItem.Item03:
+                case UnlockableItem.Item04:
+                case UnlockableItem.Item05:
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
                     esquinas.Add(new Vector2(centro.X - 1.17f * (float)Math.Cos(elemento.angulo) + 0.4f * (float)Math.Sin(elemento.angulo), centro.Y + 1.17f * (float)Math.Sin(elemento.angulo) + 0.4f * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - 0.88f * (float)Math.Cos(elemento.angulo) + 0.61f * (float)Math.Sin(elemento.angulo), centro.Y + 0.88f * (float)Math.Sin(elemento.angulo) + 0.61f * (float)Math.Cos(elemento.angulo)));
@@ -736,8 +736,8 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X - 0.88f * (float)Math.Cos(elemento.angulo) - 0.61f * (float)Math.Sin(elemento.angulo), centro.Y + 0.88f * (float)Math.Sin(elemento.angulo) - 0.61f * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - 1.17f * (float)Math.Cos(elemento.angulo) - 0.4f * (float)Math.Sin(elemento.angulo), centro.Y + 1.17f * (float)Math.Sin(elemento.angulo) - 0.4f * (float)Math.Cos(elemento.angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.ll11l:
-                case UnlockableItem.ll11I:
+                case UnlockableItem.Item06:
+                case UnlockableItem.Item07:
                     mitadLargo = 5f;
                     mitadAncho = 2.5f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -746,8 +746,8 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.ll111:
-                case UnlockableItem.lIlll:
+                case UnlockableItem.Item08:
+                case UnlockableItem.Item09:
                     mitadAncho = 2.5f;
                     angulo = elemento.angulo + 0.3926991f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -756,8 +756,8 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + 2.9f * (float)Math.Cos(angulo) - 2.1f * (float)Math.Sin(angulo), centro.Y - 2.9f * (float)Math.Sin(angulo) - 2.1f * (float)Math.Cos(angulo)));
                     esquinas.Add(new Vector2(centro.X - 2.9f * (float)Math.Cos(angulo) - 2.1f * (float)Math.Sin(angulo), centro.Y + 2.9f * (float)Math.Sin(angulo) - 2.1f * (float)Math.Cos(angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.lIllI:
-                case UnlockableItem.lIll1:
+                case UnlockableItem.Item10:
+                case UnlockableItem.Item11:
                     mitadAncho = 2.5f;
                     angulo = elemento.angulo + 0.3926991f + (float)Math.PI;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -766,8 +766,8 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + 2.9f * (float)Math.Cos(angulo) - 2.1f * (float)Math.Sin(angulo), centro.Y - 2.9f * (float)Math.Sin(angulo) - 2.1f * (float)Math.Cos(angulo)));
                     esquinas.Add(new Vector2(centro.X - 2.9f * (float)Math.Cos(angulo) - 2.1f * (float)Math.Sin(angulo), centro.Y + 2.9f * (float)Math.Sin(angulo) - 2.1f * (float)Math.Cos(angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.lIlIl:
-                case UnlockableItem.lIlII:
+                case UnlockableItem.Item12:
+                case UnlockableItem.Item13:
                     mitadLargo = 3f;
                     mitadAncho = 0.2f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -776,8 +776,8 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.lIlI1:
-                case UnlockableItem.lIl1l:
+                case UnlockableItem.Item14:
+                case UnlockableItem.Item15:
                     mitadLargo = 1.5f;
                     mitadAncho = 0.2f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -786,17 +786,17 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.lIl1I:
-                case UnlockableItem.lIl11:
-                case UnlockableItem.lIIll:
-                case UnlockableItem.lIIlI:
-                case UnlockableItem.lIIl1:
-                case UnlockableItem.lIIIl:
-                case UnlockableItem.lIIII:
-                case UnlockableItem.lIII1:
-                case UnlockableItem.lII1l:
-                case UnlockableItem.lII1I:
-                case UnlockableItem.lII11:
+                case UnlockableItem.Item16:
+                case UnlockableItem.Item17:
+                case UnlockableItem.Item18:
+                case UnlockableItem.Item19:
+                case UnlockableItem.Item20:
+                case UnlockableItem.Item21:
+                case UnlockableItem.Item22:
+                case UnlockableItem.Item23:
+                case UnlockableItem.Item24:
+                case UnlockableItem.Item25:
+                case UnlockableItem.Item26:
                     mitadLargo = 0.2f;
                     mitadAncho = 0.2f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -805,7 +805,7 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.lI1ll:
+                case UnlockableItem.Item27:
                     mitadLargo = 0.5f;
                     mitadAncho = 0.5f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -814,9 +814,9 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.lI1lI:
-                case UnlockableItem.lI1l1:
-                case UnlockableItem.lI1Il:
+                case UnlockableItem.Item28:
+                case UnlockableItem.Item29:
+                case UnlockableItem.Item30:
                     mitadLargo = 2.55f;
                     mitadAncho = 0.2f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -825,7 +825,7 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.lI1II:
+                case UnlockableItem.Item31:
                     mitadLargo = 1.2f;
                     mitadAncho = 1.2f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -839,66 +839,66 @@ namespace JuegoElectrico
             }
         }
 
-        public static Circulo l11ll(Car coche)
+        public static Circulo CirculoDe(Car coche)
         {
-            switch (coche.l1I1I())
+            switch (coche.GetModel())
             {
-                case CarModel.l11II:
-                    return new Circulo(new Vector2(coche.lIll1.X, coche.lIll1.Z), 2.85f);
-                case CarModel.l11I1:
-                    return new Circulo(new Vector2(coche.lIll1.X, coche.lIll1.Z), 2.63f);
-                case CarModel.l111l:
-                    return new Circulo(new Vector2(coche.lIll1.X, coche.lIll1.Z), 2.63f);
+                case CarModel.Standard:
+                    return new Circulo(new Vector2(coche.Position.X, coche.Position.Z), 2.85f);
+                case CarModel.Light:
+                    return new Circulo(new Vector2(coche.Position.X, coche.Position.Z), 2.63f);
+                case CarModel.Sport:
+                    return new Circulo(new Vector2(coche.Position.X, coche.Position.Z), 2.63f);
                 default:
-                    return new Circulo(new Vector2(coche.lIll1.X, coche.lIll1.Z), 2.85f);
+                    return new Circulo(new Vector2(coche.Position.X, coche.Position.Z), 2.85f);
             }
         }
 
-        public static Circulo l11ll(Elementos elemento)
+        public static Circulo CirculoDe(Elementos elemento)
         {
             switch ((UnlockableItem)elemento.tipo)
             {
-                case UnlockableItem.ll1ll:
-                case UnlockableItem.ll1lI:
-                case UnlockableItem.ll1l1:
-                case UnlockableItem.ll1Il:
-                case UnlockableItem.ll1II:
-                case UnlockableItem.ll1I1:
+                case UnlockableItem.Item00:
+                case UnlockableItem.Item01:
+                case UnlockableItem.Item02:
+                case UnlockableItem.Item03:
+                case UnlockableItem.Item04:
+                case UnlockableItem.Item05:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 1.35f);
-                case UnlockableItem.ll11l:
-                case UnlockableItem.ll11I:
+                case UnlockableItem.Item06:
+                case UnlockableItem.Item07:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 5.6f);
-                case UnlockableItem.ll111:
-                case UnlockableItem.lIlll:
+                case UnlockableItem.Item08:
+                case UnlockableItem.Item09:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 3.91f);
-                case UnlockableItem.lIllI:
-                case UnlockableItem.lIll1:
+                case UnlockableItem.Item10:
+                case UnlockableItem.Item11:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 3.91f);
-                case UnlockableItem.lIlIl:
-                case UnlockableItem.lIlII:
+                case UnlockableItem.Item12:
+                case UnlockableItem.Item13:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 3.02f);
-                case UnlockableItem.lIlI1:
-                case UnlockableItem.lIl1l:
+                case UnlockableItem.Item14:
+                case UnlockableItem.Item15:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 1.52f);
-                case UnlockableItem.lIl1I:
-                case UnlockableItem.lIl11:
-                case UnlockableItem.lIIll:
-                case UnlockableItem.lIIlI:
-                case UnlockableItem.lIIl1:
-                case UnlockableItem.lIIIl:
-                case UnlockableItem.lIIII:
-                case UnlockableItem.lIII1:
-                case UnlockableItem.lII1l:
-                case UnlockableItem.lII1I:
-                case UnlockableItem.lII11:
+                case UnlockableItem.Item16:
+                case UnlockableItem.Item17:
+                case UnlockableItem.Item18:
+                case UnlockableItem.Item19:
+                case UnlockableItem.Item20:
+                case UnlockableItem.Item21:
+                case UnlockableItem.Item22:
+                case UnlockableItem.Item23:
+                case UnlockableItem.Item24:
+                case UnlockableItem.Item25:
+                case UnlockableItem.Item26:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 0.2f);
-                case UnlockableItem.lI1ll:
+                case UnlockableItem.Item27:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 0.5f);
-                case UnlockableItem.lI1lI:
-                case UnlockableItem.lI1l1:
-                case UnlockableItem.lI1Il:
+                case UnlockableItem.Item28:
+                case UnlockableItem.Item29:
+                case UnlockableItem.Item30:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 2.8f);
-                case UnlockableItem.lI1II:
+                case UnlockableItem.Item31:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 1.2f);
                 default:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 5.6f);

@@ -13,49 +13,47 @@ namespace JuegoElectrico
     /// </summary>
     partial class EditorCircuito : Microsoft.Xna.Framework.DrawableGameComponent
     {
-        int IIll1I(int a) { return TrueArcsegh(a); }
-        int IIlIll(int a) { return Arcsegh(a); }
-        int TrueArcsegh(int a)
+        int MaterialDeBaldosa(int baldosa)
         {
-            if (a == 0)
+            if (baldosa == 0)
                 return 0;
             else
-                return (a - 1) / 4 + 1;
+                return (baldosa - 1) / 4 + 1;
         }
-        int Arcsegh(int a)
+        int PrimeraBaldosaDeMaterial(int material)
         {
-            if (a == 0)
+            if (material == 0)
                 return 0;
             else
-                return (a - 1) * 4 + 1;
+                return (material - 1) * 4 + 1;
         }
-        int Archorizontal(int a)
+        int GiroDeBaldosa(int baldosa)
         {
-            if (a == 0)
+            if (baldosa == 0)
                 return 0;
             else
-                return a - Arcsegh(TrueArcsegh(a));
+                return baldosa - PrimeraBaldosaDeMaterial(MaterialDeBaldosa(baldosa));
         }
-        float ArcEstado(int a)
+        float AnguloDeBaldosa(int baldosa)
         {
-            if (a == 0)
+            if (baldosa == 0)
                 return 0;
             else
-                return (float)MathHelper.PiOver2 * Archorizontal(a);
+                return (float)MathHelper.PiOver2 * GiroDeBaldosa(baldosa);
         }
 
         protected override void UnloadContent()
         {
-            l1ll1.Unload();
+            Contenedor.Unload();
             base.UnloadContent();
         }
         #region Audio
         public void Detener()
         {
-            if ( !( I1I11 == null ) )
+            if ( !( musica == null ) )
             {
-                I1I11.Stop( AudioStopOptions.Immediate );
-                I1I11 = null;
+                musica.Stop( AudioStopOptions.Immediate );
+                musica = null;
             }
             UnloadContent();
         }

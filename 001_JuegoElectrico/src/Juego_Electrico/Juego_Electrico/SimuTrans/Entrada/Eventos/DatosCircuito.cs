@@ -9,8 +9,5 @@ namespace JuegoElectrico
         public List<PiezaPista> Cables;
         public List<DatosCircuito.Elementos> E;
         public short[] Ma;
-        [XmlIgnore] public ref List<PiezaPista> IIl1I1 => ref Cables;
-        [XmlIgnore] public ref List<DatosCircuito.Elementos> IIl11l => ref E;
-        [XmlIgnore] public ref short[] IIl11I => ref Ma;
     }
 }

@@ -10,12 +10,6 @@ namespace JuegoElectrico
 
         public Texture2D Texture = null;
         public Texture2D TextureEnv = null;
-        public ref Model Illll => ref Mod;
-        public ref Texture2D IlllI => ref Texture;
-        public ref Model elModelo => ref Mod;
-        public ref Matrix MundoObjeto => ref transform;
-        public ref Texture2D laTextura => ref Texture;
-        public ref Texture2D laTextBrillo => ref TextureEnv;
 
         
 

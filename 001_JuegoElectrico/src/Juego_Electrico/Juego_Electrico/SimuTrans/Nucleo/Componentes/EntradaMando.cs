@@ -9,58 +9,25 @@ namespace JuegoElectrico
         public class EstadoMando
         {
             public Microsoft.Xna.Framework.PlayerIndex Mando = PlayerIndex.One;
-            public ref PlayerIndex Illll => ref Mando;
-            public ref PlayerIndex PlayerIndex => ref Mando;
             public GamePadState Viejo;
             public GamePadState Actual;
             public Buttons botonPulsado;
             public Direccion direccion;
             public Lado stick;
             public Cronometro Cronometro;
-            public bool frenodeseguridad;
+            public bool repitiendo;
         }
         static KeyboardState teclasViejas;
         static KeyboardState teclasActuales;
         static Keys teclaBuscada;
-        static Cronometro Cronto;
+        static Cronometro cronometroTecla;
         static bool repiteTecla;
-        static Buttons botonBuscado;
-        static Jugador jugadorBuscado;
+        static Buttons botonIgnorado;
+        static Jugador jugadorIgnorado;
 
         public static EstadoMando[] EstadosJug = new EstadoMando[ 4 ];
-        // Nombres con que llaman a la entrada las demás clases (lllII1, UserInput, TecladoyMando)
-        public static ref EstadoMando[] ll1I1 => ref EstadosJug;
-        public static ref EstadoMando[] Jugadores => ref EstadosJug;
-        public static void lIlll(Jugador jugador, PlayerIndex indice) { DefinirJugador(jugador, indice); }
-        public static int lIlIl() { return BuscaMandoInicio(); }
-        public static void Update() { Actualiza(); }
-        public static bool lIIII(Keys tecla) { return RecienPresionado(tecla); }
-        public static bool lIIII(Jugador jugador, Buttons boton) { return RecienPresionado(jugador, boton); }
-        public static bool lIIII(Jugador jugador, Lado stick, Direccion direccion, float senc) { return RecienPresionado(jugador, stick, direccion, senc); }
-        public static bool lI1Il(Keys tecla) { return Pulsado(tecla); }
-        public static bool lI1Il(Jugador jugador, Buttons boton) { return Pulsado(jugador, boton); }
-        public static bool lI1Il(Jugador jugador, Lado stick, Direccion direccion, float senc) { return Pulsado(jugador, stick, direccion, senc); }
-        public static void l1ll1(Jugador jugador, Buttons boton) { IgnoraHastaSoltar(jugador, boton); }
-        public static bool l1lI1(Keys tecla) { return PresionadoRepetido(tecla); }
-        public static bool l1lI1(Jugador jugador, Buttons boton) { return PresionadoRepetido(jugador, boton); }
-        public static bool l1lI1(Jugador jugador, Lado stick, Direccion direccion, double veloc) { return PresionadoRepetido(jugador, stick, direccion, veloc); }
-        public static bool l1lI1(Jugador jugador, Lado stick, Direccion direccion) { return PresionadoRepetido(jugador, stick, direccion); }
-        public static bool Il1lI1(Jugador jugador, Lado stick, Direccion direccion, double veloc) { return PresionadoRepetidoHorizontal(jugador, stick, direccion, veloc); }
-        public static Vector2 l1IIl(Jugador jugador) { return StickDerecho(jugador); }
-        public static Vector2 l1II1(Jugador jugador) { return StickIzquierdo(jugador); }
-        public static float l1I1I(Jugador jugador) { return GatilloDerecho(jugador); }
-        public static float l11ll(Jugador jugador) { return GatilloIzquierdo(jugador); }
-        public static void IniciarMando(Jugador jugador, PlayerIndex indice) { DefinirJugador(jugador, indice); }
-        public static void Actualizar() { Actualiza(); }
-        public static bool PulsadoEnCualquierMando(Buttons boton) { return AlgunMandoPulsa(boton); }
-        public static bool Pulsada(Keys tecla) { return RecienPresionado(tecla); }
-        public static bool Pulsada(Jugador jugador, Buttons boton) { return RecienPresionado(jugador, boton); }
-        public static bool Precionada(Keys tecla) { return Pulsado(tecla); }
-        public static bool Precionada(Jugador jugador, Buttons boton) { return Pulsado(jugador, boton); }
-        public static Vector2 PadDerecho(Jugador jugador) { return StickDerecho(jugador); }
-        public static Vector2 PadIzquierdo(Jugador jugador) { return StickIzquierdo(jugador); }
 
-        static bool buscarbotonnuevo = false;
+        static bool ignorandoBoton = false;
 
         public static void DefinirJugador( Jugador jugador, PlayerIndex indice )
         {
@@ -118,9 +85,9 @@ namespace JuegoElectrico
             teclasViejas = teclasActuales;
             teclasActuales = Keyboard.GetState();
 
-            if ( buscarbotonnuevo && !EstadosJug[(int)jugadorBuscado].Actual.IsButtonDown( botonBuscado ) )
+            if ( ignorandoBoton && !EstadosJug[(int)jugadorIgnorado].Actual.IsButtonDown( botonIgnorado ) )
             {
-                buscarbotonnuevo = false;
+                ignorandoBoton = false;
             }
 
 
@@ -249,7 +216,7 @@ namespace JuegoElectrico
         }
         public static bool Pulsado(Jugador jugador, Buttons boton)
         {
-            if (EstadosJug[(int)jugador] == null || ( buscarbotonnuevo && jugadorBuscado == jugador && botonBuscado == boton ) )
+            if (EstadosJug[(int)jugador] == null || ( ignorandoBoton && jugadorIgnorado == jugador && botonIgnorado == boton ) )
                 return false;
             else
                 return EstadosJug[(int)jugador].Actual.IsButtonDown(boton);
@@ -359,16 +326,16 @@ namespace JuegoElectrico
 
         public static void IgnoraHastaSoltar(Jugador jugador, Buttons boton)
         {
-            buscarbotonnuevo = true;
-            jugadorBuscado = jugador;
-            botonBuscado = boton;
+            ignorandoBoton = true;
+            jugadorIgnorado = jugador;
+            botonIgnorado = boton;
         }
         public static bool PresionadoRepetido( Keys tecla )
         {
             if ( RecienPresionado( tecla ) )
             {
                 teclaBuscada = tecla;
-                Cronto = new Cronometro();
+                cronometroTecla = new Cronometro();
                 repiteTecla = false;
                 return true;
             }
@@ -377,14 +344,14 @@ namespace JuegoElectrico
                     return false;
                 else
                 {
-                    if ( !repiteTecla && teclaBuscada == tecla && Cronto.tiempotranscurrido().TotalSeconds >= 0.6 )
+                    if ( !repiteTecla && teclaBuscada == tecla && cronometroTecla.Transcurrido().TotalSeconds >= 0.6 )
                     {
                         repiteTecla = true;
                     }
                     else
-                        if ( repiteTecla && teclaBuscada == tecla && Cronto.tiempotranscurrido().TotalSeconds >= 0.3 )
+                        if ( repiteTecla && teclaBuscada == tecla && cronometroTecla.Transcurrido().TotalSeconds >= 0.3 )
                         {
-                            Cronto = new Cronometro();
+                            cronometroTecla = new Cronometro();
                             return true;
                         }
                     return false;
@@ -400,7 +367,7 @@ namespace JuegoElectrico
             {
                 EstadosJug[(int)jugador].botonPulsado = boton;
                 EstadosJug[(int)jugador].Cronometro = new Cronometro();
-                EstadosJug[(int)jugador].frenodeseguridad = false;
+                EstadosJug[(int)jugador].repitiendo = false;
                 return true;
             }
             else
@@ -408,14 +375,14 @@ namespace JuegoElectrico
                     return false;
                 else
                 {
-                    if ( !EstadosJug[(int)jugador].frenodeseguridad && EstadosJug[(int)jugador].botonPulsado == boton
-                        && EstadosJug[(int)jugador].Cronometro.tiempotranscurrido().TotalSeconds >= 0.6 )
+                    if ( !EstadosJug[(int)jugador].repitiendo && EstadosJug[(int)jugador].botonPulsado == boton
+                        && EstadosJug[(int)jugador].Cronometro.Transcurrido().TotalSeconds >= 0.6 )
                     {
-                        EstadosJug[(int)jugador].frenodeseguridad = true;
+                        EstadosJug[(int)jugador].repitiendo = true;
                     }
                     else
-                        if ( EstadosJug[(int)jugador].frenodeseguridad && EstadosJug[(int)jugador].botonPulsado == boton
-                        && EstadosJug[(int)jugador].Cronometro.tiempotranscurrido().TotalSeconds >= 0.3 )
+                        if ( EstadosJug[(int)jugador].repitiendo && EstadosJug[(int)jugador].botonPulsado == boton
+                        && EstadosJug[(int)jugador].Cronometro.Transcurrido().TotalSeconds >= 0.3 )
                         {
                             EstadosJug[(int)jugador].Cronometro = new Cronometro();
                             return true;
@@ -434,7 +401,7 @@ namespace JuegoElectrico
                     EstadosJug[(int)jugador].direccion = direccion;
                     EstadosJug[(int)jugador].stick = stick;
                     EstadosJug[(int)jugador].Cronometro = new Cronometro();
-                    EstadosJug[(int)jugador].frenodeseguridad = false;
+                    EstadosJug[(int)jugador].repitiendo = false;
                     return true;
                 }
                 else
@@ -442,14 +409,14 @@ namespace JuegoElectrico
                         return false;
                     else
                     {
-                        if (!EstadosJug[(int)jugador].frenodeseguridad && EstadosJug[(int)jugador].stick == stick
-                            && EstadosJug[(int)jugador].direccion == direccion && EstadosJug[(int)jugador].Cronometro.tiempotranscurrido().TotalSeconds >= 0.5)
+                        if (!EstadosJug[(int)jugador].repitiendo && EstadosJug[(int)jugador].stick == stick
+                            && EstadosJug[(int)jugador].direccion == direccion && EstadosJug[(int)jugador].Cronometro.Transcurrido().TotalSeconds >= 0.5)
                         {
-                            EstadosJug[(int)jugador].frenodeseguridad = true;
+                            EstadosJug[(int)jugador].repitiendo = true;
                         }
                         else
-                            if (EstadosJug[(int)jugador].frenodeseguridad && EstadosJug[(int)jugador].stick == stick
-                            && EstadosJug[(int)jugador].direccion == direccion && EstadosJug[(int)jugador].Cronometro.tiempotranscurrido().TotalSeconds >= veloc)
+                            if (EstadosJug[(int)jugador].repitiendo && EstadosJug[(int)jugador].stick == stick
+                            && EstadosJug[(int)jugador].direccion == direccion && EstadosJug[(int)jugador].Cronometro.Transcurrido().TotalSeconds >= veloc)
                             {
                                 EstadosJug[(int)jugador].Cronometro = new Cronometro();
                                 return true;
@@ -473,7 +440,7 @@ namespace JuegoElectrico
                     EstadosJug[(int)jugador].direccion = direccion;
                     EstadosJug[(int)jugador].stick = stick;
                     EstadosJug[(int)jugador].Cronometro = new Cronometro();
-                    EstadosJug[(int)jugador].frenodeseguridad = false;
+                    EstadosJug[(int)jugador].repitiendo = false;
                     return true;
                 }
                 else
@@ -481,14 +448,14 @@ namespace JuegoElectrico
                         return false;
                     else
                     {
-                        if (!EstadosJug[(int)jugador].frenodeseguridad && EstadosJug[(int)jugador].stick == stick
-                            && EstadosJug[(int)jugador].direccion == direccion && EstadosJug[(int)jugador].Cronometro.tiempotranscurrido().TotalSeconds >= 0.5)
+                        if (!EstadosJug[(int)jugador].repitiendo && EstadosJug[(int)jugador].stick == stick
+                            && EstadosJug[(int)jugador].direccion == direccion && EstadosJug[(int)jugador].Cronometro.Transcurrido().TotalSeconds >= 0.5)
                         {
-                            EstadosJug[(int)jugador].frenodeseguridad = true;
+                            EstadosJug[(int)jugador].repitiendo = true;
                         }
                         else
-                            if (EstadosJug[(int)jugador].frenodeseguridad && EstadosJug[(int)jugador].stick == stick
-                            && EstadosJug[(int)jugador].direccion == direccion && EstadosJug[(int)jugador].Cronometro.tiempotranscurrido().TotalSeconds >= veloc)
+                            if (EstadosJug[(int)jugador].repitiendo && EstadosJug[(int)jugador].stick == stick
+                            && EstadosJug[(int)jugador].direccion == direccion && EstadosJug[(int)jugador].Cronometro.Transcurrido().TotalSeconds >= veloc)
                             {
                                 EstadosJug[(int)jugador].Cronometro = new Cronometro();
                                 return true;

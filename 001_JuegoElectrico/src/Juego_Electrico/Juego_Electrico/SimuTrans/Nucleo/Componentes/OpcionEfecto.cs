@@ -17,10 +17,6 @@ namespace JuegoElectrico
         public float DistanciaMaxima = 100;
 
         public bool ModificaLuz = false;
-        public ref Vector3 Dir => ref posicionLuzDefault;
-        public ref Vector4 Diffuse => ref ColorLuz;
-        public ref Vector4 Specular => ref ColorSombra;
-        public ref float SpecularP => ref IntensidadSombra;
 
         public OpcionEfecto( Vector3 posicionLuz, Vector4 colorluz )
         {

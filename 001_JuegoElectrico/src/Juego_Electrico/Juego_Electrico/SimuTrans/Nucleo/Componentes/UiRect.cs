@@ -5,17 +5,14 @@ namespace JuegoElectrico
 {
     class UiRect
     {
-        public static Rectangle ll1ll( Recorte recorte ) { return RectSimple( recorte ); }
-        public static Rectangle Obtener( Recorte recorte ) { return RectSimple( recorte ); }
-        public static Rectangle ObtRectangBoton( Recorte recorte ) { return RectSimple( recorte ); }
-        public static Rectangle RectSimple( Recorte tiposgraficos )
+        public static Rectangle RectSimple( Recorte recorte )
         {
-            switch ( tiposgraficos )
+            switch ( recorte )
             {
-                case Recorte.BotonEncendido:
+                case Recorte.BotonA:
                     return new Rectangle( 0, 0, 30, 30 );
 
-                case Recorte.BotonApagado:
+                case Recorte.BotonB:
                     return new Rectangle( 31, 0, 30, 30 );
 
                 case Recorte.BotonModoApagado:
@@ -190,37 +187,35 @@ namespace JuegoElectrico
                     return Rectangle.Empty;
             }
         }
-        public static Rectangle ll1l1( CarType elem ) { return RectElem( elem ); }
-        public static Rectangle ll111( int pos ) { return UCilindro( pos ); }
-        public static Rectangle RectElem( CarType elem )
+        public static Rectangle RectElem( CarType tipoCoche )
         {
-            switch ( elem )
+            switch ( tipoCoche )
             {
-                case CarType.lIIlI:
+                case CarType.Standard1:
                     return RectSimple( Recorte.ElementoPila );
 
-                case CarType.lIIl1:
+                case CarType.Standard2:
                     return RectSimple( Recorte.ElementoPruebaRuido );
 
-                case CarType.lIIIl:
+                case CarType.Standard3:
                     return RectSimple( Recorte.ElementoPruebaVoltaje );
 
-                case CarType.lIII1:
+                case CarType.Light2:
                     return RectSimple( Recorte.ElementoResistencia );
 
-                case CarType.lIIII:
+                case CarType.Light1:
                     return RectSimple( Recorte.ElementoCondensador );
 
-                case CarType.lII1l:
+                case CarType.Light3:
                     return RectSimple( Recorte.ElementoBobina );
 
-                case CarType.lII1I:
+                case CarType.Sport1:
                     return RectSimple( Recorte.ElementoCable );
 
-                case CarType.lII11:
+                case CarType.Sport2:
                     return RectSimple( Recorte.ElementoInterruptor );
 
-                case CarType.lI1ll:
+                case CarType.Sport3:
                     return RectSimple( Recorte.ElementoVacio );
 
                 default:
@@ -228,23 +223,23 @@ namespace JuegoElectrico
             }
 
         }
-        public static Rectangle UMapaID( int ValvulaInt )
+        public static Rectangle RectObjetoDecorado( int indice )
         {
-            return new Rectangle( (ValvulaInt % 9) * 101 + 101, (101) * (ValvulaInt / 9), 100, 100 );
+            return new Rectangle( (indice % 9) * 101 + 101, (101) * (indice / 9), 100, 100 );
         }
-        public static Rectangle UColorValv( int SwitchInt )
+        public static Rectangle RectMaterialSuelo( int indice )
         {
-            if ( SwitchInt == 0 )
+            if ( indice == 0 )
                 return new Rectangle( 0, 404, 100, 100 );
             else
-                return new Rectangle( ( SwitchInt % 10 ) * 101, (101) * (SwitchInt / 10) + 404, 100, 100 );
+                return new Rectangle( ( indice % 10 ) * 101, (101) * (indice / 10) + 404, 100, 100 );
         }
-        public static Rectangle UCilindro( int pos )
+        public static Rectangle UCilindro( int indiceCircuito )
         {
-            if ( pos == 0 )
+            if ( indiceCircuito == 0 )
                 return new Rectangle( 0, 0, 214, 131 );
             else
-                return new Rectangle( pos % 4 * 215, 132 * (pos / 4), 214, 131 );
+                return new Rectangle( indiceCircuito % 4 * 215, 132 * (indiceCircuito / 4), 214, 131 );
         }
     }
 }
