@@ -1,7 +1,7 @@
 // Placeholder built-in circuits for the content generator: Content/Circuitos/cir01..cir24.xnb, loadable by
-// Content.Load<DatosCircuito.CircuitoDatos>() (003_part/src/Databasis.cs, assembly JuegoElectrico) through
+// Content.Load<DatosCircuito.CircuitoDatos>() (DatosCircuito/Databasis.cs, assembly JuegoElectrico) through
 // MonoGame's ReflectiveReader. Each is a closed loop laid piece by piece the way the editor chains pieces
-// (GameComponents/ElementView.cs). A piece at p with heading h (degrees) runs towards -(sin h, cos h) in X,Z:
+// (JuegoElectrico/EditorCircuito.Update.cs). A piece at p with heading h (degrees) runs towards -(sin h, cos h) in X,Z:
 //   straight, crossing or finish of length L: the next piece is at p - L*(sin h, cos h), same heading;
 //   curve +-90: h' = h +- 90, next at p - 10*(sin h', cos h');
 //   curve +-45: h' = h +- 45, next at p - 5*(sin h', cos h') - 2.0711*(sin(h' +- 90), cos(h' +- 90)).

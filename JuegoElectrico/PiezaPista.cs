@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Serialization;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.GamerServices;
@@ -13,13 +14,15 @@ using Microsoft.Xna.Framework.Media;
 #endregion
 namespace JuegoElectrico
 {
+    // Los circuitos guardados llevan estos nombres
+    [XmlType("llllll")]
     public class PiezaPista
     {
-        public TipoPista Tipo;
-        public int Angulo;
-        public Vector3 Posicion;
-        public int AnguloCurva;
-        public float Longitud;
+        [XmlElement("ll1ll")] public TipoPista Tipo;
+        [XmlElement("ll1lI")] public int Angulo;
+        [XmlElement("ll1l1")] public Vector3 Posicion;
+        [XmlElement("ll1Il")] public int AnguloCurva;
+        [XmlElement("ll1II")] public float Longitud;
         public PiezaPista()
         { }
         public PiezaPista(TipoPista tipo, int angulo, Vector3 posicion)
