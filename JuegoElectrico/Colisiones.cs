@@ -127,7 +127,7 @@ namespace JuegoElectrico
 
             if ((cocheA.State == 0) && (cocheB.State == 0) && (cocheA.Lane == cocheB.Lane) && (Math.Abs(cocheA.CurrentSpeed - cocheB.CurrentSpeed) > 15))
             {
-                if (((object)cocheA.Piece == (object)cocheB.Piece && cocheA.Progress > cocheB.Progress) || (object)PiezaPista.SiguientePieza(piezas, cocheB, 1) == (object)cocheA.Piece)
+                if ((cocheA.Piece == cocheB.Piece && cocheA.Progress > cocheB.Progress) || PiezaPista.SiguientePieza(piezas, cocheB, 1) == cocheA.Piece)
                     cocheA.State = 2;
                 else
                     cocheB.State = 2;
@@ -547,7 +547,7 @@ namespace JuegoElectrico
                     cocheB.Position += new Vector3((float)-Math.Sin(anguloRetroceso), 0, (float)-Math.Cos(anguloRetroceso)) * paso;
                 }
             }
-            else if (cocheA.State == 0 && (((object)PiezaPista.SiguientePieza(piezas, cocheA, 1) == (object)cocheB.Piece) || ((object)cocheA.Piece == (object)cocheB.Piece && cocheA.Progress <= cocheB.Progress)))
+            else if (cocheA.State == 0 && ((PiezaPista.SiguientePieza(piezas, cocheA, 1) == cocheB.Piece) || (cocheA.Piece == cocheB.Piece && cocheA.Progress <= cocheB.Progress)))
             {
                 float distanciaPrevia = cocheA.Progress;
                 cocheA.Progress -= 0.05f;
@@ -586,7 +586,7 @@ namespace JuegoElectrico
                     }
                 }
             }
-            else if (cocheB.State == 0 && (((object)PiezaPista.SiguientePieza(piezas, cocheB, 1) == (object)cocheA.Piece) || ((object)cocheB.Piece == (object)cocheA.Piece && cocheB.Progress <= cocheA.Progress)))
+            else if (cocheB.State == 0 && ((PiezaPista.SiguientePieza(piezas, cocheB, 1) == cocheA.Piece) || (cocheB.Piece == cocheA.Piece && cocheB.Progress <= cocheA.Progress)))
             {
                 float distanciaPrevia = cocheB.Progress;
                 cocheB.Progress -= 0.05f;
