@@ -154,15 +154,15 @@ namespace JuegoElectrico
                         cocheA.CurrentSpeed = 0;
                     else
                     {
-                        cocheA.TrackHeading = AngleHelper.NormalizarAngulo(cocheA.TrackHeading + 0.7853982f);
-                        cocheA.TravelHeading = AngleHelper.NormalizarAngulo(cocheA.TravelHeading + 0.7853982f);
+                        cocheA.TrackHeading = AngleHelper.NormalizarAngulo(cocheA.TrackHeading + MathHelper.PiOver4);
+                        cocheA.TravelHeading = AngleHelper.NormalizarAngulo(cocheA.TravelHeading + MathHelper.PiOver4);
                     }
                     if (cocheB.State == 0)
                         cocheB.CurrentSpeed = 0;
                     else
                     {
-                        cocheB.TrackHeading = AngleHelper.NormalizarAngulo(cocheB.TrackHeading + 0.7853982f);
-                        cocheB.TravelHeading = AngleHelper.NormalizarAngulo(cocheB.TravelHeading + 0.7853982f);
+                        cocheB.TrackHeading = AngleHelper.NormalizarAngulo(cocheB.TrackHeading + MathHelper.PiOver4);
+                        cocheB.TravelHeading = AngleHelper.NormalizarAngulo(cocheB.TravelHeading + MathHelper.PiOver4);
                     }
                     impacto = cocheA.CurrentSpeed + cocheB.CurrentSpeed;
                 }
@@ -171,10 +171,10 @@ namespace JuegoElectrico
             {
                 float empujeA = 0;
                 float empujeB = 0;
-                if (Math.Abs(anguloImpactoA) < 1.5707964f)
-                    empujeA = cocheA.CurrentSpeed * (1.5707964f - Math.Abs(anguloImpactoA)) / 1.5707964f;
-                if (Math.Abs(anguloImpactoB) < 1.5707964f)
-                    empujeB = cocheB.CurrentSpeed * (1.5707964f - Math.Abs(anguloImpactoB)) / 1.5707964f;
+                if (Math.Abs(anguloImpactoA) < MathHelper.PiOver2)
+                    empujeA = cocheA.CurrentSpeed * (MathHelper.PiOver2 - Math.Abs(anguloImpactoA)) / MathHelper.PiOver2;
+                if (Math.Abs(anguloImpactoB) < MathHelper.PiOver2)
+                    empujeB = cocheB.CurrentSpeed * (MathHelper.PiOver2 - Math.Abs(anguloImpactoB)) / MathHelper.PiOver2;
 
                 Vector2 velocidadA = AngleHelper.VectorEnDireccion(direccionA, cocheA.CurrentSpeed);
                 Vector2 velocidadB = AngleHelper.VectorEnDireccion(direccionB, cocheB.CurrentSpeed);
@@ -243,13 +243,13 @@ namespace JuegoElectrico
                             cocheA.State = 2;
                             if (anguloImpactoA > 0)
                             {
-                                cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
-                                cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                                cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
+                                cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
                             }
                             else
                             {
-                                cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
-                                cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                                cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
+                                cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
                             }
                         }
                         else
@@ -271,23 +271,23 @@ namespace JuegoElectrico
                             cocheA.State = 2;
                             if (anguloImpactoA < 0)
                             {
-                                cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
-                                cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                                cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
+                                cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
                             }
                             else
                             {
-                                cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
-                                cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                                cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
+                                cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
                             }
                         }
                         else
                         {
                             if (cocheA.CurrentSpeed > 5)
                                 cocheA.TravelHeading = anguloSalida;
-                            if (Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida)) > 1.5707964f)
+                            if (Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida)) > MathHelper.PiOver2)
                                 cocheA.CurrentSpeed = 0;
                             else
-                                cocheA.CurrentSpeed = cocheA.CurrentSpeed * (1.5707964f - Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida))) / 1.5707964f;
+                                cocheA.CurrentSpeed = cocheA.CurrentSpeed * (MathHelper.PiOver2 - Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida))) / MathHelper.PiOver2;
                         }
                     }
                     else
@@ -295,16 +295,16 @@ namespace JuegoElectrico
                         if ((Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida)) > 0.3f && cocheA.CurrentSpeed > 10) || salidaA)
                         {
                             cocheA.State = 1;
-                            cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
-                            cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                            cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
+                            cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
                         }
                         else
                         {
                             cocheA.TravelHeading = anguloSalida;
-                            if (Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida)) > 1.5707964f)
+                            if (Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida)) > MathHelper.PiOver2)
                                 cocheA.CurrentSpeed = 0;
                             else
-                                cocheA.CurrentSpeed = cocheA.CurrentSpeed * (1.5707964f - Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida))) / 1.5707964f;
+                                cocheA.CurrentSpeed = cocheA.CurrentSpeed * (MathHelper.PiOver2 - Math.Abs(AngleHelper.DiferenciaAngulos(cocheA.TrackHeading, anguloSalida))) / MathHelper.PiOver2;
                         }
                     }
                 }
@@ -314,13 +314,13 @@ namespace JuegoElectrico
                     {
                         if (anguloImpactoA > 0)
                         {
-                            cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
-                            cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                            cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
+                            cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
                         }
                         else
                         {
-                            cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
-                            cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                            cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
+                            cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
                         }
                         cocheA.State = 2;
                     }
@@ -328,20 +328,20 @@ namespace JuegoElectrico
                     {
                         if (anguloImpactoA < 0)
                         {
-                            cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
-                            cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                            cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
+                            cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
                         }
                         else
                         {
-                            cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
-                            cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                            cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
+                            cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
                         }
                         cocheA.State = 2;
                     }
                     else
                     {
-                        cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
-                        cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                        cocheA.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
+                        cocheA.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
                         cocheA.State = 1;
                     }
                 }
@@ -359,13 +359,13 @@ namespace JuegoElectrico
                             cocheB.State = 2;
                             if (anguloImpactoB > 0)
                             {
-                                cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
-                                cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                                cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
+                                cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
                             }
                             else
                             {
-                                cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
-                                cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                                cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
+                                cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
                             }
                         }
                         else
@@ -387,23 +387,23 @@ namespace JuegoElectrico
                             cocheB.State = 2;
                             if (anguloImpactoB < 0)
                             {
-                                cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
-                                cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                                cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
+                                cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
                             }
                             else
                             {
-                                cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
-                                cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                                cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
+                                cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
                             }
                         }
                         else
                         {
                             if (cocheB.CurrentSpeed > 5)
                                 cocheB.TravelHeading = anguloSalida;
-                            if (Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida)) > 1.5707964f)
+                            if (Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida)) > MathHelper.PiOver2)
                                 cocheB.CurrentSpeed = 0;
                             else
-                                cocheB.CurrentSpeed = cocheB.CurrentSpeed * (1.5707964f - Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida))) / 1.5707964f;
+                                cocheB.CurrentSpeed = cocheB.CurrentSpeed * (MathHelper.PiOver2 - Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida))) / MathHelper.PiOver2;
                         }
                     }
                     else
@@ -411,16 +411,16 @@ namespace JuegoElectrico
                         if ((Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida)) > 0.3f && cocheB.CurrentSpeed > 10) || salidaB)
                         {
                             cocheB.State = 1;
-                            cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
-                            cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                            cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
+                            cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
                         }
                         else
                         {
                             cocheB.TravelHeading = anguloSalida;
-                            if (Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida)) > 1.5707964f)
+                            if (Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida)) > MathHelper.PiOver2)
                                 cocheB.CurrentSpeed = 0;
                             else
-                                cocheB.CurrentSpeed = cocheB.CurrentSpeed * (1.5707964f - Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida))) / 1.5707964f;
+                                cocheB.CurrentSpeed = cocheB.CurrentSpeed * (MathHelper.PiOver2 - Math.Abs(AngleHelper.DiferenciaAngulos(cocheB.TrackHeading, anguloSalida))) / MathHelper.PiOver2;
                         }
                     }
                 }
@@ -430,13 +430,13 @@ namespace JuegoElectrico
                     {
                         if (anguloImpactoB > 0)
                         {
-                            cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
-                            cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                            cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
+                            cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
                         }
                         else
                         {
-                            cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
-                            cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                            cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
+                            cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
                         }
                         cocheB.State = 2;
                     }
@@ -444,20 +444,20 @@ namespace JuegoElectrico
                     {
                         if (anguloImpactoB < 0)
                         {
-                            cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
-                            cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                            cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
+                            cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
                         }
                         else
                         {
-                            cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
-                            cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
+                            cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
+                            cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
                         }
                         cocheB.State = 2;
                     }
                     else
                     {
-                        cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + 0.7853982f);
-                        cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - 0.7853982f);
+                        cocheB.TrackHeading = AngleHelper.NormalizarAngulo(anguloSalida + MathHelper.PiOver4);
+                        cocheB.TravelHeading = AngleHelper.NormalizarAngulo(anguloSalida - MathHelper.PiOver4);
                         cocheB.State = 1;
                     }
                 }
