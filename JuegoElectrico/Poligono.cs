@@ -40,14 +40,12 @@ namespace JuegoElectrico
         {
             for (int i = 0; i < primero.Vertices.Count; i++)
             {
-                int siguiente;
-                siguiente = i + 1;
+                int siguiente = i + 1;
                 if (siguiente == primero.Vertices.Count)
                     siguiente = 0;
                 for (int j = 0; j < segundo.Vertices.Count; j++)
                 {
-                    int siguienteOtro;
-                    siguienteOtro = j + 1;
+                    int siguienteOtro = j + 1;
                     if (siguienteOtro == segundo.Vertices.Count)
                         siguienteOtro = 0;
                     if (Segmento.SeIntersectan(new Segmento(primero.Vertices[i], primero.Vertices[siguiente]), new Segmento(segundo.Vertices[j], segundo.Vertices[siguienteOtro])))
@@ -69,16 +67,13 @@ namespace JuegoElectrico
         {
             if (!DentroDeLimites(poligono, punto))
                 return false;
-            bool dentro;
-            dentro = false;
+            bool dentro = false;
             for (int i = 0; i < poligono.Vertices.Count; i++)
             {
-                int siguiente;
-                siguiente = i + 1;
+                int siguiente = i + 1;
                 if (siguiente == poligono.Vertices.Count)
                     siguiente = 0;
-                int lado;
-                lado = LadoDelSegmento(new Segmento(poligono.Vertices[i], poligono.Vertices[siguiente]), punto);
+                int lado = LadoDelSegmento(new Segmento(poligono.Vertices[i], poligono.Vertices[siguiente]), punto);
                 if (lado == -1)
                     return false;
                 if (lado == 1)
@@ -88,22 +83,18 @@ namespace JuegoElectrico
         }
         static int LadoDelSegmento(Segmento segmento, Vector2 punto)
         {
-            bool enRangoX;
-            enRangoX = true;
-            bool enRangoY;
-            enRangoY = true;
+            bool enRangoX = true;
+            bool enRangoY = true;
             if (punto.X < Math.Min(segmento.Inicio.X, segmento.Fin.X) || punto.X > Math.Max(segmento.Inicio.X, segmento.Fin.X))
                 enRangoX = false;
             if (punto.Y < Math.Min(segmento.Inicio.Y, segmento.Fin.Y) || punto.Y > Math.Max(segmento.Inicio.Y, segmento.Fin.Y))
                 enRangoY = false;
             if (!enRangoX && !enRangoY)
                 return 0;
-            bool interior;
-            interior = false;
+            bool interior = false;
             if (enRangoX && segmento.Inicio.X != segmento.Fin.X)
             {
-                float yEnRecta;
-                yEnRecta = (segmento.Fin.Y - segmento.Inicio.Y) / (segmento.Fin.X - segmento.Inicio.X) * (punto.X - segmento.Inicio.X) + segmento.Inicio.Y;
+                float yEnRecta = (segmento.Fin.Y - segmento.Inicio.Y) / (segmento.Fin.X - segmento.Inicio.X) * (punto.X - segmento.Inicio.X) + segmento.Inicio.Y;
                 if (segmento.Inicio.X < segmento.Fin.X)
                 {
                     if (punto.Y < yEnRecta)
@@ -117,8 +108,7 @@ namespace JuegoElectrico
             }
             if (enRangoY && !interior && segmento.Inicio.Y != segmento.Fin.Y)
             {
-                float xEnRecta;
-                xEnRecta = (segmento.Fin.X - segmento.Inicio.X) / (segmento.Fin.Y - segmento.Inicio.Y) * (punto.Y - segmento.Inicio.Y) + segmento.Inicio.X;
+                float xEnRecta = (segmento.Fin.X - segmento.Inicio.X) / (segmento.Fin.Y - segmento.Inicio.Y) * (punto.Y - segmento.Inicio.Y) + segmento.Inicio.X;
                 if (segmento.Inicio.Y > segmento.Fin.Y)
                 {
                     if (punto.X < xEnRecta)
@@ -160,8 +150,7 @@ namespace JuegoElectrico
             Vector2 superior;
             Vector2 izquierdo;
             Vector2 derecho;
-            int indiceSuperior;
-            indiceSuperior = 0;
+            int indiceSuperior = 0;
             for (int i = 1; i < puntos.Count; i++)
             {
                 if (puntos[i].Y > puntos[indiceSuperior].Y)
