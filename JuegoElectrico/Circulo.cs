@@ -22,10 +22,7 @@ namespace JuegoElectrico
 
         public static bool Colisionan(Circulo primero, Circulo segundo)
         {
-            if (primero.Radio + segundo.Radio >= Vector2.Distance(primero.Centro, segundo.Centro))
-                return true;
-            else
-                return false;
+            return primero.Radio + segundo.Radio >= Vector2.Distance(primero.Centro, segundo.Centro);
         }
     }
 }
