@@ -18,94 +18,65 @@ namespace JuegoElectrico
             {
                 case UnlockableItem.Item00: return true;
                 case UnlockableItem.Item01:
-                    if (Results[3] > 1) return true;
-                    return false;
+                    return Results[3] > 1;
                 case UnlockableItem.Item02:
-                    if (Results[10] > 1) return true;
-                    return false;
+                    return Results[10] > 1;
                 case UnlockableItem.Item03:
-                    if (Results[17] > 1) return true;
-                    return false;
+                    return Results[17] > 1;
                 case UnlockableItem.Item04:
-                    if (Results[20] > 1) return true;
-                    return false;
+                    return Results[20] > 1;
                 case UnlockableItem.Item05:
-                    if (Results[23] > 1) return true;
-                    return false;
+                    return Results[23] > 1;
                 case UnlockableItem.Item06: return true;
                 case UnlockableItem.Item07:
-                    if (Results[12] > 1) return true;
-                    return false;
+                    return Results[12] > 1;
                 case UnlockableItem.Item08:
-                    if (Results[4] > 1) return true;
-                    return false;
+                    return Results[4] > 1;
                 case UnlockableItem.Item09:
-                    if (Results[14] > 1) return true;
-                    return false;
+                    return Results[14] > 1;
                 case UnlockableItem.Item10:
-                    if (Results[8] > 1) return true;
-                    return false;
+                    return Results[8] > 1;
                 case UnlockableItem.Item11:
-                    if (Results[15] > 1) return true;
-                    return false;
+                    return Results[15] > 1;
                 case UnlockableItem.Item12:
-                    if (Results[0] > 1) return true;
-                    return false;
+                    return Results[0] > 1;
                 case UnlockableItem.Item13:
-                    if (Results[18] > 1) return true;
-                    return false;
+                    return Results[18] > 1;
                 case UnlockableItem.Item14:
-                    if (Results[2] > 1) return true;
-                    return false;
+                    return Results[2] > 1;
                 case UnlockableItem.Item15:
-                    if (Results[21] > 1) return true;
-                    return false;
+                    return Results[21] > 1;
                 case UnlockableItem.Item16: return true;
                 case UnlockableItem.Item17:
-                    if (Results[5] > 0) return true;
-                    return false;
+                    return Results[5] > 0;
                 case UnlockableItem.Item18:
-                    if (Results[1] > 1) return true;
-                    return false;
+                    return Results[1] > 1;
                 case UnlockableItem.Item19:
-                    if (Results[9] > 1) return true;
-                    return false;
+                    return Results[9] > 1;
                 case UnlockableItem.Item20:
-                    if (Results[11] > 0) return true;
-                    return false;
+                    return Results[11] > 0;
                 case UnlockableItem.Item21:
-                    if (Results[13] > 1) return true;
-                    return false;
+                    return Results[13] > 1;
                 case UnlockableItem.Item22:
-                    if (Results[16] > 1) return true;
-                    return false;
+                    return Results[16] > 1;
                 case UnlockableItem.Item23:
-                    if (Results[23] > 0) return true;
-                    return false;
+                    return Results[23] > 0;
                 case UnlockableItem.Item24:
-                    if (Results[5] > 1) return true;
-                    return false;
+                    return Results[5] > 1;
                 case UnlockableItem.Item25:
-                    if (Results[17] > 0) return true;
-                    return false;
+                    return Results[17] > 0;
                 case UnlockableItem.Item26:
-                    if (Results[20] > 0) return true;
-                    return false;
+                    return Results[20] > 0;
                 case UnlockableItem.Item27:
-                    if (Results[6] > 1) return true;
-                    return false;
+                    return Results[6] > 1;
                 case UnlockableItem.Item28:
-                    if (Results[7] > 1) return true;
-                    return false;
+                    return Results[7] > 1;
                 case UnlockableItem.Item29:
-                    if (Results[19] > 1) return true;
-                    return false;
+                    return Results[19] > 1;
                 case UnlockableItem.Item30:
-                    if (Results[22] > 1) return true;
-                    return false;
+                    return Results[22] > 1;
                 case UnlockableItem.Item31:
-                    if (Results[11] > 1) return true;
-                    return false;
+                    return Results[11] > 1;
                 default: return false;
             }
         }
@@ -116,96 +87,66 @@ namespace JuegoElectrico
             {
                 case 0: return true;
                 case 1:
-                    if (Results[23] > 0) return true;
-                    return false;
+                    return Results[23] > 0;
                 case 2:
-                    if (Results[6] > 2) return true;
-                    return false;
+                    return Results[6] > 2;
                 case 3:
-                    if (Results[0] > 2) return true;
-                    return false;
+                    return Results[0] > 2;
                 case 4:
-                    if (Results[14] > 0) return true;
-                    return false;
+                    return Results[14] > 0;
                 case 5:
-                    if (Results[23] > 2) return true;
-                    return false;
+                    return Results[23] > 2;
                 case 6:
-                    if (Results[18] > 2) return true;
-                    return false;
+                    return Results[18] > 2;
                 case 7:
-                    if (Results[19] > 2) return true;
-                    return false;
+                    return Results[19] > 2;
                 case 8:
-                    if (Results[20] > 2) return true;
-                    return false;
+                    return Results[20] > 2;
                 case 9:
-                    if (Results[21] > 2) return true;
-                    return false;
+                    return Results[21] > 2;
                 case 10:
-                    if (Results[22] > 2) return true;
-                    return false;
+                    return Results[22] > 2;
                 case 11: return true;
                 case 12:
-                    if (Results[1] > 2) return true;
-                    return false;
+                    return Results[1] > 2;
                 case 13:
-                    if (Results[8] > 2) return true;
-                    return false;
+                    return Results[8] > 2;
                 case 14:
-                    if (Results[2] > 2) return true;
-                    return false;
+                    return Results[2] > 2;
                 case 15:
-                    if (Results[3] > 2) return true;
-                    return false;
+                    return Results[3] > 2;
                 case 16:
-                    if (Results[4] > 2) return true;
-                    return false;
+                    return Results[4] > 2;
                 case 17:
-                    if (Results[2] > 0) return true;
-                    return false;
+                    return Results[2] > 0;
                 case 18:
-                    if (Results[5] > 2) return true;
-                    return false;
+                    return Results[5] > 2;
                 case 19:
-                    if (Results[0] > 0) return true;
-                    return false;
+                    return Results[0] > 0;
                 case 20:
-                    if (Results[7] > 2) return true;
-                    return false;
+                    return Results[7] > 2;
                 case 21:
-                    if (Results[8] > 0) return true;
-                    return false;
+                    return Results[8] > 0;
                 case 22:
-                    if (Results[9] > 2) return true;
-                    return false;
+                    return Results[9] > 2;
                 case 23:
-                    if (Results[10] > 2) return true;
-                    return false;
+                    return Results[10] > 2;
                 case 24:
-                    if (Results[11] > 2) return true;
-                    return false;
+                    return Results[11] > 2;
                 case 25:
-                    if (Results[12] > 2) return true;
-                    return false;
+                    return Results[12] > 2;
                 case 26:
-                    if (Results[17] > 2) return true;
-                    return false;
+                    return Results[17] > 2;
                 case 27:
-                    if (Results[1] > 0) return true;
-                    return false;
+                    return Results[1] > 0;
                 case 28:
-                    if (Results[16] > 2) return true;
-                    return false;
+                    return Results[16] > 2;
                 case 29:
-                    if (Results[13] > 2) return true;
-                    return false;
+                    return Results[13] > 2;
                 case 30:
-                    if (Results[14] > 2) return true;
-                    return false;
+                    return Results[14] > 2;
                 case 31:
-                    if (Results[15] > 2) return true;
-                    return false;
+                    return Results[15] > 2;
                 default: return false;
             }
         }
