@@ -182,13 +182,7 @@ namespace JuegoElectrico
 
                 circuitoOrdenado = new List<PiezaPista>();
                 circuitoOrdenado.AddRange(circuito);
-                circuitoOrdenado.Sort(new Comparison<PiezaPista>((a, b) =>
-                {
-                    PiezaPista primeraPieza = a as PiezaPista;
-                    PiezaPista segundaPieza = b as PiezaPista;
-
-                    return CompararPiezas(primeraPieza, segundaPieza);
-                }));
+                circuitoOrdenado.Sort(CompararPiezas);
 
                 mundoPiezasOrdenadas = new Matrix[circuitoOrdenado.Count];
                 for (int i = 0; i < circuitoOrdenado.Count; i++)
