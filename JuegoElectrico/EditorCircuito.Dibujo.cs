@@ -84,7 +84,7 @@ namespace JuegoElectrico
             {
                 string[] ayuda = TextosAyuda();
                 spriteBatch.Draw(texturaElementos, new Rectangle(50, 500, 380, 25 * (ayuda.Length / 2) + 50), Color.Black * 0.6f);
-                spriteBatch.DrawString(fuenteTexto, Traductor.ObtenerTexto((Cadena)85), new Vector2(60, 505), Color.Yellow);
+                spriteBatch.DrawString(fuenteTexto, Traductor.ObtenerTexto(Cadena.Ayuda), new Vector2(60, 505), Color.Yellow);
                 for (int linea = 0; linea + 1 < ayuda.Length; linea += 2)
                 {
                     spriteBatch.DrawString(fuenteTexto, ayuda[linea], new Vector2(60, 535 + 25 * (linea / 2)), Color.Yellow);
@@ -97,7 +97,7 @@ namespace JuegoElectrico
                 spriteBatch.Draw(texturaElementos, new Rectangle(0, 0, 1280, 720), Color.Black * 0.5f);
                 for (int opcion = 0; opcion < 3; opcion++)
                 {
-                    string textoOpcion = Traductor.ObtenerTexto((Cadena)(82 + opcion));
+                    string textoOpcion = Traductor.ObtenerTexto(Cadena.SeguirEditando + opcion);
                     spriteBatch.DrawString(fuenteMenuPausa, textoOpcion, new Vector2(640 - fuenteMenuPausa.MeasureString(textoOpcion).X / 2, 250 + 70 * opcion), opcion == opcionPausa ? Color.Yellow : Color.White);
                 }
             }
@@ -149,16 +149,16 @@ namespace JuegoElectrico
             switch (modo)
             {
                 case ModoEditor.TrazarPista:
-                    return new string[] { "A", Traductor.ObtenerTexto((Cadena)92), "B", Traductor.ObtenerTexto((Cadena)93), "LB RB", Traductor.ObtenerTexto((Cadena)94), "LT RT X", Traductor.ObtenerTexto((Cadena)95),
-                        "Y  < >", Traductor.ObtenerTexto((Cadena)96), "R", Traductor.ObtenerTexto((Cadena)102) };
+                    return new string[] { "A", Traductor.ObtenerTexto(Cadena.Colocar), "B", Traductor.ObtenerTexto(Cadena.Deshacer), "LB RB", Traductor.ObtenerTexto(Cadena.Rotar), "LT RT X", Traductor.ObtenerTexto(Cadena.TipoDePieza),
+                        "Y  < >", Traductor.ObtenerTexto(Cadena.Longitud), "R", Traductor.ObtenerTexto(Cadena.Camara) };
                 case ModoEditor.RevisarPista:
-                    return new string[] { "A", Traductor.ObtenerTexto((Cadena)97), "B", Traductor.ObtenerTexto((Cadena)98), "X", Traductor.ObtenerTexto((Cadena)95), "Y", Traductor.ObtenerTexto((Cadena)88), "R", Traductor.ObtenerTexto((Cadena)102) };
+                    return new string[] { "A", Traductor.ObtenerTexto(Cadena.Siguiente), "B", Traductor.ObtenerTexto(Cadena.Anterior), "X", Traductor.ObtenerTexto(Cadena.TipoDePieza), "Y", Traductor.ObtenerTexto(Cadena.Decorado), "R", Traductor.ObtenerTexto(Cadena.Camara) };
                 case ModoEditor.Decorado:
-                    return new string[] { "A", Traductor.ObtenerTexto((Cadena)99), "B", Traductor.ObtenerTexto((Cadena)100), "LT RT LB RB", Traductor.ObtenerTexto((Cadena)94), "X", Traductor.ObtenerTexto((Cadena)89),
-                        "Y", Traductor.ObtenerTexto((Cadena)90), "R", Traductor.ObtenerTexto((Cadena)102) };
+                    return new string[] { "A", Traductor.ObtenerTexto(Cadena.CogerSoltar), "B", Traductor.ObtenerTexto(Cadena.Quitar), "LT RT LB RB", Traductor.ObtenerTexto(Cadena.Rotar), "X", Traductor.ObtenerTexto(Cadena.CatalogoDecorado),
+                        "Y", Traductor.ObtenerTexto(Cadena.Suelo), "R", Traductor.ObtenerTexto(Cadena.Camara) };
                 default:
-                    return new string[] { "A", Traductor.ObtenerTexto((Cadena)101), "B", Traductor.ObtenerTexto((Cadena)100), "LB RB", Traductor.ObtenerTexto((Cadena)94), "X", Traductor.ObtenerTexto((Cadena)91),
-                        "Y", Traductor.ObtenerTexto((Cadena)87), "R", Traductor.ObtenerTexto((Cadena)102) };
+                    return new string[] { "A", Traductor.ObtenerTexto(Cadena.Pintar), "B", Traductor.ObtenerTexto(Cadena.Quitar), "LB RB", Traductor.ObtenerTexto(Cadena.Rotar), "X", Traductor.ObtenerTexto(Cadena.MaterialesSuelo),
+                        "Y", Traductor.ObtenerTexto(Cadena.RevisarPista), "R", Traductor.ObtenerTexto(Cadena.Camara) };
             }
         }
 
@@ -173,7 +173,7 @@ namespace JuegoElectrico
                 spriteBatch.Draw(texturaCatalogo, casilla, modo == ModoEditor.CatalogoDecorado ? UiRect.RectObjetoDecorado(indice) : UiRect.RectMaterialSuelo(indice), desbloqueado ? Color.White : Color.Gray * 0.5f);
                 spriteBatch.DrawString(fuenteTexto, "" + (indice + 1), new Vector2(casilla.X + 4, casilla.Y + 2), Color.White);
                 if (!desbloqueado)
-                    spriteBatch.DrawString(fuenteTexto, Traductor.ObtenerTexto((Cadena)66), new Vector2(casilla.X + 4, casilla.Y + 70), Color.Red);
+                    spriteBatch.DrawString(fuenteTexto, Traductor.ObtenerTexto(Cadena.Bloqueado), new Vector2(casilla.X + 4, casilla.Y + 70), Color.Red);
                 if (indice == indiceCatalogo)
                 {
                     spriteBatch.Draw(texturaElementos, new Rectangle(casilla.X - 4, casilla.Y - 4, casilla.Width + 8, 4), Color.Yellow);
@@ -182,7 +182,7 @@ namespace JuegoElectrico
                     spriteBatch.Draw(texturaElementos, new Rectangle(casilla.Right, casilla.Y, 4, casilla.Height), Color.Yellow);
                 }
             }
-            spriteBatch.DrawString(fuenteTexto, "A " + Traductor.ObtenerTexto((Cadena)92) + "    B " + Traductor.ObtenerTexto(Cadena.Volver), new Vector2(200, 580), Color.White);
+            spriteBatch.DrawString(fuenteTexto, "A " + Traductor.ObtenerTexto(Cadena.Colocar) + "    B " + Traductor.ObtenerTexto(Cadena.Volver), new Vector2(200, 580), Color.White);
         }
     }
 }
