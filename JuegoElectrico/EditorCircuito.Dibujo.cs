@@ -54,7 +54,7 @@ namespace JuegoElectrico
                 cargador.Dibujar_Color(modeloPieza, camara, piezaChoca ? new Vector3(1, 0.2f, 0.2f) : new Vector3(0.2f, 1, 0.2f));
             }
 
-            // Elementos del decorado (en el orden de Il1ll1)
+            // Elementos del decorado (en el orden de CompararProfundidad)
             if (elementosOrdenados != null)
                 foreach (Elementos elemento in elementosOrdenados)
                     DibujarElemento(elemento, Vector3.One);
