@@ -39,21 +39,17 @@ namespace JuegoElectrico
             Poligono shape = this.FormaPieza(this.piezaActual);
             Circulo circle = this.CirculoPieza(this.piezaActual);
 
-            Poligono topShape = shape;
             int i;
-            if (Poligono.SeSolapan(topShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -90f), new Microsoft.Xna.Framework.Vector2(-120f, -90f) })))
+            if (Poligono.SeSolapan(shape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -90f), new Microsoft.Xna.Framework.Vector2(-120f, -90f) })))
                 this.piezaChoca = true;
 
-            Poligono bottomShape = shape;
-            if (Poligono.SeSolapan(bottomShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(-120f, 60f) })))
+            if (Poligono.SeSolapan(shape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(-120f, 60f) })))
                 this.piezaChoca = true;
 
-            Poligono leftShape = shape;
-            if (Poligono.SeSolapan(leftShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, -60f), new Microsoft.Xna.Framework.Vector2(-120f, -60f) })))
+            if (Poligono.SeSolapan(shape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, -60f), new Microsoft.Xna.Framework.Vector2(-120f, -60f) })))
                 this.piezaChoca = true;
 
-            Poligono rightShape = shape;
-            if (Poligono.SeSolapan(rightShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(100f, 60f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(100f, -60f) })))
+            if (Poligono.SeSolapan(shape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(100f, 60f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(100f, -60f) })))
                 this.piezaChoca = true;
 
             for (i = 0; i < this.circuito.Count - 2 && !this.piezaChoca; i++)
@@ -71,21 +67,17 @@ namespace JuegoElectrico
             Poligono shape = Colisiones.PoligonoDe(this.elementoSeleccionado);
             Circulo circle = Colisiones.CirculoDe(this.elementoSeleccionado);
 
-            Poligono topShape = shape;
             int i;
-            if (Poligono.SeSolapan(topShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -90f), new Microsoft.Xna.Framework.Vector2(-120f, -90f) })))
+            if (Poligono.SeSolapan(shape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(120f, -90f), new Microsoft.Xna.Framework.Vector2(-120f, -90f) })))
                 return false;
 
-            Poligono bottomShape = shape;
-            if (Poligono.SeSolapan(bottomShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(-120f, 60f) })))
+            if (Poligono.SeSolapan(shape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 90f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(-120f, 60f) })))
                 return false;
 
-            Poligono leftShape = shape;
-            if (Poligono.SeSolapan(leftShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, -60f), new Microsoft.Xna.Framework.Vector2(-120f, -60f) })))
+            if (Poligono.SeSolapan(shape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(-120f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, 60f), new Microsoft.Xna.Framework.Vector2(-100f, -60f), new Microsoft.Xna.Framework.Vector2(-120f, -60f) })))
                 return false;
 
-            Poligono rightShape = shape;
-            if (Poligono.SeSolapan(rightShape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(100f, 60f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(100f, -60f) })))
+            if (Poligono.SeSolapan(shape, new Poligono(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>() { new Microsoft.Xna.Framework.Vector2(100f, 60f), new Microsoft.Xna.Framework.Vector2(120f, 60f), new Microsoft.Xna.Framework.Vector2(120f, -60f), new Microsoft.Xna.Framework.Vector2(100f, -60f) })))
                 return false;
 
             for (i = 0; i < this.elementos.Count; i++)
