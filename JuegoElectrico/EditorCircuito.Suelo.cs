@@ -39,7 +39,7 @@ namespace JuegoElectrico
             if (baldosa == 0)
                 return 0;
             else
-                return (float)MathHelper.PiOver2 * GiroDeBaldosa(baldosa);
+                return MathHelper.PiOver2 * GiroDeBaldosa(baldosa);
         }
 
         protected override void UnloadContent()
