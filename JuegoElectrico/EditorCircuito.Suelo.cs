@@ -50,7 +50,7 @@ namespace JuegoElectrico
         #region Audio
         public void Detener()
         {
-            if ( !( musica == null ) )
+            if ( musica != null )
             {
                 musica.Stop( AudioStopOptions.Immediate );
                 musica = null;
