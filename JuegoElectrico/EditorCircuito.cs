@@ -166,7 +166,7 @@ namespace JuegoElectrico
 
             elementos = new List<Elementos>();
             elementoSeleccionado = new Elementos();
-            if (!(JuegoActual.Args.modo > -2))
+            if (JuegoActual.Args.modo <= -2)
             {
                 circuito = JuegoActual.CargadorHilos.Piezas;
                 elementos.AddRange(JuegoActual.CargadorHilos.Elementos);
