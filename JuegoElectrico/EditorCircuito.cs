@@ -166,7 +166,7 @@ namespace JuegoElectrico
 
             elementos = new List<Elementos>();
             elementoSeleccionado = new Elementos();
-            if (!(JuegoActual.Args.modo > -2))
+            if (JuegoActual.Args.modo <= -2)
             {
                 circuito = JuegoActual.CargadorHilos.Piezas;
                 elementos.AddRange(JuegoActual.CargadorHilos.Elementos);
@@ -182,13 +182,7 @@ namespace JuegoElectrico
 
                 circuitoOrdenado = new List<PiezaPista>();
                 circuitoOrdenado.AddRange(circuito);
-                circuitoOrdenado.Sort(new Comparison<PiezaPista>((a, b) =>
-                {
-                    PiezaPista primeraPieza = a as PiezaPista;
-                    PiezaPista segundaPieza = b as PiezaPista;
-
-                    return CompararPiezas(primeraPieza, segundaPieza);
-                }));
+                circuitoOrdenado.Sort(CompararPiezas);
 
                 mundoPiezasOrdenadas = new Matrix[circuitoOrdenado.Count];
                 for (int i = 0; i < circuitoOrdenado.Count; i++)
