@@ -155,7 +155,7 @@ namespace JuegoElectrico
                         {
                             game.Args.circuitos.DeleteFile(game.Args.circuito);
                             storageStep = 1;
-                            if (!(Selection + 1 < savedFiles.Length)) Selection--;
+                            if (Selection + 1 >= savedFiles.Length) Selection--;
                             if (Selection < 0) Selection = 0;
                             savedFiles = null;
                             game.Args.circuitos.Dispose();
@@ -168,7 +168,7 @@ namespace JuegoElectrico
                             {
                                 screen = MenuScreen.CircuitSelect;
                                 Selection = game.Args.modo + 1;
-                                if (!(Selection > 0)) Selection = 1;
+                                if (Selection <= 0) Selection = 1;
                             }
                             else
                             {
@@ -566,7 +566,7 @@ namespace JuegoElectrico
                                     {
                                         screen = MenuScreen.CircuitSelect;
                                         Selection = game.Args.modo + 1;
-                                        if (!(Selection > 0)) Selection = 1;
+                                        if (Selection <= 0) Selection = 1;
                                     }
                                 }
                                 else
@@ -595,11 +595,11 @@ namespace JuegoElectrico
                             }
                             break;
                         case MenuScreen.SavedCircuits:
-                            if (!(option == MenuOption.Editor))
+                            if (option != MenuOption.Editor)
                             {
                                 screen = MenuScreen.CircuitSelect;
                                 Selection = game.Args.modo + 1;
-                                if (!(Selection > 0)) Selection = 1;
+                                if (Selection <= 0) Selection = 1;
                             }
                             else
                             {
@@ -633,7 +633,7 @@ namespace JuegoElectrico
                             {
                                 screen = MenuScreen.CircuitSelect;
                                 Selection = game.Args.modo + 1;
-                                if (!(Selection > 0)) Selection = 1;
+                                if (Selection <= 0) Selection = 1;
                                 if (game.Args.circuitos != null) game.Args.circuitos.Dispose();
                             }
                             break;
@@ -1832,7 +1832,7 @@ namespace JuegoElectrico
             {
                 screen = MenuScreen.CircuitSelect;
                 Selection = game.Args.modo + 1;
-                if (!(Selection > 0)) Selection = 1;
+                if (Selection <= 0) Selection = 1;
             }
         }
 
