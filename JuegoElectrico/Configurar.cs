@@ -86,8 +86,8 @@ namespace JuegoElectrico
         {
             screen = MenuScreen.Main;
             circuitProgress = game.ParConfig.circ;
-            if (game.Cancion == null && Audio.MusicVolume > 0) { }
-            else game.Cancion = null;
+            if (game.Cancion != null || Audio.MusicVolume <= 0)
+                game.Cancion = null;
 
             if (game.JuegoEmpezado) ResumeAfterRace();
 
