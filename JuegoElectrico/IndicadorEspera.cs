@@ -56,11 +56,11 @@ namespace JuegoElectrico
                         new Vector2(989-fuente.MeasureString(texto).X, 599), Color.Black);
                     spriteBatch.DrawString(fuente, texto,
                         new Vector2(990-fuente.MeasureString(texto).X, 600), Color.White);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.RectSimple(Recorte.Cuadro1)),
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), UiRect.RectSimple(Recorte.Cuadro1),
                         Color.White, 0, new Vector2(UiRect.RectSimple(Recorte.Cuadro1).Height / 2, UiRect.RectSimple(Recorte.Cuadro1).Width / 2), 1, SpriteEffects.None, 0);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.RectSimple(Recorte.Cuadro2)),
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), UiRect.RectSimple(Recorte.Cuadro2),
                         Color.White, giro, new Vector2(UiRect.RectSimple(Recorte.Cuadro2).Height / 2, UiRect.RectSimple(Recorte.Cuadro2).Width / 2), 1, SpriteEffects.None, 0);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.RectSimple(Recorte.Cuadro3)),
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), UiRect.RectSimple(Recorte.Cuadro3),
                         Color.White, giro * 1.3f, new Vector2(UiRect.RectSimple(Recorte.Cuadro3).Height / 2, UiRect.RectSimple(Recorte.Cuadro3).Width / 2), 1, SpriteEffects.None, 0);
                     giro += 0.052333336f;
                 }
@@ -80,11 +80,11 @@ namespace JuegoElectrico
                         new Vector2(989-fuente.MeasureString(texto).X, 599), Color.Black);
                     spriteBatch.DrawString(fuente, texto,
                         new Vector2(990-fuente.MeasureString(texto).X, 600), Color.White);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.RectSimple(Recorte.Cuadro1)),
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), UiRect.RectSimple(Recorte.Cuadro1),
                         Color.White, 0, new Vector2(UiRect.RectSimple(Recorte.Cuadro1).Height / 2, UiRect.RectSimple(Recorte.Cuadro1).Width / 2), 1, SpriteEffects.None, 0);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.RectSimple(Recorte.Cuadro2)),
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), UiRect.RectSimple(Recorte.Cuadro2),
                         Color.White, giro, new Vector2(UiRect.RectSimple(Recorte.Cuadro2).Height / 2, UiRect.RectSimple(Recorte.Cuadro2).Width / 2), 1, SpriteEffects.None, 0);
-                    spriteBatch.Draw(textura, new Vector2(1075, 575), new Rectangle?(UiRect.RectSimple(Recorte.Cuadro3)),
+                    spriteBatch.Draw(textura, new Vector2(1075, 575), UiRect.RectSimple(Recorte.Cuadro3),
                         Color.White, giro * 1.3f, new Vector2(UiRect.RectSimple(Recorte.Cuadro3).Height / 2, UiRect.RectSimple(Recorte.Cuadro3).Width / 2), 1, SpriteEffects.None, 0);
                     giro += 0.052333336f;
                     inicio = Contador.TiempoJuego;

@@ -36,7 +36,7 @@ namespace JuegoElectrico
         }
         public override void Initialize()
         {
-            contenido = new ContentManager((IServiceProvider)juego.Services);
+            contenido = new ContentManager(juego.Services);
             contenido.RootDirectory = "Content";
             brillo = 256;
             bajando = true;

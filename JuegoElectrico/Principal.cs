@@ -462,9 +462,9 @@ namespace JuegoElectrico
                 {
                     Batch.DrawString(Fuente2, Traductor.ObtenerTexto(Cadena.PulsaContinuar), new Vector2(640 - Fuente2.MeasureString(Traductor.ObtenerTexto(Cadena.PulsaContinuar)).X / 2, 600), Color.Orange);
                     if (Traductor.IdiomaActual == Traductor.Idiomas.Fran)
-                        Batch.Draw(Botones, new Vector2(580, 608), new Rectangle?(UiRect.RectSimple(Recorte.BotonA)), Color.White);
+                        Batch.Draw(Botones, new Vector2(580, 608), UiRect.RectSimple(Recorte.BotonA), Color.White);
                     else
-                        Batch.Draw(Botones, new Vector2(605, 608), new Rectangle?(UiRect.RectSimple(Recorte.BotonA)), Color.White);
+                        Batch.Draw(Botones, new Vector2(605, 608), UiRect.RectSimple(Recorte.BotonA), Color.White);
                 }
                 Batch.End();
             }
