@@ -94,7 +94,7 @@ namespace JuegoElectrico
                     {
                         corte++;
                         ultimoEspacio = corte;
-                        while (corte + 1 < linea.Length && !(linea[corte] == ' '))
+                        while (corte + 1 < linea.Length && linea[corte] != ' ')
                             corte++;
                         resultado[actual] = linea.Substring(0, corte);
                     }
