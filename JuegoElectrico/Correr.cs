@@ -92,7 +92,7 @@ namespace JuegoElectrico
                 //derrape
                 if (coche.velocidad > 0)
                 {
-                    coche.giro_desviacion += (float)AngleHelper.DiferenciaAngulos(coche.giro, giro_antiguo) * coche.indice_derrape;
+                    coche.giro_desviacion += AngleHelper.DiferenciaAngulos(coche.giro, giro_antiguo) * coche.indice_derrape;
 
                     if (coche.giro_desviacion >= 0.02f) coche.giro_desviacion -= 1.2f * (float)tiempo;
                     else if (coche.giro_desviacion <= -0.02f) coche.giro_desviacion += 1.2f * (float)tiempo;
@@ -105,7 +105,7 @@ namespace JuegoElectrico
                     coche.fueraDePista = 1;
                     coche.fueraDePistaPosicion = posicion_nueva;
                 }
-                else if ((float)Math.Abs(coche.giro_desviacion) > coche.indice_agarre)
+                else if (Math.Abs(coche.giro_desviacion) > coche.indice_agarre)
                 {
                     coche.fueraDePista = 2;
                     coche.fueraDePistaPosicion = posicion_nueva;
@@ -124,8 +124,8 @@ namespace JuegoElectrico
                 if (coche.velocidad < 0.001) coche.velocidad = 0;
 
                 //cambiamos posicion
-                coche.fueraDePistaPosicion.X -= (float)Math.Sin((double)(coche.giro - coche.giro_desviacion)) * coche.velocidad;
-                coche.fueraDePistaPosicion.Z -= (float)Math.Cos((double)(coche.giro - coche.giro_desviacion)) * coche.velocidad;
+                coche.fueraDePistaPosicion.X -= (float)Math.Sin(coche.giro - coche.giro_desviacion) * coche.velocidad;
+                coche.fueraDePistaPosicion.Z -= (float)Math.Cos(coche.giro - coche.giro_desviacion) * coche.velocidad;
 
                 if (coche.fueraDePista == 2)
                 {
