@@ -223,7 +223,7 @@ namespace JuegoElectrico
                 case EstadoJuego.Editor:
                     break;
                 case EstadoJuego.EditorFin:
-                    if ((editor.circuito.Count) > 0)
+                    if (editor.circuito.Count > 0)
                         circuitoUsar = editor.circuito;
                     Components.Remove(editor);
                     editor.Finalizar();

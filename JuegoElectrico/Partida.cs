@@ -89,7 +89,7 @@ namespace JuegoElectrico
             camaraJug2 = new Camara(new Vector3(0, 8, 5), juegoActual.Graphic.GraphicsDevice.Viewport.Width / (juegoActual.Graphic.GraphicsDevice.Viewport.Height / 2), 25);
 
             int indicePistaMeta = 0;
-            while ((indicePistaMeta < circuito.Count) && !(circuito[indicePistaMeta].Tipo == TipoPista.Meta))
+            while ((indicePistaMeta < circuito.Count) && circuito[indicePistaMeta].Tipo != TipoPista.Meta)
             {
                 indicePistaMeta++;
             }
@@ -252,7 +252,7 @@ namespace JuegoElectrico
 
                     coche1.SetBrake(EntradaMando.GatilloIzquierdo(Jugador.Uno));
                     coche2.SetBrake(EntradaMando.GatilloIzquierdo(Jugador.Dos));
-                    if (FisicaCoche.Actualizar(coche1, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(Jugador.Uno)) == true)
+                    if (FisicaCoche.Actualizar(coche1, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(Jugador.Uno)))
                         this.numeroVueltasJ1++;
                     if (pantallaDividida ? FisicaCoche.Actualizar(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(Jugador.Dos)) : ia_coche.Avanzar(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds))
                         this.numeroVueltasJ2++;
@@ -296,9 +296,9 @@ namespace JuegoElectrico
                                 int indice1 = circuito.IndexOf(coche1.Piece);
                                 int indice2 = circuito.IndexOf(coche2.Piece);
                                 if (indice1 > indice_meta) indice1 -= indice_meta;
-                                else indice1 = (indice1 + circuito.Count - indice_meta);
+                                else indice1 += circuito.Count - indice_meta;
                                 if (indice2 > indice_meta) indice2 -= indice_meta;
-                                else indice2 = (indice2 + circuito.Count - indice_meta);
+                                else indice2 += circuito.Count - indice_meta;
                                 if (indice1 > indice2)
                                     primera_posicion = 1;
                                 else
