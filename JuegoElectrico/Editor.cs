@@ -85,11 +85,11 @@ namespace JuegoElectrico
             textura_pared = contenedor.Load<Texture2D>("Model/Tex_Pared1");
             fuente = contenedor.Load<SpriteFont>("Fuentes/Normal24");
 
-            model_SalaPared2 = new Modelo3D(contenedor.Load<Model>("Model/Sala-Pared"), contenedor.Load<Texture2D>("Model/Tex_Pared1"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaSuelo2 = new Modelo3D(contenedor.Load<Model>("Model/Sala-Suelo"), contenedor.Load<Texture2D>("Model/Tex_Suelo"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaPersiana = new Modelo3D(contenedor.Load<Model>("Model/Sala-Persiana"), contenedor.Load<Texture2D>("Model/Tex_Pers"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaPoste = new Modelo3D(contenedor.Load<Model>("Model/Sala-Poste"), contenedor.Load<Texture2D>("Model/Tex_Poste"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaTecho = new Modelo3D(contenedor.Load<Model>("Model/Sala-Techo"), contenedor.Load<Texture2D>("Model/Tex_Techo"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
+            model_SalaPared2 = new Modelo3D(contenedor.Load<Model>("Model/Sala-Pared"), contenedor.Load<Texture2D>("Model/Tex_Pared1"), Matrix.CreateRotationX(-MathHelper.PiOver2));
+            model_SalaSuelo2 = new Modelo3D(contenedor.Load<Model>("Model/Sala-Suelo"), contenedor.Load<Texture2D>("Model/Tex_Suelo"), Matrix.CreateRotationX(-MathHelper.PiOver2));
+            model_SalaPersiana = new Modelo3D(contenedor.Load<Model>("Model/Sala-Persiana"), contenedor.Load<Texture2D>("Model/Tex_Pers"), Matrix.CreateRotationX(-MathHelper.PiOver2));
+            model_SalaPoste = new Modelo3D(contenedor.Load<Model>("Model/Sala-Poste"), contenedor.Load<Texture2D>("Model/Tex_Poste"), Matrix.CreateRotationX(-MathHelper.PiOver2));
+            model_SalaTecho = new Modelo3D(contenedor.Load<Model>("Model/Sala-Techo"), contenedor.Load<Texture2D>("Model/Tex_Techo"), Matrix.CreateRotationX(-MathHelper.PiOver2));
     }
 
 
