@@ -273,8 +273,7 @@ namespace JuegoElectrico
                 {
                     if (circuito[0].anguloHorizontal == 0 || circuito[0].anguloHorizontal == 180)
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.X / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.X / 10);
                         n2 = n2 * 10;
                         n2 = n2 + (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 >= pistaEnConstruccion.posicion.X)
@@ -283,8 +282,7 @@ namespace JuegoElectrico
                     }
                     else
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
                         n2 = n2 * 10;
                         n2 = n2 + (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 >= pistaEnConstruccion.posicion.Z)
@@ -296,8 +294,7 @@ namespace JuegoElectrico
                 {
                     if (circuito[0].anguloHorizontal == 0 || circuito[0].anguloHorizontal == 180)
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.X / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.X / 10);
                         n2 = n2 * 10;
                         n2 = n2 + (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 >= pistaEnConstruccion.posicion.X)
@@ -306,8 +303,7 @@ namespace JuegoElectrico
                     }
                     else
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
                         n2 = n2 * 10;
                         n2 = n2 - (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 <= pistaEnConstruccion.posicion.Z)
@@ -319,8 +315,7 @@ namespace JuegoElectrico
                 {
                     if (circuito[0].anguloHorizontal == 0 || circuito[0].anguloHorizontal == 180)
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.X / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.X / 10);
                         n2 = n2 * 10;
                         n2 = n2 - (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 <= pistaEnConstruccion.posicion.X)
@@ -329,8 +324,7 @@ namespace JuegoElectrico
                     }
                     else
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
                         n2 = n2 * 10;
                         n2 = n2 - (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 <= pistaEnConstruccion.posicion.Z)
@@ -342,8 +336,7 @@ namespace JuegoElectrico
                 {
                     if (circuito[0].anguloHorizontal == 0 || circuito[0].anguloHorizontal == 180)
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.X / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.X / 10);
                         n2 = n2 * 10;
                         n2 = n2 - (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 <= pistaEnConstruccion.posicion.X)
@@ -352,8 +345,7 @@ namespace JuegoElectrico
                     }
                     else
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
                         n2 = n2 * 10;
                         n2 = n2 + (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 >= pistaEnConstruccion.posicion.Z)

@@ -17,9 +17,7 @@ namespace JuegoElectrico
 
         public Boolean Avanza(Coche coche, List<Pista> circuito, double tiempo)
         {
-            float maxAcelera;
-
-            maxAcelera = 1f;
+            float maxAcelera = 1f;
 
             if (nivel <= 1)
             {

@@ -665,10 +665,9 @@ namespace JuegoElectrico
             juegoActual.Graphic.GraphicsDevice.SetVertexBuffer(parteModelo.VertexBuffer, parteModelo.VertexOffset);
             juegoActual.Graphic.GraphicsDevice.Indices = parteModelo.IndexBuffer;
 
-            Effect efecto = efectoActual;
-            for(int i = 0; i < efecto.CurrentTechnique.Passes.Count; i++)
+            for(int i = 0; i < efectoActual.CurrentTechnique.Passes.Count; i++)
             {
-                efecto.CurrentTechnique.Passes[i].Apply();
+                efectoActual.CurrentTechnique.Passes[i].Apply();
                 juegoActual.Graphic.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, parteModelo.NumVertices, parteModelo.StartIndex, parteModelo.PrimitiveCount);
 
             }
