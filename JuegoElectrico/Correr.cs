@@ -143,7 +143,7 @@ namespace JuegoElectrico
         }
     }
 
-    // El coche de la física de 002 (Correr, IA, Pista, Editor); la partida usa llIIl.
+    // El coche de la física de Correr (la usan IA, Pista y Editor); la partida usa Car.
     public class Coche
     {
         public Pista pistaActual;
