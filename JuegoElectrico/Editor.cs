@@ -85,11 +85,11 @@ namespace JuegoElectrico
             textura_pared = contenedor.Load<Texture2D>("Model/Tex_Pared1");
             fuente = contenedor.Load<SpriteFont>("Fuentes/Normal24");
 
-            model_SalaPared2 = new Modelo3D(contenedor.Load<Model>("Model/Sala-Pared"), contenedor.Load<Texture2D>("Model/Tex_Pared1"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaSuelo2 = new Modelo3D(contenedor.Load<Model>("Model/Sala-Suelo"), contenedor.Load<Texture2D>("Model/Tex_Suelo"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaPersiana = new Modelo3D(contenedor.Load<Model>("Model/Sala-Persiana"), contenedor.Load<Texture2D>("Model/Tex_Pers"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaPoste = new Modelo3D(contenedor.Load<Model>("Model/Sala-Poste"), contenedor.Load<Texture2D>("Model/Tex_Poste"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaTecho = new Modelo3D(contenedor.Load<Model>("Model/Sala-Techo"), contenedor.Load<Texture2D>("Model/Tex_Techo"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
+            model_SalaPared2 = new Modelo3D(contenedor.Load<Model>("Model/Sala-Pared"), contenedor.Load<Texture2D>("Model/Tex_Pared1"), Matrix.CreateRotationX(-MathHelper.PiOver2));
+            model_SalaSuelo2 = new Modelo3D(contenedor.Load<Model>("Model/Sala-Suelo"), contenedor.Load<Texture2D>("Model/Tex_Suelo"), Matrix.CreateRotationX(-MathHelper.PiOver2));
+            model_SalaPersiana = new Modelo3D(contenedor.Load<Model>("Model/Sala-Persiana"), contenedor.Load<Texture2D>("Model/Tex_Pers"), Matrix.CreateRotationX(-MathHelper.PiOver2));
+            model_SalaPoste = new Modelo3D(contenedor.Load<Model>("Model/Sala-Poste"), contenedor.Load<Texture2D>("Model/Tex_Poste"), Matrix.CreateRotationX(-MathHelper.PiOver2));
+            model_SalaTecho = new Modelo3D(contenedor.Load<Model>("Model/Sala-Techo"), contenedor.Load<Texture2D>("Model/Tex_Techo"), Matrix.CreateRotationX(-MathHelper.PiOver2));
     }
 
 
@@ -273,8 +273,7 @@ namespace JuegoElectrico
                 {
                     if (circuito[0].anguloHorizontal == 0 || circuito[0].anguloHorizontal == 180)
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.X / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.X / 10);
                         n2 = n2 * 10;
                         n2 = n2 + (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 >= pistaEnConstruccion.posicion.X)
@@ -283,8 +282,7 @@ namespace JuegoElectrico
                     }
                     else
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
                         n2 = n2 * 10;
                         n2 = n2 + (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 >= pistaEnConstruccion.posicion.Z)
@@ -296,8 +294,7 @@ namespace JuegoElectrico
                 {
                     if (circuito[0].anguloHorizontal == 0 || circuito[0].anguloHorizontal == 180)
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.X / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.X / 10);
                         n2 = n2 * 10;
                         n2 = n2 + (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 >= pistaEnConstruccion.posicion.X)
@@ -306,8 +303,7 @@ namespace JuegoElectrico
                     }
                     else
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
                         n2 = n2 * 10;
                         n2 = n2 - (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 <= pistaEnConstruccion.posicion.Z)
@@ -319,8 +315,7 @@ namespace JuegoElectrico
                 {
                     if (circuito[0].anguloHorizontal == 0 || circuito[0].anguloHorizontal == 180)
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.X / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.X / 10);
                         n2 = n2 * 10;
                         n2 = n2 - (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 <= pistaEnConstruccion.posicion.X)
@@ -329,8 +324,7 @@ namespace JuegoElectrico
                     }
                     else
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
                         n2 = n2 * 10;
                         n2 = n2 - (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 <= pistaEnConstruccion.posicion.Z)
@@ -342,8 +336,7 @@ namespace JuegoElectrico
                 {
                     if (circuito[0].anguloHorizontal == 0 || circuito[0].anguloHorizontal == 180)
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.X / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.X / 10);
                         n2 = n2 * 10;
                         n2 = n2 - (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 <= pistaEnConstruccion.posicion.X)
@@ -352,8 +345,7 @@ namespace JuegoElectrico
                     }
                     else
                     {
-                        float n2;
-                        n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
+                        float n2 = (int)(pistaEnConstruccion.posicion.Z / 10);
                         n2 = n2 * 10;
                         n2 = n2 + (float)(-Math.Sin(Math.PI / 4) * 5 - (-Math.Sin(Math.PI / 4) * 2.0711f));
                         if (n2 >= pistaEnConstruccion.posicion.Z)

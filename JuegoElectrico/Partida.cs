@@ -89,7 +89,7 @@ namespace JuegoElectrico
             camaraJug2 = new Camara(new Vector3(0, 8, 5), juegoActual.Graphic.GraphicsDevice.Viewport.Width / (juegoActual.Graphic.GraphicsDevice.Viewport.Height / 2), 25);
 
             int indicePistaMeta = 0;
-            while ((indicePistaMeta < circuito.Count) && !(circuito[indicePistaMeta].Tipo == TipoPista.Meta))
+            while ((indicePistaMeta < circuito.Count) && circuito[indicePistaMeta].Tipo != TipoPista.Meta)
             {
                 indicePistaMeta++;
             }
@@ -161,11 +161,11 @@ namespace JuegoElectrico
             fuente = contenedor.Load<SpriteFont>("Fuentes/Normal24");
 
             
-            model_SalaPared2 = new ModelEjem(contenedor.Load<Model>("Model/Sala-Pared"), contenedor.Load<Texture2D>("Model/Tex_Pared1"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaSuelo2 = new ModelEjem(contenedor.Load<Model>("Model/Sala-Suelo"), contenedor.Load<Texture2D>("Model/Tex_Suelo"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaPersiana = new ModelEjem(contenedor.Load<Model>("Model/Sala-Persiana"), contenedor.Load<Texture2D>("Model/Tex_Pers"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaPoste = new ModelEjem(contenedor.Load<Model>("Model/Sala-Poste"), contenedor.Load<Texture2D>("Model/Tex_Poste"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
-            model_SalaTecho = new ModelEjem(contenedor.Load<Model>("Model/Sala-Techo"), contenedor.Load<Texture2D>("Model/Tex_Techo"), Matrix.CreateRotationX(-MathHelper.PiOver2) * Matrix.CreateTranslation(0, 0, 0));
+            model_SalaPared2 = new ModelEjem(contenedor.Load<Model>("Model/Sala-Pared"), contenedor.Load<Texture2D>("Model/Tex_Pared1"), Matrix.CreateRotationX(-MathHelper.PiOver2));
+            model_SalaSuelo2 = new ModelEjem(contenedor.Load<Model>("Model/Sala-Suelo"), contenedor.Load<Texture2D>("Model/Tex_Suelo"), Matrix.CreateRotationX(-MathHelper.PiOver2));
+            model_SalaPersiana = new ModelEjem(contenedor.Load<Model>("Model/Sala-Persiana"), contenedor.Load<Texture2D>("Model/Tex_Pers"), Matrix.CreateRotationX(-MathHelper.PiOver2));
+            model_SalaPoste = new ModelEjem(contenedor.Load<Model>("Model/Sala-Poste"), contenedor.Load<Texture2D>("Model/Tex_Poste"), Matrix.CreateRotationX(-MathHelper.PiOver2));
+            model_SalaTecho = new ModelEjem(contenedor.Load<Model>("Model/Sala-Techo"), contenedor.Load<Texture2D>("Model/Tex_Techo"), Matrix.CreateRotationX(-MathHelper.PiOver2));
             
             coche01model = new CocheModelo(model_coche01, textura_coche01);
 
@@ -252,7 +252,7 @@ namespace JuegoElectrico
 
                     coche1.SetBrake(EntradaMando.GatilloIzquierdo(Jugador.Uno));
                     coche2.SetBrake(EntradaMando.GatilloIzquierdo(Jugador.Dos));
-                    if (FisicaCoche.Actualizar(coche1, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(Jugador.Uno)) == true)
+                    if (FisicaCoche.Actualizar(coche1, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(Jugador.Uno)))
                         this.numeroVueltasJ1++;
                     if (pantallaDividida ? FisicaCoche.Actualizar(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds, EntradaMando.GatilloDerecho(Jugador.Dos)) : ia_coche.Avanzar(coche2, circuito, gameTime.ElapsedGameTime.TotalSeconds))
                         this.numeroVueltasJ2++;
@@ -296,9 +296,9 @@ namespace JuegoElectrico
                                 int indice1 = circuito.IndexOf(coche1.Piece);
                                 int indice2 = circuito.IndexOf(coche2.Piece);
                                 if (indice1 > indice_meta) indice1 -= indice_meta;
-                                else indice1 = (indice1 + circuito.Count - indice_meta);
+                                else indice1 += circuito.Count - indice_meta;
                                 if (indice2 > indice_meta) indice2 -= indice_meta;
-                                else indice2 = (indice2 + circuito.Count - indice_meta);
+                                else indice2 += circuito.Count - indice_meta;
                                 if (indice1 > indice2)
                                     primera_posicion = 1;
                                 else
@@ -665,10 +665,9 @@ namespace JuegoElectrico
             juegoActual.Graphic.GraphicsDevice.SetVertexBuffer(parteModelo.VertexBuffer, parteModelo.VertexOffset);
             juegoActual.Graphic.GraphicsDevice.Indices = parteModelo.IndexBuffer;
 
-            Effect efecto = efectoActual;
-            for(int i = 0; i < efecto.CurrentTechnique.Passes.Count; i++)
+            for(int i = 0; i < efectoActual.CurrentTechnique.Passes.Count; i++)
             {
-                efecto.CurrentTechnique.Passes[i].Apply();
+                efectoActual.CurrentTechnique.Passes[i].Apply();
                 juegoActual.Graphic.GraphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, parteModelo.NumVertices, parteModelo.StartIndex, parteModelo.PrimitiveCount);
 
             }
