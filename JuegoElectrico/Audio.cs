@@ -35,7 +35,7 @@ namespace JuegoElectrico
             MusicVolume += increment;
             if (MusicVolume > 10)
                 MusicVolume = 10;
-            AudioEngine.GetCategory("Music").SetVolume(((float)(MusicVolume / 10.0)));
+            AudioEngine.GetCategory("Music").SetVolume((float)(MusicVolume / 10.0));
         }
 
         public static void MusicUp()
@@ -47,7 +47,7 @@ namespace JuegoElectrico
             MusicVolume -= decrement;
             if (MusicVolume < 0)
                 MusicVolume = 0;
-            AudioEngine.GetCategory("Music").SetVolume(((float)(MusicVolume / 10.0)));
+            AudioEngine.GetCategory("Music").SetVolume((float)(MusicVolume / 10.0));
         }
 
         public static void MusicDown()
@@ -58,14 +58,14 @@ namespace JuegoElectrico
         public static void MusicTo(float volume)
         {
             MusicVolume = (short)(10 * volume);
-            AudioEngine.GetCategory("Music").SetVolume(((float)(volume)));
+            AudioEngine.GetCategory("Music").SetVolume(volume);
         }
 
         public static void EffectTo(float volume)
         {
             EffectsVolume = (short)(10 * volume);
-            AudioEngine.GetCategory("Fx").SetVolume(((float)(volume)));
-            SoundEffect.MasterVolume = ((float)(EffectsVolume / 10.0));
+            AudioEngine.GetCategory("Fx").SetVolume(volume);
+            SoundEffect.MasterVolume = (float)(EffectsVolume / 10.0);
 
         }
 
@@ -74,8 +74,8 @@ namespace JuegoElectrico
             EffectsVolume += increment;
             if (EffectsVolume > 10)
                 EffectsVolume = 10;
-            AudioEngine.GetCategory("Fx").SetVolume(((float)(EffectsVolume / 10.0)));
-            SoundEffect.MasterVolume = ((float)(EffectsVolume / 10.0));
+            AudioEngine.GetCategory("Fx").SetVolume((float)(EffectsVolume / 10.0));
+            SoundEffect.MasterVolume = (float)(EffectsVolume / 10.0);
         }
 
         public static void EffectUp()
@@ -87,8 +87,8 @@ namespace JuegoElectrico
             EffectsVolume -= decrement;
             if (EffectsVolume < 0)
                 EffectsVolume = 0;
-            AudioEngine.GetCategory("Fx").SetVolume(((float)(EffectsVolume / 10.0)));
-            SoundEffect.MasterVolume = ((float)(EffectsVolume / 10.0));
+            AudioEngine.GetCategory("Fx").SetVolume((float)(EffectsVolume / 10.0));
+            SoundEffect.MasterVolume = (float)(EffectsVolume / 10.0);
         }
 
         public static void EffectDown()
@@ -109,9 +109,9 @@ namespace JuegoElectrico
                 MusicVolume = 10;
             if (MusicVolume < 0)
                 MusicVolume = 0;
-            AudioEngine.GetCategory("Fx").SetVolume(((float)(EffectsVolume / 10.0)));
-            AudioEngine.GetCategory("Music").SetVolume(((float)(MusicVolume / 10.0)));
-            SoundEffect.MasterVolume = ((float)(EffectsVolume / 10.0));
+            AudioEngine.GetCategory("Fx").SetVolume((float)(EffectsVolume / 10.0));
+            AudioEngine.GetCategory("Music").SetVolume((float)(MusicVolume / 10.0));
+            SoundEffect.MasterVolume = (float)(EffectsVolume / 10.0);
         }
     }
 }
