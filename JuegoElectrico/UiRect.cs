@@ -225,14 +225,14 @@ namespace JuegoElectrico
         }
         public static Rectangle RectObjetoDecorado( int indice )
         {
-            return new Rectangle( (indice % 9) * 101 + 101, (101) * (indice / 9), 100, 100 );
+            return new Rectangle( (indice % 9) * 101 + 101, 101 * (indice / 9), 100, 100 );
         }
         public static Rectangle RectMaterialSuelo( int indice )
         {
             if ( indice == 0 )
                 return new Rectangle( 0, 404, 100, 100 );
             else
-                return new Rectangle( ( indice % 10 ) * 101, (101) * (indice / 10) + 404, 100, 100 );
+                return new Rectangle( ( indice % 10 ) * 101, 101 * (indice / 10) + 404, 100, 100 );
         }
         public static Rectangle UCilindro( int indiceCircuito )
         {
