@@ -19,7 +19,6 @@ namespace JuegoElectrico
         public Matrix Interior;
         public CocheModelo(Model modelo, Texture2D textura) : base(modelo, textura, Matrix.Identity)
         {
-            Mod = modelo;
             RuedaDelanteraDerecha = Mod.Bones["Rueda-DD"].Transform;
             RuedaDelanteraIzquierda = Mod.Bones["Rueda-DI"].Transform;
             RuedaTraseraDerecha = Mod.Bones["Rueda-TD"].Transform;
@@ -28,7 +27,6 @@ namespace JuegoElectrico
         }
         public CocheModelo(Model modelo, Texture2D textura, Texture2D texturaBrillo) : base(modelo, textura, texturaBrillo, Matrix.Identity)
         {
-            Mod = modelo;
             RuedaDelanteraDerecha = Mod.Bones["Rueda-DD"].Transform;
             RuedaDelanteraIzquierda = Mod.Bones["Rueda-DI"].Transform;
             RuedaTraseraDerecha = Mod.Bones["Rueda-TD"].Transform;
