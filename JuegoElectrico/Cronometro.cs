@@ -39,8 +39,7 @@ namespace JuegoElectrico
         }
         public String Texto()
         {
-            String texto;
-            texto = "";
+            String texto = "";
             if (Transcurrido().Hours > 0)
                 texto = Transcurrido().Hours + ":";
 
@@ -68,8 +67,7 @@ namespace JuegoElectrico
         }
         public static String Texto(TimeSpan tiempo)
         {
-            String texto;
-            texto = "";
+            String texto = "";
             if (tiempo.Hours > 0)
                 texto = tiempo.Hours + ":";
 
