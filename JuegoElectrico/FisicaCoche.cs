@@ -9,13 +9,11 @@ namespace JuegoElectrico
     {
         public static bool Actualizar(Car coche, List<PiezaPista> tramos, double tiempo, float acelerador)
         {
-            bool vueltaCompleta;
-            vueltaCompleta = false;
+            bool vueltaCompleta = false;
 
             if (coche.State == 0)
             {
-                Vector3 posicionAnterior;
-                posicionAnterior = coche.Piece.PosicionEnPista(coche, coche.Reversed);
+                Vector3 posicionAnterior = coche.Piece.PosicionEnPista(coche, coche.Reversed);
 
                 if ((acelerador > 0) && (coche.CurrentSpeed == 0) && (acelerador < Score.AceleradorMinimo(coche)))
                     acelerador = Score.AceleradorMinimo(coche);
@@ -40,8 +38,7 @@ namespace JuegoElectrico
                     if (coche.Piece.Tipo == TipoPista.Meta)
                         vueltaCompleta = true;
                     coche.Progress -= coche.Piece.LongitudCarril(coche.Lane, coche.Reversed);
-                    int indice;
-                    indice = tramos.IndexOf(coche.Piece);
+                    int indice = tramos.IndexOf(coche.Piece);
                     if (!coche.Reversed)
                     {
                         indice++;
@@ -63,8 +60,7 @@ namespace JuegoElectrico
                     }
                     coche.Piece = tramos[indice];
                 }
-                Vector3 posicionNueva;
-                posicionNueva = coche.Piece.PosicionEnPista(coche, coche.Reversed);
+                Vector3 posicionNueva = coche.Piece.PosicionEnPista(coche, coche.Reversed);
 
                 bool giroPositivo;
                 if (AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading) >= 0)
@@ -73,8 +69,7 @@ namespace JuegoElectrico
                     giroPositivo = false;
                 if (posicionNueva != posicionAnterior)
                 {
-                    Vector2 direccion;
-                    direccion = new Vector2(posicionNueva.X - posicionAnterior.X, posicionNueva.Z - posicionAnterior.Z);
+                    Vector2 direccion = new Vector2(posicionNueva.X - posicionAnterior.X, posicionNueva.Z - posicionAnterior.Z);
                     if (Math.Abs(AngleHelper.DiferenciaAngulos(AnguloDe(direccion), coche.TrackHeading)) < MathHelper.PiOver2)
                     {
                         coche.TrackHeading = AnguloDe(direccion);
@@ -104,22 +99,17 @@ namespace JuegoElectrico
                         giroPositivo = true;
                     else
                         giroPositivo = false;
-                    float agarre;
-                    agarre = fuerza * (float)tiempo / masa * 1.4f + coche.CorneringGrip * (float)tiempo * 1.8f;
-                    float frenado;
-                    frenado = rozamiento * (float)tiempo / masa + resistencia * (float)tiempo;
-                    float velocidadEfectiva;
-                    velocidadEfectiva = velocidadAnterior - frenado;
+                    float agarre = fuerza * (float)tiempo / masa * 1.4f + coche.CorneringGrip * (float)tiempo * 1.8f;
+                    float frenado = rozamiento * (float)tiempo / masa + resistencia * (float)tiempo;
+                    float velocidadEfectiva = velocidadAnterior - frenado;
                     if (velocidadEfectiva <= 0)
                         velocidadEfectiva = 0.0001f;
-                    float derrape;
-                    derrape = AngleHelper.DiferenciaAngulos(coche.TravelHeading, coche.TrackHeading);
+                    float derrape = AngleHelper.DiferenciaAngulos(coche.TravelHeading, coche.TrackHeading);
                     if (coche.Piece.Tipo != TipoPista.Curva)
                         agarre *= 2.0f;
                     if (coche.GetModel() == CarModel.Light)
                         agarre *= 0.75f;
-                    float correccion;
-                    correccion = (derrape * agarre) / velocidadEfectiva;
+                    float correccion = (derrape * agarre) / velocidadEfectiva;
 
                     if (Math.Abs(correccion) > Math.Abs(derrape))
                         correccion = derrape;
@@ -141,14 +131,11 @@ namespace JuegoElectrico
                             coche.TravelHeading = AngleHelper.NormalizarAngulo(coche.TravelHeading);
                         }
                     }
-                    float objetivo;
-                    objetivo = coche.TrackHeading - derrape / 1.8f;
+                    float objetivo = coche.TrackHeading - derrape / 1.8f;
                     objetivo = AngleHelper.NormalizarAngulo(objetivo);
-                    float diferencia;
-                    diferencia = AngleHelper.DiferenciaAngulos(coche.Heading, objetivo);
+                    float diferencia = AngleHelper.DiferenciaAngulos(coche.Heading, objetivo);
 
-                    float maxGiro;
-                    maxGiro = 0.7853982f * (coche.CurrentSpeed / 100) * (0.17f / (float)tiempo);
+                    float maxGiro = 0.7853982f * (coche.CurrentSpeed / 100) * (0.17f / (float)tiempo);
                     if (diferencia < 0)
                         maxGiro *= -1;
                     if (Math.Abs(diferencia) <= Math.Abs(maxGiro))
@@ -164,8 +151,7 @@ namespace JuegoElectrico
                 }
 
 
-                float limite;
-                limite = 64;
+                float limite = 64;
                 switch (coche.GetModel())
                 {
                     case CarModel.Standard:
@@ -180,8 +166,7 @@ namespace JuegoElectrico
                 }
                 if (coche.CurrentSpeed > 20)
                 {
-                    float velocidadMaxima;
-                    velocidadMaxima = limite - (float)Math.Sqrt(Math.Abs(AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading))) / 1.773f * limite;
+                    float velocidadMaxima = limite - (float)Math.Sqrt(Math.Abs(AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading))) / 1.773f * limite;
                     if (coche.CurrentSpeed > velocidadMaxima)
                     {
                         coche.State = 2;
@@ -209,8 +194,7 @@ namespace JuegoElectrico
             {
                 coche.PreviousPosition = coche.Position;
                 coche.StateTime += tiempo;
-                float frenadoExtra;
-                frenadoExtra = coche.CurrentSpeed * 1.5f;
+                float frenadoExtra = coche.CurrentSpeed * 1.5f;
                 coche.CurrentSpeed += -(30 + frenadoExtra) * (float)tiempo;
                 coche.DisplaySpeed -= 60 * (float)tiempo;
 
@@ -236,8 +220,7 @@ namespace JuegoElectrico
         }
         internal static float AnguloDe(Vector2 vector)
         {
-            float angulo;
-            angulo = 0;
+            float angulo = 0;
             if (vector == Vector2.Zero)
                 return 0;
 
