@@ -62,11 +62,7 @@ namespace JuegoElectrico
                 }
                 Vector3 posicionNueva = coche.Piece.PosicionEnPista(coche, coche.Reversed);
 
-                bool giroPositivo;
-                if (AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading) >= 0)
-                    giroPositivo = true;
-                else
-                    giroPositivo = false;
+                bool giroPositivo = AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading) >= 0;
                 if (posicionNueva != posicionAnterior)
                 {
                     Vector2 direccion = new Vector2(posicionNueva.X - posicionAnterior.X, posicionNueva.Z - posicionAnterior.Z);
@@ -95,10 +91,7 @@ namespace JuegoElectrico
 
                 if (coche.CurrentSpeed > 0)
                 {
-                    if (AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading) >= 0)
-                        giroPositivo = true;
-                    else
-                        giroPositivo = false;
+                    giroPositivo = AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading) >= 0;
                     float agarre = fuerza * (float)tiempo / masa * 1.4f + coche.CorneringGrip * (float)tiempo * 1.8f;
                     float frenado = rozamiento * (float)tiempo / masa + resistencia * (float)tiempo;
                     float velocidadEfectiva = velocidadAnterior - frenado;
