@@ -128,7 +128,7 @@ namespace JuegoElectrico
                     objetivo = AngleHelper.NormalizarAngulo(objetivo);
                     float diferencia = AngleHelper.DiferenciaAngulos(coche.Heading, objetivo);
 
-                    float maxGiro = 0.7853982f * (coche.CurrentSpeed / 100) * (0.17f / (float)tiempo);
+                    float maxGiro = MathHelper.PiOver4 * (coche.CurrentSpeed / 100) * (0.17f / (float)tiempo);
                     if (diferencia < 0)
                         maxGiro *= -1;
                     if (Math.Abs(diferencia) <= Math.Abs(maxGiro))

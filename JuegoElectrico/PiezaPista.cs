@@ -233,7 +233,7 @@ namespace JuegoElectrico
         {
             if (Tipo == TipoPista.Recta && Longitud != 10f && Longitud > 5f)
             {
-                return Matrix.CreateRotationX(-1.5707964f) *
+                return Matrix.CreateRotationX(-MathHelper.PiOver2) *
                     Matrix.CreateScale(1, 1, Longitud / 10f) *
                     Matrix.CreateTranslation(0, 0, (10f - Longitud) / 2) *
                     Matrix.CreateRotationY(MathHelper.ToRadians(Angulo)) *
@@ -241,7 +241,7 @@ namespace JuegoElectrico
             }
             else if (Tipo == TipoPista.Recta && Longitud <= 5f)
             {
-                return Matrix.CreateRotationX(-1.5707964f) *
+                return Matrix.CreateRotationX(-MathHelper.PiOver2) *
                     Matrix.CreateScale(1, 1, Longitud * 2 / 10f) *
                     Matrix.CreateTranslation(0, 0, (10f - Longitud) / 2) *
                     Matrix.CreateRotationY(MathHelper.ToRadians(Angulo)) *
@@ -249,7 +249,7 @@ namespace JuegoElectrico
             }
             else
             {
-                return Matrix.CreateRotationX(-1.5707964f) *
+                return Matrix.CreateRotationX(-MathHelper.PiOver2) *
                     Matrix.CreateRotationY(MathHelper.ToRadians(Angulo)) *
                     Matrix.CreateTranslation(Posicion);
             }
