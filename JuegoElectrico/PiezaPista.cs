@@ -262,7 +262,7 @@ namespace JuegoElectrico
             if (!coche.Reversed)
             {
                 indice += salto;
-                if (!(indice < piezas.Count)) indice -= piezas.Count;
+                if (indice >= piezas.Count) indice -= piezas.Count;
             }
             else
             {
@@ -330,7 +330,7 @@ namespace JuegoElectrico
                         indice++;
                     }
                 }
-                if (!(indice < piezas.Count)) indice = 0;
+                if (indice >= piezas.Count) indice = 0;
                 primera = false;
             }
             if (anguloCurva == 45)
