@@ -105,7 +105,7 @@ namespace JuegoElectrico
                         else if (tirada >= 8)
                             factorAleatorio = 1 + (test.random.Next(5, 21)) / 100.0f;
                         else
-                            factorAleatorio = factorAleatorio = 1 + (test.random.Next(-5, 6)) / 100.0f;
+                            factorAleatorio = 1 + (test.random.Next(-5, 6)) / 100.0f;
                     }
                     else if (nivelDificultad == 2)    //para adicionales
                     {
