@@ -317,10 +317,7 @@ namespace JuegoElectrico
 
         private static float ReducirPorDerrape(Car coche, float velocidad)
         {
-            float velocidadReducida;
-            velocidadReducida = velocidad - (float)Math.Sqrt((double)Math.Abs(AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading))) / 1.773f * velocidad;
-            return velocidadReducida;
-             
+            return velocidad - (float)Math.Sqrt(Math.Abs(AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading))) / 1.773f * velocidad;
         }
         public static float AceleradorMinimo(Car coche)
         {
