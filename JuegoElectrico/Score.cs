@@ -179,131 +179,131 @@ namespace JuegoElectrico
         {
             switch (tipoCurva)
             {
-                case (ClaseCurva.Exterior45):
+                case ClaseCurva.Exterior45:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 180.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 150.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 170.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.Exterior90):
+                case ClaseCurva.Exterior90:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 180.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 150.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 160.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.Exterior135):
+                case ClaseCurva.Exterior135:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 75.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 130.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 80.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.Exterior180):
+                case ClaseCurva.Exterior180:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 70.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 60.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 75.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.ExteriorMasDe180):
+                case ClaseCurva.ExteriorMasDe180:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 65.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 55.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 70.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.Interior45):
+                case ClaseCurva.Interior45:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 55.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 45.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 60.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.Interior90):
+                case ClaseCurva.Interior90:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 65.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 55.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 70.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.Interior135):
+                case ClaseCurva.Interior135:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 50.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 45.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 45.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.Interior180):
+                case ClaseCurva.Interior180:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 65.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 55.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 70.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.InteriorMasDe180):
+                case ClaseCurva.InteriorMasDe180:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 50.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 45.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 45.0f;
                         default:
                             break;
@@ -323,11 +323,11 @@ namespace JuegoElectrico
         {
             switch (coche.GetModel())
             {
-                case (CarModel.Standard):
+                case CarModel.Standard:
                     return 0.67f;
-                case (CarModel.Light):
+                case CarModel.Light:
                     return 0.93f;
-                case (CarModel.Sport):
+                case CarModel.Sport:
                     return 0.53f;
                 default:
                     return 1f;
