@@ -40,7 +40,7 @@ namespace JuegoElectrico
                     velocidadObjetivo = ReducirPorDerrape(coche, velocidadObjetivo);
                 }
                 if (velocidadObjetivo <= 0.1f) velocidadObjetivo = 0.1f;
-                List<Vector2> objetivos = new List<Vector2>();        //El primero es el Factor Bateria y el segundo es el voltaje en esta instancia
+                List<Vector2> objetivos = new List<Vector2>();        //X: velocidad objetivo de la curva, Y: distancia hasta ella
                 objetivos.Add(new Vector2(velocidadObjetivo, distancia));
                 while (coche.CurrentSpeed * 5 > distancia)
                 {
@@ -68,7 +68,7 @@ namespace JuegoElectrico
                             temblar = true;
                     }
                 }
-                //si no hay problema sube el factor de bajada. 
+                //si no hay que frenar para ninguna curva sube el acelerador
                 if (puedeAcelerar)
                 {
                     if (nivelDificultad == 1) Acelerador += 0.05f;
@@ -83,7 +83,7 @@ namespace JuegoElectrico
                         Temblor = 1;
                 }
 
-                //Correjir Score
+                //Limitar el acelerador según la dificultad
                 if (nivelDificultad == 1 && Acelerador > 0.8f && coche.CurrentSpeed > 0)
                     Acelerador = 0.8f;
                 else if (nivelDificultad == 2 && Acelerador > 0.9f && coche.CurrentSpeed > 0)
@@ -93,7 +93,7 @@ namespace JuegoElectrico
                 else if (Acelerador < 0)
                     Acelerador = 0;
 
-                //Aqui le es asignado distintos valores de voltajes a distintas pilas sabiendo que el codigo se ejecuta constantemente
+                //Al dejar atrás la curva (la distancia a la siguiente crece) se sortea un nuevo factor para su velocidad objetivo
                 int tirada;
                 if (distanciaAnterior < objetivos[0].Y)
                 {
@@ -107,7 +107,7 @@ namespace JuegoElectrico
                         else
                             factorAleatorio = 1 + (test.random.Next(-5, 6)) / 100.0f;
                     }
-                    else if (nivelDificultad == 2)    //para adicionales
+                    else if (nivelDificultad == 2)    //nivel normal
                     {
                         if (tirada <= 5)
                             factorAleatorio = 1 - (test.random.Next(5, 10)) / 100.0f;
@@ -116,7 +116,7 @@ namespace JuegoElectrico
                         else
                             factorAleatorio = 1f;
                     }
-                    else //Voltaje normal
+                    else //nivel difícil: sin variación
                         factorAleatorio = 1f;
                 }
                 distanciaAnterior = objetivos[0].Y;
@@ -125,7 +125,7 @@ namespace JuegoElectrico
             return FisicaCoche.Actualizar(coche, piezas, tiempo, Acelerador);
         }
 
-        private float TiempoFrenado(float velocidadInicial, float velocidadFinal)      //Retorna cobra Pilas
+        private float TiempoFrenado(float velocidadInicial, float velocidadFinal)      //Devuelve el tiempo estimado para frenar de velocidadInicial a velocidadFinal
         {
             float tiempo = 0;
             float velocidad = velocidadInicial;
@@ -149,7 +149,7 @@ namespace JuegoElectrico
             return tiempo;
         }
 
-        private float TiempoFrenadoConPerdida(float velocidadInicial, float velocidadFinal, float perdidaPorPaso)          //retorna cobra Pilas
+        private float TiempoFrenadoConPerdida(float velocidadInicial, float velocidadFinal, float perdidaPorPaso)          //Igual que TiempoFrenado, restando además perdidaPorPaso en cada paso
         {
             float tiempo = 0.0f;
             float velocidad = velocidadInicial;
