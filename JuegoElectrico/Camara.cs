@@ -155,9 +155,9 @@ namespace JuegoElectrico
         }
         private void Actualizar()
         {
-            Objetivo.X = Posicion.X + 1 * (float)Math.Sin(Orientacion);
-            Objetivo.Z = Posicion.Z - 1 * (float)Math.Cos(Orientacion);
-            Objetivo.Y = Posicion.Y + 1 * Inclinacion;
+            Objetivo.X = Posicion.X + (float)Math.Sin(Orientacion);
+            Objetivo.Z = Posicion.Z - (float)Math.Cos(Orientacion);
+            Objetivo.Y = Posicion.Y + Inclinacion;
             Proyeccion = CalcularProyeccion();
             Vista = CalcularVista();
         }
