@@ -181,10 +181,10 @@ namespace JuegoElectrico
         public void AcercarA(Vector3 destino, float maximo, GameTime tiempo)
         {
             Vector2 movimiento = Vector2.Zero;
-            if (Posicion.X > destino.X) movimiento.X = -(float)Math.Min(maximo, Posicion.X - destino.X);
-            else if (Posicion.X < destino.X) movimiento.X = (float)Math.Min(maximo, destino.X - Posicion.X);
-            if (Posicion.Z > destino.Z) movimiento.Y = (float)Math.Min(maximo, Posicion.Z - destino.Z);
-            else if (Posicion.Z < destino.Z) movimiento.Y = -(float)Math.Min(maximo, destino.Z - Posicion.Z);
+            if (Posicion.X > destino.X) movimiento.X = -Math.Min(maximo, Posicion.X - destino.X);
+            else if (Posicion.X < destino.X) movimiento.X = Math.Min(maximo, destino.X - Posicion.X);
+            if (Posicion.Z > destino.Z) movimiento.Y = Math.Min(maximo, Posicion.Z - destino.Z);
+            else if (Posicion.Z < destino.Z) movimiento.Y = -Math.Min(maximo, destino.Z - Posicion.Z);
             // Desplazar mueve según la orientación: se pasa el movimiento del mundo a ejes de la cámara
             movimiento = new Vector2((float)Math.Cos(Orientacion) * movimiento.X - (float)Math.Sin(Orientacion) * movimiento.Y, (float)Math.Sin(Orientacion) * movimiento.X + (float)Math.Cos(Orientacion) * movimiento.Y);
             Desplazar(movimiento, tiempo);
