@@ -125,7 +125,7 @@ namespace JuegoElectrico
         public void CambiarModoVista()
         {
             modoVista++;
-            if (!(modoVista < 3)) modoVista = 0;
+            if (modoVista >= 3) modoVista = 0;
             switch (modoVista)
             {
                 case 0:
