@@ -125,7 +125,7 @@ namespace JuegoElectrico
         public void CambiarModoVista()
         {
             modoVista++;
-            if (!(modoVista < 3)) modoVista = 0;
+            if (modoVista >= 3) modoVista = 0;
             switch (modoVista)
             {
                 case 0:
@@ -155,9 +155,9 @@ namespace JuegoElectrico
         }
         private void Actualizar()
         {
-            Objetivo.X = Posicion.X + 1 * (float)Math.Sin(Orientacion);
-            Objetivo.Z = Posicion.Z - 1 * (float)Math.Cos(Orientacion);
-            Objetivo.Y = Posicion.Y + 1 * Inclinacion;
+            Objetivo.X = Posicion.X + (float)Math.Sin(Orientacion);
+            Objetivo.Z = Posicion.Z - (float)Math.Cos(Orientacion);
+            Objetivo.Y = Posicion.Y + Inclinacion;
             Proyeccion = CalcularProyeccion();
             Vista = CalcularVista();
         }
@@ -181,11 +181,11 @@ namespace JuegoElectrico
         public void AcercarA(Vector3 destino, float maximo, GameTime tiempo)
         {
             Vector2 movimiento = Vector2.Zero;
-            if (Posicion.X > destino.X) movimiento.X = -(float)Math.Min(maximo, Posicion.X - destino.X);
-            else if (Posicion.X < destino.X) movimiento.X = (float)Math.Min(maximo, destino.X - Posicion.X);
-            if (Posicion.Z > destino.Z) movimiento.Y = (float)Math.Min(maximo, Posicion.Z - destino.Z);
-            else if (Posicion.Z < destino.Z) movimiento.Y = -(float)Math.Min(maximo, destino.Z - Posicion.Z);
-            // l1llI mueve según la orientación: se pasa el movimiento del mundo a ejes de la cámara
+            if (Posicion.X > destino.X) movimiento.X = -Math.Min(maximo, Posicion.X - destino.X);
+            else if (Posicion.X < destino.X) movimiento.X = Math.Min(maximo, destino.X - Posicion.X);
+            if (Posicion.Z > destino.Z) movimiento.Y = Math.Min(maximo, Posicion.Z - destino.Z);
+            else if (Posicion.Z < destino.Z) movimiento.Y = -Math.Min(maximo, destino.Z - Posicion.Z);
+            // Desplazar mueve según la orientación: se pasa el movimiento del mundo a ejes de la cámara
             movimiento = new Vector2((float)Math.Cos(Orientacion) * movimiento.X - (float)Math.Sin(Orientacion) * movimiento.Y, (float)Math.Sin(Orientacion) * movimiento.X + (float)Math.Cos(Orientacion) * movimiento.Y);
             Desplazar(movimiento, tiempo);
         }

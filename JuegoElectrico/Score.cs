@@ -40,7 +40,7 @@ namespace JuegoElectrico
                     velocidadObjetivo = ReducirPorDerrape(coche, velocidadObjetivo);
                 }
                 if (velocidadObjetivo <= 0.1f) velocidadObjetivo = 0.1f;
-                List<Vector2> objetivos = new List<Vector2>();        //El primero es el Factor Bateria y el segundo es el voltaje en esta instancia
+                List<Vector2> objetivos = new List<Vector2>();        //X: velocidad objetivo de la curva, Y: distancia hasta ella
                 objetivos.Add(new Vector2(velocidadObjetivo, distancia));
                 while (coche.CurrentSpeed * 5 > distancia)
                 {
@@ -68,7 +68,7 @@ namespace JuegoElectrico
                             temblar = true;
                     }
                 }
-                //si no hay problema sube el factor de bajada. 
+                //si no hay que frenar para ninguna curva sube el acelerador
                 if (puedeAcelerar)
                 {
                     if (nivelDificultad == 1) Acelerador += 0.05f;
@@ -83,7 +83,7 @@ namespace JuegoElectrico
                         Temblor = 1;
                 }
 
-                //Correjir Score
+                //Limitar el acelerador según la dificultad
                 if (nivelDificultad == 1 && Acelerador > 0.8f && coche.CurrentSpeed > 0)
                     Acelerador = 0.8f;
                 else if (nivelDificultad == 2 && Acelerador > 0.9f && coche.CurrentSpeed > 0)
@@ -93,7 +93,7 @@ namespace JuegoElectrico
                 else if (Acelerador < 0)
                     Acelerador = 0;
 
-                //Aqui le es asignado distintos valores de voltajes a distintas pilas sabiendo que el codigo se ejecuta constantemente
+                //Al dejar atrás la curva (la distancia a la siguiente crece) se sortea un nuevo factor para su velocidad objetivo
                 int tirada;
                 if (distanciaAnterior < objetivos[0].Y)
                 {
@@ -105,9 +105,9 @@ namespace JuegoElectrico
                         else if (tirada >= 8)
                             factorAleatorio = 1 + (test.random.Next(5, 21)) / 100.0f;
                         else
-                            factorAleatorio = factorAleatorio = 1 + (test.random.Next(-5, 6)) / 100.0f;
+                            factorAleatorio = 1 + (test.random.Next(-5, 6)) / 100.0f;
                     }
-                    else if (nivelDificultad == 2)    //para adicionales
+                    else if (nivelDificultad == 2)    //nivel normal
                     {
                         if (tirada <= 5)
                             factorAleatorio = 1 - (test.random.Next(5, 10)) / 100.0f;
@@ -116,7 +116,7 @@ namespace JuegoElectrico
                         else
                             factorAleatorio = 1f;
                     }
-                    else //Voltaje normal
+                    else //nivel difícil: sin variación
                         factorAleatorio = 1f;
                 }
                 distanciaAnterior = objetivos[0].Y;
@@ -125,7 +125,7 @@ namespace JuegoElectrico
             return FisicaCoche.Actualizar(coche, piezas, tiempo, Acelerador);
         }
 
-        private float TiempoFrenado(float velocidadInicial, float velocidadFinal)      //Retorna cobra Pilas
+        private float TiempoFrenado(float velocidadInicial, float velocidadFinal)      //Devuelve el tiempo estimado para frenar de velocidadInicial a velocidadFinal
         {
             float tiempo = 0;
             float velocidad = velocidadInicial;
@@ -149,7 +149,7 @@ namespace JuegoElectrico
             return tiempo;
         }
 
-        private float TiempoFrenadoConPerdida(float velocidadInicial, float velocidadFinal, float perdidaPorPaso)          //retorna cobra Pilas
+        private float TiempoFrenadoConPerdida(float velocidadInicial, float velocidadFinal, float perdidaPorPaso)          //Igual que TiempoFrenado, restando además perdidaPorPaso en cada paso
         {
             float tiempo = 0.0f;
             float velocidad = velocidadInicial;
@@ -179,131 +179,131 @@ namespace JuegoElectrico
         {
             switch (tipoCurva)
             {
-                case (ClaseCurva.Exterior45):
+                case ClaseCurva.Exterior45:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 180.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 150.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 170.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.Exterior90):
+                case ClaseCurva.Exterior90:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 180.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 150.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 160.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.Exterior135):
+                case ClaseCurva.Exterior135:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 75.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 130.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 80.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.Exterior180):
+                case ClaseCurva.Exterior180:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 70.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 60.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 75.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.ExteriorMasDe180):
+                case ClaseCurva.ExteriorMasDe180:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 65.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 55.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 70.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.Interior45):
+                case ClaseCurva.Interior45:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 55.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 45.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 60.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.Interior90):
+                case ClaseCurva.Interior90:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 65.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 55.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 70.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.Interior135):
+                case ClaseCurva.Interior135:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 50.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 45.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 45.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.Interior180):
+                case ClaseCurva.Interior180:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 65.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 55.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 70.0f;
                         default:
                             break;
                     }
                     break;
-                case (ClaseCurva.InteriorMasDe180):
+                case ClaseCurva.InteriorMasDe180:
                     switch (coche.GetModel())
                     {
-                        case (CarModel.Standard):
+                        case CarModel.Standard:
                             return 50.0f;
-                        case (CarModel.Light):
+                        case CarModel.Light:
                             return 45.0f;
-                        case (CarModel.Sport):
+                        case CarModel.Sport:
                             return 45.0f;
                         default:
                             break;
@@ -317,20 +317,17 @@ namespace JuegoElectrico
 
         private static float ReducirPorDerrape(Car coche, float velocidad)
         {
-            float velocidadReducida;
-            velocidadReducida = velocidad - (float)Math.Sqrt((double)Math.Abs(AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading))) / 1.773f * velocidad;
-            return velocidadReducida;
-             
+            return velocidad - (float)Math.Sqrt(Math.Abs(AngleHelper.DiferenciaAngulos(coche.TrackHeading, coche.TravelHeading))) / 1.773f * velocidad;
         }
         public static float AceleradorMinimo(Car coche)
         {
             switch (coche.GetModel())
             {
-                case (CarModel.Standard):
+                case CarModel.Standard:
                     return 0.67f;
-                case (CarModel.Light):
+                case CarModel.Light:
                     return 0.93f;
-                case (CarModel.Sport):
+                case CarModel.Sport:
                     return 0.53f;
                 default:
                     return 1f;
