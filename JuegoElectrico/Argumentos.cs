@@ -4,15 +4,6 @@ using Microsoft.Xna.Framework.Storage;
 
 namespace JuegoElectrico
 {
-    public static class test
-    {
-        /// <summary>
-        /// variable random para uso global.
-        /// </summary>
-        public static Random random = new Random(DateTime.Now.Millisecond);
-
-    }
-
     /// <summary>
     /// Esta clase contiene los parametros de la carrera y del editor: pantalla dividida, vueltas,
     /// circuito, dificultad, coches, etc.

@@ -24,7 +24,7 @@ namespace JuegoElectrico
         public Vector3 Displacement;
         public float WheelRotation = 0, DisplaySpeed = 0, LastTrackSpeed = 0;
 
-        public float IdivisorIni = 0, IdivisorElementos = 1;
+        public float BrakeLoss = 0, BrakeLossDivisor = 1;
         public void SetShake(float shake) { Shake = shake; }
 
         public Car(PiezaPista piece, float progress, int lane, bool reversed, CarType type)

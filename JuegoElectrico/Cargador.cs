@@ -90,10 +90,10 @@ namespace JuegoElectrico
                 float[] SpecularP = new float[lasLuces.Count];
                 for (int i = 0; i < lasLuces.Count; i++)
                 {
-                    Direcciones[i] = lasLuces[i].posicionLuzDefault;
+                    Direcciones[i] = lasLuces[i].DireccionLuz;
                     Diffuses[i] = lasLuces[i].ColorLuz;
-                    Speculars[i] = lasLuces[i].ColorSombra;
-                    SpecularP[i] = lasLuces[i].IntensidadSombra;
+                    Speculars[i] = lasLuces[i].ColorEspecular;
+                    SpecularP[i] = lasLuces[i].PotenciaEspecular;
                 }
                 EF_Sala_Pared.Parameters["LuzDireccion"].SetValue(Direcciones);
                 EF_Sala_Pared.Parameters["LuzColorDiffuse"].SetValue(Diffuses);
@@ -365,10 +365,10 @@ namespace JuegoElectrico
                 float[] SpecularP = new float[lasLuces.Count];
                 for (int i = 0; i < lasLuces.Count; i++)
                 {
-                    Direcciones[i] = lasLuces[i].posicionLuzDefault;
+                    Direcciones[i] = lasLuces[i].DireccionLuz;
                     Diffuses[i] = lasLuces[i].ColorLuz;
-                    Speculars[i] = lasLuces[i].ColorSombra;
-                    SpecularP[i] = lasLuces[i].IntensidadSombra;
+                    Speculars[i] = lasLuces[i].ColorEspecular;
+                    SpecularP[i] = lasLuces[i].PotenciaEspecular;
                 }
                 EF_PS_TextCB.Parameters["LuzDireccion"].SetValue(Direcciones);
                 EF_PS_TextCB.Parameters["LuzColorDiffuse"].SetValue(Diffuses);

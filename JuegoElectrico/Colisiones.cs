@@ -720,12 +720,12 @@ namespace JuegoElectrico
             float angulo;
             switch ((UnlockableItem)elemento.tipo)
             {
-                case UnlockableItem.Item00:
-                case UnlockableItem.Item01:
-                case UnlockableItem.Item02:
-                case UnlockableItem.Item03:
-                case UnlockableItem.Item04:
-                case UnlockableItem.Item05:
+                case UnlockableItem.Neumaticos1:
+                case UnlockableItem.Neumaticos2:
+                case UnlockableItem.Neumaticos3:
+                case UnlockableItem.Neumaticos4:
+                case UnlockableItem.Neumaticos5:
+                case UnlockableItem.Neumaticos6:
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
                     esquinas.Add(new Vector2(centro.X - 1.17f * (float)Math.Cos(elemento.angulo) + 0.4f * (float)Math.Sin(elemento.angulo), centro.Y + 1.17f * (float)Math.Sin(elemento.angulo) + 0.4f * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - 0.88f * (float)Math.Cos(elemento.angulo) + 0.61f * (float)Math.Sin(elemento.angulo), centro.Y + 0.88f * (float)Math.Sin(elemento.angulo) + 0.61f * (float)Math.Cos(elemento.angulo)));
@@ -736,8 +736,8 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X - 0.88f * (float)Math.Cos(elemento.angulo) - 0.61f * (float)Math.Sin(elemento.angulo), centro.Y + 0.88f * (float)Math.Sin(elemento.angulo) - 0.61f * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - 1.17f * (float)Math.Cos(elemento.angulo) - 0.4f * (float)Math.Sin(elemento.angulo), centro.Y + 1.17f * (float)Math.Sin(elemento.angulo) - 0.4f * (float)Math.Cos(elemento.angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.Item06:
-                case UnlockableItem.Item07:
+                case UnlockableItem.Grada1:
+                case UnlockableItem.Grada2:
                     mitadLargo = 5f;
                     mitadAncho = 2.5f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -746,8 +746,8 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.Item08:
-                case UnlockableItem.Item09:
+                case UnlockableItem.Grada3:
+                case UnlockableItem.Grada4:
                     mitadAncho = 2.5f;
                     angulo = elemento.angulo + 0.3926991f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -756,8 +756,8 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + 2.9f * (float)Math.Cos(angulo) - 2.1f * (float)Math.Sin(angulo), centro.Y - 2.9f * (float)Math.Sin(angulo) - 2.1f * (float)Math.Cos(angulo)));
                     esquinas.Add(new Vector2(centro.X - 2.9f * (float)Math.Cos(angulo) - 2.1f * (float)Math.Sin(angulo), centro.Y + 2.9f * (float)Math.Sin(angulo) - 2.1f * (float)Math.Cos(angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.Item10:
-                case UnlockableItem.Item11:
+                case UnlockableItem.Grada5:
+                case UnlockableItem.Grada6:
                     mitadAncho = 2.5f;
                     angulo = elemento.angulo + 0.3926991f + (float)Math.PI;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -766,8 +766,8 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + 2.9f * (float)Math.Cos(angulo) - 2.1f * (float)Math.Sin(angulo), centro.Y - 2.9f * (float)Math.Sin(angulo) - 2.1f * (float)Math.Cos(angulo)));
                     esquinas.Add(new Vector2(centro.X - 2.9f * (float)Math.Cos(angulo) - 2.1f * (float)Math.Sin(angulo), centro.Y + 2.9f * (float)Math.Sin(angulo) - 2.1f * (float)Math.Cos(angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.Item12:
-                case UnlockableItem.Item13:
+                case UnlockableItem.Valla1:
+                case UnlockableItem.Valla2:
                     mitadLargo = 3f;
                     mitadAncho = 0.2f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -776,8 +776,8 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.Item14:
-                case UnlockableItem.Item15:
+                case UnlockableItem.Valla3:
+                case UnlockableItem.Valla4:
                     mitadLargo = 1.5f;
                     mitadAncho = 0.2f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -786,17 +786,17 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.Item16:
-                case UnlockableItem.Item17:
-                case UnlockableItem.Item18:
-                case UnlockableItem.Item19:
-                case UnlockableItem.Item20:
-                case UnlockableItem.Item21:
-                case UnlockableItem.Item22:
-                case UnlockableItem.Item23:
-                case UnlockableItem.Item24:
-                case UnlockableItem.Item25:
-                case UnlockableItem.Item26:
+                case UnlockableItem.Bandera1:
+                case UnlockableItem.Bandera2:
+                case UnlockableItem.Bandera3:
+                case UnlockableItem.Bandera4:
+                case UnlockableItem.Bandera5:
+                case UnlockableItem.Bandera6:
+                case UnlockableItem.Bandera7:
+                case UnlockableItem.Bandera8:
+                case UnlockableItem.Bandera9:
+                case UnlockableItem.Bandera10:
+                case UnlockableItem.Bandera11:
                     mitadLargo = 0.2f;
                     mitadAncho = 0.2f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -805,7 +805,7 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.Item27:
+                case UnlockableItem.Arbol:
                     mitadLargo = 0.5f;
                     mitadAncho = 0.5f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -814,9 +814,9 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.Item28:
-                case UnlockableItem.Item29:
-                case UnlockableItem.Item30:
+                case UnlockableItem.Letrero1:
+                case UnlockableItem.Letrero2:
+                case UnlockableItem.Letrero3:
                     mitadLargo = 2.55f;
                     mitadAncho = 0.2f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -825,7 +825,7 @@ namespace JuegoElectrico
                     esquinas.Add(new Vector2(centro.X + mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y - mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     esquinas.Add(new Vector2(centro.X - mitadLargo * (float)Math.Cos(elemento.angulo) - mitadAncho * (float)Math.Sin(elemento.angulo), centro.Y + mitadLargo * (float)Math.Sin(elemento.angulo) - mitadAncho * (float)Math.Cos(elemento.angulo)));
                     return new Poligono(esquinas);
-                case UnlockableItem.Item31:
+                case UnlockableItem.Piedra:
                     mitadLargo = 1.2f;
                     mitadAncho = 1.2f;
                     centro = new Vector2(elemento.posicion.X, elemento.posicion.Z);
@@ -858,47 +858,47 @@ namespace JuegoElectrico
         {
             switch ((UnlockableItem)elemento.tipo)
             {
-                case UnlockableItem.Item00:
-                case UnlockableItem.Item01:
-                case UnlockableItem.Item02:
-                case UnlockableItem.Item03:
-                case UnlockableItem.Item04:
-                case UnlockableItem.Item05:
+                case UnlockableItem.Neumaticos1:
+                case UnlockableItem.Neumaticos2:
+                case UnlockableItem.Neumaticos3:
+                case UnlockableItem.Neumaticos4:
+                case UnlockableItem.Neumaticos5:
+                case UnlockableItem.Neumaticos6:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 1.35f);
-                case UnlockableItem.Item06:
-                case UnlockableItem.Item07:
+                case UnlockableItem.Grada1:
+                case UnlockableItem.Grada2:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 5.6f);
-                case UnlockableItem.Item08:
-                case UnlockableItem.Item09:
+                case UnlockableItem.Grada3:
+                case UnlockableItem.Grada4:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 3.91f);
-                case UnlockableItem.Item10:
-                case UnlockableItem.Item11:
+                case UnlockableItem.Grada5:
+                case UnlockableItem.Grada6:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 3.91f);
-                case UnlockableItem.Item12:
-                case UnlockableItem.Item13:
+                case UnlockableItem.Valla1:
+                case UnlockableItem.Valla2:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 3.02f);
-                case UnlockableItem.Item14:
-                case UnlockableItem.Item15:
+                case UnlockableItem.Valla3:
+                case UnlockableItem.Valla4:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 1.52f);
-                case UnlockableItem.Item16:
-                case UnlockableItem.Item17:
-                case UnlockableItem.Item18:
-                case UnlockableItem.Item19:
-                case UnlockableItem.Item20:
-                case UnlockableItem.Item21:
-                case UnlockableItem.Item22:
-                case UnlockableItem.Item23:
-                case UnlockableItem.Item24:
-                case UnlockableItem.Item25:
-                case UnlockableItem.Item26:
+                case UnlockableItem.Bandera1:
+                case UnlockableItem.Bandera2:
+                case UnlockableItem.Bandera3:
+                case UnlockableItem.Bandera4:
+                case UnlockableItem.Bandera5:
+                case UnlockableItem.Bandera6:
+                case UnlockableItem.Bandera7:
+                case UnlockableItem.Bandera8:
+                case UnlockableItem.Bandera9:
+                case UnlockableItem.Bandera10:
+                case UnlockableItem.Bandera11:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 0.2f);
-                case UnlockableItem.Item27:
+                case UnlockableItem.Arbol:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 0.5f);
-                case UnlockableItem.Item28:
-                case UnlockableItem.Item29:
-                case UnlockableItem.Item30:
+                case UnlockableItem.Letrero1:
+                case UnlockableItem.Letrero2:
+                case UnlockableItem.Letrero3:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 2.8f);
-                case UnlockableItem.Item31:
+                case UnlockableItem.Piedra:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 1.2f);
                 default:
                     return new Circulo(new Vector2(elemento.posicion.X, elemento.posicion.Z), 5.6f);

@@ -1097,7 +1097,7 @@ namespace JuegoElectrico
                 spriteBatch.Draw(mainBackground, Vector2.Zero, Color.White);
                 if (Guide.IsTrialMode)
                 {
-                    spriteBatch.Draw(menuTexture, new Vector2(814, 250), UiRect.RectSimple(Recorte.valvulaMod), Color.White, 0f, Vector2.Zero, 0.23f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(menuTexture, new Vector2(814, 250), UiRect.RectSimple(Recorte.CartelVersionPrueba), Color.White, 0f, Vector2.Zero, 0.23f, SpriteEffects.None, 0f);
                 }
 
                 DrawSelectedOption();
@@ -1157,7 +1157,7 @@ namespace JuegoElectrico
             {
                 // MENU PLAYERS
                 spriteBatch.Draw(raceBackground, Vector2.Zero, Color.White);
-                spriteBatch.Draw(menuTexture, new Vector2(640, 131), UiRect.RectSimple(Recorte.Black), Color.White, 0f, new Vector2(UiRect.RectSimple(Recorte.Black).Width / 2, 0), 1f, SpriteEffects.None, 1f);
+                spriteBatch.Draw(menuTexture, new Vector2(640, 131), UiRect.RectSimple(Recorte.PanelJugador), Color.White, 0f, new Vector2(UiRect.RectSimple(Recorte.PanelJugador).Width / 2, 0), 1f, SpriteEffects.None, 1f);
                 string playerTitle = Traductor.ObtenerTexto(Cadena.Jugador) + " 1";
                 DrawFrame(new Rectangle(610 - (int)fontMenu30.MeasureString(playerTitle).X / 2, 72, (int)fontMenu30.MeasureString(playerTitle).X + 60, 60));
                 spriteBatch.DrawString(fontMenu30, playerTitle, new Vector2(640 - fontMenu30.MeasureString(playerTitle).X / 2, 77), Color.DarkRed);
@@ -1168,45 +1168,45 @@ namespace JuegoElectrico
                     if (gamer != null && !gamer.IsGuest) gamerName = gamer.Gamertag; else gamerName = "Game Pad " + (1 + (int)EntradaMando.EstadosJug[0].Mando);
                 }
                 spriteBatch.DrawString(fontMenu30, gamerName, new Vector2(640 - fontMenu30.MeasureString(gamerName).X / 2, 200), Color.Black);
-                spriteBatch.Draw(buttonsTexture, new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 20 - 40 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 303), UiRect.RectSimple(Recorte.BotonB), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 20 + 1 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 302), Color.White);
-                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 20 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 303), Color.Red);
-                spriteBatch.Draw(menuTexture, new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 10, 131), UiRect.RectSimple(Recorte.SleepingPanda), Color.White);
-                spriteBatch.Draw(carsTexture, new Vector2(930, 195), UiRect.RectElem((CarType)game.Args.cocheJugador1), Color.White, 0, Vector2.Zero, 0.8f, SpriteEffects.None, 1f);
-                spriteBatch.Draw(buttonsTexture, new Vector2(880, 303), UiRect.RectSimple(Recorte.BotonModoApagado), Color.White);
+                spriteBatch.Draw(buttonsTexture, new Vector2(640 + UiRect.RectSimple(Recorte.PanelJugador).Width / 2 - 20 - 40 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 303), UiRect.RectSimple(Recorte.BotonB), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(640 + UiRect.RectSimple(Recorte.PanelJugador).Width / 2 - 20 + 1 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 302), Color.White);
+                spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Volver), new Vector2(640 + UiRect.RectSimple(Recorte.PanelJugador).Width / 2 - 20 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 303), Color.Red);
+                spriteBatch.Draw(menuTexture, new Vector2(640 + UiRect.RectSimple(Recorte.PanelJugador).Width / 2 - 10, 131), UiRect.RectSimple(Recorte.PanelLateral), Color.White);
+                spriteBatch.Draw(carsTexture, new Vector2(930, 195), UiRect.RectMiniaturaCoche((CarType)game.Args.cocheJugador1), Color.White, 0, Vector2.Zero, 0.8f, SpriteEffects.None, 1f);
+                spriteBatch.Draw(buttonsTexture, new Vector2(880, 303), UiRect.RectSimple(Recorte.BotonX), Color.White);
                 spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.CambiarCoche), new Vector2(920, 302), Color.White);
                 spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.CambiarCoche), new Vector2(920, 303), Color.Red);
-                spriteBatch.Draw(menuTexture, new Vector2(640 - UiRect.RectSimple(Recorte.Black).Width / 2 - UiRect.RectSimple(Recorte.SleepingPanda).Width + 10, 131), UiRect.RectSimple(Recorte.SleepingPanda), Color.White);
+                spriteBatch.Draw(menuTexture, new Vector2(640 - UiRect.RectSimple(Recorte.PanelJugador).Width / 2 - UiRect.RectSimple(Recorte.PanelLateral).Width + 10, 131), UiRect.RectSimple(Recorte.PanelLateral), Color.White);
 
-                spriteBatch.Draw(menuTexture, new Vector2(182, 146), UiRect.RectSimple(Recorte.Lab), Color.White);
+                spriteBatch.Draw(menuTexture, new Vector2(182, 146), UiRect.RectSimple(Recorte.MarcoMiniaturaCircuito), Color.White);
                 if (game.Args.modo >= 0)
                     DrawCircuitThumbnail(game.Args.modo, new Vector2(172, 136), Color.White);
                 else
                     spriteBatch.DrawString(fontEditor14, game.Args.circuito, new Vector2(286 - fontEditor14.MeasureString(game.Args.circuito).X / 2, 210), Color.Orange);
-                spriteBatch.Draw(buttonsTexture, new Vector2(190, 158), UiRect.RectSimple(Recorte.BotonModoEncendido), Color.White);
-                spriteBatch.DrawString(fontNormal16, "" + game.Args.numeroVueltas, new Vector2(640 - UiRect.RectSimple(Recorte.Black).Width / 2 - 20 + 1 - fontNormal16.MeasureString("" + game.Args.numeroVueltas).X, 302), Color.White);
-                spriteBatch.DrawString(fontNormal16, "" + game.Args.numeroVueltas, new Vector2(640 - UiRect.RectSimple(Recorte.Black).Width / 2 - 20 - fontNormal16.MeasureString("" + game.Args.numeroVueltas).X, 303), Color.Red);
-                spriteBatch.Draw(buttonsTexture, new Vector2(195, 308), UiRect.RectSimple(Recorte.BotonImprimir), Color.White);
+                spriteBatch.Draw(buttonsTexture, new Vector2(190, 158), UiRect.RectSimple(Recorte.BotonY), Color.White);
+                spriteBatch.DrawString(fontNormal16, "" + game.Args.numeroVueltas, new Vector2(640 - UiRect.RectSimple(Recorte.PanelJugador).Width / 2 - 20 + 1 - fontNormal16.MeasureString("" + game.Args.numeroVueltas).X, 302), Color.White);
+                spriteBatch.DrawString(fontNormal16, "" + game.Args.numeroVueltas, new Vector2(640 - UiRect.RectSimple(Recorte.PanelJugador).Width / 2 - 20 - fontNormal16.MeasureString("" + game.Args.numeroVueltas).X, 303), Color.Red);
+                spriteBatch.Draw(buttonsTexture, new Vector2(195, 308), UiRect.RectSimple(Recorte.BotonLB), Color.White);
                 spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Vueltas) + ":", new Vector2(256, 302), Color.White);
                 spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Vueltas) + ":", new Vector2(255, 303), Color.Red);
 
-                spriteBatch.Draw(menuTexture, new Vector2(640, 429), UiRect.RectSimple(Recorte.Black), Color.White, 0f, new Vector2(UiRect.RectSimple(Recorte.Black).Width / 2, 0), 1f, SpriteEffects.None, 1f);
+                spriteBatch.Draw(menuTexture, new Vector2(640, 429), UiRect.RectSimple(Recorte.PanelJugador), Color.White, 0f, new Vector2(UiRect.RectSimple(Recorte.PanelJugador).Width / 2, 0), 1f, SpriteEffects.None, 1f);
                 playerTitle = Traductor.ObtenerTexto(Cadena.Jugador) + " 2";
                 DrawFrame(new Rectangle(610 - (int)fontMenu30.MeasureString(playerTitle).X / 2, 370, (int)fontMenu30.MeasureString(playerTitle).X + 60, 60));
                 spriteBatch.DrawString(fontMenu30, playerTitle, new Vector2(640 - fontMenu30.MeasureString(playerTitle).X / 2, 375), Color.DarkRed);
 
                 if (EntradaMando.EstadosJug[1] != null)
                 {
-                    spriteBatch.Draw(buttonsTexture, new Vector2(640 - UiRect.RectSimple(Recorte.Black).Width / 2 + 20, 303), UiRect.RectSimple(Recorte.BotonA), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Empezar), new Vector2(640 - UiRect.RectSimple(Recorte.Black).Width / 2 + 20 + 40 + 1, 302), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Empezar), new Vector2(640 - UiRect.RectSimple(Recorte.Black).Width / 2 + 20 + 40, 303), Color.Red);
-                    spriteBatch.Draw(buttonsTexture, new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 20 - 40 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Retirarse)).X, 601), UiRect.RectSimple(Recorte.BotonB), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Retirarse), new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 20 + 1 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Retirarse)).X, 600), Color.White);
-                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Retirarse), new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 20 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Retirarse)).X, 601), Color.Red);
-                    spriteBatch.Draw(menuTexture, new Vector2(640 + UiRect.RectSimple(Recorte.Black).Width / 2 - 10, 429), UiRect.RectSimple(Recorte.SleepingPanda), Color.White);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(640 - UiRect.RectSimple(Recorte.PanelJugador).Width / 2 + 20, 303), UiRect.RectSimple(Recorte.BotonA), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Empezar), new Vector2(640 - UiRect.RectSimple(Recorte.PanelJugador).Width / 2 + 20 + 40 + 1, 302), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Empezar), new Vector2(640 - UiRect.RectSimple(Recorte.PanelJugador).Width / 2 + 20 + 40, 303), Color.Red);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(640 + UiRect.RectSimple(Recorte.PanelJugador).Width / 2 - 20 - 40 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Retirarse)).X, 601), UiRect.RectSimple(Recorte.BotonB), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Retirarse), new Vector2(640 + UiRect.RectSimple(Recorte.PanelJugador).Width / 2 - 20 + 1 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Retirarse)).X, 600), Color.White);
+                    spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Retirarse), new Vector2(640 + UiRect.RectSimple(Recorte.PanelJugador).Width / 2 - 20 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Retirarse)).X, 601), Color.Red);
+                    spriteBatch.Draw(menuTexture, new Vector2(640 + UiRect.RectSimple(Recorte.PanelJugador).Width / 2 - 10, 429), UiRect.RectSimple(Recorte.PanelLateral), Color.White);
 
-                    spriteBatch.Draw(carsTexture, new Vector2(930, 493), UiRect.RectElem((CarType)game.Args.cocheJugador2), Color.White, 0f, Vector2.Zero, 0.8f, SpriteEffects.None, 1f);
-                    spriteBatch.Draw(buttonsTexture, new Vector2(880, 601), UiRect.RectSimple(Recorte.BotonModoApagado), Color.White);
+                    spriteBatch.Draw(carsTexture, new Vector2(930, 493), UiRect.RectMiniaturaCoche((CarType)game.Args.cocheJugador2), Color.White, 0f, Vector2.Zero, 0.8f, SpriteEffects.None, 1f);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(880, 601), UiRect.RectSimple(Recorte.BotonX), Color.White);
                     spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.CambiarCoche), new Vector2(920, 600), Color.White);
                     spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.CambiarCoche), new Vector2(920, 601), Color.Red);
                     SignedInGamer gamer = Gamer.SignedInGamers[EntradaMando.EstadosJug[1].Mando];
@@ -1239,12 +1239,12 @@ namespace JuegoElectrico
                 DrawCircuitTile(new Vector2(191, 384), pageStart + 3, showProgress);
                 DrawCircuitTile(new Vector2(498, 384), pageStart + 4, showProgress);
                 DrawCircuitTile(new Vector2(805, 384), pageStart + 5, showProgress);
-                if (pageStart > 5) spriteBatch.Draw(menuTexture, new Vector2(149, 353), UiRect.RectSimple(Recorte.Square), Color.White);
-                if (pageStart + 7 < circuitProgress.Length) spriteBatch.Draw(menuTexture, new Vector2(1111, 353), UiRect.RectSimple(Recorte.Square), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
+                if (pageStart > 5) spriteBatch.Draw(menuTexture, new Vector2(149, 353), UiRect.RectSimple(Recorte.FlechaPagina), Color.White);
+                if (pageStart + 7 < circuitProgress.Length) spriteBatch.Draw(menuTexture, new Vector2(1111, 353), UiRect.RectSimple(Recorte.FlechaPagina), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
 
                 if (game.Args.carreraLibre || game.Args.pantallaDividida)
                 {
-                    spriteBatch.Draw(buttonsTexture, new Vector2(640 - (fontMenu30.MeasureString(Traductor.ObtenerTexto(Cadena.MisCircuitos)).X + 40) / 2, 610), UiRect.RectSimple(Recorte.BotonModoEncendido), Color.White);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(640 - (fontMenu30.MeasureString(Traductor.ObtenerTexto(Cadena.MisCircuitos)).X + 40) / 2, 610), UiRect.RectSimple(Recorte.BotonY), Color.White);
                     spriteBatch.DrawString(fontMenu30, Traductor.ObtenerTexto(Cadena.MisCircuitos), new Vector2(679 - (fontMenu30.MeasureString(Traductor.ObtenerTexto(Cadena.MisCircuitos)).X + 40) / 2, 599), Color.Black);
                     spriteBatch.DrawString(fontMenu30, Traductor.ObtenerTexto(Cadena.MisCircuitos), new Vector2(680 - (fontMenu30.MeasureString(Traductor.ObtenerTexto(Cadena.MisCircuitos)).X + 40) / 2, 600), Color.Orange);
                 }
@@ -1264,9 +1264,9 @@ namespace JuegoElectrico
                 spriteBatch.DrawString(fontMenu40, title, new Vector2(640 - fontMenu40.MeasureString(title).X / 2, 115), Color.Red);
 
                 // Opciones
-                DrawDifficultyOption(1, 300, Traductor.ObtenerTexto(Cadena.Facil), UiRect.RectSimple(Recorte.BotonAyudaOff));
-                DrawDifficultyOption(2, 400, Traductor.ObtenerTexto(Cadena.Normal), UiRect.RectSimple(Recorte.BotonAyudaMod));
-                DrawDifficultyOption(3, 500, Traductor.ObtenerTexto(Cadena.Dificil), UiRect.RectSimple(Recorte.BotonAyuda));
+                DrawDifficultyOption(1, 300, Traductor.ObtenerTexto(Cadena.Facil), UiRect.RectSimple(Recorte.MedallaBronce));
+                DrawDifficultyOption(2, 400, Traductor.ObtenerTexto(Cadena.Normal), UiRect.RectSimple(Recorte.MedallaPlata));
+                DrawDifficultyOption(3, 500, Traductor.ObtenerTexto(Cadena.Dificil), UiRect.RectSimple(Recorte.MedallaOro));
 
                 spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.RectSimple(Recorte.BotonA), Color.White);
                 spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(176, 609), Color.White);
@@ -1281,7 +1281,7 @@ namespace JuegoElectrico
                 else spriteBatch.Draw(editorBackground, Vector2.Zero, Color.White);
                 Color selectedTextColor = Color.Yellow;
                 Color textColor = Color.Green;
-                Rectangle box = UiRect.RectSimple(Recorte.Panda);
+                Rectangle box = UiRect.RectSimple(Recorte.BarraOpcion);
                 if (savedFiles != null && savedFiles.Length > 0)
                 {
                     int first = Selection - 4;
@@ -1306,7 +1306,7 @@ namespace JuegoElectrico
                     spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.RectSimple(Recorte.BotonA), Color.White);
                     spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(176, 609), Color.White);
                     spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Seleccionar), new Vector2(175, 610), Color.Red);
-                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 570), UiRect.RectSimple(Recorte.BotonModoApagado), Color.White);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 570), UiRect.RectSimple(Recorte.BotonX), Color.White);
                     spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Borrar), new Vector2(176, 569), Color.White);
                     spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.Borrar), new Vector2(175, 570), Color.Red);
                 }
@@ -1315,7 +1315,7 @@ namespace JuegoElectrico
                     spriteBatch.Draw(menuTexture, new Vector2(640, 360), box, Color.White, 0f, new Vector2(box.Width / 2, box.Height / 2), 1f, SpriteEffects.None, 1f);
                     spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.NoHayCircuitosGuardados), new Vector2(640 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.NoHayCircuitosGuardados)).X / 2, 350), selectedTextColor);
                 }
-                spriteBatch.Draw(buttonsTexture, new Vector2(135, 530), UiRect.RectSimple(Recorte.BotonModoEncendido), Color.White);
+                spriteBatch.Draw(buttonsTexture, new Vector2(135, 530), UiRect.RectSimple(Recorte.BotonY), Color.White);
                 spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.CambiarDispositivo), new Vector2(176, 529), Color.White);
                 spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.CambiarDispositivo), new Vector2(175, 530), Color.Red);
                 spriteBatch.Draw(buttonsTexture, new Vector2(1105 - fontNormal16.MeasureString(Traductor.ObtenerTexto(Cadena.Volver)).X, 610), UiRect.RectSimple(Recorte.BotonB), Color.White);
@@ -1384,19 +1384,19 @@ namespace JuegoElectrico
                 spriteBatch.Draw(carsTexture, new Rectangle(540, 380, 200, 140), UiRect.RectSimple(Recorte.PixelNegro), Color.White);
                 if (game.Args.carreraLibre)
                 {
-                    if (Selection - 2 >= 0) spriteBatch.Draw(carsTexture, new Vector2(30, 400), UiRect.RectElem((CarType)(Selection - 2)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (Selection - 1 >= 0) spriteBatch.Draw(carsTexture, new Vector2(300, 400), UiRect.RectElem((CarType)(Selection - 1)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    spriteBatch.Draw(carsTexture, new Vector2(570, 400), UiRect.RectElem((CarType)Selection), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (Selection + 1 <= 8) spriteBatch.Draw(carsTexture, new Vector2(840, 400), UiRect.RectElem((CarType)(Selection + 1)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (Selection + 2 <= 8) spriteBatch.Draw(carsTexture, new Vector2(1110, 400), UiRect.RectElem((CarType)(Selection + 2)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection - 2 >= 0) spriteBatch.Draw(carsTexture, new Vector2(30, 400), UiRect.RectMiniaturaCoche((CarType)(Selection - 2)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection - 1 >= 0) spriteBatch.Draw(carsTexture, new Vector2(300, 400), UiRect.RectMiniaturaCoche((CarType)(Selection - 1)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(carsTexture, new Vector2(570, 400), UiRect.RectMiniaturaCoche((CarType)Selection), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection + 1 <= 8) spriteBatch.Draw(carsTexture, new Vector2(840, 400), UiRect.RectMiniaturaCoche((CarType)(Selection + 1)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection + 2 <= 8) spriteBatch.Draw(carsTexture, new Vector2(1110, 400), UiRect.RectMiniaturaCoche((CarType)(Selection + 2)), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
                 }
                 else
                 {
-                    if (Selection - 2 >= 0) spriteBatch.Draw(carsTexture, new Vector2(30, 400), UiRect.RectElem((CarType)(Selection - 2 + 3 * (int)GetCircuitCategory(game.Args.modo + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (Selection - 1 >= 0) spriteBatch.Draw(carsTexture, new Vector2(300, 400), UiRect.RectElem((CarType)(Selection - 1 + 3 * (int)GetCircuitCategory(game.Args.modo + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    spriteBatch.Draw(carsTexture, new Vector2(570, 400), UiRect.RectElem((CarType)(Selection + 3 * (int)GetCircuitCategory(game.Args.modo + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (Selection + 1 <= 2) spriteBatch.Draw(carsTexture, new Vector2(840, 400), UiRect.RectElem((CarType)(Selection + 1 + 3 * (int)GetCircuitCategory(game.Args.modo + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
-                    if (Selection + 2 <= 2) spriteBatch.Draw(carsTexture, new Vector2(1110, 400), UiRect.RectElem((CarType)(Selection + 2 + 3 * (int)GetCircuitCategory(game.Args.modo + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection - 2 >= 0) spriteBatch.Draw(carsTexture, new Vector2(30, 400), UiRect.RectMiniaturaCoche((CarType)(Selection - 2 + 3 * (int)GetCircuitCategory(game.Args.modo + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection - 1 >= 0) spriteBatch.Draw(carsTexture, new Vector2(300, 400), UiRect.RectMiniaturaCoche((CarType)(Selection - 1 + 3 * (int)GetCircuitCategory(game.Args.modo + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(carsTexture, new Vector2(570, 400), UiRect.RectMiniaturaCoche((CarType)(Selection + 3 * (int)GetCircuitCategory(game.Args.modo + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection + 1 <= 2) spriteBatch.Draw(carsTexture, new Vector2(840, 400), UiRect.RectMiniaturaCoche((CarType)(Selection + 1 + 3 * (int)GetCircuitCategory(game.Args.modo + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
+                    if (Selection + 2 <= 2) spriteBatch.Draw(carsTexture, new Vector2(1110, 400), UiRect.RectMiniaturaCoche((CarType)(Selection + 2 + 3 * (int)GetCircuitCategory(game.Args.modo + 1))), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
                 }
 
                 spriteBatch.Draw(carsTexture, new Rectangle(450, 260, 380, 118), UiRect.RectSimple(Recorte.PixelNegro), Color.White);
@@ -1437,8 +1437,8 @@ namespace JuegoElectrico
 
                 if (Guide.IsTrialMode)
                 {
-                    spriteBatch.Draw(menuTexture, new Vector2(529, 218), UiRect.RectSimple(Recorte.valvulaMod), Color.White);
-                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.RectSimple(Recorte.BotonModoEncendido), Color.White);
+                    spriteBatch.Draw(menuTexture, new Vector2(529, 218), UiRect.RectSimple(Recorte.CartelVersionPrueba), Color.White);
+                    spriteBatch.Draw(buttonsTexture, new Vector2(135, 610), UiRect.RectSimple(Recorte.BotonY), Color.White);
                     spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.ComprarJuego), new Vector2(176, 609), Color.White);
                     spriteBatch.DrawString(fontNormal16, Traductor.ObtenerTexto(Cadena.ComprarJuego), new Vector2(175, 610), Color.Red);
                 }
@@ -1521,12 +1521,12 @@ namespace JuegoElectrico
                 textColor = Color.Green;
                 boxColor = new Color(180, 200, 200, 255);
             }
-            Rectangle box = UiRect.RectSimple(Recorte.Panda);
+            Rectangle box = UiRect.RectSimple(Recorte.BarraOpcion);
             spriteBatch.Draw(menuTexture, new Vector2(640, y), box, boxColor, 0f, new Vector2(box.Width / 2, box.Height / 2), 1f, SpriteEffects.None, 1f);
             spriteBatch.DrawString(fontMenu30, text, new Vector2(640 - fontMenu30.MeasureString(text).X / 2, y - 25), textColor);
             if (Selection == index)
             {
-                Rectangle medal = UiRect.RectSimple(Recorte.BotonAyudaOff);
+                Rectangle medal = UiRect.RectSimple(Recorte.MedallaBronce);
                 spriteBatch.Draw(menuTexture, new Vector2(520, y - medal.Height / 2), icon, boxColor);
                 spriteBatch.Draw(menuTexture, new Vector2(760 - medal.Width, y - medal.Height / 2), icon, boxColor);
             }
@@ -1681,19 +1681,19 @@ namespace JuegoElectrico
             {
                 if (circuitProgress[index] < 0)
                 {
-                    spriteBatch.Draw(menuTexture, position, UiRect.RectSimple(Recorte.Laboratorio), lockedTileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(10, 10), UiRect.RectSimple(Recorte.Lab), lockedTileColor);
+                    spriteBatch.Draw(menuTexture, position, UiRect.RectSimple(Recorte.FichaCircuito), lockedTileColor);
+                    spriteBatch.Draw(menuTexture, position + new Vector2(10, 10), UiRect.RectSimple(Recorte.MarcoMiniaturaCircuito), lockedTileColor);
                     DrawCircuitThumbnail(index, position, lockedTileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(97, 37), UiRect.RectSimple(Recorte.Mod), new Color(255,255,255,200));
+                    spriteBatch.Draw(menuTexture, position + new Vector2(97, 37), UiRect.RectSimple(Recorte.Candado), new Color(255,255,255,200));
                 }
                 else
                 {
-                    spriteBatch.Draw(menuTexture, position, UiRect.RectSimple(Recorte.Laboratorio), tileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(10, 10), UiRect.RectSimple(Recorte.Lab), tileColor);
+                    spriteBatch.Draw(menuTexture, position, UiRect.RectSimple(Recorte.FichaCircuito), tileColor);
+                    spriteBatch.Draw(menuTexture, position + new Vector2(10, 10), UiRect.RectSimple(Recorte.MarcoMiniaturaCircuito), tileColor);
                     DrawCircuitThumbnail(index, position, tileColor);
-                    if (circuitProgress[index] >= 3) spriteBatch.Draw(menuTexture, position + new Vector2(241, 16), UiRect.RectSimple(Recorte.BotonAyuda), tileColor);
-                    if (circuitProgress[index] >= 2) spriteBatch.Draw(menuTexture, position + new Vector2(241, 65), UiRect.RectSimple(Recorte.BotonAyudaMod), tileColor);
-                    if (circuitProgress[index] >= 1) spriteBatch.Draw(menuTexture, position + new Vector2(241, 114), UiRect.RectSimple(Recorte.BotonAyudaOff), tileColor);
+                    if (circuitProgress[index] >= 3) spriteBatch.Draw(menuTexture, position + new Vector2(241, 16), UiRect.RectSimple(Recorte.MedallaOro), tileColor);
+                    if (circuitProgress[index] >= 2) spriteBatch.Draw(menuTexture, position + new Vector2(241, 65), UiRect.RectSimple(Recorte.MedallaPlata), tileColor);
+                    if (circuitProgress[index] >= 1) spriteBatch.Draw(menuTexture, position + new Vector2(241, 114), UiRect.RectSimple(Recorte.MedallaBronce), tileColor);
 
                     laps = GetLaps(index + 1) + " " + Traductor.ObtenerTexto(Cadena.Vueltas);
                     spriteBatch.DrawString(fontNormal18, laps, position + new Vector2(124 - fontNormal18.MeasureString(laps).X / 2, 160), Color.White);
@@ -1704,39 +1704,39 @@ namespace JuegoElectrico
             {
                 if (circuitProgress[index] < 0)
                 {
-                    spriteBatch.Draw(menuTexture, position, UiRect.RectSimple(Recorte.Laboratorio), lockedTileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(30, 20), UiRect.RectSimple(Recorte.Lab), lockedTileColor);
+                    spriteBatch.Draw(menuTexture, position, UiRect.RectSimple(Recorte.FichaCircuito), lockedTileColor);
+                    spriteBatch.Draw(menuTexture, position + new Vector2(30, 20), UiRect.RectSimple(Recorte.MarcoMiniaturaCircuito), lockedTileColor);
                     DrawCircuitThumbnail(index, position + new Vector2(20, 10), lockedTileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(97, 37), UiRect.RectSimple(Recorte.Mod), new Color(255, 255, 255, 200));
+                    spriteBatch.Draw(menuTexture, position + new Vector2(97, 37), UiRect.RectSimple(Recorte.Candado), new Color(255, 255, 255, 200));
                 }
                 else
                 {
-                    spriteBatch.Draw(menuTexture, position, UiRect.RectSimple(Recorte.Laboratorio), tileColor);
-                    spriteBatch.Draw(menuTexture, position + new Vector2(30, 20), UiRect.RectSimple(Recorte.Lab), tileColor);
+                    spriteBatch.Draw(menuTexture, position, UiRect.RectSimple(Recorte.FichaCircuito), tileColor);
+                    spriteBatch.Draw(menuTexture, position + new Vector2(30, 20), UiRect.RectSimple(Recorte.MarcoMiniaturaCircuito), tileColor);
                     DrawCircuitThumbnail(index, position + new Vector2(20, 10), tileColor);
                 }
                 spriteBatch.DrawString(fontNormal16, "" + (index + 1), position + new Vector2(38, 25), new Color(255, 255, 100, 255));
             }
-            if (Selection == index + 1) spriteBatch.Draw(menuTexture, position + new Vector2(-4, -4), UiRect.RectSimple(Recorte.Circuito), Color.White);
+            if (Selection == index + 1) spriteBatch.Draw(menuTexture, position + new Vector2(-4, -4), UiRect.RectSimple(Recorte.MarcoSeleccionCircuito), Color.White);
         }
 
         void DrawCircuitThumbnail(int circuit, Vector2 position, Color color)
         {
-            spriteBatch.Draw(circuitsTexture, position + new Vector2(16, 20), UiRect.UCilindro(circuit), color);
+            spriteBatch.Draw(circuitsTexture, position + new Vector2(16, 20), UiRect.RectMiniaturaCircuito(circuit), color);
         }
 
         void DrawFrame(Rectangle area)
         {
-            spriteBatch.Draw(menuTexture, new Vector2(area.X, area.Y), UiRect.RectSimple(Recorte.Square6x6), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Vector2(area.Right - 6, area.Y), UiRect.RectSimple(Recorte.Square6x6), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
-            spriteBatch.Draw(menuTexture, new Vector2(area.X, area.Bottom - 6), UiRect.RectSimple(Recorte.Square7x6), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Vector2(area.Right - 6, area.Bottom - 6), UiRect.RectSimple(Recorte.Square7x6), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
+            spriteBatch.Draw(menuTexture, new Vector2(area.X, area.Y), UiRect.RectSimple(Recorte.RecuadroEsquinaSuperior), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Vector2(area.Right - 6, area.Y), UiRect.RectSimple(Recorte.RecuadroEsquinaSuperior), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
+            spriteBatch.Draw(menuTexture, new Vector2(area.X, area.Bottom - 6), UiRect.RectSimple(Recorte.RecuadroEsquinaInferior), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Vector2(area.Right - 6, area.Bottom - 6), UiRect.RectSimple(Recorte.RecuadroEsquinaInferior), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 1f);
 
-            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Y, area.Width - 12, 6), UiRect.RectSimple(Recorte.Square1x6), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Bottom - 6, area.Width - 12, 6), UiRect.RectSimple(Recorte.Square1x6), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Rectangle(area.X, area.Y + 6, 6, area.Height - 12), UiRect.RectSimple(Recorte.Square6x1), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Rectangle(area.Right - 6, area.Y + 6, 6, area.Height - 12), UiRect.RectSimple(Recorte.Square6x1), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
-            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Y + 6, area.Width - 12, area.Height - 12), UiRect.RectSimple(Recorte.Square1x1), Color.White);
+            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Y, area.Width - 12, 6), UiRect.RectSimple(Recorte.RecuadroBordeHorizontal), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Bottom - 6, area.Width - 12, 6), UiRect.RectSimple(Recorte.RecuadroBordeHorizontal), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Rectangle(area.X, area.Y + 6, 6, area.Height - 12), UiRect.RectSimple(Recorte.RecuadroBordeVertical), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Rectangle(area.Right - 6, area.Y + 6, 6, area.Height - 12), UiRect.RectSimple(Recorte.RecuadroBordeVertical), Color.White, 0, Vector2.Zero, SpriteEffects.None, 1f);
+            spriteBatch.Draw(menuTexture, new Rectangle(area.X + 6, area.Y + 6, area.Width - 12, area.Height - 12), UiRect.RectSimple(Recorte.RecuadroRelleno), Color.White);
         }
 
         int GetLaps(int circuit)

@@ -11,12 +11,12 @@ namespace JuegoElectrico
 {
     public enum Recorte : int
     {
-        BotonA, BotonB, BotonModoApagado, BotonModoEncendido, BotonImprimir, BotonImprimirModo, BotonRueda, BotonRuedaModo,
+        BotonA, BotonB, BotonX, BotonY, BotonLB, BotonImprimirModo, BotonRueda, BotonRuedaModo,
         BotonReproducir, BotonReproducirModo, BotonCanvas, BotonCanvasModo, BotonDispara, CubitoPuertaDerecha, PuntoRojo, PuntoVerde,
-        Laboratorio, Lab, Circuito, Mod, BotonAyuda, BotonAyudaMod, BotonAyudaOff, Black,
-        SleepingPanda, Panda, Square, Square1x1, Square1x6, Square6x1, Square6x6, Square7x6,
-        valvulaMod, Portada, Titulo, BotonMenu1, BotonMenu2, Marco, ElementoPila, ElementoPruebaRuido,
-        ElementoPruebaVoltaje, ElementoCondensador, ElementoResistencia, ElementoBobina, ElementoCable, ElementoInterruptor, ElementoVacio, Flecha,
+        FichaCircuito, MarcoMiniaturaCircuito, MarcoSeleccionCircuito, Candado, MedallaOro, MedallaPlata, MedallaBronce, PanelJugador,
+        PanelLateral, BarraOpcion, FlechaPagina, RecuadroRelleno, RecuadroBordeHorizontal, RecuadroBordeVertical, RecuadroEsquinaSuperior, RecuadroEsquinaInferior,
+        CartelVersionPrueba, Portada, Titulo, BotonMenu1, BotonMenu2, Marco, CocheEstandar1, CocheEstandar2,
+        CocheEstandar3, CocheLigero1, CocheLigero2, CocheLigero3, CocheDeportivo1, CocheDeportivo2, CocheDeportivo3, Flecha,
         PixelBlanco, PixelNegro, Fondo, Icono1, Icono2, Icono3, Icono4, Cuadro1,
         Cuadro2, Cuadro3
     }
@@ -68,9 +68,9 @@ namespace JuegoElectrico
     }
     public enum UnlockableItem : int
     {
-        Item00, Item01, Item02, Item03, Item04, Item05, Item06, Item07, Item08, Item09,
-        Item10, Item11, Item12, Item13, Item14, Item15, Item16, Item17, Item18, Item19,
-        Item20, Item21, Item22, Item23, Item24, Item25, Item26, Item27, Item28, Item29,
-        Item30, Item31
+        Neumaticos1, Neumaticos2, Neumaticos3, Neumaticos4, Neumaticos5, Neumaticos6, Grada1, Grada2, Grada3, Grada4,
+        Grada5, Grada6, Valla1, Valla2, Valla3, Valla4, Bandera1, Bandera2, Bandera3, Bandera4,
+        Bandera5, Bandera6, Bandera7, Bandera8, Bandera9, Bandera10, Bandera11, Arbol, Letrero1, Letrero2,
+        Letrero3, Piedra
     }
 }

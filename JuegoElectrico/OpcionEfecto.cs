@@ -6,10 +6,10 @@ namespace JuegoElectrico
     {
 
         public Vector4 ColorLuz = new Vector4( 0.8f, 0.8f, 0.8f, 1 );
-        public Vector4 ColorSombra = new Vector4( 0, 0, 0, 1 );
-        public float IntensidadSombra = 0;
+        public Vector4 ColorEspecular = new Vector4( 0, 0, 0, 1 );
+        public float PotenciaEspecular = 0;
 
-        public Vector3 posicionLuzDefault = new Vector3( 0, -1, 0 );
+        public Vector3 DireccionLuz = new Vector3( 0, -1, 0 );
         public Vector3 PosicionCamara = Vector3.Zero;
 
         public int Subdivision = 1;
@@ -20,15 +20,15 @@ namespace JuegoElectrico
 
         public OpcionEfecto( Vector3 posicionLuz, Vector4 colorluz )
         {
-            posicionLuzDefault = posicionLuz;
+            DireccionLuz = posicionLuz;
             ColorLuz = colorluz;
         }
         public OpcionEfecto( Vector3 posicionLuz, Vector4 colorluz, Vector4 colorsom, float intensidadSombra )
         {
-            posicionLuzDefault = posicionLuz;
+            DireccionLuz = posicionLuz;
             ColorLuz = colorluz;
-            ColorSombra = colorsom;
-            IntensidadSombra = intensidadSombra;
+            ColorEspecular = colorsom;
+            PotenciaEspecular = intensidadSombra;
 
         }
 

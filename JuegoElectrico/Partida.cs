@@ -771,10 +771,10 @@ namespace JuegoElectrico
 
             for (int i = 0; i < luces.Count; i++)
             {
-                luDir[i] = luces[i].posicionLuzDefault;
+                luDir[i] = luces[i].DireccionLuz;
                 luDiff[i] = luces[i].ColorLuz;
-                luSpec[i] = luces[i].ColorSombra;
-                luSpecPo[i] = luces[i].IntensidadSombra;
+                luSpec[i] = luces[i].ColorEspecular;
+                luSpecPo[i] = luces[i].PotenciaEspecular;
                 luPix[i] = luces[i].ModificaLuz;
                 luTipo[i] = luces[i].Subdivision;
                 luPos[i] = luces[i].PosicionCamara;

@@ -64,7 +64,7 @@ namespace JuegoElectrico
                     if (coche.CurrentSpeed > objetivo.X * factorAleatorio && TiempoFrenado(coche.CurrentSpeed, objetivo.X * factorAleatorio) >= (objetivo.Y / coche.CurrentSpeed) - 0.6f)
                     {
                         puedeAcelerar = false;
-                        if (TiempoFrenadoConPerdida(coche.CurrentSpeed, objetivo.X * factorAleatorio, coche.IdivisorIni / coche.IdivisorElementos) > objetivo.Y / coche.CurrentSpeed - 0.5f)
+                        if (TiempoFrenadoConPerdida(coche.CurrentSpeed, objetivo.X * factorAleatorio, coche.BrakeLoss / coche.BrakeLossDivisor) > objetivo.Y / coche.CurrentSpeed - 0.5f)
                             temblar = true;
                     }
                 }
@@ -97,22 +97,22 @@ namespace JuegoElectrico
                 int tirada;
                 if (distanciaAnterior < objetivos[0].Y)
                 {
-                    tirada = test.random.Next(1, 11);      //random entre 1 y 10 usando el generador de aleatorios de la clase test
+                    tirada = Aleatorio.aleatorio.Next(1, 11);      //random entre 1 y 10 usando el generador de aleatorios de la clase Aleatorio
                     if (nivelDificultad == 1)          //para novatos
                     {
                         if (tirada <= 6)
-                            factorAleatorio = 1 - (test.random.Next(5, 21)) / 100.0f;
+                            factorAleatorio = 1 - (Aleatorio.aleatorio.Next(5, 21)) / 100.0f;
                         else if (tirada >= 8)
-                            factorAleatorio = 1 + (test.random.Next(5, 21)) / 100.0f;
+                            factorAleatorio = 1 + (Aleatorio.aleatorio.Next(5, 21)) / 100.0f;
                         else
-                            factorAleatorio = 1 + (test.random.Next(-5, 6)) / 100.0f;
+                            factorAleatorio = 1 + (Aleatorio.aleatorio.Next(-5, 6)) / 100.0f;
                     }
                     else if (nivelDificultad == 2)    //nivel normal
                     {
                         if (tirada <= 5)
-                            factorAleatorio = 1 - (test.random.Next(5, 10)) / 100.0f;
+                            factorAleatorio = 1 - (Aleatorio.aleatorio.Next(5, 10)) / 100.0f;
                         else if (tirada >= 9)
-                            factorAleatorio = 1 + (test.random.Next(5, 10)) / 100.0f;
+                            factorAleatorio = 1 + (Aleatorio.aleatorio.Next(5, 10)) / 100.0f;
                         else
                             factorAleatorio = 1f;
                     }

@@ -15,13 +15,13 @@ namespace JuegoElectrico
                 case Recorte.BotonB:
                     return new Rectangle( 31, 0, 30, 30 );
 
-                case Recorte.BotonModoApagado:
+                case Recorte.BotonX:
                     return new Rectangle( 0, 31, 30, 30 );
 
-                case Recorte.BotonModoEncendido:
+                case Recorte.BotonY:
                     return new Rectangle( 31, 31, 30, 30 );
 
-                case Recorte.BotonImprimir:
+                case Recorte.BotonLB:
                     return new Rectangle( 62, 0, 52, 20 );
 
                 case Recorte.BotonImprimirModo:
@@ -57,55 +57,55 @@ namespace JuegoElectrico
                 case Recorte.PuntoVerde:
                     return new Rectangle( 118, 36, 15, 19 );
 
-                case Recorte.Laboratorio:
+                case Recorte.FichaCircuito:
                     return new Rectangle( 0, 0, 286, 199 );
 
-                case Recorte.Lab:
+                case Recorte.MarcoMiniaturaCircuito:
                     return new Rectangle( 674, 76, 224, 148 );
 
-                case Recorte.Circuito:
+                case Recorte.MarcoSeleccionCircuito:
                     return new Rectangle( 287, 0, 294, 207 );
 
-                case Recorte.Mod:
+                case Recorte.Candado:
                     return new Rectangle( 582, 76, 91, 134 );
 
-                case Recorte.BotonAyuda:
+                case Recorte.MedallaOro:
                     return new Rectangle( 880, 0, 39, 39 );
 
-                case Recorte.BotonAyudaMod:
+                case Recorte.MedallaPlata:
                     return new Rectangle( 920, 0, 39, 39 );
 
-                case Recorte.BotonAyudaOff:
+                case Recorte.MedallaBronce:
                     return new Rectangle( 960, 0, 39, 39 );
 
-                case Recorte.Black:
+                case Recorte.PanelJugador:
                     return new Rectangle( 0, 475, 458, 220 );
 
-                case Recorte.SleepingPanda:
+                case Recorte.PanelLateral:
                     return new Rectangle( 459, 475, 254, 220 );
 
-                case Recorte.Panda:
+                case Recorte.BarraOpcion:
                     return new Rectangle( 582, 0, 274, 75 );
 
-                case Recorte.Square:
+                case Recorte.FlechaPagina:
                     return new Rectangle( 857, 0, 22, 36 );
 
-                case Recorte.Square1x1:
+                case Recorte.RecuadroRelleno:
                     return new Rectangle( 857, 37, 1, 1 );
 
-                case Recorte.Square1x6:
+                case Recorte.RecuadroBordeHorizontal:
                     return new Rectangle( 859, 37, 1, 6 );
 
-                case Recorte.Square6x1:
+                case Recorte.RecuadroBordeVertical:
                     return new Rectangle( 857, 44, 6, 1 );
 
-                case Recorte.Square6x6:
+                case Recorte.RecuadroEsquinaSuperior:
                     return new Rectangle( 861, 37, 6, 6 );
 
-                case Recorte.Square7x6:
+                case Recorte.RecuadroEsquinaInferior:
                     return new Rectangle( 868, 37, 6, 6 );
 
-                case Recorte.valvulaMod:
+                case Recorte.CartelVersionPrueba:
                     return new Rectangle( 717, 225, 134, 378 );
 
                 case Recorte.Portada:
@@ -123,31 +123,31 @@ namespace JuegoElectrico
                 case Recorte.Marco:
                     return new Rectangle( 0, 0, 200, 120 );
 
-                case Recorte.ElementoPila:
+                case Recorte.CocheEstandar1:
                     return new Rectangle( 0, 0, 140, 92 );
 
-                case Recorte.ElementoPruebaRuido:
+                case Recorte.CocheEstandar2:
                     return new Rectangle( 141, 0, 140, 92 );
 
-                case Recorte.ElementoPruebaVoltaje:
+                case Recorte.CocheEstandar3:
                     return new Rectangle( 282, 0, 140, 92 );
 
-                case Recorte.ElementoCondensador:
+                case Recorte.CocheLigero1:
                     return new Rectangle( 0, 93, 140, 92 );
 
-                case Recorte.ElementoResistencia:
+                case Recorte.CocheLigero2:
                     return new Rectangle( 141, 93, 140, 92 );
 
-                case Recorte.ElementoBobina:
+                case Recorte.CocheLigero3:
                     return new Rectangle( 282, 93, 140, 92 );
 
-                case Recorte.ElementoCable:
+                case Recorte.CocheDeportivo1:
                     return new Rectangle( 0, 186, 140, 92 );
 
-                case Recorte.ElementoInterruptor:
+                case Recorte.CocheDeportivo2:
                     return new Rectangle( 141, 186, 140, 92 );
 
-                case Recorte.ElementoVacio:
+                case Recorte.CocheDeportivo3:
                     return new Rectangle( 282, 186, 140, 92 );
 
                 case Recorte.Flecha:
@@ -187,39 +187,39 @@ namespace JuegoElectrico
                     return Rectangle.Empty;
             }
         }
-        public static Rectangle RectElem( CarType tipoCoche )
+        public static Rectangle RectMiniaturaCoche( CarType tipoCoche )
         {
             switch ( tipoCoche )
             {
                 case CarType.Standard1:
-                    return RectSimple( Recorte.ElementoPila );
+                    return RectSimple( Recorte.CocheEstandar1 );
 
                 case CarType.Standard2:
-                    return RectSimple( Recorte.ElementoPruebaRuido );
+                    return RectSimple( Recorte.CocheEstandar2 );
 
                 case CarType.Standard3:
-                    return RectSimple( Recorte.ElementoPruebaVoltaje );
+                    return RectSimple( Recorte.CocheEstandar3 );
 
                 case CarType.Light2:
-                    return RectSimple( Recorte.ElementoResistencia );
+                    return RectSimple( Recorte.CocheLigero2 );
 
                 case CarType.Light1:
-                    return RectSimple( Recorte.ElementoCondensador );
+                    return RectSimple( Recorte.CocheLigero1 );
 
                 case CarType.Light3:
-                    return RectSimple( Recorte.ElementoBobina );
+                    return RectSimple( Recorte.CocheLigero3 );
 
                 case CarType.Sport1:
-                    return RectSimple( Recorte.ElementoCable );
+                    return RectSimple( Recorte.CocheDeportivo1 );
 
                 case CarType.Sport2:
-                    return RectSimple( Recorte.ElementoInterruptor );
+                    return RectSimple( Recorte.CocheDeportivo2 );
 
                 case CarType.Sport3:
-                    return RectSimple( Recorte.ElementoVacio );
+                    return RectSimple( Recorte.CocheDeportivo3 );
 
                 default:
-                    return RectSimple( Recorte.ElementoPila );
+                    return RectSimple( Recorte.CocheEstandar1 );
             }
 
         }
@@ -234,7 +234,7 @@ namespace JuegoElectrico
             else
                 return new Rectangle( ( indice % 10 ) * 101, 101 * (indice / 10) + 404, 100, 100 );
         }
-        public static Rectangle UCilindro( int indiceCircuito )
+        public static Rectangle RectMiniaturaCircuito( int indiceCircuito )
         {
             if ( indiceCircuito == 0 )
                 return new Rectangle( 0, 0, 214, 131 );

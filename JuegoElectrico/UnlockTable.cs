@@ -16,66 +16,66 @@ namespace JuegoElectrico
         {
             switch (item)
             {
-                case UnlockableItem.Item00: return true;
-                case UnlockableItem.Item01:
+                case UnlockableItem.Neumaticos1: return true;
+                case UnlockableItem.Neumaticos2:
                     return Results[3] > 1;
-                case UnlockableItem.Item02:
+                case UnlockableItem.Neumaticos3:
                     return Results[10] > 1;
-                case UnlockableItem.Item03:
+                case UnlockableItem.Neumaticos4:
                     return Results[17] > 1;
-                case UnlockableItem.Item04:
+                case UnlockableItem.Neumaticos5:
                     return Results[20] > 1;
-                case UnlockableItem.Item05:
+                case UnlockableItem.Neumaticos6:
                     return Results[23] > 1;
-                case UnlockableItem.Item06: return true;
-                case UnlockableItem.Item07:
+                case UnlockableItem.Grada1: return true;
+                case UnlockableItem.Grada2:
                     return Results[12] > 1;
-                case UnlockableItem.Item08:
+                case UnlockableItem.Grada3:
                     return Results[4] > 1;
-                case UnlockableItem.Item09:
+                case UnlockableItem.Grada4:
                     return Results[14] > 1;
-                case UnlockableItem.Item10:
+                case UnlockableItem.Grada5:
                     return Results[8] > 1;
-                case UnlockableItem.Item11:
+                case UnlockableItem.Grada6:
                     return Results[15] > 1;
-                case UnlockableItem.Item12:
+                case UnlockableItem.Valla1:
                     return Results[0] > 1;
-                case UnlockableItem.Item13:
+                case UnlockableItem.Valla2:
                     return Results[18] > 1;
-                case UnlockableItem.Item14:
+                case UnlockableItem.Valla3:
                     return Results[2] > 1;
-                case UnlockableItem.Item15:
+                case UnlockableItem.Valla4:
                     return Results[21] > 1;
-                case UnlockableItem.Item16: return true;
-                case UnlockableItem.Item17:
+                case UnlockableItem.Bandera1: return true;
+                case UnlockableItem.Bandera2:
                     return Results[5] > 0;
-                case UnlockableItem.Item18:
+                case UnlockableItem.Bandera3:
                     return Results[1] > 1;
-                case UnlockableItem.Item19:
+                case UnlockableItem.Bandera4:
                     return Results[9] > 1;
-                case UnlockableItem.Item20:
+                case UnlockableItem.Bandera5:
                     return Results[11] > 0;
-                case UnlockableItem.Item21:
+                case UnlockableItem.Bandera6:
                     return Results[13] > 1;
-                case UnlockableItem.Item22:
+                case UnlockableItem.Bandera7:
                     return Results[16] > 1;
-                case UnlockableItem.Item23:
+                case UnlockableItem.Bandera8:
                     return Results[23] > 0;
-                case UnlockableItem.Item24:
+                case UnlockableItem.Bandera9:
                     return Results[5] > 1;
-                case UnlockableItem.Item25:
+                case UnlockableItem.Bandera10:
                     return Results[17] > 0;
-                case UnlockableItem.Item26:
+                case UnlockableItem.Bandera11:
                     return Results[20] > 0;
-                case UnlockableItem.Item27:
+                case UnlockableItem.Arbol:
                     return Results[6] > 1;
-                case UnlockableItem.Item28:
+                case UnlockableItem.Letrero1:
                     return Results[7] > 1;
-                case UnlockableItem.Item29:
+                case UnlockableItem.Letrero2:
                     return Results[19] > 1;
-                case UnlockableItem.Item30:
+                case UnlockableItem.Letrero3:
                     return Results[22] > 1;
-                case UnlockableItem.Item31:
+                case UnlockableItem.Piedra:
                     return Results[11] > 1;
                 default: return false;
             }

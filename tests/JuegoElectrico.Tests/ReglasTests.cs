@@ -126,10 +126,10 @@ public class ReglasTests
     {
         int[] resultados = { 0, 0, 0, 1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1 };
         UnlockTable tabla = new UnlockTable(resultados);
-        Assert.True(tabla.IsItemUnlocked(UnlockableItem.Item00));
-        Assert.False(tabla.IsItemUnlocked(UnlockableItem.Item01));
+        Assert.True(tabla.IsItemUnlocked(UnlockableItem.Neumaticos1));
+        Assert.False(tabla.IsItemUnlocked(UnlockableItem.Neumaticos2));
         resultados[3] = 2;
-        Assert.True(tabla.IsItemUnlocked(UnlockableItem.Item01));
+        Assert.True(tabla.IsItemUnlocked(UnlockableItem.Neumaticos2));
         Assert.True(tabla.IsPieceUnlocked(0));
         Assert.False(tabla.IsPieceUnlocked(3));
 
