@@ -10,13 +10,13 @@ namespace JuegoElectrico
         public float PotenciaEspecular = 0;
 
         public Vector3 DireccionLuz = new Vector3( 0, -1, 0 );
-        public Vector3 PosicionCamara = Vector3.Zero;
+        public Vector3 PosicionLuz = Vector3.Zero;
 
-        public int Subdivision = 1;
+        public int TipoLuz = 1;
 
         public float DistanciaMaxima = 100;
 
-        public bool ModificaLuz = false;
+        public bool IluminacionPorPixel = false;
 
         public OpcionEfecto( Vector3 posicionLuz, Vector4 colorluz )
         {

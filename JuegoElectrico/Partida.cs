@@ -775,9 +775,9 @@ namespace JuegoElectrico
                 luDiff[i] = luces[i].ColorLuz;
                 luSpec[i] = luces[i].ColorEspecular;
                 luSpecPo[i] = luces[i].PotenciaEspecular;
-                luPix[i] = luces[i].ModificaLuz;
-                luTipo[i] = luces[i].Subdivision;
-                luPos[i] = luces[i].PosicionCamara;
+                luPix[i] = luces[i].IluminacionPorPixel;
+                luTipo[i] = luces[i].TipoLuz;
+                luPos[i] = luces[i].PosicionLuz;
                 luDeg[i] = luces[i].DistanciaMaxima;
 
             }
